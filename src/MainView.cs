@@ -1,0 +1,71 @@
+using System;
+using System.Windows.Forms;
+
+public sealed partial class MainView : UserControl {
+    private Button sharedButton;
+
+    public MainView() {
+        InitializeComponent(); // Call to the function in the other file
+        sharedButton = AppData.cgt;
+    }
+
+    private void backupButton_Click(object sender, EventArgs args)
+    {
+        string folder = AppData.cio();
+        if (folder == string.Empty) {
+            folder = AppData.cif();
+        }
+        SaveFileDialog dialog = new SaveFileDialog();
+        dialog.Filter = TextLookup.dbz(-690233599);
+        dialog.FileName = TextLookup.dbz(-690233499);
+        dialog.InitialDirectory = folder;
+        if (dialog.ShowDialog() == DialogResult.Cancel) {
+            return;
+        }
+        if (System.IO.Path.GetFileName(dialog.FileName).ToUpper() == TextLookup.dbz(-690233516)) {
+            MessageBox.Show(TextLookup.dbz(-690233531));
+            return;
+        }
+        busyLabel.Text = TextLookup.dbz(-690233448);
+        busyPanel.Visible = true;
+        Application.DoEvents();
+        AppData.dgv(System.IO.Path.GetDirectoryName(dialog.FileName));
+        try {
+            System.IO.File.Copy(AppData.cig() + AppData.cih(), dialog.FileName, true);
+            busyPanel.Visible = false;
+            MessageBox.Show(TextLookup.dbz(-690233466));
+        } catch (Exception ex) {
+            MessageBox.Show(TextLookup.dbz(-690233370) + ex.Message);
+        }
+        busyPanel.Visible = false;
+    }
+
+    private void maintenanceButton_Click(object sender, EventArgs args)
+    {
+        busyLabel.Text = TextLookup.dbz(-690234313);
+        busyPanel.Visible = true;
+        if (AppData.dho()) {
+            MessageBox.Show(TextLookup.dbz(-690234330));
+        }
+        busyPanel.Visible = false;
+    }
+
+    private void repairButton_Click(object sender, EventArgs args)
+    {
+        if (MessageBox.Show(TextLookup.dbz(-690234363), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
+            return;
+        }
+        AppData.chu(true);
+        string result = AppData.cil();
+        AppData.chu(false);
+        if (result != string.Empty) {
+            base.ParentForm.TopMost = true;
+            MessageBox.Show(result);
+            base.ParentForm.TopMost = false;
+        }
+    }
+
+    private void MainView_Load(object sender, EventArgs args)
+    {
+    }
+}

@@ -1,0 +1,591 @@
+using System;
+using System.ComponentModel;
+using System.Data.Common;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed class RecordGridControl2 : UserControl
+{
+	private IContainer components;
+
+	private DataGridView grid;
+
+	private Timer startTimer;
+
+	private ContextMenuStrip rowMenu;
+
+	private ToolStripMenuItem openMenuItem;
+
+	private ToolStripSeparator separator1;
+
+	private ToolStripMenuItem deleteMenuItem;
+
+	private ToolStripMenuItem deleteAllMenuItem;
+
+	private ToolStripSeparator separator3;
+
+	private ToolStripMenuItem editMenuItem;
+
+	private ToolStripSeparator separator2;
+
+	private Button sourceButton;
+
+	private Button moreButton;
+
+	private Button refreshButton;
+
+	private ComboBox sourceComboBox;
+
+	private TextBox rowCountTextBox;
+
+	private Button exportButton;
+
+	private int sourceId = 1;
+
+	private int lastRecordId = 999999999;
+
+	private int pageSize = 500;
+
+	private MainForm mainForm;
+
+	private int viewMode;
+
+	private Button initialButton;
+
+	public RecordGridControl2(MainForm e)
+	{
+		InitializeComponent();
+		mainForm = e;
+		initialButton = AppData.cgt;
+		sourceId = AppData.cgk;
+	}
+
+	protected override void Dispose(bool e)
+	{
+		if (e && components != null)
+		{
+			components.Dispose();
+		}
+		base.Dispose(e);
+	}
+
+	private void InitializeComponent()
+	{
+		components = new Container();
+		ComponentResourceManager resources = new ComponentResourceManager(typeof(RecordGridControl2));
+		grid = new DataGridView();
+		startTimer = new Timer(components);
+		rowMenu = new ContextMenuStrip(components);
+		openMenuItem = new ToolStripMenuItem();
+		separator1 = new ToolStripSeparator();
+		editMenuItem = new ToolStripMenuItem();
+		separator2 = new ToolStripSeparator();
+		deleteMenuItem = new ToolStripMenuItem();
+		deleteAllMenuItem = new ToolStripMenuItem();
+		separator3 = new ToolStripSeparator();
+		moreButton = new Button();
+		sourceComboBox = new ComboBox();
+		rowCountTextBox = new TextBox();
+		refreshButton = new Button();
+		sourceButton = new Button();
+		exportButton = new Button();
+		((ISupportInitialize)grid).BeginInit();
+		rowMenu.SuspendLayout();
+		SuspendLayout();
+		grid.AllowUserToAddRows = false;
+		grid.AllowUserToDeleteRows = false;
+		grid.AllowUserToResizeRows = false;
+		grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+		grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+		grid.EnableHeadersVisualStyles = false;
+		grid.Location = new Point(10, 10);
+		grid.Name = TextLookup.dbz(-690270638);
+		grid.RowHeadersVisible = false;
+		grid.Size = new Size(771, 399);
+		grid.TabIndex = 0;
+		grid.CellClick += new DataGridViewCellEventHandler(OnGridCellClick);
+		grid.ColumnWidthChanged += new DataGridViewColumnEventHandler(OnGridColumnWidthChanged);
+		startTimer.Tick += new EventHandler(OnStartTimerTick);
+		rowMenu.Items.AddRange(new ToolStripItem[]
+		{
+			openMenuItem,
+			separator1,
+			editMenuItem,
+			separator2,
+			deleteMenuItem,
+			deleteAllMenuItem,
+			separator3
+		});
+		rowMenu.Name = TextLookup.dbz(-690253271);
+		rowMenu.Size = new Size(131, 110);
+		rowMenu.Opening += new CancelEventHandler(OnRowMenuOpening);
+		openMenuItem.Name = TextLookup.dbz(-690253218);
+		openMenuItem.Size = new Size(130, 22);
+		openMenuItem.Text = TextLookup.dbz(-690253122);
+		openMenuItem.Click += new EventHandler(OnOpenClick);
+		separator1.Name = TextLookup.dbz(-690253140);
+		separator1.Size = new Size(127, 6);
+		editMenuItem.Name = TextLookup.dbz(-690270529);
+		editMenuItem.Size = new Size(130, 22);
+		editMenuItem.Text = TextLookup.dbz(-690270566);
+		editMenuItem.Click += new EventHandler(OnEditClick);
+		separator2.Name = TextLookup.dbz(-690285483);
+		separator2.Size = new Size(127, 6);
+		deleteMenuItem.Name = TextLookup.dbz(-690270581);
+		deleteMenuItem.Size = new Size(130, 22);
+		deleteMenuItem.Text = TextLookup.dbz(-690266616);
+		deleteMenuItem.Click += new EventHandler(OnDeleteClick);
+		deleteAllMenuItem.Name = TextLookup.dbz(-690270488);
+		deleteAllMenuItem.Size = new Size(130, 22);
+		deleteAllMenuItem.Text = TextLookup.dbz(-690253068);
+		deleteAllMenuItem.Click += new EventHandler(OnDeleteAllClick);
+		separator3.Name = TextLookup.dbz(-690234462);
+		separator3.Size = new Size(127, 6);
+		moreButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		moreButton.Location = new Point(782, 370);
+		moreButton.Name = TextLookup.dbz(-690269458);
+		moreButton.Size = new Size(42, 39);
+		moreButton.TabIndex = 119;
+		moreButton.Text = TextLookup.dbz(-690262627);
+		moreButton.UseVisualStyleBackColor = true;
+		moreButton.Visible = false;
+		moreButton.Click += new EventHandler(OnMoreClick);
+		sourceComboBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+		sourceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		sourceComboBox.Font = new Font(TextLookup.dbz(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		sourceComboBox.FormattingEnabled = true;
+		sourceComboBox.Location = new Point(109, 407);
+		sourceComboBox.Name = TextLookup.dbz(-690266375);
+		sourceComboBox.Size = new Size(125, 24);
+		sourceComboBox.TabIndex = 124;
+		sourceComboBox.Visible = false;
+		sourceComboBox.SelectionChangeCommitted += new EventHandler(OnSourceSelectionCommitted);
+		sourceComboBox.Leave += new EventHandler(OnSourceComboBoxLeave);
+		rowCountTextBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		rowCountTextBox.BackColor = Color.White;
+		rowCountTextBox.Enabled = false;
+		rowCountTextBox.Location = new Point(782, 410);
+		rowCountTextBox.Name = TextLookup.dbz(-690266394);
+		rowCountTextBox.Size = new Size(42, 20);
+		rowCountTextBox.TabIndex = 125;
+		rowCountTextBox.TextAlign = HorizontalAlignment.Center;
+		refreshButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		refreshButton.BackColor = Color.White;
+		refreshButton.Image = (Image)resources.GetObject(TextLookup.dbz(-690253099));
+		refreshButton.Location = new Point(782, 10);
+		refreshButton.Name = TextLookup.dbz(-690252994);
+		refreshButton.Size = new Size(44, 44);
+		refreshButton.TabIndex = 120;
+		refreshButton.UseVisualStyleBackColor = false;
+		refreshButton.Click += new EventHandler(OnRefreshClick);
+		sourceButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+		sourceButton.AutoSize = true;
+		sourceButton.BackColor = Color.White;
+		sourceButton.Image = ImageResources.cxy();
+		sourceButton.ImageAlign = ContentAlignment.BottomLeft;
+		sourceButton.Location = new Point(15, 406);
+		sourceButton.Name = TextLookup.dbz(-690243997);
+		sourceButton.Size = new Size(88, 31);
+		sourceButton.TabIndex = 118;
+		sourceButton.TextAlign = ContentAlignment.MiddleRight;
+		sourceButton.UseVisualStyleBackColor = false;
+		sourceButton.Click += new EventHandler(OnSourceButtonClick);
+		exportButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		exportButton.BackColor = Color.White;
+		exportButton.Image = (Image)resources.GetObject(TextLookup.dbz(-690253011));
+		exportButton.Location = new Point(782, 60);
+		exportButton.Name = TextLookup.dbz(-690253036);
+		exportButton.Size = new Size(44, 44);
+		exportButton.TabIndex = 127;
+		exportButton.UseVisualStyleBackColor = false;
+		exportButton.Click += new EventHandler(OnExportClick);
+		AutoScaleDimensions = new SizeF(6f, 13f);
+		AutoScaleMode = AutoScaleMode.Font;
+		Controls.Add(exportButton);
+		Controls.Add(rowCountTextBox);
+		Controls.Add(sourceComboBox);
+		Controls.Add(refreshButton);
+		Controls.Add(moreButton);
+		Controls.Add(sourceButton);
+		Controls.Add(grid);
+		Name = TextLookup.dbz(-690270520);
+		Size = new Size(826, 431);
+		Load += new EventHandler(OnControlLoad);
+		((ISupportInitialize)grid).EndInit();
+		rowMenu.ResumeLayout(false);
+		ResumeLayout(false);
+		PerformLayout();
+	}
+
+	public int GetViewMode()
+	{
+		return viewMode;
+	}
+
+	public void SetViewMode(int e)
+	{
+		viewMode = e;
+	}
+
+	public void RunInitialAction()
+	{
+		Parent.Controls.SetChildIndex(this, 0);
+		initialButton.PerformClick();
+	}
+
+	private void OnStartTimerTick(object sender, EventArgs args)
+	{
+		startTimer.Enabled = false;
+		lastRecordId = 999999999;
+		LoadRecords();
+		AppData.chu(sourceButton, AppData.cgl);
+	}
+
+	private void LoadRecords()
+	{
+		AppData.chv(this, 5, refreshButton.Location);
+		int recordId = 0;
+		AppData.chx(true);
+		int row = 0;
+		int count = 0;
+		string number = string.Empty;
+		string label = string.Empty;
+		DateTime date = DateTime.Now;
+		DbConnection connection = AppData.dfy();
+		DbCommand command = AppData.dhy(connection);
+		if (lastRecordId >= 999999999)
+		{
+			grid.Rows.Clear();
+			grid.ColumnCount = 10;
+			grid.ReadOnly = true;
+			grid.Columns[1].HeaderText = string.Empty;
+			grid.Columns[1].Width = 20;
+			grid.Columns[2].Visible = false;
+			grid.Columns[0].HeaderText = TextLookup.dbz(-690261414);
+			grid.Columns[0].Width = 60;
+			grid.Columns[0].Visible = false;
+			grid.Columns[3].HeaderText = TextLookup.dbz(-690287481);
+			grid.Columns[3].Width = 100;
+			grid.Columns[4].HeaderText = TextLookup.dbz(-690231496);
+			grid.Columns[4].Width = 80;
+			grid.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+			grid.Columns[5].HeaderText = TextLookup.dbz(-690237069);
+			grid.Columns[5].Width = 80;
+			grid.Columns[5].Name = TextLookup.dbz(-690270413);
+			grid.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+			grid.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+			grid.Columns[6].Width = 200;
+			grid.Columns[7].HeaderText = TextLookup.dbz(-690270426);
+			grid.Columns[7].Width = 100;
+			grid.Columns[8].HeaderText = TextLookup.dbz(-690246345);
+			grid.Columns[8].Width = 150;
+			grid.Columns[9].HeaderText = TextLookup.dbz(-690246470);
+			grid.Columns[9].Width = 200;
+		}
+		connection.Open();
+		string sourceFilter = TextLookup.dbz(-690287595) + sourceId;
+		bool openOnly = false;
+		string statusFilter = string.Empty;
+		if (viewMode == 2)
+		{
+			statusFilter = TextLookup.dbz(-690270440);
+		}
+		else
+		{
+			openOnly = true;
+			statusFilter = TextLookup.dbz(-690270463);
+			editMenuItem.Enabled = false;
+			deleteMenuItem.Enabled = false;
+		}
+		command.CommandText = TextLookup.dbz(-690286825) + pageSize + TextLookup.dbz(-690270359) + statusFilter + sourceFilter + TextLookup.dbz(-690271129) + lastRecordId + TextLookup.dbz(-690271161);
+		DbDataReader reader = command.ExecuteReader();
+		row = 0;
+		while (reader.Read())
+		{
+			row--;
+			if (row < 0)
+			{
+				grid.Rows.Insert(0, 20);
+				row = 19;
+			}
+			count++;
+			recordId = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690252057)]));
+			lastRecordId = recordId;
+			grid[2, row].Value = recordId;
+			grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
+			grid[1, row].Value = TextLookup.dbz(-690253701);
+			label = string.Concat(reader[TextLookup.dbz(-690246922)]);
+			if (label == string.Empty)
+			{
+				label = string.Concat(reader[TextLookup.dbz(-690247156)]);
+			}
+			grid[0, row].Value = label;
+			number = string.Concat(reader[TextLookup.dbz(-690238469)]);
+			if (AppData.dgj(number))
+			{
+				grid[3, row].Value = number.PadLeft(4, '0');
+			}
+			else
+			{
+				grid[3, row].Value = number;
+			}
+			DateTime.TryParse(string.Concat(reader[TextLookup.dbz(-690238187)]), out date);
+			grid[4, row].Value = date;
+			if (DateTime.TryParse(string.Concat(reader[TextLookup.dbz(-690271072)]), out date) && date.Year > 2000 && date.Year < 2099)
+			{
+				grid[5, row].Value = date;
+				if (!openOnly && DateTime.Now.AddDays(1d) > date)
+				{
+					grid[5, row].Style.BackColor = Color.Tomato;
+				}
+			}
+			grid[6, row].Value = string.Concat(reader[TextLookup.dbz(-690247156)]);
+			grid[7, row].Value = string.Concat(reader[TextLookup.dbz(-690246980)]);
+			grid[8, row].Value = string.Concat(reader[TextLookup.dbz(-690246995)]);
+			grid[9, row].Value = string.Concat(reader[TextLookup.dbz(-690247028)]);
+		}
+		reader.Close();
+		connection.Close();
+		moreButton.Visible = count >= pageSize;
+		while (row > 0)
+		{
+			row--;
+			grid.Rows.RemoveAt(0);
+		}
+		if (grid.RowCount > 0)
+		{
+			grid.CurrentCell = grid[3, grid.RowCount - 1];
+		}
+		AppData.chx(false);
+		rowCountTextBox.Text = grid.RowCount.ToString();
+		AppData.chv(this, 0);
+	}
+
+	private void OnControlLoad(object sender, EventArgs args)
+	{
+		BackColor = AppData.chi;
+		grid.ColumnHeadersDefaultCellStyle.BackColor = AppData.chj;
+		startTimer.Enabled = true;
+		GridExtensions.SetNonPublicGridFlag(grid, true);
+		sourceComboBox.Location = sourceButton.Location;
+		sourceComboBox.SendToBack();
+		sourceComboBox.Visible = false;
+		sourceButton.Visible = AppData.cgw;
+	}
+
+	private void OnGridCellClick(object sender, DataGridViewCellEventArgs args)
+	{
+		int rowIndex = args.RowIndex;
+		if (rowIndex < 0)
+		{
+			return;
+		}
+		if (string.Concat(grid[args.ColumnIndex, rowIndex].Value) == TextLookup.dbz(-690253701))
+		{
+			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			grid.Rows[rowIndex].Selected = true;
+			rowMenu.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
+			if (AppData.cga.czi < 2)
+			{
+				editMenuItem.Enabled = false;
+			}
+			if (AppData.cga.czh < 2)
+			{
+				openMenuItem.Text = TextLookup.dbz(-690253721);
+				deleteAllMenuItem.Enabled = false;
+				deleteMenuItem.Enabled = false;
+			}
+		}
+	}
+
+	private void OnOpenClick(object sender, EventArgs args)
+	{
+		string number = string.Concat(grid[3, grid.CurrentRow.Index].Value);
+		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		foreach (Label tab in AppData.cge.byh)
+		{
+			if (tab != null && tab.Text == TextLookup.dbz(-690238586) + number)
+			{
+				MessageBox.Show(TextLookup.dbz(-690271087) + number + TextLookup.dbz(-690274271));
+				return;
+			}
+		}
+		DetailOverlay overlay = new DetailOverlay(3);
+		Controls.Add(overlay);
+		overlay.BringToFront();
+		overlay.Size = Size;
+		overlay.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+		overlay.ajt(recordId);
+	}
+
+	private void OnDeleteClick(object sender, EventArgs args)
+	{
+		int tabCount = mainForm.byh.Length;
+		string number = string.Concat(grid[3, grid.CurrentRow.Index].Value);
+		string tabText = TextLookup.dbz(-690238586) + number;
+		for (int index = 1; index < tabCount; index++)
+		{
+			if (mainForm.byh[index].Text == tabText)
+			{
+				MessageBox.Show(TextLookup.dbz(-690272994) + tabText + TextLookup.dbz(-690227540));
+				return;
+			}
+		}
+		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		if (MessageBox.Show(TextLookup.dbz(-690270981), TextLookup.dbz(-690310606) + number + TextLookup.dbz(-690310625), MessageBoxButtons.YesNo) != DialogResult.Yes)
+		{
+			return;
+		}
+		DeleteRecord(recordId, false);
+	}
+
+	private void OnGridColumnWidthChanged(object sender, DataGridViewColumnEventArgs args)
+	{
+		if (!AppData.dhk())
+		{
+			AppData.chu(this, grid, args.Column.HeaderText, args.Column.Width);
+		}
+	}
+
+	private void DeleteRecord(int recordId, bool withRelated)
+	{
+		DbConnection connection = AppData.dfy();
+		DbCommand command = AppData.dhy(connection);
+		connection.Open();
+		command.CommandText = TextLookup.dbz(-690310635) + recordId;
+		try
+		{
+			command.ExecuteNonQuery();
+		}
+		catch
+		{
+		}
+		connection.Close();
+		AppData.cia(recordId);
+		grid.Rows.RemoveAt(grid.CurrentRow.Index);
+		if (!withRelated)
+		{
+			return;
+		}
+		connection.Open();
+		command.CommandText = TextLookup.dbz(-690310566) + recordId;
+		DbDataReader reader = command.ExecuteReader();
+		if (reader.Read())
+		{
+			string number = string.Concat(reader[TextLookup.dbz(-690238469)]).Replace("'", "''");
+			reader.Close();
+			command.CommandText = TextLookup.dbz(-690310492) + number + TextLookup.dbz(-690241974);
+			command.ExecuteNonQuery();
+			command.CommandText = TextLookup.dbz(-690310412) + number + TextLookup.dbz(-690241974);
+			command.ExecuteNonQuery();
+		}
+		else
+		{
+			reader.Close();
+		}
+		connection.Close();
+	}
+
+	private void OnDeleteAllClick(object sender, EventArgs args)
+	{
+		int tabCount = mainForm.byb;
+		int rowIndex = grid.CurrentRow.Index;
+		string tabText = TextLookup.dbz(-690238586) + grid[3, rowIndex].Value;
+		for (int index = 1; index < tabCount + 1; index++)
+		{
+			if (mainForm.byh[index].Text == tabText)
+			{
+				MessageBox.Show(TextLookup.dbz(-690272713) + tabText + TextLookup.dbz(-690227540));
+				return;
+			}
+		}
+		if (MessageBox.Show(TextLookup.dbz(-690310457), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+		{
+			return;
+		}
+		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		DeleteRecord(recordId, true);
+	}
+
+	private void OnRowMenuOpening(object sender, CancelEventArgs args)
+	{
+	}
+
+	private void OnEditClick(object sender, EventArgs args)
+	{
+		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		string tabText = TextLookup.dbz(-690238586) + grid[3, grid.CurrentRow.Index].Value;
+		foreach (Label tab in AppData.cge.byh)
+		{
+			if (tab != null && tab.Text == tabText)
+			{
+				MessageBox.Show(TextLookup.dbz(-690310400) + tabText + TextLookup.dbz(-690272094));
+				return;
+			}
+		}
+		EditPanel panel = new EditPanel(recordId, 0);
+		Controls.Add(panel);
+		panel.BringToFront();
+		panel.Size = Size;
+		panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+		AppData.chy(tabText);
+		panel.aeh = string.Concat(grid[6, grid.CurrentRow.Index].Value);
+	}
+
+	private void OnMoreClick(object sender, EventArgs args)
+	{
+		LoadRecords();
+	}
+
+	private void OnSourceButtonClick(object sender, EventArgs args)
+	{
+		ShowSourceList();
+	}
+
+	private void ShowSourceList()
+	{
+		sourceComboBox.Items.Clear();
+		for (int index = 0; index < AppData.cgc.Count; index++)
+		{
+			sourceComboBox.Items.Add(AppData.cgc[index]);
+		}
+		if (sourceComboBox.Items.Count > 1)
+		{
+			sourceComboBox.DroppedDown = true;
+		}
+	}
+
+	private void OnRefreshClick(object sender, EventArgs args)
+	{
+		OnStartTimerTick(null, null);
+	}
+
+	private void OnSourceSelectionCommitted(object sender, EventArgs args)
+	{
+		AppData.chu(sourceButton, sourceComboBox.Text);
+		sourceId = AppData.cgb[sourceComboBox.SelectedIndex];
+		sourceComboBox.Visible = false;
+		lastRecordId = 999999999;
+		OnMoreClick(null, null);
+	}
+
+	private void OnSourceComboBoxLeave(object sender, EventArgs args)
+	{
+		sourceComboBox.Visible = false;
+	}
+
+	private void OnExportClick(object sender, EventArgs args)
+	{
+		if (grid.RowCount < 1)
+		{
+			MessageBox.Show(TextLookup.dbz(-690252125));
+			return;
+		}
+		AppData.chv(this, 1, exportButton.Location);
+		bool buttonColumnVisible = grid.Columns[1].Visible;
+		grid.Columns[1].Visible = false;
+		AppData.chu(grid, string.Empty, string.Empty);
+		grid.Columns[1].Visible = buttonColumnVisible;
+		AppData.chv(this, 1, exportButton.Location);
+	}
+}

@@ -1,0 +1,3299 @@
+using System;
+using System.ComponentModel;
+using System.Data.Common;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed class ReportPanel : UserControl {
+    private bool allHaveCheck;
+    private int rTypeSo;
+    private int rTypeMo;
+    private int rTypeD;
+    private int rType;
+    private Button triggerButton;
+    private bool imgOnOff;
+    private IContainer components;
+    private DataGridView gv;
+    private Button excelToolxSelect;
+    private Button excelToolx;
+    private Button gridSpreadSheet;
+    private Timer loadTimer;
+    private Panel pnlSide;
+    private Panel pnlWhRequirements;
+    private Label lnkDespatchedHistory;
+    private Label lnkAllOpenOrders;
+    private Label lblRemainingHistory;
+    private Label lnkRemainingByDate;
+    private Label lnkRemainingOrders;
+    private Label lblRemainingTitle;
+    private Panel pnlSalesOrderFilter;
+    private Label lnkSalesDespatch;
+    private Label lnkOpenSalesOrders;
+    private Label lblSalesHistory;
+    private Label lnkCustomerSales;
+    private Panel pnlM4Select;
+    private Label lnkWhRequirements;
+    private Label lblStockTitle;
+    private Label lnkSalesRequirements;
+    private Label lblSideTitle;
+    private Panel pnlFromDate;
+    private Label fromLbl;
+    private DateTimePicker fromDt;
+    private Panel pnlThruDate;
+    private Label thruLbl;
+    private DateTimePicker thruDt;
+    private Button runReport;
+    private CheckBox gridCheck;
+    private TextBox tb1;
+    private Button gridToggle;
+    private Button justDelete;
+    private Button backButton;
+    private Label lnkSalesOrderValues;
+    private Label lblSalesTitle;
+    private Label totalLbl;
+    private Button sourceType;
+    private ContextMenuStrip ContextMenuButton;
+    private ToolStripSeparator toolStripSeparator1;
+    private ToolStripMenuItem toExcelToolStripMenuItem;
+    private ToolStripMenuItem toExcelOnlySelectedToolStripMenuItem;
+    private Panel pnlHistoricalShowBy;
+    private Label lnkShowHeaderA;
+    private Label lblHistoricalTitle;
+    private Label lnkShowHeaderB;
+    private Panel pnlSalesOrderDisplayBy;
+    private Label lnkDueDates;
+    private Label lnkInvoices;
+    private Label lblFinanceTitle;
+    private Label lnkDocuments;
+    private Label lnkReferencedDocuments;
+    private Panel pnlHeader;
+    private Panel pnlTools;
+    private Button customerButton;
+    private Label lnkInternalSalesRequirements;
+    private Label lnkInternalWhRequirements;
+    private Label lblInternal;
+    private Label lblTrade;
+    private Label lnkRecords;
+    private ContextMenuStrip ContextMenu4;
+    private ToolStripMenuItem gridToCsv;
+
+    public ReportPanel() {
+      InitializeComponent();
+      triggerButton = AppData.cgt;
+    }
+
+    #region "PLAIN ACTIONS"
+
+    public int GetCategory() {
+      return rType;
+    }
+
+    public void SetCategory(int value) {
+      if (value > -1 && value < 5) {
+        rType = value;
+      }
+    }
+
+    public void ShowAndRefresh() {
+      this.Parent.Controls.SetChildIndex(this, 0);
+      triggerButton.PerformClick();
+    }
+
+    public bool HasPendingSave() {
+      return justDelete.Visible;
+    }
+
+    #endregion
+
+    #region "SECONDARY ACTIONS"
+
+    private void ReportPanel_Load(object sender, EventArgs e) {
+      this.BackColor = AppData.chi;
+      gv.ColumnHeadersDefaultCellStyle.BackColor = this.BackColor;
+      loadTimer.Enabled = true;
+      GridExtensions.SetNonPublicGridFlag(gv, true);
+
+      gridCheck.Left = 10;
+      gridToggle.Left = 10;
+
+      if (AppData.cgw) {
+        ShowCustomerName();
+      } else {
+        customerButton.Visible = false;
+      }
+    }
+
+    private void ShowCustomerName() {
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690294139) + AppData.cgk;
+      DbDataReader r = oCmd.ExecuteReader();
+
+      if (r.Read()) {
+        string cn = string.Concat(r[TextLookup.dbz(-690246922)]).Trim();
+        AppData.chu(customerButton, cn);
+        customerButton.Visible = true;
+      }
+
+      oConn.Close();
+    }
+
+    private void LoadTimer_Tick(object sender, EventArgs e) {
+      loadTimer.Enabled = false;
+      pnlM4Select.Left = 3;
+      pnlWhRequirements.Left = 3;
+      pnlSalesOrderFilter.Left = 3;
+      pnlSalesOrderDisplayBy.Left = 3;
+      pnlHistoricalShowBy.Left = 3;
+
+      pnlSide.Width = pnlSalesOrderFilter.Width + 8;
+
+      switch (rType) {
+        case 0:
+          gridToggle.Visible = false;
+          pnlFromDate.Visible = false;
+          pnlThruDate.Visible = false;
+          pnlM4Select.Visible = true;
+          justDelete.Visible = true;
+          runReport.Visible = false;
+          break;
+        case 1:
+          pnlFromDate.Visible = false;
+          pnlThruDate.Visible = false;
+          runReport.Visible = false;
+          gridCheck.Visible = false;
+          pnlWhRequirements.Visible = true;
+          break;
+        case 2:
+          gridToggle.Visible = false;
+          pnlFromDate.Visible = false;
+          pnlThruDate.Visible = false;
+          runReport.Visible = false;
+          gridCheck.Visible = false;
+          pnlSalesOrderFilter.Visible = true;
+          break;
+        case 3:
+          gridToggle.Visible = false;
+          pnlFromDate.Visible = false;
+          pnlThruDate.Visible = false;
+          runReport.Visible = false;
+          gridCheck.Visible = false;
+          pnlSalesOrderDisplayBy.Visible = true;
+          break;
+        case 4:
+          gridToggle.Visible = false;
+          pnlFromDate.Visible = false;
+          pnlThruDate.Visible = false;
+          runReport.Visible = false;
+          gridCheck.Visible = false;
+          pnlHistoricalShowBy.Visible = true;
+          break;
+      }
+      AppData.dfw();
+    }
+
+    #endregion
+
+    #region "REPORTS"
+
+    private void LoadCustomerSales() {
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 2;
+
+      gv.Columns[0].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[0].Width = 150;
+      gv.Columns[0].Visible = true;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690294073);
+      gv.Columns[1].Width = 150;
+      gv.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[1].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[1].Visible = true;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+
+      DateTimePicker dt = new DateTimePicker();
+      dt.Value = fromDt.Value.AddDays(-1);
+      string fromDtQ = AppData.chu(dt);
+      dt.Value = thruDt.Value.AddDays(1);
+      string thruDtQ = AppData.chu(dt);
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      oConn.Open();
+      oCmd.CommandText = TextLookup.dbz(-690293989) + extraWhere + TextLookup.dbz(-690294734) + fromDtQ +
+                         TextLookup.dbz(-690294601) + thruDtQ + TextLookup.dbz(-690294640);
+
+      DbDataReader r = oCmd.ExecuteReader();
+      int rn = -1;
+      while (r.Read()) {
+        rn++;
+
+        gv.Rows.Add();
+
+        gv[0, rn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[1, rn].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690294535)]));
+      }
+
+      totalLbl.Text = TextLookup.dbz(-690294550);
+      tb1.Text = string.Empty;
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+
+      oConn.Close();
+    }
+
+    private void LoadSalesDespatch() {
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 11;
+
+      gv.Columns[0].HeaderText = TextLookup.dbz(-690294496);
+      gv.Columns[0].Width = 80;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[1].Width = 150;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690294513);
+      gv.Columns[2].Width = 100;
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690294527);
+      gv.Columns[3].Width = 100;
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690294414);
+      gv.Columns[4].Width = 100;
+      gv.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690232304);
+      gv.Columns[5].Width = 100;
+
+      gv.Columns[6].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[6].Width = 250;
+
+      gv.Columns[7].HeaderText = TextLookup.dbz(-690251976);
+      gv.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[7].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[7].Width = 50;
+
+      gv.Columns[8].HeaderText = TextLookup.dbz(-690294430);
+      gv.Columns[8].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[8].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[8].Width = 50;
+
+      gv.Columns[9].HeaderText = TextLookup.dbz(-690310079);
+      gv.Columns[9].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[9].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[9].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[9].Width = 50;
+
+      gv.Columns[10].Width = 15;
+      gv.Columns[10].Visible = false;
+
+      Font a = new Font(this.Font.FontFamily, 12f);
+      bool thereIsInnerSale = false;
+      double tableFactor = 0;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+
+      DateTimePicker dtp = new DateTimePicker();
+      dtp.Value = fromDt.Value.AddDays(-1);
+      string fromDtQ = AppData.chu(dtp);
+      dtp.Value = thruDt.Value.AddDays(1);
+      string thruDtQ = AppData.chu(dtp);
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      oConn.Open();
+      oCmd.CommandText = TextLookup.dbz(-690294448) + extraWhere + TextLookup.dbz(-690293029) + fromDtQ +
+                         TextLookup.dbz(-690294601) + thruDtQ + TextLookup.dbz(-690292896);
+
+      DbDataReader r = oCmd.ExecuteReader();
+
+      double total = 0;
+      double price = 0;
+      double qty = 0;
+      int remTableID = 0;
+      int rrn = 0;
+      DateTime tempdDT;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[0, rrn].Value = string.Concat(r[TextLookup.dbz(-690238469)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[2, rrn].Value = tempdDT;
+        }
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[3, rrn].Value = tempdDT;
+        }
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690261135)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[4, rrn].Value = tempdDT;
+        }
+
+        gv[5, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+        gv[6, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+
+        qty = AppData.dgb(string.Concat(r[TextLookup.dbz(-690287453)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
+        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.chs.Count) {
+          tableFactor = AppData.chs[remTableID];
+          if (tableFactor > 0 && tableFactor != 1) {
+            gv[10, rrn].Value = TextLookup.dbz(-690292921);
+            gv[10, rrn].Style.Font = a;
+            qty = qty / tableFactor;
+            thereIsInnerSale = true;
+          }
+        }
+        gv[7, rrn].Value = qty;
+
+        price = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238542)]));
+        gv[8, rrn].Value = price;
+        total = total + price * qty;
+
+        gv[9, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238554)]));
+
+        rrn++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)total, TextLookup.dbz(-690251844));
+
+      if (thereIsInnerSale) {
+        gv.Columns[10].Visible = true;
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+      }
+      AppData.chu(this, gv);
+      AppData.chx(false);
+
+      customerButton.Visible = false;
+    }
+
+    private void LoadOpenSalesOrders() {
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 10;
+
+      gv.Columns[0].HeaderText = TextLookup.dbz(-690294496);
+      gv.Columns[0].Width = 80;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[1].Width = 150;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690294513);
+      gv.Columns[2].Width = 100;
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690294527);
+      gv.Columns[3].Width = 100;
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[4].Width = 100;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[5].Width = 250;
+
+      gv.Columns[6].HeaderText = TextLookup.dbz(-690251976);
+      gv.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[6].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[6].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[6].Width = 50;
+
+      gv.Columns[7].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[7].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[7].Width = 50;
+
+      gv.Columns[8].HeaderText = TextLookup.dbz(-690237961);
+      gv.Columns[8].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[8].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[8].Width = 55;
+
+      gv.Columns[9].Width = 20;
+      gv.Columns[9].Visible = false;
+
+      Font a = new Font(this.Font.FontFamily, 12f);
+      bool thereIsInnerSale = false;
+      double tablenr = 0;
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690293733) + extraWhere + TextLookup.dbz(-690293420) +
+                         AppData.chu(DateTime.Now) + TextLookup.dbz(-690293375);
+
+      DbDataReader r = oCmd.ExecuteReader();
+
+      double price = 0;
+      double rem = 0;
+      double total = 0;
+      int remTableID = 0;
+      int rrn = 0;
+      DateTime tempdDT;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[0, rrn].Value = string.Concat(r[TextLookup.dbz(-690238469)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[2, rrn].Value = tempdDT;
+        }
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[3, rrn].Value = tempdDT;
+        }
+
+        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+        gv[5, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+
+        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690287453)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
+        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.chs.Count) {
+          tablenr = AppData.chs[remTableID];
+          if (tablenr > 0 && tablenr != 1) {
+            gv[9, rrn].Value = TextLookup.dbz(-690292921);
+            gv[9, rrn].Style.Font = a;
+            rem = rem / tablenr;
+            thereIsInnerSale = true;
+          }
+        }
+        gv[6, rrn].Value = rem;
+
+        price = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238542)]));
+        gv[7, rrn].Value = price;
+        total = total + price * rem;
+
+        gv[8, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238554)]));
+        rrn++;
+      }
+
+      tb1.Text = TextLookup.dbz(-690293283) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)total, TextLookup.dbz(-690251844));
+
+      if (thereIsInnerSale) {
+        gv.Columns[9].Visible = true;
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+      }
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+
+      totalLbl.Text = TextLookup.dbz(-690293311);
+      oConn.Close();
+    }
+
+    private void LoadRemainingByDate() {
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 22;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690248378);
+      gv.Columns[1].Visible = false;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 20;
+      gv.Columns[0].Visible = true;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].Width = 150;
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].Width = 250;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].Width = 50;
+      gv.Columns[5].Visible = false;
+
+      gv.Columns[9].Visible = false;
+      gv.Columns[11].Visible = false;
+      gv.Columns[12].Visible = false;
+      gv.Columns[14].Visible = false;
+      gv.Columns[15].Visible = false;
+
+      gv.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[6].Width = 50;
+      gv.Columns[6].Visible = false;
+
+      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].Width = 50;
+
+      gv.Columns[10].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].Width = 50;
+
+      gv.Columns[16].HeaderText = TextLookup.dbz(-690285058);
+      gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].Width = 50;
+
+      gv.Columns[17].HeaderText = TextLookup.dbz(-690251911);
+      gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].Width = 50;
+
+      gv.Columns[18].HeaderText = string.Empty;
+      gv.Columns[18].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+      gv.Columns[18].Width = 20;
+      gv.Columns[18].Visible = false;
+
+      gv.Columns[19].Visible = false;
+      gv.Columns[20].Visible = false;
+      gv.Columns[21].Visible = false;
+
+      Font a = new Font(this.Font.FontFamily, 12f);
+      bool remainingPlaceOrder = false;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690292216) + AppData.cgk + TextLookup.dbz(-690291778);
+      DbDataReader r = oCmd.ExecuteReader();
+
+      double source = 0;
+      double theValue = 0;
+      double subTotal = 0;
+      double rem = 0;
+      double tablenumber = 0;
+      int HaveMinus = 0;
+      int groupRow = 0;
+      string lastGroup = string.Empty;
+      string group = string.Empty;
+      string rem2 = string.Empty;
+      int rrows = 0;
+      int remTableID = 0;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        group = string.Concat(r[TextLookup.dbz(-690250954)], TextLookup.dbz(-690231713));
+        if (group != lastGroup) {
+          gv[17, groupRow].Value = subTotal;
+
+          gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
+          gv[0, rrows].Value = TextLookup.dbz(-690257168);
+          gv.Rows[rrows].DefaultCellStyle.BackColor = Color.Beige;
+          gv[2, rrows].Value = group;
+          gv[5, rrows].Value = group;
+
+          subTotal = 0;
+          groupRow = rrows;
+          lastGroup = group;
+
+          gv.Rows.Add();
+          rrows++;
+        }
+
+        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690248378)]));
+        gv[2, rrows].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+
+        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        if (rem2 != string.Empty) {
+          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+        }
+
+        gv[3, rrows].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[5, rrows].Value = group;
+        gv[8, rrows].Value = string.Concat(r[TextLookup.dbz(-690238067)]);
+
+        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251103)]));
+        gv[10, rrows].Value = source;
+
+        gv[9, rrows].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+
+        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
+
+        if (string.Concat(r[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251179) && remTableID > 0 && remTableID < AppData.chs.Count) {
+          tablenumber = AppData.chs[remTableID];
+          if (tablenumber > 0 && tablenumber != 1) {
+            gv[18, rrows].Value = TextLookup.dbz(-690292921);
+            gv[18, rrows].Style.Font = a;
+            rem = rem / tablenumber;
+            remainingPlaceOrder = true;
+          }
+        }
+
+        gv[16, rrows].Value = rem;
+        gv[17, rrows].Value = rem * source;
+
+        if (source < 0) {
+          HaveMinus++;
+        } else {
+          theValue = theValue + rem * source;
+          subTotal = subTotal + rem * source;
+        }
+
+        rrows++;
+      }
+
+      oConn.Close();
+
+      try {
+        gv[17, groupRow].Value = subTotal;
+      } catch {
+      }
+
+      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+
+      if (HaveMinus > 0) {
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292857) + HaveMinus + TextLookup.dbz(-690292746);
+      }
+      if (remainingPlaceOrder) {
+        gv.Columns[18].Visible = true;
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+      }
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+      AppData.chu(gv, false);
+
+      if (AppData.cgw) {
+        customerButton.Visible = true;
+      }
+    }
+
+    private void LoadDespatchedHistory() {
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 22;
+
+      gv.Columns[1].Visible = false;
+      gv.Columns[0].Visible = false;
+      gv.Columns[11].Visible = false;
+      gv.Columns[12].Visible = false;
+      gv.Columns[14].Visible = false;
+      gv.Columns[15].Visible = false;
+      gv.Columns[6].Visible = false;
+      gv.Columns[4].Visible = false;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].Width = 150;
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].Width = 300;
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].Width = 50;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].Width = 80;
+
+      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].Width = 80;
+
+      gv.Columns[9].Visible = false;
+
+      gv.Columns[10].HeaderText = TextLookup.dbz(-690291828);
+      gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].Width = 80;
+
+      gv.Columns[16].HeaderText = TextLookup.dbz(-690291719);
+      gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].Width = 80;
+
+      gv.Columns[17].HeaderText = TextLookup.dbz(-690291736);
+      gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].Width = 80;
+
+      gv.Columns[18].HeaderText = string.Empty;
+      gv.Columns[18].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+      gv.Columns[18].Width = 20;
+      gv.Columns[18].Visible = false;
+
+      gv.Columns[19].Visible = false;
+      gv.Columns[20].Visible = false;
+      gv.Columns[21].Visible = false;
+
+      Font a = new Font(this.Font.FontFamily, 12f);
+      bool thereIsInnerSale = false;
+      double tablenr = 0;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      DateTimePicker dtp = new DateTimePicker();
+      dtp.Value = fromDt.Value.AddDays(-1);
+      string fromDtQ = AppData.chu(dtp);
+      dtp.Value = thruDt.Value.AddDays(1);
+      string thruDtQ = AppData.chu(dtp);
+
+      oCmd.CommandText = TextLookup.dbz(-690291755) + fromDtQ + TextLookup.dbz(-690292421) + thruDtQ + TextLookup.dbz(-690292444);
+      DbDataReader r = oCmd.ExecuteReader();
+
+      double source = 0;
+      double rem = 0;
+      double theValue = 0;
+      string orderType = string.Empty;
+      string status = string.Empty;
+      int remTableID = 0;
+      int rrn = 0;
+      string rem2 = string.Empty;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690248378)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+
+        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        if (rem2 != string.Empty) {
+          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+        }
+
+        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+
+        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        gv[5, rrn].Value = status;
+
+        orderType = string.Concat(r[TextLookup.dbz(-690251157)]);
+        if (orderType != TextLookup.dbz(-690251199) && orderType != TextLookup.dbz(-690283903) && orderType != TextLookup.dbz(-690251082)) {
+          if (status == TextLookup.dbz(-690260530)) {
+            orderType = TextLookup.dbz(-690251199);
+          } else {
+            orderType = TextLookup.dbz(-690251082);
+          }
+        }
+        gv[4, rrn].Value = orderType;
+
+        gv[8, rrn].Value = string.Concat(r[TextLookup.dbz(-690261414)]);
+
+        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251934)]));
+        gv[10, rrn].Value = source;
+
+        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
+        if (orderType == TextLookup.dbz(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
+          tablenr = AppData.chs[remTableID];
+          if (tablenr > 0 && tablenr != 1) {
+            gv[18, rrn].Value = TextLookup.dbz(-690292921);
+            gv[18, rrn].Style.Font = a;
+            rem = rem / tablenr;
+            thereIsInnerSale = true;
+          }
+        }
+        gv[16, rrn].Value = rem;
+
+        if (source >= 0) {
+          gv[17, rrn].Value = rem * source;
+          theValue = theValue + rem * source;
+        }
+        rrn++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292298) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+
+      if (thereIsInnerSale) {
+        gv.Columns[18].Visible = true;
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+      }
+
+      totalLbl.Text = TextLookup.dbz(-690292330);
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+    }
+
+    private void LoadAllOpenOrders() {
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 22;
+
+      gv.Columns[1].Visible = false;
+      gv.Columns[0].Visible = false;
+      gv.Columns[11].Visible = false;
+      gv.Columns[12].Visible = false;
+      gv.Columns[14].Visible = false;
+      gv.Columns[15].Visible = false;
+      gv.Columns[6].Visible = false;
+      gv.Columns[13].Visible = false;
+      gv.Columns[0].Visible = false;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].Width = 150;
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].Width = 300;
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].Width = 50;
+      gv.Columns[4].Visible = false;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].Width = 80;
+
+      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].Width = 80;
+
+      gv.Columns[9].HeaderText = TextLookup.dbz(-690237665);
+      gv.Columns[9].Width = 50;
+
+      gv.Columns[10].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].Width = 50;
+
+      gv.Columns[16].HeaderText = TextLookup.dbz(-690291719);
+      gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].Width = 80;
+
+      gv.Columns[17].HeaderText = TextLookup.dbz(-690291736);
+      gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].Width = 80;
+
+      gv.Columns[18].HeaderText = string.Empty;
+      gv.Columns[18].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+      gv.Columns[18].Width = 20;
+      gv.Columns[18].Visible = false;
+
+      gv.Columns[19].Visible = false;
+      gv.Columns[20].Visible = false;
+      gv.Columns[21].Visible = false;
+
+      Font a = new Font(this.Font.FontFamily, 12f);
+      bool thereIsInnerSale = false;
+      double tablenr = 0;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690292239);
+      DbDataReader r = oCmd.ExecuteReader();
+
+      double source = 0;
+      double rem = 0;
+      double theValue = 0;
+      string rem2 = string.Empty;
+      string status = string.Empty;
+      int rrn = 0;
+      int remTableID = 0;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690248378)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+
+        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        if (rem2 != string.Empty) {
+          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+        }
+
+        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+
+        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        gv[5, rrn].Value = status;
+
+        gv[8, rrn].Value = string.Concat(r[TextLookup.dbz(-690261414)]);
+        gv[9, rrn].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+
+        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251934)]));
+        gv[10, rrn].Value = source;
+
+        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
+        if (remTableID > 0 && remTableID < AppData.chs.Count) {
+          tablenr = AppData.chs[remTableID];
+          if (tablenr > 0 && tablenr != 1) {
+            gv[18, rrn].Value = TextLookup.dbz(-690292921);
+            gv[18, rrn].Style.Font = a;
+            rem = rem / tablenr;
+            thereIsInnerSale = true;
+          }
+        }
+        gv[16, rrn].Value = rem;
+
+        if (source >= 0) {
+          gv[17, rrn].Value = rem * source;
+          theValue = theValue + rem * source;
+        }
+        rrn++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292298) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+
+      if (thereIsInnerSale) {
+        gv.Columns[18].Visible = true;
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+      }
+
+      totalLbl.Text = TextLookup.dbz(-690290912);
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+
+      customerButton.Visible = false;
+    }
+
+    private void LoadRemainingOrders() {
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 22;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690248378);
+      gv.Columns[1].Visible = false;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 20;
+      gv.Columns[0].Visible = false;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].Width = 150;
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].Width = 250;
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].Width = 50;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].Width = 50;
+
+      gv.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[6].Width = 50;
+      gv.Columns[6].Visible = false;
+
+      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].Width = 50;
+
+      gv.Columns[10].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].Width = 50;
+
+      gv.Columns[16].HeaderText = TextLookup.dbz(-690285058);
+      gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].Width = 50;
+
+      gv.Columns[17].HeaderText = TextLookup.dbz(-690251911);
+      gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].Width = 50;
+
+      gv.Columns[18].HeaderText = string.Empty;
+      gv.Columns[18].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+      gv.Columns[18].Width = 20;
+      gv.Columns[18].Visible = false;
+
+      Font a = new Font(this.Font.FontFamily, 12f);
+      bool remainingPlaceOrder = false;
+
+      gv.Columns[9].Visible = false;
+      gv.Columns[11].Visible = false;
+      gv.Columns[12].Visible = false;
+      gv.Columns[13].Visible = false;
+      gv.Columns[14].Visible = false;
+      gv.Columns[15].Visible = false;
+      gv.Columns[19].Visible = false;
+      gv.Columns[20].Visible = false;
+      gv.Columns[21].Visible = false;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690290821) + AppData.cgk + TextLookup.dbz(-690291778);
+      DbDataReader r = oCmd.ExecuteReader();
+
+      double source = 0;
+      double theValue = 0;
+      double rem = 0;
+      double tablenumber = 1;
+      int HaveMinus = 0;
+      string rem2 = string.Empty;
+      int rrows = 0;
+      string orderType = string.Empty;
+      string status = string.Empty;
+      int remTableID = 0;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690248378)]));
+        gv[2, rrows].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+
+        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        if (rem2 != string.Empty) {
+          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+        }
+
+        gv[3, rrows].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+
+        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        gv[5, rrows].Value = status;
+
+        orderType = string.Concat(r[TextLookup.dbz(-690251157)]);
+        if (orderType != TextLookup.dbz(-690251199) && orderType != TextLookup.dbz(-690283903) && orderType != TextLookup.dbz(-690251082)) {
+          if (string.Concat(r[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251168)) {
+            orderType = TextLookup.dbz(-690251199);
+          } else {
+            orderType = TextLookup.dbz(-690251082);
+          }
+        }
+        gv[4, rrows].Value = orderType;
+
+        gv[8, rrows].Value = string.Concat(r[TextLookup.dbz(-690238067)]);
+
+        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251103)]));
+        gv[10, rrows].Value = source;
+
+        gv[9, rrows].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+
+        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
+
+        if (orderType == TextLookup.dbz(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
+          tablenumber = AppData.chs[remTableID];
+          if (tablenumber > 0 && tablenumber != 1) {
+            gv[18, rrows].Value = TextLookup.dbz(-690292921);
+            gv[18, rrows].Style.Font = a;
+            rem = rem / tablenumber;
+            remainingPlaceOrder = true;
+          }
+        }
+
+        gv[16, rrows].Value = rem;
+
+        if (source < 0) {
+          HaveMinus++;
+        } else {
+          theValue = theValue + rem * source;
+        }
+        gv[17, rrows].Value = rem * source;
+
+        rrows++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+
+      if (HaveMinus > 0) {
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292857) + HaveMinus + TextLookup.dbz(-690292746);
+      }
+      if (remainingPlaceOrder) {
+        gv.Columns[18].Visible = true;
+        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+      }
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+
+      if (AppData.cgw) {
+        customerButton.Visible = true;
+      }
+    }
+
+    private void LoadStockRequirements() {
+      bool thereIsInnerSale = false;
+
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 22;
+      gv.ReadOnly = false;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690248378);
+      gv.Columns[1].Visible = false;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 20;
+      gv.Columns[0].Visible = false;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].Width = 150;
+      gv.Columns[2].ReadOnly = true;
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].Width = 250;
+      gv.Columns[3].ReadOnly = true;
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].Width = 50;
+      gv.Columns[4].ReadOnly = true;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].Width = 50;
+      gv.Columns[5].ReadOnly = true;
+
+      gv.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[6].Width = 50;
+      gv.Columns[6].ReadOnly = true;
+
+      gv.Columns[7].HeaderText = TextLookup.dbz(-690291535);
+      gv.Columns[7].Width = 50;
+      gv.Columns[7].ReadOnly = true;
+
+      gv.Columns[9].Visible = false;
+
+      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].Width = 50;
+      gv.Columns[8].ReadOnly = true;
+
+      gv.Columns[10].HeaderText = TextLookup.dbz(-690291828);
+      gv.Columns[10].Width = 50;
+      gv.Columns[10].ReadOnly = true;
+      gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[10].SortMode = DataGridViewColumnSortMode.NotSortable;
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+
+      gv.Columns[11].HeaderText = TextLookup.dbz(-690249730);
+      gv.Columns[11].Width = 50;
+      gv.Columns[11].ReadOnly = true;
+      gv.Columns[11].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[11].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[11].SortMode = DataGridViewColumnSortMode.NotSortable;
+      gv.Columns[11].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+
+      gv.Columns[12].HeaderText = TextLookup.dbz(-690291559);
+      gv.Columns[12].Width = 50;
+      gv.Columns[12].ReadOnly = true;
+      gv.Columns[12].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[12].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[12].SortMode = DataGridViewColumnSortMode.NotSortable;
+
+      gv.Columns[13].HeaderText = TextLookup.dbz(-690251777);
+      gv.Columns[13].Width = 50;
+      gv.Columns[13].ReadOnly = true;
+      gv.Columns[13].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[13].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[13].SortMode = DataGridViewColumnSortMode.NotSortable;
+      gv.Columns[13].Visible = false;
+
+      gv.Columns[14].HeaderText = TextLookup.dbz(-690291575);
+      gv.Columns[14].Width = 50;
+      gv.Columns[14].ReadOnly = true;
+      gv.Columns[14].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[14].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[14].SortMode = DataGridViewColumnSortMode.NotSortable;
+      gv.Columns[14].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+
+      gv.Columns[15].HeaderText = TextLookup.dbz(-690291461);
+      gv.Columns[15].Width = 50;
+      gv.Columns[15].ReadOnly = true;
+      gv.Columns[15].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[15].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[15].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+
+      gv.Columns[16].HeaderText = TextLookup.dbz(-690291719);
+      gv.Columns[16].Width = 50;
+      gv.Columns[16].Visible = false;
+      gv.Columns[16].ReadOnly = true;
+      gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[16].SortMode = DataGridViewColumnSortMode.NotSortable;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+
+      gv.Columns[18].Visible = false;
+
+      gv.Columns[17].Visible = false;
+      gv.Columns[17].ReadOnly = true;
+
+      gv.Columns[19].Visible = true;
+      gv.Columns[19].HeaderText = TextLookup.dbz(-690291473);
+      gv.Columns[19].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+      gv.Columns[19].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+      gv.Columns[19].Width = 20;
+      gv.Columns[19].SortMode = DataGridViewColumnSortMode.NotSortable;
+      gv.Columns[20].Visible = false;
+
+      gv.Columns[21].HeaderText = TextLookup.dbz(-690283891);
+      gv.Columns[21].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+      gv.Columns[21].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
+      gv.Columns[21].Width = 40;
+      gv.Columns[21].SortMode = DataGridViewColumnSortMode.NotSortable;
+      gv.Columns[21].Visible = false;
+
+      string whatIdOrder = string.Empty;
+
+      switch (rTypeMo) {
+        case 1:
+          gv.Columns[11].Visible = true;
+          gv.Columns[11].HeaderText = TextLookup.dbz(-690249730);
+          totalLbl.Text = TextLookup.dbz(-690291483);
+
+          whatIdOrder = TextLookup.dbz(-690291510) + AppData.cgk;
+          break;
+        case 2:
+          gv.Columns[19].Visible = false;
+          gv.Columns[21].Visible = true;
+          gv.Columns[11].Visible = true;
+          gv.Columns[11].HeaderText = TextLookup.dbz(-690266752);
+          thereIsInnerSale = true;
+          totalLbl.Text = TextLookup.dbz(-690291269);
+
+          whatIdOrder = TextLookup.dbz(-690291294) + AppData.cgk;
+          break;
+        case 3:
+          gv.Columns[19].Visible = false;
+          gv.Columns[11].Visible = false;
+          thereIsInnerSale = true;
+          totalLbl.Text = TextLookup.dbz(-690298350);
+
+          whatIdOrder = TextLookup.dbz(-690298255) + AppData.cgk;
+          break;
+        default:
+          gv.Columns[11].Visible = false;
+          totalLbl.Text = TextLookup.dbz(-690298064);
+
+          whatIdOrder = TextLookup.dbz(-690298100) + AppData.cgk;
+          break;
+      }
+
+      if (AppData.cga.czk < 2) {
+        gv.Columns[19].Visible = false;
+        gv.Columns[21].Visible = false;
+      }
+
+      if (AppData.cga.cze < 2) {
+        gv.Columns[21].Visible = false;
+      }
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690297962) + whatIdOrder + TextLookup.dbz(-690298614);
+      DbDataReader r = oCmd.ExecuteReader();
+
+      double required = 0;
+      double supplied = 0;
+      double claimed = 0;
+      int onHand = 0;
+      string orderType = string.Empty;
+      string status = string.Empty;
+      int rrows = 0;
+      string rem2 = string.Empty;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
+        gv[0, rrows].Value = TextLookup.dbz(-690253701);
+        gv[0, rrows].ToolTipText = TextLookup.dbz(-690298523);
+
+        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690248378)]));
+        gv[2, rrows].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+
+        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        if (rem2 != string.Empty) {
+          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+        }
+
+        gv[3, rrows].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+
+        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        gv[5, rrows].Value = status;
+
+        orderType = string.Concat(r[TextLookup.dbz(-690251157)]);
+        if (orderType != TextLookup.dbz(-690251199) && orderType != TextLookup.dbz(-690283903) && orderType != TextLookup.dbz(-690251082)) {
+          if (string.Concat(r[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251168)) {
+            orderType = TextLookup.dbz(-690251199);
+          } else {
+            orderType = TextLookup.dbz(-690251082);
+          }
+        }
+        gv[4, rrows].Value = orderType;
+
+        gv[8, rrows].Value = string.Concat(r[TextLookup.dbz(-690238067)]);
+
+        required = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251103)]));
+        gv[10, rrows].Value = AppData.dgb(AppData.chu((object)required, TextLookup.dbz(-690323272)));
+
+        onHand = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690260225)]));
+
+        gv[9, rrows].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+
+        supplied = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251122)]));
+        gv[11, rrows].Value = AppData.dgb(AppData.chu((object)supplied, TextLookup.dbz(-690298547)));
+
+        gv[14, rrows].Value = onHand;
+
+        claimed = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251012)]));
+        claimed = claimed + AppData.dgb(string.Concat(r[TextLookup.dbz(-690251032)]));
+        gv[12, rrows].Value = AppData.dgb(AppData.chu((object)claimed, TextLookup.dbz(-690298547)));
+
+        if (!gridCheck.Checked) {
+          claimed = 0;
+        }
+
+        gv[13, rrows].Value = AppData.dgb(AppData.chu((object)(required - supplied + claimed), TextLookup.dbz(-690298547)));
+
+        gv[6, rrows].Value = string.Concat(r[TextLookup.dbz(-690246922)]);
+        gv[7, rrows].Value = string.Concat(r[TextLookup.dbz(-690240023)]);
+
+        if (rTypeMo == 1 || rTypeMo == 2) {
+          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand + supplied - (required + claimed)), TextLookup.dbz(-690298547)));
+        } else {
+          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand - (required + claimed)), TextLookup.dbz(-690298547)));
+        }
+
+        if (gv.Columns[19].Visible) {
+          gv[19, rrows] = new DataGridViewImageCell();
+          if ((int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690238933)])) > 0) {
+            gv[19, rrows].Value = ImageResources.cut();
+            gv[20, rrows].Value = TextLookup.dbz(-690251374);
+          } else {
+            gv[19, rrows].Value = ImageResources.cuu();
+            gv[20, rrows].Value = TextLookup.dbz(-690238518);
+          }
+        }
+
+        if (gv.Columns[21].Visible) {
+          gv[21, rrows] = new DataGridViewImageCell();
+          gv[21, rrows].Value = ImageResources.cva();
+        }
+
+        rrows++;
+      }
+
+      r.Close();
+      RemoveCoveredRows();
+      oConn.Close();
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+
+      justDelete.Visible = false;
+
+      if (thereIsInnerSale) {
+        tb1.Text = TextLookup.dbz(-690298559);
+      }
+      pnlHeader.Visible = true;
+    }
+
+    private void RemoveCoveredRows() {
+      int x = 0;
+
+      x = gv.RowCount - 1;
+      for (; x > -1; x--) {
+        if (AppData.dgb(string.Concat(gv[15, x].Value)) <= 0) {
+          gv.Rows.RemoveAt(x);
+        }
+      }
+    }
+
+    private void LoadSalesOrderValues() {
+      double value = 0;
+      double total = 0;
+
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 6;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 25;
+      gv.Columns[0].Visible = false;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690239164);
+      gv.Columns[1].Width = 110;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690231496);
+      gv.Columns[2].Width = 120;
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[3].Width = 300;
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690298384);
+      gv.Columns[4].Width = 100;
+      gv.Columns[4].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+
+      gv.Columns[5].HeaderText = string.Empty;
+      gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+      gv.Columns[5].Width = 20;
+      gv.Columns[5].Visible = false;
+
+      Font a = new Font(this.Font.FontFamily, 12f);
+      bool thereIsInnerSale = false;
+      double tablenumber = 0;
+
+      gv.ReadOnly = true;
+
+      int rrn = 0;
+      int remTableID = 0;
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+
+      DateTimePicker dtp = new DateTimePicker();
+      dtp.Value = fromDt.Value.AddDays(-1);
+      string fromDtQ = AppData.chu(dtp);
+      dtp.Value = thruDt.Value.AddDays(1);
+      string thruDtQ = AppData.chu(dtp);
+      dtp.Dispose();
+
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690298402) + extraWhere + TextLookup.dbz(-690297025) + fromDtQ +
+                         TextLookup.dbz(-690297052) + thruDtQ + TextLookup.dbz(-690292896);
+
+      DbDataReader r = oCmd.ExecuteReader();
+      DateTime tempdDT = DateTime.Now;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[0, rrn] = new DataGridViewButtonCell();
+        gv[0, rrn].Value = TextLookup.dbz(-690253701);
+
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690238469)]);
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[2, rrn].Value = tempdDT;
+        }
+
+        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+
+        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
+        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.chs.Count) {
+          tablenumber = AppData.chs[remTableID];
+          if (tablenumber > 0 && tablenumber != 1) {
+            gv[5, rrn].Value = TextLookup.dbz(-690292921);
+            gv[5, rrn].Style.Font = a;
+            value = value / tablenumber;
+            thereIsInnerSale = true;
+          }
+        }
+        gv[4, rrn].Value = value;
+        total = total + value;
+
+        rrn++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690296967) + AppData.chu((object)total, TextLookup.dbz(-690251844));
+      if (thereIsInnerSale) {
+        gv.Columns[5].Visible = true;
+        tb1.Text = tb1.Text + TextLookup.dbz(-690297017);
+      }
+
+      customerButton.Visible = false;
+    }
+
+    private void LoadInvoices() {
+      double value = 0;
+      double total = 0;
+
+      AppData.chx(true);
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 7;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 25;
+      gv.Columns[0].Visible = false;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690287481);
+      gv.Columns[1].Width = 110;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690231496);
+      gv.Columns[2].Width = 120;
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690237069);
+      gv.Columns[3].Width = 120;
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[4].Width = 300;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690298384);
+      gv.Columns[5].Width = 100;
+      gv.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+
+      gv.Columns[6].HeaderText = TextLookup.dbz(-690296958);
+      gv.Columns[6].Width = 100;
+      gv.Columns[6].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+
+      gv.ReadOnly = true;
+
+      int rrn = 0;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+
+      DateTimePicker dtp = new DateTimePicker();
+      dtp.Value = fromDt.Value.AddDays(-1);
+      string fromDtQ = AppData.chu(dtp);
+      dtp.Value = thruDt.Value.AddDays(1);
+      string thruDtQ = AppData.chu(dtp);
+      dtp.Dispose();
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690296845) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690296875) + extraWhere + TextLookup.dbz(-690297570) + fromDtQ +
+                         TextLookup.dbz(-690297477) + thruDtQ + TextLookup.dbz(-690297516);
+
+      DbDataReader r = oCmd.ExecuteReader();
+      DateTime tempdDT = DateTime.Now;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
+
+        if (string.Concat(r[TextLookup.dbz(-690267019)]).ToUpper() == TextLookup.dbz(-690251179)) {
+          gv[6, rrn].Value = string.Empty;
+        } else {
+          gv[6, rrn].Value = TextLookup.dbz(-690250024);
+        }
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[2, rrn].Value = tempdDT.ToShortDateString();
+        }
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690256994)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[3, rrn].Value = tempdDT.ToShortDateString();
+        }
+
+        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+
+        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        gv[5, rrn].Value = value;
+        total = total + value;
+
+        rrn++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690296967) + AppData.chu((object)total, TextLookup.dbz(-690292201));
+
+      AppData.chu(this, gv);
+      AppData.chx(false);
+    }
+
+    private void LoadDueDates() {
+      double value = 0;
+      double total = 0;
+
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 7;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 25;
+      gv.Columns[0].Visible = false;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690287481);
+      gv.Columns[1].Width = 110;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690231496);
+      gv.Columns[2].Width = 120;
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690237069);
+      gv.Columns[3].Width = 120;
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[4].Width = 300;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690297429);
+      gv.Columns[5].Width = 100;
+      gv.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+
+      gv.Columns[6].Visible = false;
+
+      gv.ReadOnly = true;
+
+      int rrn = 0;
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+
+      string fromDtQ = AppData.chu(fromDt);
+      string thruDtQ = AppData.chu(thruDt);
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690296845) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690297441) + extraWhere + TextLookup.dbz(-690296086) + fromDtQ +
+                         TextLookup.dbz(-690296012) + thruDtQ + TextLookup.dbz(-690296049) +
+                         AppData.dhn(TextLookup.dbz(-690295992)) + TextLookup.dbz(-690295881) +
+                         AppData.dhn(TextLookup.dbz(-690295917)) + TextLookup.dbz(-690295934);
+
+      DbDataReader r = oCmd.ExecuteReader();
+      DateTime tempdDT = DateTime.Now;
+
+      while (r.Read()) {
+        DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690256994)]), out tempdDT);
+        if (tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv.Rows.Insert(0, 1);
+          rrn = 0;
+          gv[3, rrn].Value = tempdDT.ToShortDateString();
+        } else {
+          gv.Rows.Add();
+          rrn = gv.Rows.Count - 1;
+        }
+
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[2, rrn].Value = tempdDT;
+        }
+
+        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+
+        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        gv[5, rrn].Value = value;
+        total = total + value;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690296773) + AppData.chu((object)total, TextLookup.dbz(-690292201)) + TextLookup.dbz(-690296807);
+      tb1.TextAlign = HorizontalAlignment.Right;
+    }
+
+    private void LoadDocuments() {
+      double value = 0;
+      double total = 0;
+
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 6;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 25;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690296673);
+      gv.Columns[1].Width = 110;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690296697);
+      gv.Columns[2].Width = 110;
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690231630);
+      gv.Columns[3].Width = 120;
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[4].Width = 300;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690297429);
+      gv.Columns[5].Width = 100;
+      gv.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+
+      gv.ReadOnly = true;
+
+      int rrn = 0;
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690296588) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+
+      string fromDtQ = AppData.chu(fromDt);
+      string thruDtQ = AppData.chu(thruDt);
+
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690296623) + extraWhere + TextLookup.dbz(-690295190) + fromDtQ +
+                         TextLookup.dbz(-690295221) + thruDtQ;
+
+      DbDataReader r = oCmd.ExecuteReader();
+      DateTime tempdDT = DateTime.Now;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[0, rrn] = new DataGridViewButtonCell();
+        gv[0, rrn].Value = TextLookup.dbz(-690253701);
+
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690295129)]).PadLeft(4, '0') + TextLookup.dbz(-690257168) +
+                           string.Concat(r[TextLookup.dbz(-690257326)]).PadLeft(3, '0');
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257093)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[3, rrn].Value = tempdDT;
+        }
+
+        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+
+        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        gv[5, rrn].Value = value;
+        total = total + value;
+
+        rrn++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690295147) + AppData.chu((object)total, TextLookup.dbz(-690292201));
+    }
+
+    private void LoadReferencedDocuments() {
+      double value = 0;
+      double total = 0;
+
+      gv.Rows.Clear();
+
+      gv.ColumnCount = 7;
+
+      gv.Columns[0].HeaderText = string.Empty;
+      gv.Columns[0].Width = 25;
+
+      gv.Columns[1].HeaderText = TextLookup.dbz(-690296673);
+      gv.Columns[1].Width = 110;
+
+      gv.Columns[2].HeaderText = TextLookup.dbz(-690296697);
+      gv.Columns[2].Width = 110;
+
+      gv.Columns[4].HeaderText = TextLookup.dbz(-690236105);
+      gv.Columns[4].Width = 120;
+      gv.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+
+      gv.Columns[3].HeaderText = TextLookup.dbz(-690295086);
+      gv.Columns[3].Width = 110;
+
+      gv.Columns[5].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[5].Width = 300;
+
+      gv.Columns[6].HeaderText = TextLookup.dbz(-690297429);
+      gv.Columns[6].Width = 100;
+      gv.Columns[6].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+      gv.Columns[6].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+
+      gv.ReadOnly = true;
+
+      int rrn = 0;
+
+      string extraWhere = string.Empty;
+      if (AppData.cgw) {
+        extraWhere = TextLookup.dbz(-690296588) + AppData.cgk + TextLookup.dbz(-690241044);
+      }
+
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+
+      string fromDtQ = AppData.chu(fromDt);
+      string thruDtQ = AppData.chu(thruDt);
+
+      oConn.Open();
+
+      oCmd.CommandText = TextLookup.dbz(-690295104) + extraWhere + TextLookup.dbz(-690295736) + fromDtQ +
+                         TextLookup.dbz(-690295669) + thruDtQ;
+
+      DbDataReader r = oCmd.ExecuteReader();
+      DateTime tempdDT = DateTime.Now;
+
+      while (r.Read()) {
+        gv.Rows.Add();
+
+        gv[0, rrn] = new DataGridViewButtonCell();
+        gv[0, rrn].Value = TextLookup.dbz(-690253701);
+
+        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690295129)]).PadLeft(4, '0') + TextLookup.dbz(-690257168) +
+                           string.Concat(r[TextLookup.dbz(-690257326)]).PadLeft(3, '0');
+        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690257056)]).PadLeft(4, '0');
+
+        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257072)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+          gv[4, rrn].Value = tempdDT;
+        }
+
+        gv[5, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+
+        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        gv[6, rrn].Value = value;
+        total = total + value;
+
+        rrn++;
+      }
+
+      oConn.Close();
+
+      tb1.Text = TextLookup.dbz(-690295577) + AppData.chu((object)total, TextLookup.dbz(-690292201));
+    }
+
+    #endregion
+
+    #region "ACTIONS"
+
+    private void SalesRequirements_Click(object sender, EventArgs e) {
+      pnlSide.Visible = false;
+      if (((Label)sender).Name.IndexOf(TextLookup.dbz(-690251923)) > -1) {
+        rTypeMo = 3;
+      } else {
+        rTypeMo = 0;
+      }
+      gridCheck.Checked = false;
+      RunReport_Click(null, null);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void WhRequirements_Click(object sender, EventArgs e) {
+      pnlSide.Visible = false;
+      if (((Label)sender).Name.IndexOf(TextLookup.dbz(-690251923)) > -1) {
+        rTypeMo = 2;
+      } else {
+        rTypeMo = 1;
+      }
+      gridCheck.Checked = true;
+      RunReport_Click(null, null);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void RunReport_Click(object sender, EventArgs e) {
+      AppData.chu(gv, true);
+
+      if (fromDt.Value > thruDt.Value) {
+        fromDt.Value = thruDt.Value;
+      }
+
+      switch (rType) {
+        case 0:
+          LoadStockRequirements();
+          break;
+        case 1:
+          LoadDespatchedHistory();
+          break;
+        case 2:
+          switch (rTypeSo) {
+            case 0:
+              LoadOpenSalesOrders();
+              break;
+            case 1:
+              LoadSalesDespatch();
+              break;
+            case 2:
+              LoadCustomerSales();
+              break;
+            case 3:
+              LoadSalesOrderValues();
+              break;
+          }
+          break;
+        case 3:
+          switch (rTypeD) {
+            case 0:
+              LoadInvoices();
+              break;
+            case 1:
+              LoadDocuments();
+              break;
+            case 2:
+              LoadDueDates();
+              break;
+            case 3:
+              LoadReferencedDocuments();
+              break;
+          }
+          break;
+      }
+    }
+
+    private void RemainingOrders_Click(object sender, EventArgs e) {
+      gridToggle.Visible = false;
+      pnlSide.Visible = false;
+      LoadRemainingOrders();
+      totalLbl.Text = TextLookup.dbz(-690295501);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void RemainingByDate_Click(object sender, EventArgs e) {
+      gridToggle.Visible = true;
+      pnlSide.Visible = false;
+      LoadRemainingByDate();
+      totalLbl.Text = TextLookup.dbz(-690295529);
+      backButton.Visible = true;
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void Gv_CellClick(object sender, DataGridViewCellEventArgs e) {
+      int ColumnClicked = e.ColumnIndex;
+
+      int RowClicked = e.RowIndex;
+
+      if (ColumnClicked != 19 && RowClicked < 0) {
+        return;
+      }
+
+      switch (rType) {
+        case 0:
+          break;
+        case 1:
+          if (ColumnClicked == 0) {
+            if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.dbz(-690283883)) {
+              ToggleGroup(RowClicked, true);
+            } else if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.dbz(-690257168)) {
+              ToggleGroup(RowClicked, false);
+            }
+          }
+          return;
+        default:
+          return;
+      }
+
+      if (ColumnClicked == 19) {
+        if (RowClicked == -1) {
+          int x = 0;
+          Bitmap img;
+
+          string tagVal = TextLookup.dbz(-690238518);
+          if (!imgOnOff) {
+            img = ImageResources.cut();
+            tagVal = TextLookup.dbz(-690251374);
+
+            imgOnOff = true;
+          } else {
+            img = ImageResources.cuu();
+            tagVal = TextLookup.dbz(-690238518);
+
+            imgOnOff = false;
+          }
+
+          x = 0;
+          for (x = 0; x < gv.RowCount; x++) {
+            if (string.Concat(gv[20, x].Value) != string.Empty) {
+              gv[19, x].Value = img;
+              gv[20, x].Value = tagVal;
+            }
+          }
+        } else if (string.Concat(gv[20, RowClicked].Value) == TextLookup.dbz(-690251374)) {
+          gv[19, RowClicked].Value = ImageResources.cuu();
+          gv[20, RowClicked].Value = TextLookup.dbz(-690238518);
+        } else {
+          gv[19, RowClicked].Value = ImageResources.cut();
+          gv[20, RowClicked].Value = TextLookup.dbz(-690251374);
+        }
+
+        justDelete.Visible = true;
+        return;
+      }
+
+      if (ColumnClicked == 21) {
+        foreach (Control c in this.Controls) {
+          if (c.Name == TextLookup.dbz(-690310136)) {
+            c.Dispose();
+          }
+        }
+
+        int pl = (int)AppData.dgb(string.Concat(gv[1, RowClicked].Value));
+        TransactionPanel q = new TransactionPanel(pl, AppData.cgk);
+        this.Controls.Add(q);
+        q.Location = this.PointToClient(Control.MousePosition);
+        q.Left = q.Left - (q.Width + 5);
+
+        if (q.Bottom > this.Height) {
+          q.Top = this.Height - q.Height;
+        }
+        q.BringToFront();
+      }
+    }
+
+    private void ToggleGroup(int startAt, bool yesNo) {
+      int x = 0;
+
+      string item = string.Concat(gv[5, startAt].Value);
+
+      x = startAt + 1;
+
+      for (; x < gv.RowCount; x++) {
+        if (!(string.Concat(gv[5, x].Value) == item)) {
+          break;
+        }
+        gv.Rows[x].Visible = yesNo;
+      }
+
+      if (yesNo) {
+        gv[0, startAt].Value = TextLookup.dbz(-690257168);
+      } else {
+        gv[0, startAt].Value = TextLookup.dbz(-690283883);
+      }
+    }
+
+    private void GroupToggle_Click(object sender, EventArgs e) {
+      AppData.chu(true);
+      int x = 0;
+      if (gridToggle.Text == TextLookup.dbz(-690295443)) {
+        x = 0;
+        for (x = 0; x < gv.RowCount; x++) {
+          if (string.Concat(gv[0, x].Value) == TextLookup.dbz(-690283883)) {
+            ToggleGroup(x, true);
+          }
+        }
+
+        gridToggle.Text = TextLookup.dbz(-690295465);
+      } else {
+        x = 0;
+        for (x = 0; x < gv.RowCount; x++) {
+          if (string.Concat(gv[0, x].Value) == TextLookup.dbz(-690257168)) {
+            ToggleGroup(x, false);
+          }
+        }
+        gridToggle.Text = TextLookup.dbz(-690295443);
+      }
+
+      AppData.chu(false);
+    }
+
+    #endregion
+
+    #region "MENU ITEMS"
+
+    private void Export_Click(object sender, EventArgs e) {
+      ExportForm OurToExcell = new ExportForm();
+      this.Controls.Add(OurToExcell);
+      OurToExcell.Top = 0;
+      OurToExcell.Left = 0;
+      OurToExcell.Visible = false;
+
+      bool toggleColColumn = false;
+
+      if (gv.ColumnCount >= 19) {
+        toggleColColumn = gv.Columns[19].Visible;
+        gv.Columns[19].Visible = false;
+      }
+
+      if (((Button)sender).Name == TextLookup.dbz(-690235257)) {
+        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.dbz(-690295361), true, true);
+      } else {
+        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.dbz(-690295361), true, false);
+      }
+
+      if (gv.ColumnCount >= 19) {
+        gv.Columns[19].Visible = toggleColColumn;
+      }
+    }
+
+    private void AllOpenOrders_Click(object sender, EventArgs e) {
+      gridToggle.Visible = false;
+      pnlSide.Visible = false;
+
+      LoadAllOpenOrders();
+
+      totalLbl.Text = TextLookup.dbz(-690295386);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void DespatchedHistory_Click(object sender, EventArgs e) {
+      gridToggle.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+      pnlSide.Visible = false;
+
+      fromDt.Value = DateTime.Now.AddYears(-1);
+
+      LoadDespatchedHistory();
+
+      totalLbl.Text = TextLookup.dbz(-690295300);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void OpenSalesOrders_Click(object sender, EventArgs e) {
+      rTypeSo = 0;
+      gridToggle.Visible = false;
+      pnlSide.Visible = false;
+
+      LoadOpenSalesOrders();
+
+      totalLbl.Text = TextLookup.dbz(-690295337);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void SalesDespatch_Click(object sender, EventArgs e) {
+      rTypeSo = 1;
+      pnlSide.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+
+      LoadSalesDespatch();
+
+      totalLbl.Text = TextLookup.dbz(-690302423);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void CustomerSales_Click(object sender, EventArgs e) {
+      rTypeSo = 2;
+      pnlSide.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+
+      LoadCustomerSales();
+
+      totalLbl.Text = TextLookup.dbz(-690302345);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void Gv_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e) {
+      if (!AppData.dhk()) {
+        AppData.chu(this, gv, e.Column.HeaderText, e.Column.Width);
+      }
+    }
+
+    private void Gv_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
+      int x = 0;
+
+      if (e.ColumnIndex == 22) {
+        if (!allHaveCheck) {
+          allHaveCheck = true;
+        } else {
+          allHaveCheck = false;
+        }
+
+        x = 0;
+        for (x = 0; x < gv.RowCount; x++) {
+          gv[e.ColumnIndex, x].Value = allHaveCheck;
+        }
+      }
+    }
+
+    private void JustDelete_Click(object sender, EventArgs e) {
+      DbConnection oConn = AppData.dfy();
+      DbCommand oCmd = AppData.dhy(oConn);
+      oConn.Open();
+
+      int LimiterNo = 9999999;
+      if (rTypeMo == 0) {
+        LimiterNo = 8999999;
+      }
+
+      int RecNo = 0; int x = 0; string rem = string.Empty;
+
+      oCmd.CommandText = TextLookup.dbz(-690302382) + LimiterNo + TextLookup.dbz(-690226672) + AppData.cgk;
+
+      oCmd.ExecuteNonQuery();
+      x = 0;
+
+      for (x = 0; x < gv.RowCount; x++) {
+        rem = string.Concat(gv[20, x].Value);
+
+        if (rem == TextLookup.dbz(-690251374)) {
+          RecNo = (int)AppData.dgb(string.Concat(gv[1, x].Value));
+
+          oCmd.CommandText = TextLookup.dbz(-690302320) + LimiterNo + TextLookup.dbz(-690302239) + RecNo +
+                             TextLookup.dbz(-690226672) + AppData.cgk;
+          oCmd.ExecuteNonQuery();
+        }
+      }
+
+      oConn.Close();
+      oConn.Dispose();
+      justDelete.Visible = false;
+    }
+
+    private void Back_Click(object sender, EventArgs e) {
+      gv.Rows.Clear();
+      AppData.chu(gv, true);
+      pnlSide.Visible = true;
+      pnlHeader.Visible = false;
+      pnlTools.Visible = false;
+      tb1.Text = string.Empty;
+      totalLbl.Text = string.Empty;
+      pnlFromDate.Visible = false;
+      pnlThruDate.Visible = false;
+      runReport.Visible = false;
+    }
+
+    private void GridCheck_CheckedChanged(object sender, EventArgs e) {
+      RunReport_Click(null, null);
+    }
+
+    private void SalesOrderValues_Click(object sender, EventArgs e) {
+      rTypeSo = 3;
+      pnlSide.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+
+      LoadSalesOrderValues();
+
+      totalLbl.Text = TextLookup.dbz(-690302265);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void GridSpreadSheet_Click(object sender, EventArgs e) {
+      if (gv.RowCount < 1) {
+        MessageBox.Show(TextLookup.dbz(-690302179));
+        return;
+      }
+
+      bool toggleColColumn = false;
+
+      if (gv.ColumnCount >= 19) {
+        toggleColColumn = gv.Columns[19].Visible;
+        gv.Columns[19].Visible = false;
+      }
+
+      AppData.chv(this, (byte)10, gridSpreadSheet.Location);
+      AppData.chu(gv, string.Empty, string.Empty);
+      AppData.chv(this, (byte)0);
+
+      if (gv.ColumnCount >= 19) {
+        gv.Columns[19].Visible = toggleColColumn;
+      }
+    }
+
+    private void SourceType_Click(object sender, EventArgs e) {
+      ContextMenuButton.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
+    }
+
+    private void ToExcel_Click(object sender, EventArgs e) {
+      Export_Click(excelToolx, null);
+    }
+
+    private void ToExcelSelected_Click(object sender, EventArgs e) {
+      Export_Click(excelToolxSelect, null);
+    }
+
+    private void BackButton_VisibleChanged(object sender, EventArgs e) {
+      excelToolx.Enabled = backButton.Visible;
+      excelToolxSelect.Enabled = backButton.Visible;
+
+      toExcelToolStripMenuItem.Enabled = backButton.Visible;
+      toExcelOnlySelectedToolStripMenuItem.Enabled = backButton.Visible;
+
+      gridSpreadSheet.Enabled = backButton.Visible;
+    }
+
+    #endregion
+
+    private void Invoices_Click(object sender, EventArgs e) {
+      rTypeD = 0;
+      pnlSide.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+      totalLbl.Text = TextLookup.dbz(-690302090);
+
+      RunReport_Click(null, null);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void DueDates_Click(object sender, EventArgs e) {
+      rTypeD = 2;
+      pnlSide.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+      totalLbl.Text = TextLookup.dbz(-690302128);
+
+      fromDt.Value = DateTime.Now.AddYears(-1);
+      fromDt.Value = fromDt.Value.AddMonths(-(DateTime.Now.Month - 1));
+      fromDt.Value = fromDt.Value.AddDays(-(DateTime.Now.Day - 1));
+
+      thruDt.Value = DateTime.Now.Date;
+      thruDt.Value = thruDt.Value.AddDays(-(DateTime.Now.Day - 1));
+      thruDt.Value = thruDt.Value.AddMonths(2);
+      thruDt.Value = thruDt.Value.AddDays(-1);
+
+      RunReport_Click(null, null);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void Documents_Click(object sender, EventArgs e) {
+      rTypeD = 1;
+      pnlSide.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+      totalLbl.Text = TextLookup.dbz(-690302040);
+
+      fromDt.Value = DateTime.Now.Date;
+      fromDt.Value = fromDt.Value.AddDays(-(DateTime.Now.Day - 1));
+
+      thruDt.Value = DateTime.Now.Date;
+      thruDt.Value = thruDt.Value.AddDays(-(DateTime.Now.Day - 1));
+      thruDt.Value = thruDt.Value.AddMonths(1);
+      thruDt.Value = thruDt.Value.AddDays(-1);
+
+      RunReport_Click(null, null);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void ReferencedDocuments_Click(object sender, EventArgs e) {
+      rTypeD = 3;
+      pnlSide.Visible = false;
+      pnlFromDate.Visible = true;
+      pnlThruDate.Visible = true;
+      runReport.Visible = true;
+      totalLbl.Text = TextLookup.dbz(-690301960);
+
+      fromDt.Value = DateTime.Now.Date;
+      fromDt.Value = fromDt.Value.AddDays(-(DateTime.Now.Day - 1));
+
+      thruDt.Value = DateTime.Now.Date;
+      thruDt.Value = thruDt.Value.AddDays(-(DateTime.Now.Day - 1));
+      thruDt.Value = thruDt.Value.AddMonths(1);
+      thruDt.Value = thruDt.Value.AddDays(-1);
+
+      RunReport_Click(null, null);
+      pnlHeader.Visible = true;
+      pnlTools.Visible = true;
+    }
+
+    private void ShowHeaderA_Click(object sender, EventArgs e) {
+      pnlHeader.Visible = true;
+    }
+
+    private void ShowHeaderB_Click(object sender, EventArgs e) {
+      pnlHeader.Visible = true;
+    }
+
+    private void CustomerFilter_Click(object sender, EventArgs e) {
+      MessageBox.Show(TextLookup.dbz(-690301991));
+    }
+
+    private void OpenRecords_Click(object sender, EventArgs e) {
+      RecordsView onMenu = new RecordsView();
+      onMenu.Top = 0;
+      onMenu.Left = 0;
+      onMenu.Size = this.Size;
+      onMenu.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+      this.Controls.Add(onMenu);
+      onMenu.BringToFront();
+    }
+
+    protected override void Dispose(bool dis) {
+      if (dis && components != null) {
+        components.Dispose();
+      }
+
+      base.Dispose(dis);
+    }
+
+    private void InitializeComponent() {
+      components = new Container();
+      gv = new DataGridView();
+      loadTimer = new Timer(components);
+      pnlSide = new Panel();
+      pnlHistoricalShowBy = new Panel();
+      lnkShowHeaderA = new Label();
+      lblHistoricalTitle = new Label();
+      lnkShowHeaderB = new Label();
+      pnlSalesOrderDisplayBy = new Panel();
+      lnkReferencedDocuments = new Label();
+      lnkDueDates = new Label();
+      lnkInvoices = new Label();
+      lblFinanceTitle = new Label();
+      lnkDocuments = new Label();
+      pnlWhRequirements = new Panel();
+      lnkDespatchedHistory = new Label();
+      lnkAllOpenOrders = new Label();
+      lblRemainingHistory = new Label();
+      lnkRemainingByDate = new Label();
+      lnkRemainingOrders = new Label();
+      lblRemainingTitle = new Label();
+      pnlSalesOrderFilter = new Panel();
+      lnkSalesOrderValues = new Label();
+      lblSalesTitle = new Label();
+      lnkSalesDespatch = new Label();
+      lnkOpenSalesOrders = new Label();
+      lblSalesHistory = new Label();
+      lnkCustomerSales = new Label();
+      pnlM4Select = new Panel();
+      lnkRecords = new Label();
+      lnkInternalSalesRequirements = new Label();
+      lnkInternalWhRequirements = new Label();
+      lblInternal = new Label();
+      lblTrade = new Label();
+      lnkWhRequirements = new Label();
+      lblStockTitle = new Label();
+      lnkSalesRequirements = new Label();
+      lblSideTitle = new Label();
+      pnlFromDate = new Panel();
+      fromLbl = new Label();
+      fromDt = new DateTimePicker();
+      pnlThruDate = new Panel();
+      thruLbl = new Label();
+      thruDt = new DateTimePicker();
+      runReport = new Button();
+      gridCheck = new CheckBox();
+      tb1 = new TextBox();
+      gridToggle = new Button();
+      justDelete = new Button();
+      excelToolxSelect = new Button();
+      excelToolx = new Button();
+      gridSpreadSheet = new Button();
+      backButton = new Button();
+      totalLbl = new Label();
+      sourceType = new Button();
+      ContextMenuButton = new ContextMenuStrip(components);
+      toolStripSeparator1 = new ToolStripSeparator();
+      toExcelToolStripMenuItem = new ToolStripMenuItem();
+      toExcelOnlySelectedToolStripMenuItem = new ToolStripMenuItem();
+      pnlHeader = new Panel();
+      pnlTools = new Panel();
+      customerButton = new Button();
+      ContextMenu4 = new ContextMenuStrip(components);
+      gridToCsv = new ToolStripMenuItem();
+      ((ISupportInitialize)(gv)).BeginInit();
+      pnlSide.SuspendLayout();
+      pnlHistoricalShowBy.SuspendLayout();
+      pnlSalesOrderDisplayBy.SuspendLayout();
+      pnlWhRequirements.SuspendLayout();
+      pnlSalesOrderFilter.SuspendLayout();
+      pnlM4Select.SuspendLayout();
+      pnlFromDate.SuspendLayout();
+      pnlThruDate.SuspendLayout();
+      ContextMenuButton.SuspendLayout();
+      pnlHeader.SuspendLayout();
+      pnlTools.SuspendLayout();
+      ContextMenu4.SuspendLayout();
+      SuspendLayout();
+      // 
+      // gv
+      // 
+      gv.AllowUserToAddRows = false;
+      gv.AllowUserToDeleteRows = false;
+      gv.AllowUserToResizeRows = false;
+      gv.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+      gv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+      gv.EnableHeadersVisualStyles = false;
+      gv.Location = new Point(10, 74);
+      gv.Name = TextLookup.dbz(-690244838);
+      gv.ReadOnly = true;
+      gv.RowHeadersVisible = false;
+      gv.Size = new Size(1158, 321);
+      gv.TabIndex = 0;
+      gv.CellClick += new DataGridViewCellEventHandler(Gv_CellClick);
+      gv.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(Gv_ColumnHeaderMouseClick);
+      gv.ColumnWidthChanged += new DataGridViewColumnEventHandler(Gv_ColumnWidthChanged);
+      // 
+      // loadTimer
+      // 
+      loadTimer.Tick += new EventHandler(LoadTimer_Tick);
+      // 
+      // pnlSide
+      // 
+      pnlSide.BackColor = Color.FromArgb(72, 138, 199);
+      pnlSide.BorderStyle = BorderStyle.FixedSingle;
+      pnlSide.Controls.Add(pnlHistoricalShowBy);
+      pnlSide.Controls.Add(pnlSalesOrderDisplayBy);
+      pnlSide.Controls.Add(pnlWhRequirements);
+      pnlSide.Controls.Add(pnlSalesOrderFilter);
+      pnlSide.Controls.Add(pnlM4Select);
+      pnlSide.Controls.Add(lblSideTitle);
+      pnlSide.Location = new Point(20, 94);
+      pnlSide.Name = TextLookup.dbz(-690302930);
+      pnlSide.Size = new Size(1115, 265);
+      pnlSide.TabIndex = 24;
+      // 
+      // pnlHistoricalShowBy
+      // 
+      pnlHistoricalShowBy.BackColor = Color.FromArgb(230, 230, 230);
+      pnlHistoricalShowBy.BorderStyle = BorderStyle.FixedSingle;
+      pnlHistoricalShowBy.Controls.Add(lnkShowHeaderA);
+      pnlHistoricalShowBy.Controls.Add(lblHistoricalTitle);
+      pnlHistoricalShowBy.Controls.Add(lnkShowHeaderB);
+      pnlHistoricalShowBy.Location = new Point(1035, 18);
+      pnlHistoricalShowBy.Name = TextLookup.dbz(-690235764);
+      pnlHistoricalShowBy.Size = new Size(248, 242);
+      pnlHistoricalShowBy.TabIndex = 30;
+      pnlHistoricalShowBy.Visible = false;
+      // 
+      // lnkShowHeaderA
+      // 
+      lnkShowHeaderA.AutoSize = true;
+      lnkShowHeaderA.Cursor = Cursors.Hand;
+      lnkShowHeaderA.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkShowHeaderA.ForeColor = Color.Blue;
+      lnkShowHeaderA.Location = new Point(18, 62);
+      lnkShowHeaderA.Name = TextLookup.dbz(-690302944);
+      lnkShowHeaderA.Size = new Size(105, 13);
+      lnkShowHeaderA.TabIndex = 10;
+      lnkShowHeaderA.Text = TextLookup.dbz(-690302958);
+      lnkShowHeaderA.Click += new EventHandler(ShowHeaderA_Click);
+      // 
+      // lblHistoricalTitle
+      // 
+      lblHistoricalTitle.AutoSize = true;
+      lblHistoricalTitle.Location = new Point(3, 28);
+      lblHistoricalTitle.Name = TextLookup.dbz(-690269356);
+      lblHistoricalTitle.Size = new Size(72, 13);
+      lblHistoricalTitle.TabIndex = 6;
+      lblHistoricalTitle.Text = TextLookup.dbz(-690270080);
+      // 
+      // lnkShowHeaderB
+      // 
+      lnkShowHeaderB.AutoSize = true;
+      lnkShowHeaderB.Cursor = Cursors.Hand;
+      lnkShowHeaderB.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkShowHeaderB.ForeColor = Color.Blue;
+      lnkShowHeaderB.Location = new Point(18, 103);
+      lnkShowHeaderB.Name = TextLookup.dbz(-690269333);
+      lnkShowHeaderB.Size = new Size(99, 13);
+      lnkShowHeaderB.TabIndex = 7;
+      lnkShowHeaderB.Text = TextLookup.dbz(-690302857);
+      lnkShowHeaderB.Click += new EventHandler(ShowHeaderB_Click);
+      // 
+      // pnlSalesOrderDisplayBy
+      // 
+      pnlSalesOrderDisplayBy.BackColor = Color.FromArgb(230, 230, 230);
+      pnlSalesOrderDisplayBy.BorderStyle = BorderStyle.FixedSingle;
+      pnlSalesOrderDisplayBy.Controls.Add(lnkReferencedDocuments);
+      pnlSalesOrderDisplayBy.Controls.Add(lnkDueDates);
+      pnlSalesOrderDisplayBy.Controls.Add(lnkInvoices);
+      pnlSalesOrderDisplayBy.Controls.Add(lblFinanceTitle);
+      pnlSalesOrderDisplayBy.Controls.Add(lnkDocuments);
+      pnlSalesOrderDisplayBy.Location = new Point(778, 18);
+      pnlSalesOrderDisplayBy.Name = TextLookup.dbz(-690302883);
+      pnlSalesOrderDisplayBy.Size = new Size(248, 242);
+      pnlSalesOrderDisplayBy.TabIndex = 29;
+      pnlSalesOrderDisplayBy.Visible = false;
+      // 
+      // lnkReferencedDocuments
+      // 
+      lnkReferencedDocuments.AutoSize = true;
+      lnkReferencedDocuments.Cursor = Cursors.Hand;
+      lnkReferencedDocuments.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkReferencedDocuments.ForeColor = Color.Blue;
+      lnkReferencedDocuments.Location = new Point(19, 182);
+      lnkReferencedDocuments.Name = TextLookup.dbz(-690302901);
+      lnkReferencedDocuments.Size = new Size(120, 13);
+      lnkReferencedDocuments.TabIndex = 12;
+      lnkReferencedDocuments.Text = TextLookup.dbz(-690301960);
+      lnkReferencedDocuments.Click += new EventHandler(ReferencedDocuments_Click);
+      // 
+      // lnkDueDates
+      // 
+      lnkDueDates.AutoSize = true;
+      lnkDueDates.Cursor = Cursors.Hand;
+      lnkDueDates.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkDueDates.ForeColor = Color.Blue;
+      lnkDueDates.Location = new Point(19, 102);
+      lnkDueDates.Name = TextLookup.dbz(-690302794);
+      lnkDueDates.Size = new Size(141, 13);
+      lnkDueDates.TabIndex = 11;
+      lnkDueDates.Text = TextLookup.dbz(-690302811);
+      lnkDueDates.Click += new EventHandler(DueDates_Click);
+      // 
+      // lnkInvoices
+      // 
+      lnkInvoices.AutoSize = true;
+      lnkInvoices.Cursor = Cursors.Hand;
+      lnkInvoices.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkInvoices.ForeColor = Color.Blue;
+      lnkInvoices.Location = new Point(19, 62);
+      lnkInvoices.Name = TextLookup.dbz(-690302846);
+      lnkInvoices.Size = new Size(110, 13);
+      lnkInvoices.TabIndex = 10;
+      lnkInvoices.Text = TextLookup.dbz(-690302735);
+      lnkInvoices.Click += new EventHandler(Invoices_Click);
+      // 
+      // lblFinanceTitle
+      // 
+      lblFinanceTitle.AutoSize = true;
+      lblFinanceTitle.Location = new Point(3, 28);
+      lblFinanceTitle.Name = TextLookup.dbz(-690246585);
+      lblFinanceTitle.Size = new Size(85, 13);
+      lblFinanceTitle.TabIndex = 6;
+      lblFinanceTitle.Text = TextLookup.dbz(-690253529);
+      // 
+      // lnkDocuments
+      // 
+      lnkDocuments.AutoSize = true;
+      lnkDocuments.Cursor = Cursors.Hand;
+      lnkDocuments.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkDocuments.ForeColor = Color.Blue;
+      lnkDocuments.Location = new Point(19, 142);
+      lnkDocuments.Name = TextLookup.dbz(-690302764);
+      lnkDocuments.Size = new Size(152, 13);
+      lnkDocuments.TabIndex = 7;
+      lnkDocuments.Text = TextLookup.dbz(-690302782);
+      lnkDocuments.Click += new EventHandler(Documents_Click);
+      // 
+      // pnlWhRequirements
+      // 
+      pnlWhRequirements.BackColor = Color.FromArgb(230, 230, 230);
+      pnlWhRequirements.BorderStyle = BorderStyle.FixedSingle;
+      pnlWhRequirements.Controls.Add(lnkDespatchedHistory);
+      pnlWhRequirements.Controls.Add(lnkAllOpenOrders);
+      pnlWhRequirements.Controls.Add(lblRemainingHistory);
+      pnlWhRequirements.Controls.Add(lnkRemainingByDate);
+      pnlWhRequirements.Controls.Add(lnkRemainingOrders);
+      pnlWhRequirements.Controls.Add(lblRemainingTitle);
+      pnlWhRequirements.Cursor = Cursors.Default;
+      pnlWhRequirements.Location = new Point(266, 18);
+      pnlWhRequirements.Name = TextLookup.dbz(-690302692);
+      pnlWhRequirements.Size = new Size(248, 242);
+      pnlWhRequirements.TabIndex = 9;
+      pnlWhRequirements.Visible = false;
+      // 
+      // lnkDespatchedHistory
+      // 
+      lnkDespatchedHistory.AutoSize = true;
+      lnkDespatchedHistory.Cursor = Cursors.Hand;
+      lnkDespatchedHistory.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkDespatchedHistory.ForeColor = Color.Blue;
+      lnkDespatchedHistory.Location = new Point(19, 193);
+      lnkDespatchedHistory.Name = TextLookup.dbz(-690302711);
+      lnkDespatchedHistory.Size = new Size(147, 13);
+      lnkDespatchedHistory.TabIndex = 14;
+      lnkDespatchedHistory.Text = TextLookup.dbz(-690295300);
+      lnkDespatchedHistory.Click += new EventHandler(DespatchedHistory_Click);
+      // 
+      // lnkAllOpenOrders
+      // 
+      lnkAllOpenOrders.AutoSize = true;
+      lnkAllOpenOrders.Cursor = Cursors.Hand;
+      lnkAllOpenOrders.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkAllOpenOrders.ForeColor = Color.Blue;
+      lnkAllOpenOrders.Location = new Point(19, 159);
+      lnkAllOpenOrders.Name = TextLookup.dbz(-690302604);
+      lnkAllOpenOrders.Size = new Size(181, 13);
+      lnkAllOpenOrders.TabIndex = 13;
+      lnkAllOpenOrders.Text = TextLookup.dbz(-690295386);
+      lnkAllOpenOrders.Click += new EventHandler(AllOpenOrders_Click);
+      // 
+      // lblRemainingHistory
+      // 
+      lblRemainingHistory.AutoSize = true;
+      lblRemainingHistory.Location = new Point(2, 122);
+      lblRemainingHistory.Name = TextLookup.dbz(-690244719);
+      lblRemainingHistory.Size = new Size(185, 13);
+      lblRemainingHistory.TabIndex = 12;
+      lblRemainingHistory.Text = TextLookup.dbz(-690302627);
+      // 
+      // lnkRemainingByDate
+      // 
+      lnkRemainingByDate.AutoSize = true;
+      lnkRemainingByDate.Cursor = Cursors.Hand;
+      lnkRemainingByDate.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkRemainingByDate.ForeColor = Color.Blue;
+      lnkRemainingByDate.Location = new Point(19, 83);
+      lnkRemainingByDate.Name = TextLookup.dbz(-690302543);
+      lnkRemainingByDate.Size = new Size(211, 13);
+      lnkRemainingByDate.TabIndex = 11;
+      lnkRemainingByDate.Text = TextLookup.dbz(-690302566);
+      lnkRemainingByDate.Click += new EventHandler(RemainingByDate_Click);
+      // 
+      // lnkRemainingOrders
+      // 
+      lnkRemainingOrders.AutoSize = true;
+      lnkRemainingOrders.Cursor = Cursors.Hand;
+      lnkRemainingOrders.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkRemainingOrders.ForeColor = Color.Blue;
+      lnkRemainingOrders.Location = new Point(19, 55);
+      lnkRemainingOrders.Name = TextLookup.dbz(-690302487);
+      lnkRemainingOrders.Size = new Size(202, 13);
+      lnkRemainingOrders.TabIndex = 10;
+      lnkRemainingOrders.Text = TextLookup.dbz(-690302510);
+      lnkRemainingOrders.Click += new EventHandler(RemainingOrders_Click);
+      // 
+      // lblRemainingTitle
+      // 
+      lblRemainingTitle.AutoSize = true;
+      lblRemainingTitle.Location = new Point(2, 21);
+      lblRemainingTitle.Name = TextLookup.dbz(-690244047);
+      lblRemainingTitle.Size = new Size(97, 13);
+      lblRemainingTitle.TabIndex = 6;
+      lblRemainingTitle.Text = TextLookup.dbz(-690301405);
+      // 
+      // pnlSalesOrderFilter
+      // 
+      pnlSalesOrderFilter.BackColor = Color.FromArgb(230, 230, 230);
+      pnlSalesOrderFilter.BorderStyle = BorderStyle.FixedSingle;
+      pnlSalesOrderFilter.Controls.Add(lnkSalesOrderValues);
+      pnlSalesOrderFilter.Controls.Add(lblSalesTitle);
+      pnlSalesOrderFilter.Controls.Add(lnkSalesDespatch);
+      pnlSalesOrderFilter.Controls.Add(lnkOpenSalesOrders);
+      pnlSalesOrderFilter.Controls.Add(lblSalesHistory);
+      pnlSalesOrderFilter.Controls.Add(lnkCustomerSales);
+      pnlSalesOrderFilter.Location = new Point(3, 18);
+      pnlSalesOrderFilter.Name = TextLookup.dbz(-690301429);
+      pnlSalesOrderFilter.Size = new Size(248, 242);
+      pnlSalesOrderFilter.TabIndex = 25;
+      pnlSalesOrderFilter.Visible = false;
+      // 
+      // lnkSalesOrderValues
+      // 
+      lnkSalesOrderValues.AutoSize = true;
+      lnkSalesOrderValues.Cursor = Cursors.Hand;
+      lnkSalesOrderValues.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkSalesOrderValues.ForeColor = Color.Blue;
+      lnkSalesOrderValues.Location = new Point(26, 55);
+      lnkSalesOrderValues.Name = TextLookup.dbz(-690301317);
+      lnkSalesOrderValues.Size = new Size(132, 13);
+      lnkSalesOrderValues.TabIndex = 13;
+      lnkSalesOrderValues.Text = TextLookup.dbz(-690301337);
+      lnkSalesOrderValues.Click += new EventHandler(SalesOrderValues_Click);
+      // 
+      // lblSalesTitle
+      // 
+      lblSalesTitle.AutoSize = true;
+      lblSalesTitle.Location = new Point(9, 21);
+      lblSalesTitle.Name = TextLookup.dbz(-690244665);
+      lblSalesTitle.Size = new Size(60, 13);
+      lblSalesTitle.TabIndex = 12;
+      lblSalesTitle.Text = TextLookup.dbz(-690301370);
+      // 
+      // lnkSalesDespatch
+      // 
+      lnkSalesDespatch.AutoSize = true;
+      lnkSalesDespatch.Cursor = Cursors.Hand;
+      lnkSalesDespatch.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkSalesDespatch.ForeColor = Color.Blue;
+      lnkSalesDespatch.Location = new Point(26, 168);
+      lnkSalesDespatch.Name = TextLookup.dbz(-690301259);
+      lnkSalesDespatch.Size = new Size(157, 13);
+      lnkSalesDespatch.TabIndex = 11;
+      lnkSalesDespatch.Text = TextLookup.dbz(-690301281);
+      lnkSalesDespatch.Click += new EventHandler(SalesDespatch_Click);
+      // 
+      // lnkOpenSalesOrders
+      // 
+      lnkOpenSalesOrders.AutoSize = true;
+      lnkOpenSalesOrders.Cursor = Cursors.Hand;
+      lnkOpenSalesOrders.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkOpenSalesOrders.ForeColor = Color.Blue;
+      lnkOpenSalesOrders.Location = new Point(26, 137);
+      lnkOpenSalesOrders.Name = TextLookup.dbz(-690301195);
+      lnkOpenSalesOrders.Size = new Size(166, 13);
+      lnkOpenSalesOrders.TabIndex = 10;
+      lnkOpenSalesOrders.Text = TextLookup.dbz(-690301218);
+      lnkOpenSalesOrders.Click += new EventHandler(OpenSalesOrders_Click);
+      // 
+      // lblSalesHistory
+      // 
+      lblSalesHistory.AutoSize = true;
+      lblSalesHistory.Location = new Point(9, 103);
+      lblSalesHistory.Name = TextLookup.dbz(-690236228);
+      lblSalesHistory.Size = new Size(104, 13);
+      lblSalesHistory.TabIndex = 6;
+      lblSalesHistory.Text = TextLookup.dbz(-690301131);
+      // 
+      // lnkCustomerSales
+      // 
+      lnkCustomerSales.AutoSize = true;
+      lnkCustomerSales.Cursor = Cursors.Hand;
+      lnkCustomerSales.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkCustomerSales.ForeColor = Color.Blue;
+      lnkCustomerSales.Location = new Point(26, 197);
+      lnkCustomerSales.Name = TextLookup.dbz(-690301156);
+      lnkCustomerSales.Size = new Size(147, 13);
+      lnkCustomerSales.TabIndex = 7;
+      lnkCustomerSales.Text = TextLookup.dbz(-690301179);
+      lnkCustomerSales.Click += new EventHandler(CustomerSales_Click);
+      // 
+      // pnlM4Select
+      // 
+      pnlM4Select.BackColor = Color.FromArgb(230, 230, 230);
+      pnlM4Select.BorderStyle = BorderStyle.FixedSingle;
+      pnlM4Select.Controls.Add(lnkRecords);
+      pnlM4Select.Controls.Add(lnkInternalSalesRequirements);
+      pnlM4Select.Controls.Add(lnkInternalWhRequirements);
+      pnlM4Select.Controls.Add(lblInternal);
+      pnlM4Select.Controls.Add(lblTrade);
+      pnlM4Select.Controls.Add(lnkWhRequirements);
+      pnlM4Select.Controls.Add(lblStockTitle);
+      pnlM4Select.Controls.Add(lnkSalesRequirements);
+      pnlM4Select.Location = new Point(520, 18);
+      pnlM4Select.Name = TextLookup.dbz(-690301084);
+      pnlM4Select.Size = new Size(248, 242);
+      pnlM4Select.TabIndex = 28;
+      pnlM4Select.Visible = false;
+      // 
+      // lnkRecords
+      // 
+      lnkRecords.AutoSize = true;
+      lnkRecords.Cursor = Cursors.Hand;
+      lnkRecords.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkRecords.ForeColor = Color.Blue;
+      lnkRecords.Location = new Point(53, 98);
+      lnkRecords.Name = TextLookup.dbz(-690301103);
+      lnkRecords.Size = new Size(94, 13);
+      lnkRecords.TabIndex = 15;
+      lnkRecords.Text = TextLookup.dbz(-690300993);
+      lnkRecords.Click += new EventHandler(OpenRecords_Click);
+      // 
+      // lnkInternalSalesRequirements
+      // 
+      lnkInternalSalesRequirements.AutoSize = true;
+      lnkInternalSalesRequirements.Cursor = Cursors.Hand;
+      lnkInternalSalesRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkInternalSalesRequirements.ForeColor = Color.Blue;
+      lnkInternalSalesRequirements.Location = new Point(53, 191);
+      lnkInternalSalesRequirements.Name = TextLookup.dbz(-690301017);
+      lnkInternalSalesRequirements.Size = new Size(92, 13);
+      lnkInternalSalesRequirements.TabIndex = 14;
+      lnkInternalSalesRequirements.Text = TextLookup.dbz(-690301043);
+      lnkInternalSalesRequirements.Click += new EventHandler(SalesRequirements_Click);
+      // 
+      // lnkInternalWhRequirements
+      // 
+      lnkInternalWhRequirements.AutoSize = true;
+      lnkInternalWhRequirements.Cursor = Cursors.Hand;
+      lnkInternalWhRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkInternalWhRequirements.ForeColor = Color.Blue;
+      lnkInternalWhRequirements.Location = new Point(53, 168);
+      lnkInternalWhRequirements.Name = TextLookup.dbz(-690300939);
+      lnkInternalWhRequirements.Size = new Size(100, 13);
+      lnkInternalWhRequirements.TabIndex = 13;
+      lnkInternalWhRequirements.Text = TextLookup.dbz(-690300962);
+      lnkInternalWhRequirements.Click += new EventHandler(WhRequirements_Click);
+      // 
+      // lblInternal
+      // 
+      lblInternal.AutoSize = true;
+      lblInternal.Location = new Point(37, 149);
+      lblInternal.Name = TextLookup.dbz(-690246460);
+      lblInternal.Size = new Size(59, 13);
+      lblInternal.TabIndex = 12;
+      lblInternal.Text = TextLookup.dbz(-690300988);
+      // 
+      // lblTrade
+      // 
+      lblTrade.AutoSize = true;
+      lblTrade.Location = new Point(37, 55);
+      lblTrade.Name = TextLookup.dbz(-690244765);
+      lblTrade.Size = new Size(66, 13);
+      lblTrade.TabIndex = 11;
+      lblTrade.Text = TextLookup.dbz(-690301901);
+      // 
+      // lnkWhRequirements
+      // 
+      lnkWhRequirements.AutoSize = true;
+      lnkWhRequirements.Cursor = Cursors.Hand;
+      lnkWhRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkWhRequirements.ForeColor = Color.Blue;
+      lnkWhRequirements.Location = new Point(53, 75);
+      lnkWhRequirements.Name = TextLookup.dbz(-690301918);
+      lnkWhRequirements.Size = new Size(123, 13);
+      lnkWhRequirements.TabIndex = 10;
+      lnkWhRequirements.Text = TextLookup.dbz(-690301946);
+      lnkWhRequirements.Click += new EventHandler(WhRequirements_Click);
+      // 
+      // lblStockTitle
+      // 
+      lblStockTitle.AutoSize = true;
+      lblStockTitle.Location = new Point(3, 21);
+      lblStockTitle.Name = TextLookup.dbz(-690301849);
+      lblStockTitle.Size = new Size(55, 13);
+      lblStockTitle.TabIndex = 6;
+      lblStockTitle.Text = TextLookup.dbz(-690301863);
+      // 
+      // lnkSalesRequirements
+      // 
+      lnkSalesRequirements.AutoSize = true;
+      lnkSalesRequirements.Cursor = Cursors.Hand;
+      lnkSalesRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkSalesRequirements.ForeColor = Color.Blue;
+      lnkSalesRequirements.Location = new Point(53, 121);
+      lnkSalesRequirements.Name = TextLookup.dbz(-690301879);
+      lnkSalesRequirements.Size = new Size(92, 13);
+      lnkSalesRequirements.TabIndex = 7;
+      lnkSalesRequirements.Text = TextLookup.dbz(-690301043);
+      lnkSalesRequirements.Click += new EventHandler(SalesRequirements_Click);
+      // 
+      // lblSideTitle
+      // 
+      lblSideTitle.AutoSize = true;
+      lblSideTitle.ForeColor = Color.White;
+      lblSideTitle.Location = new Point(3, 4);
+      lblSideTitle.Name = TextLookup.dbz(-690245861);
+      lblSideTitle.Size = new Size(44, 13);
+      lblSideTitle.TabIndex = 10;
+      lblSideTitle.Text = TextLookup.dbz(-690301776);
+      // 
+      // pnlFromDate
+      // 
+      pnlFromDate.Controls.Add(fromLbl);
+      pnlFromDate.Controls.Add(fromDt);
+      pnlFromDate.Location = new Point(3, 37);
+      pnlFromDate.Name = TextLookup.dbz(-690301790);
+      pnlFromDate.Size = new Size(246, 34);
+      pnlFromDate.TabIndex = 25;
+      // 
+      // fromLbl
+      // 
+      fromLbl.AutoSize = true;
+      fromLbl.Location = new Point(3, 0);
+      fromLbl.Name = TextLookup.dbz(-690246496);
+      fromLbl.Size = new Size(55, 13);
+      fromLbl.TabIndex = 1;
+      fromLbl.Text = TextLookup.dbz(-690301809);
+      // 
+      // fromDt
+      // 
+      fromDt.Location = new Point(6, 14);
+      fromDt.Name = TextLookup.dbz(-690301698);
+      fromDt.Size = new Size(237, 20);
+      fromDt.TabIndex = 0;
+      // 
+      // pnlThruDate
+      // 
+      pnlThruDate.Controls.Add(thruLbl);
+      pnlThruDate.Controls.Add(thruDt);
+      pnlThruDate.Location = new Point(256, 37);
+      pnlThruDate.Name = TextLookup.dbz(-690240564);
+      pnlThruDate.Size = new Size(246, 34);
+      pnlThruDate.TabIndex = 26;
+      // 
+      // thruLbl
+      // 
+      thruLbl.AutoSize = true;
+      thruLbl.Location = new Point(3, 0);
+      thruLbl.Name = TextLookup.dbz(-690236219);
+      thruLbl.Size = new Size(52, 13);
+      thruLbl.TabIndex = 1;
+      thruLbl.Text = TextLookup.dbz(-690301717);
+      // 
+      // thruDt
+      // 
+      thruDt.Location = new Point(6, 14);
+      thruDt.Name = TextLookup.dbz(-690241533);
+      thruDt.Size = new Size(237, 20);
+      thruDt.TabIndex = 0;
+      // 
+      // runReport
+      // 
+      runReport.Location = new Point(505, 46);
+      runReport.Name = TextLookup.dbz(-690301732);
+      runReport.Size = new Size(129, 27);
+      runReport.TabIndex = 27;
+      runReport.Text = TextLookup.dbz(-690301750);
+      runReport.UseVisualStyleBackColor = true;
+      runReport.Click += new EventHandler(RunReport_Click);
+      // 
+      // gridCheck
+      // 
+      gridCheck.Checked = true;
+      gridCheck.CheckState = CheckState.Checked;
+      gridCheck.Location = new Point(640, 51);
+      gridCheck.Name = TextLookup.dbz(-690301644);
+      gridCheck.Size = new Size(190, 21);
+      gridCheck.TabIndex = 28;
+      gridCheck.Text = TextLookup.dbz(-690301669);
+      gridCheck.UseVisualStyleBackColor = true;
+      gridCheck.CheckedChanged += new EventHandler(GridCheck_CheckedChanged);
+      // 
+      // tb1
+      // 
+      tb1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+      tb1.Location = new Point(10, 396);
+      tb1.Multiline = true;
+      tb1.Name = TextLookup.dbz(-690301582);
+      tb1.Size = new Size(300, 88);
+      tb1.TabIndex = 29;
+      // 
+      // gridToggle
+      // 
+      gridToggle.Font = new Font(TextLookup.dbz(-690244811), 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
+      gridToggle.Location = new Point(858, 42);
+      gridToggle.Name = TextLookup.dbz(-690301596);
+      gridToggle.Size = new Size(21, 30);
+      gridToggle.TabIndex = 30;
+      gridToggle.Text = TextLookup.dbz(-690257168);
+      gridToggle.UseVisualStyleBackColor = true;
+      gridToggle.Visible = false;
+      gridToggle.Click += new EventHandler(GroupToggle_Click);
+      // 
+      // justDelete
+      // 
+      justDelete.BackColor = Color.White;
+      justDelete.Image = ImageResources.cxp();
+      justDelete.Location = new Point(2, 149);
+      justDelete.Name = TextLookup.dbz(-690240544);
+      justDelete.Size = new Size(44, 44);
+      justDelete.TabIndex = 32;
+      justDelete.UseVisualStyleBackColor = false;
+      justDelete.Visible = false;
+      justDelete.Click += new EventHandler(JustDelete_Click);
+      // 
+      // excelToolxSelect
+      // 
+      excelToolxSelect.BackColor = Color.White;
+      excelToolxSelect.Enabled = false;
+      excelToolxSelect.Image = ImageResources.cxe();
+      excelToolxSelect.Location = new Point(2, 101);
+      excelToolxSelect.Name = TextLookup.dbz(-690235257);
+      excelToolxSelect.Size = new Size(44, 44);
+      excelToolxSelect.TabIndex = 22;
+      excelToolxSelect.UseVisualStyleBackColor = false;
+      excelToolxSelect.Click += new EventHandler(Export_Click);
+      // 
+      // excelToolx
+      // 
+      excelToolx.BackColor = Color.White;
+      excelToolx.Enabled = false;
+      excelToolx.Image = ImageResources.cxf();
+      excelToolx.Location = new Point(2, 53);
+      excelToolx.Name = TextLookup.dbz(-690235222);
+      excelToolx.Size = new Size(44, 44);
+      excelToolx.TabIndex = 20;
+      excelToolx.UseVisualStyleBackColor = false;
+      excelToolx.Click += new EventHandler(Export_Click);
+      // 
+      // gridSpreadSheet
+      // 
+      gridSpreadSheet.BackColor = Color.White;
+      gridSpreadSheet.Image = ImageResources.cvm();
+      gridSpreadSheet.Location = new Point(2, 5);
+      gridSpreadSheet.Name = TextLookup.dbz(-690235317);
+      gridSpreadSheet.Size = new Size(44, 44);
+      gridSpreadSheet.TabIndex = 21;
+      gridSpreadSheet.UseVisualStyleBackColor = false;
+      gridSpreadSheet.Click += new EventHandler(GridSpreadSheet_Click);
+      // 
+      // backButton
+      // 
+      backButton.BackColor = Color.White;
+      backButton.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+      backButton.ForeColor = Color.White;
+      backButton.Image = ImageResources.cxz();
+      backButton.Location = new Point(10, 3);
+      backButton.Name = TextLookup.dbz(-690243982);
+      backButton.Size = new Size(36, 29);
+      backButton.TabIndex = 80;
+      backButton.TextAlign = ContentAlignment.MiddleLeft;
+      backButton.UseVisualStyleBackColor = false;
+      backButton.VisibleChanged += new EventHandler(BackButton_VisibleChanged);
+      backButton.Click += new EventHandler(Back_Click);
+      // 
+      // totalLbl
+      // 
+      totalLbl.AutoSize = true;
+      totalLbl.BackColor = Color.FromArgb(72, 138, 199);
+      totalLbl.BorderStyle = BorderStyle.FixedSingle;
+      totalLbl.Font = new Font(TextLookup.dbz(-690244811), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+      totalLbl.ForeColor = Color.White;
+      totalLbl.Location = new Point(93, 4);
+      totalLbl.Name = TextLookup.dbz(-690240523);
+      totalLbl.Padding = new Padding(5);
+      totalLbl.Size = new Size(12, 27);
+      totalLbl.TabIndex = 84;
+      totalLbl.TextAlign = ContentAlignment.MiddleLeft;
+      // 
+      // sourceType
+      // 
+      sourceType.BackColor = Color.White;
+      sourceType.Image = ImageResources.cxw();
+      sourceType.Location = new Point(48, 3);
+      sourceType.Name = TextLookup.dbz(-690253295);
+      sourceType.Size = new Size(42, 29);
+      sourceType.TabIndex = 103;
+      sourceType.UseVisualStyleBackColor = false;
+      sourceType.Click += new EventHandler(SourceType_Click);
+      // 
+      // ContextMenuButton
+      // 
+      ContextMenuButton.Items.AddRange(new ToolStripItem[] { toolStripSeparator1, toExcelToolStripMenuItem, toExcelOnlySelectedToolStripMenuItem });
+      ContextMenuButton.Name = TextLookup.dbz(-690253271);
+      ContextMenuButton.Size = new Size(144, 54);
+      // 
+      // toolStripSeparator1
+      // 
+      toolStripSeparator1.Name = TextLookup.dbz(-690234621);
+      toolStripSeparator1.Size = new Size(140, 6);
+      // 
+      // toExcelToolStripMenuItem
+      // 
+      toExcelToolStripMenuItem.Enabled = false;
+      toExcelToolStripMenuItem.Name = TextLookup.dbz(-690234521);
+      toExcelToolStripMenuItem.Size = new Size(143, 22);
+      toExcelToolStripMenuItem.Text = TextLookup.dbz(-690234536);
+      toExcelToolStripMenuItem.Click += new EventHandler(ToExcel_Click);
+      // 
+      // toExcelOnlySelectedToolStripMenuItem
+      // 
+      toExcelOnlySelectedToolStripMenuItem.Enabled = false;
+      toExcelOnlySelectedToolStripMenuItem.Name = TextLookup.dbz(-690234548);
+      toExcelOnlySelectedToolStripMenuItem.Size = new Size(143, 22);
+      toExcelOnlySelectedToolStripMenuItem.Text = TextLookup.dbz(-690234442);
+      toExcelOnlySelectedToolStripMenuItem.Click += new EventHandler(ToExcelSelected_Click);
+      // 
+      // pnlHeader
+      // 
+      pnlHeader.Controls.Add(backButton);
+      pnlHeader.Controls.Add(pnlFromDate);
+      pnlHeader.Controls.Add(runReport);
+      pnlHeader.Controls.Add(pnlThruDate);
+      pnlHeader.Controls.Add(sourceType);
+      pnlHeader.Controls.Add(gridCheck);
+      pnlHeader.Controls.Add(totalLbl);
+      pnlHeader.Controls.Add(gridToggle);
+      pnlHeader.Location = new Point(0, 0);
+      pnlHeader.Name = TextLookup.dbz(-690301612);
+      pnlHeader.Size = new Size(977, 73);
+      pnlHeader.TabIndex = 104;
+      pnlHeader.Visible = false;
+      // 
+      // pnlTools
+      // 
+      pnlTools.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+      pnlTools.Controls.Add(gridSpreadSheet);
+      pnlTools.Controls.Add(excelToolx);
+      pnlTools.Controls.Add(excelToolxSelect);
+      pnlTools.Controls.Add(justDelete);
+      pnlTools.Location = new Point(1169, 67);
+      pnlTools.Name = TextLookup.dbz(-690234979);
+      pnlTools.Size = new Size(47, 226);
+      pnlTools.TabIndex = 105;
+      pnlTools.Visible = false;
+      // 
+      // customerButton
+      // 
+      customerButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+      customerButton.AutoSize = true;
+      customerButton.BackColor = Color.White;
+      customerButton.Image = ImageResources.cxy();
+      customerButton.ImageAlign = ContentAlignment.BottomLeft;
+      customerButton.Location = new Point(330, 450);
+      customerButton.Name = TextLookup.dbz(-690243997);
+      customerButton.Size = new Size(88, 31);
+      customerButton.TabIndex = 117;
+      customerButton.TextAlign = ContentAlignment.MiddleRight;
+      customerButton.UseVisualStyleBackColor = false;
+      customerButton.Visible = false;
+      customerButton.Click += new EventHandler(CustomerFilter_Click);
+      // 
+      // ContextMenu4
+      // 
+      ContextMenu4.Items.AddRange(new ToolStripItem[] { gridToCsv });
+      ContextMenu4.Name = TextLookup.dbz(-690301629);
+      ContextMenu4.Size = new Size(300, 26);
+      // 
+      // gridToCsv
+      // 
+      gridToCsv.Name = TextLookup.dbz(-690301515);
+      gridToCsv.Size = new Size(299, 22);
+      gridToCsv.Text = TextLookup.dbz(-690301446);
+      // 
+      // ReportPanel
+      // 
+      AutoScaleDimensions = new SizeF(6F, 13F);
+      AutoScaleMode = AutoScaleMode.Font;
+      Controls.Add(customerButton);
+      Controls.Add(pnlTools);
+      Controls.Add(pnlHeader);
+      Controls.Add(tb1);
+      Controls.Add(pnlSide);
+      Controls.Add(gv);
+      Name = TextLookup.dbz(-690239463);
+      Size = new Size(1216, 479);
+      Load += new EventHandler(ReportPanel_Load);
+      ((ISupportInitialize)(gv)).EndInit();
+      pnlSide.ResumeLayout(false);
+      pnlSide.PerformLayout();
+      pnlHistoricalShowBy.ResumeLayout(false);
+      pnlHistoricalShowBy.PerformLayout();
+      pnlSalesOrderDisplayBy.ResumeLayout(false);
+      pnlSalesOrderDisplayBy.PerformLayout();
+      pnlWhRequirements.ResumeLayout(false);
+      pnlWhRequirements.PerformLayout();
+      pnlSalesOrderFilter.ResumeLayout(false);
+      pnlSalesOrderFilter.PerformLayout();
+      pnlM4Select.ResumeLayout(false);
+      pnlM4Select.PerformLayout();
+      pnlFromDate.ResumeLayout(false);
+      pnlFromDate.PerformLayout();
+      pnlThruDate.ResumeLayout(false);
+      pnlThruDate.PerformLayout();
+      ContextMenuButton.ResumeLayout(false);
+      pnlHeader.ResumeLayout(false);
+      pnlHeader.PerformLayout();
+      pnlTools.ResumeLayout(false);
+      ContextMenu4.ResumeLayout(false);
+      ResumeLayout(false);
+      PerformLayout();
+    }
+}
