@@ -41,7 +41,7 @@ origin.Y = 0;
 this.BringToFront();
 if (atTopLeft)
 {
-this.Location = this.PointToClient(origin);
+this.Location = this.Parent.PointToClient(this.PointToScreen(origin));
 }
 else
 {

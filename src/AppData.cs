@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.Common;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using MySqlConnector;
+
+// Global state and helpers of the program: the database, the persisted settings, the current company,
+// colours and the busy indicator.
+public static partial class AppData
+{
+    // The navigation button of the page being created; pages keep it.
+    public static Button cgt;
+
+    // The current company slot (1..6), its code, and whether more than one company is set up.
+    public static int cgk = 1;
+    public static string cgl = string.Empty;
+    public static bool cgw;
+
+    public static Color chi = Color.FromArgb(230, 230, 230);
+    public static Color chj = Color.FromArgb(200, 215, 235);
+
+    private const string DumpFileName = "miniMrp4.sql";
+
+    // Database
+
+    private static string Setting(string key)
+    {
+        return ConfigurationManager.AppSettings[key] ?? string.Empty;
+    }
+
+    public static DbConnection CreateConnection()
+    {
+        MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder();
+        builder.Server = Setting("DbHost");
+        builder.Port = uint.Parse(Setting("DbPort"));
+        builder.Database = Setting("DbName");
+        builder.UserID = Setting("DbUser");
+        builder.Password = Setting("DbPassword");
+        return new MySqlConnection(builder.ConnectionString);
+    }
+
+    public static DbConnection dfy()
+    {
+        return CreateConnection();
+    }
+
+    public static DbCommand CreateCommand(DbConnection connection)
+    {
+        return connection.CreateCommand();
+    }
+
+    public static DbCommand dhy(DbConnection connection)
+    {
+        return CreateCommand(connection);
+    }
+
+    public static string EscapeSql(string text)
+    {
+        return text.Replace("\\", "\\\\").Replace("'", "''");
+    }
+
+    public static string dgu(string text)
+    {
+        return EscapeSql(text);
+    }
+
+    public static double ToNumber(string text)
+    {
+        double value;
+        if (double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out value))
+        {
+            return value;
+        }
+        return 0;
+    }
+
+    public static double dgb(string text)
+    {
+        return ToNumber(text);
+    }
+
+    private static List<string> TableNames(DbConnection connection)
+    {
+        List<string> tables = new List<string>();
+        DbCommand command = CreateCommand(connection);
+        command.CommandText = "SHOW TABLES";
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            tables.Add("`" + reader.GetString(0) + "`");
+        }
+        reader.Close();
+        return tables;
+    }
+
+    // Optimizes every table of the database.
+    public static bool dho()
+    {
+        DbConnection connection = CreateConnection();
+        try
+        {
+            connection.Open();
+            DbCommand command = CreateCommand(connection);
+            command.CommandText = "OPTIMIZE TABLE " + string.Join(", ", TableNames(connection));
+            command.ExecuteReader().Close();
+            return true;
+        }
+        catch (DbException)
+        {
+            return false;
+        }
+        finally
+        {
+            connection.Close();
+        }
+    }
+
+    // Checks and repairs every table; returns what the server reported.
+    public static string cil()
+    {
+        string report = string.Empty;
+        DbConnection connection = CreateConnection();
+        connection.Open();
+        string tables = string.Join(", ", TableNames(connection));
+        DbCommand command = CreateCommand(connection);
+        foreach (string statement in new string[] { "CHECK TABLE ", "REPAIR TABLE " })
+        {
+            command.CommandText = statement + tables;
+            DbDataReader reader = command.ExecuteReader();
+            while (reader.Read())
+            {
+                report += reader["Table"] + " " + reader["Op"] + ": " + reader["Msg_type"] + " " + reader["Msg_text"] + "\r\n";
+            }
+            reader.Close();
+        }
+        connection.Close();
+        return report;
+    }
+
+    // The program's data folder, with a trailing separator.
+    public static string cig()
+    {
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "miniMrp4");
+        Directory.CreateDirectory(folder);
+        return folder + Path.DirectorySeparatorChar;
+    }
+
+    // The database file inside cig(): a dump of the database, taken now.
+    public static string cih()
+    {
+        ProcessStartInfo info = new ProcessStartInfo("mysqldump", "--host=" + Setting("DbHost") + " --port=" + Setting("DbPort") + " --user=" + Setting("DbUser") + " --single-transaction --result-file=\"" + cig() + DumpFileName + "\" " + Setting("DbName"));
+        info.EnvironmentVariables["MYSQL_PWD"] = Setting("DbPassword");
+        info.UseShellExecute = false;
+        info.RedirectStandardError = true;
+        info.CreateNoWindow = true;
+        using (Process process = Process.Start(info))
+        {
+            string errors = process.StandardError.ReadToEnd();
+            process.WaitForExit();
+            if (process.ExitCode != 0)
+            {
+                throw new IOException(errors);
+            }
+        }
+        return DumpFileName;
+    }
+
+    // Persisted settings
+
+    public static void chu(string name, string value, string extra)
+    {
+        DbConnection connection = CreateConnection();
+        connection.Open();
+        DbCommand command = CreateCommand(connection);
+        command.CommandText = "REPLACE INTO usersettings (name, value, extra) VALUES ('" + EscapeSql(name) + "', '" + EscapeSql(value) + "', '" + EscapeSql(extra) + "')";
+        command.ExecuteNonQuery();
+        connection.Close();
+    }
+
+    public static void chu(string name, out string value, out string extra)
+    {
+        value = string.Empty;
+        extra = string.Empty;
+        DbConnection connection = CreateConnection();
+        connection.Open();
+        DbCommand command = CreateCommand(connection);
+        command.CommandText = "SELECT value, extra FROM usersettings WHERE name='" + EscapeSql(name) + "'";
+        DbDataReader reader = command.ExecuteReader();
+        if (reader.Read())
+        {
+            value = reader["value"] + "";
+            extra = reader["extra"] + "";
+        }
+        connection.Close();
+    }
+
+    // The folder of the last backup, "" if none.
+    public static string cio()
+    {
+        string folder;
+        string extra;
+        chu("BackupFolder", out folder, out extra);
+        return folder;
+    }
+
+    public static void dgv(string folder)
+    {
+        chu("BackupFolder", folder, string.Empty);
+    }
+
+    public static string cif()
+    {
+        return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+    }
+
+    // Current company
+
+    // Reads the current company slot (persisted by dgl), its code and the multi-company mode.
+    public static void LoadCurrentCompany()
+    {
+        string slot;
+        string extra;
+        chu("CurrentSite", out slot, out extra);
+        cgk = (int)ToNumber(slot);
+        if (cgk < 1 || cgk > 6)
+        {
+            cgk = 1;
+        }
+        cgl = string.Empty;
+        cgw = false;
+        DbConnection connection = CreateConnection();
+        connection.Open();
+        DbCommand command = CreateCommand(connection);
+        command.CommandText = "SELECT site_id, name, code FROM sites";
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            int id = (int)ToNumber(reader["site_id"] + "");
+            if (id == cgk)
+            {
+                cgl = reader["code"] + "";
+            }
+            if (id > 1 && (reader["name"] + "") != string.Empty)
+            {
+                cgw = true;
+            }
+        }
+        connection.Close();
+    }
+
+    public static void dgl(int slot)
+    {
+        cgk = slot;
+        chu("CurrentSite", slot.ToString(), string.Empty);
+    }
+
+    // Busy indicator
+
+    public static void SetWaitCursor(bool on)
+    {
+        Application.UseWaitCursor = on;
+        Cursor.Current = on ? Cursors.WaitCursor : Cursors.Default;
+    }
+
+    public static void chu(bool on)
+    {
+        SetWaitCursor(on);
+    }
+
+    // Shows the busy indicator on the control for the given seconds (at the mouse, or with its top-left
+    // corner at the given point), or closes it at 0.
+    public static void ShowProgress(Control control, byte seconds)
+    {
+        ShowProgress(control, seconds, null);
+    }
+
+    public static void ShowProgress(Control control, byte seconds, Point location)
+    {
+        ShowProgress(control, seconds, (Point?)location);
+    }
+
+    private static void ShowProgress(Control control, byte seconds, Point? location)
+    {
+        LoadingSpinner spinner = (LoadingSpinner)control.Controls[TextLookup.dbz(-690317377)];
+        if (spinner == null)
+        {
+            if (seconds == 0)
+            {
+                return;
+            }
+            spinner = location.HasValue ? new LoadingSpinner(true) : new LoadingSpinner();
+            if (location.HasValue)
+            {
+                spinner.Location = location.Value;
+            }
+            control.Controls.Add(spinner);
+        }
+        Application.UseWaitCursor = seconds > 0;
+        spinner.SetIntervalSeconds(seconds);
+    }
+
+    public static void chv(Control control, byte seconds)
+    {
+        ShowProgress(control, seconds);
+    }
+
+    public static void chv(Control control, byte seconds, Point location)
+    {
+        ShowProgress(control, seconds, location);
+    }
+}

@@ -1,0 +1,84 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+// The database maintenance page (MainView): backup, optimize, repair.
+public class MaintenanceTests : ProgramTest
+{
+    private readonly MainForm form;
+    private readonly MainView page;
+
+    public MaintenanceTests()
+    {
+        form = StartMainForm();
+        Navigate(form, "Database maintenance");
+        page = Find<MainView>(form, delegate (MainView view) { return true; });
+    }
+
+    private void Click(string buttonName)
+    {
+        Find<Button>(page, buttonName).PerformClick();
+    }
+
+    [Fact]
+    public void BackupWritesARestorableDumpAndRemembersTheFolder()
+    {
+        Execute("UPDATE sites SET name='Backup check' WHERE site_id=3");
+        string folder = Path.Combine(Path.GetTempPath(), "miniMrp4-backup-test");
+        Directory.CreateDirectory(folder);
+        string file = Path.Combine(folder, "copy.sql");
+        File.Delete(file);
+        using (DialogAnswerer dialogs = new DialogAnswerer(file, "OK"))
+        {
+            Click("backupButton");
+            Assert.Equal(new[] { "The backup has been made." }, dialogs.Texts);
+        }
+        Assert.Equal(folder, AppData.cio());
+        Execute("UPDATE sites SET name='changed' WHERE site_id=3");
+        Execute(File.ReadAllText(file));
+        Assert.Equal("Backup check", Scalar("SELECT name FROM sites WHERE site_id=3"));
+    }
+
+    [Fact]
+    public void BackupRefusesTheDatabaseFileNameAndCancelDoesNothing()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "miniMrp4.sql");
+        File.Delete(file);
+        using (DialogAnswerer dialogs = new DialogAnswerer(file, "OK", "Cancel"))
+        {
+            Click("backupButton");
+            Click("backupButton");
+            Assert.Equal(new[] { "The backup can't have the database file's name." }, dialogs.Texts);
+            Assert.Equal(2, dialogs.FileDialogs);
+        }
+        Assert.False(File.Exists(file));
+        Assert.Equal(string.Empty, AppData.cio());
+    }
+
+    [Fact]
+    public void OptimizeReportsDone()
+    {
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            Click("maintenanceButton");
+            Assert.Equal(new[] { "The database has been optimized." }, dialogs.Texts);
+        }
+    }
+
+    [Fact]
+    public void RepairShowsWhatTheServerReportedAfterYesOnly()
+    {
+        using (DialogAnswerer dialogs = new DialogAnswerer("No"))
+        {
+            Click("repairButton");
+            Assert.Single(dialogs.Texts);
+        }
+        using (DialogAnswerer dialogs = new DialogAnswerer("Yes", "OK"))
+        {
+            Click("repairButton");
+            Assert.Equal(2, dialogs.Texts.Count);
+            Assert.Contains("minimrp4_test.sites check: status OK", dialogs.Texts[1]);
+            Assert.Contains("minimrp4_test.usersettings repair:", dialogs.Texts[1]);
+        }
+    }
+}

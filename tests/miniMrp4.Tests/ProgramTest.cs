@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MySqlConnector;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts on a fresh database made from src/schema.sql, with the current company read as at start.
+public abstract class ProgramTest : IDisposable
+{
+    protected ProgramTest()
+    {
+        string root = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "src", "schema.sql")))
+        {
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        }
+        MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder(AppData.CreateConnection().ConnectionString);
+        string database = builder.Database;
+        builder.Database = string.Empty;
+        using (MySqlConnection connection = new MySqlConnection(builder.ConnectionString))
+        {
+            connection.Open();
+            MySqlCommand command = connection.CreateCommand();
+            command.CommandText = "DROP DATABASE IF EXISTS `" + database + "`; CREATE DATABASE `" + database + "` CHARACTER SET utf8mb4; USE `" + database + "`;\n" + File.ReadAllText(Path.Combine(root, "src", "schema.sql"));
+            command.ExecuteNonQuery();
+        }
+        AppData.LoadCurrentCompany();
+    }
+
+    public void Dispose()
+    {
+        foreach (Form form in new List<Form>(OpenForms()))
+        {
+            form.Dispose();
+        }
+    }
+
+    protected static IEnumerable<Form> OpenForms()
+    {
+        List<Form> forms = new List<Form>();
+        foreach (Form form in Application.OpenForms)
+        {
+            forms.Add(form);
+        }
+        return forms;
+    }
+
+    // Runs SQL on the program's database and returns the first value it reads, as text.
+    protected static string Scalar(string sql)
+    {
+        DbConnection connection = AppData.CreateConnection();
+        connection.Open();
+        DbCommand command = AppData.CreateCommand(connection);
+        command.CommandText = sql;
+        string value = Convert.ToString(command.ExecuteScalar());
+        connection.Close();
+        return value;
+    }
+
+    protected static void Execute(string sql)
+    {
+        Scalar(sql);
+    }
+
+    // The main window, shown, as Program.Main runs it.
+    protected static MainForm StartMainForm()
+    {
+        MainForm form = new MainForm();
+        form.Show();
+        Pump(100);
+        return form;
+    }
+
+    // Clicks the main window's navigation button with this text.
+    protected static void Navigate(MainForm form, string text)
+    {
+        Find<Button>(form, delegate (Button button) { return button.Text == text; }).PerformClick();
+        Pump(100);
+    }
+
+    public static T Find<T>(Control root, Predicate<T> match) where T : Control
+    {
+        foreach (Control control in root.Controls)
+        {
+            T found = control as T;
+            if (found != null && match(found))
+            {
+                return found;
+            }
+            found = Find<T>(control, match);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    protected static T Find<T>(Control root, string name) where T : Control
+    {
+        return Find<T>(root, delegate (T control) { return control.Name == name; });
+    }
+
+    protected static void Pump(int milliseconds)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+        do
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        } while (DateTime.Now < end);
+    }
+}
+
+// Answers the modal dialogs that a handler opens, in order: a System.Windows.Forms.Timer finds the open
+// dialog form and closes it. A message box gets the DialogResult named by the answer ("OK" when none is
+// left) and its text is kept; a file dialog gets the answer as its file name, or "Cancel"; any other
+// modal form is handed to the answer, an Action<Form> that drives it and closes it.
+public sealed class DialogAnswerer : IDisposable
+{
+    public readonly List<string> Texts = new List<string>();
+    public int FileDialogs;
+    private readonly Queue<object> answers;
+    private readonly HashSet<Form> answered = new HashSet<Form>();
+    private readonly Timer timer = new Timer();
+
+    public DialogAnswerer(params object[] answers)
+    {
+        this.answers = new Queue<object>(answers);
+        timer.Interval = 50;
+        timer.Tick += new EventHandler(Tick);
+        timer.Start();
+    }
+
+    private void Tick(object sender, EventArgs e)
+    {
+        List<Form> forms = new List<Form>();
+        foreach (Form form in Application.OpenForms)
+        {
+            forms.Add(form);
+        }
+        foreach (Form form in forms)
+        {
+            if (answered.Contains(form) || !form.Visible)
+            {
+                continue;
+            }
+            string answer = answers.Count > 0 ? answers.Peek() as string : "OK";
+            if (form.GetType().Name == "MessageBoxForm")
+            {
+                answered.Add(form);
+                Texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                if (answers.Count > 0)
+                {
+                    answers.Dequeue();
+                }
+                form.DialogResult = (DialogResult)Enum.Parse(typeof(DialogResult), answer);
+            }
+            else if (form.GetType().Name == "DialogForm")
+            {
+                answered.Add(form);
+                FileDialogs++;
+                answers.Dequeue();
+                if (answer == "Cancel")
+                {
+                    Button(form, "Cancel").PerformClick();
+                }
+                else
+                {
+                    FileNameBox(form).Text = answer;
+                    Button(form, "Save").PerformClick();
+                }
+            }
+            else if (form.Modal && answers.Count > 0 && answer == null)
+            {
+                answered.Add(form);
+                ((Action<Form>)answers.Dequeue())(form);
+            }
+        }
+    }
+
+    private static Button Button(Control root, string text)
+    {
+        return ProgramTest.Find<Button>(root, delegate (Button button) { return button.Text == text; });
+    }
+
+    private static ComboBox FileNameBox(Control root)
+    {
+        return ProgramTest.Find<ComboBox>(root, delegate (ComboBox box) { return box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown; });
+    }
+
+    public void Dispose()
+    {
+        timer.Stop();
+        timer.Dispose();
+    }
+}
