@@ -13,16 +13,41 @@ using MySqlConnector;
 // colours and the busy indicator.
 public static partial class AppData
 {
-    // The navigation button of the page being created; pages keep it.
-    public static Button cgt;
-
     // The current company slot (1..6), its code, and whether more than one company is set up.
-    public static int cgk = 1;
-    public static string cgl = string.Empty;
-    public static bool cgw;
+    public static int CurrentSiteId = 1;
+    public static string CurrentSiteName = string.Empty;
+    public static bool MultiSiteEnabled;
 
-    public static Color chi = Color.FromArgb(230, 230, 230);
-    public static Color chj = Color.FromArgb(200, 215, 235);
+    public static int cgk
+    {
+        get { return CurrentSiteId; }
+        set { CurrentSiteId = value; }
+    }
+
+    public static string cgl
+    {
+        get { return CurrentSiteName; }
+        set { CurrentSiteName = value; }
+    }
+
+    public static bool cgw
+    {
+        get { return MultiSiteEnabled; }
+        set { MultiSiteEnabled = value; }
+    }
+
+    public static Color BackgroundColor = Color.FromArgb(230, 230, 230);
+    public static Color HeaderColor = Color.FromArgb(200, 215, 235);
+
+    public static Color chi
+    {
+        get { return BackgroundColor; }
+    }
+
+    public static Color chj
+    {
+        get { return HeaderColor; }
+    }
 
     private const string DumpFileName = "miniMrp4.sql";
 
@@ -49,6 +74,11 @@ public static partial class AppData
         return CreateConnection();
     }
 
+    public static DbConnection openCeConnection()
+    {
+        return CreateConnection();
+    }
+
     public static DbCommand CreateCommand(DbConnection connection)
     {
         return connection.CreateCommand();
@@ -57,6 +87,25 @@ public static partial class AppData
     public static DbCommand dhy(DbConnection connection)
     {
         return CreateCommand(connection);
+    }
+
+    public static DbCommand createCeCommand(DbConnection connection)
+    {
+        return CreateCommand(connection);
+    }
+
+    // Opens the connection; false when the database can't be reached.
+    public static bool chu(DbConnection connection)
+    {
+        try
+        {
+            connection.Open();
+            return true;
+        }
+        catch (DbException)
+        {
+            return false;
+        }
     }
 
     public static string EscapeSql(string text)
@@ -220,34 +269,40 @@ public static partial class AppData
 
     // Current company
 
-    // Reads the current company slot (persisted by dgl), its code and the multi-company mode.
+    // Reads the current company slot (persisted by dgl), its code, the named slots and the multi-company mode.
     public static void LoadCurrentCompany()
     {
         string slot;
         string extra;
         chu("CurrentSite", out slot, out extra);
-        cgk = (int)ToNumber(slot);
-        if (cgk < 1 || cgk > 6)
+        CurrentSiteId = (int)ToNumber(slot);
+        if (CurrentSiteId < 1 || CurrentSiteId > 6)
         {
-            cgk = 1;
+            CurrentSiteId = 1;
         }
-        cgl = string.Empty;
-        cgw = false;
+        CurrentSiteName = string.Empty;
+        MultiSiteEnabled = false;
+        SiteIds.Clear();
+        SiteNames.Clear();
         DbConnection connection = CreateConnection();
         connection.Open();
         DbCommand command = CreateCommand(connection);
-        command.CommandText = "SELECT site_id, name, code FROM sites";
+        command.CommandText = "SELECT site_id, name, code FROM sites ORDER BY site_id";
         DbDataReader reader = command.ExecuteReader();
         while (reader.Read())
         {
             int id = (int)ToNumber(reader["site_id"] + "");
-            if (id == cgk)
+            string name = reader["name"] + "";
+            string code = reader["code"] + "";
+            if (id == CurrentSiteId)
             {
-                cgl = reader["code"] + "";
+                CurrentSiteName = code;
             }
-            if (id > 1 && (reader["name"] + "") != string.Empty)
+            if (name != string.Empty)
             {
-                cgw = true;
+                SiteIds.Add(id);
+                SiteNames.Add(code != string.Empty ? code : name);
+                MultiSiteEnabled = MultiSiteEnabled || id > 1;
             }
         }
         connection.Close();
@@ -255,7 +310,7 @@ public static partial class AppData
 
     public static void dgl(int slot)
     {
-        cgk = slot;
+        CurrentSiteId = slot;
         chu("CurrentSite", slot.ToString(), string.Empty);
     }
 

@@ -62,6 +62,57 @@ public class MainForm : Form
         Text = "miniMrp4";
         ResumeLayout(false);
         ShowCurrentCompany();
+        AppData.MainWindow = this;
+    }
+
+    // The open tabs' labels: index 0 is empty, the open pages are 1..TabCount.
+    public Label[] TabLabels
+    {
+        get
+        {
+            List<Label> labels = new List<Label>(tabs);
+            labels.Insert(0, null);
+            return labels.ToArray();
+        }
+    }
+
+    public Label[] byh
+    {
+        get { return TabLabels; }
+    }
+
+    public Label[] currentLabels
+    {
+        get { return TabLabels; }
+    }
+
+    public Label[] OutputLabels
+    {
+        get { return TabLabels; }
+    }
+
+    public int TabCount
+    {
+        get { return tabs.Count; }
+    }
+
+    public int byb
+    {
+        get { return TabCount; }
+    }
+
+    // The caption of the active tab.
+    public string ActiveCaption
+    {
+        get { return activeTab > 0 ? tabs[activeTab - 1].Text : string.Empty; }
+        set
+        {
+            if (activeTab > 0)
+            {
+                tabs[activeTab - 1].Text = value;
+                tabs[activeTab - 1].Width = TextRenderer.MeasureText(value, tabs[activeTab - 1].Font).Width + 12;
+            }
+        }
     }
 
     private Button AddNavButton(string text, EventHandler click)
@@ -94,13 +145,17 @@ public class MainForm : Form
             ActivateTab(index + 1);
             return;
         }
-        AppData.cgt = navButton;
-        Control page = createPage();
+        AppData.CurrentNavButton = navButton;
+        AddPage(navButton, createPage(), navButton.Text);
+    }
+
+    private void AddPage(Button navButton, Control page, string caption)
+    {
         page.Dock = DockStyle.Fill;
         pagePanel.Controls.Add(page);
         Label tab = new Label();
         tab.BorderStyle = BorderStyle.FixedSingle;
-        tab.Text = navButton.Text;
+        tab.Text = caption;
         tab.Size = new Size(TextRenderer.MeasureText(tab.Text, tab.Font).Width + 12, 20);
         tab.TextAlign = ContentAlignment.MiddleCenter;
         tab.Click += new EventHandler(tab_Click);
@@ -145,6 +200,76 @@ public class MainForm : Form
         ActivateTab(tabs.Count);
     }
 
+    public void bzz()
+    {
+        CloseActivePage();
+    }
+
+    public void CloseCurrent()
+    {
+        CloseActivePage();
+    }
+
+    // A part changed: the open parts lists refresh its row when they are shown again.
+    public void RefreshEntry(int drawingId)
+    {
+        foreach (Control page in tabPages)
+        {
+            if (page is RecordGridPanel)
+            {
+                ((RecordGridPanel)page).AddPendingRefresh(drawingId);
+            }
+        }
+    }
+
+    public void bzw(int drawingId)
+    {
+        RefreshEntry(drawingId);
+    }
+
+    public void zeroOutUpdate(int drawingId)
+    {
+        RefreshEntry(drawingId);
+    }
+
+    // A new part: the open parts lists add its row when they are shown again.
+    public void AddEntry(int drawingId)
+    {
+        foreach (Control page in tabPages)
+        {
+            if (page is RecordGridPanel)
+            {
+                ((RecordGridPanel)page).AddPendingInsert(drawingId);
+            }
+        }
+    }
+
+    // A production order changed: the open production order lists re-read its row.
+    public void cac(int orderId)
+    {
+        foreach (Control page in tabPages)
+        {
+            if (page is OrderListControl)
+            {
+                ((OrderListControl)page).QueuePendingId(orderId);
+            }
+        }
+    }
+
+    // Closes the finished part card and opens a new one.
+    public void OpenNew()
+    {
+        Button navButton = tabButtons[activeTab - 1];
+        CloseActivePage();
+        AppData.CurrentNavButton = navButton;
+        AddPage(navButton, new LedgerPanel(-1, AppData.CurrentSiteId), "New part");
+    }
+
+    public void atachFileDel(object sender, EventArgs e)
+    {
+        throw new NotImplementedException();
+    }
+
     private void closeTabButton_Click(object sender, EventArgs e)
     {
         CloseActivePage();
@@ -152,6 +277,6 @@ public class MainForm : Form
 
     private void ShowCurrentCompany()
     {
-        siteLabel.Text = "Company " + AppData.cgk + ": " + AppData.cgl;
+        siteLabel.Text = "Company " + AppData.CurrentSiteId + ": " + AppData.CurrentSiteName;
     }
 }

@@ -18,7 +18,7 @@ INSERT INTO sites (site_id, name, code) VALUES (1, 'My company', 'MC'), (2, '', 
 
 -- The settings the program persists, by name.
 CREATE TABLE usersettings (
-  name VARCHAR(50) NOT NULL PRIMARY KEY,
+  name VARCHAR(190) NOT NULL PRIMARY KEY,
   value TEXT NOT NULL,
   extra TEXT NOT NULL
 );

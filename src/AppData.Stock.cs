@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+// The stock and order figures the pages recompute after a change, and other helpers of the jobs.
+public static partial class AppData
+{
+    // Recomputes a part's totals (stock, demand, supply) in the command's transaction.
+    public static bool UpdateRecordTotals(DbCommand command, int drawingId)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static bool chu(DbCommand command, int drawingId)
+    {
+        return UpdateRecordTotals(command, drawingId);
+    }
+
+    public static bool updateMaterials(DbCommand command, int drawingId)
+    {
+        return UpdateRecordTotals(command, drawingId);
+    }
+
+    public static bool RecalculateItem(DbConnection connection, int drawingId)
+    {
+        return UpdateRecordTotals(CreateCommand(connection), drawingId);
+    }
+
+    public static void chz(int drawingId)
+    {
+        DbConnection connection = CreateConnection();
+        connection.Open();
+        RecalculateItem(connection, drawingId);
+        connection.Close();
+    }
+
+    // A part's cost price: the preferred supplier's price, or the sum over its bill of materials.
+    public static double ComputeBalance(int drawingId, bool assembly)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void RecalculateBalance(int drawingId)
+    {
+        throw new NotImplementedException();
+    }
+
+    // Updates what depends on a purchase document after it is deleted.
+    public static void cia(int recordId)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void AddItemCode(int companyId, string code, string name, int kind)
+    {
+        throw new NotImplementedException();
+    }
+
+    // The class label of a part, from its class code or part number.
+    public static string cic(string code)
+    {
+        throw new NotImplementedException();
+    }
+
+    // Exchange rates (and purchase-unit factors), by partner.
+    public static List<double> chs
+    {
+        get { throw new NotImplementedException(); }
+    }
+
+    // Production orders
+
+    public static void subordersNpp(int orderId)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void phaseBack(int orderId, string mode, int drawingId, double quantity)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void subordersDelete(int orderId)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void ordersDelete(int orderId, int drawingId)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void regenerateOrders(int drawingId)
+    {
+        throw new NotImplementedException();
+    }
+
+    // Price tables
+
+    public static void RefreshPriceTable(int priceTableId)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static PriceList PriceListView
+    {
+        get { throw new NotImplementedException(); }
+    }
+
+    public class PriceList
+    {
+        public void Reload(int priceTableId)
+        {
+            throw new NotImplementedException();
+        }
+    }
+
+    public static void SetupBatchButton(Button button, int batchId)
+    {
+        throw new NotImplementedException();
+    }
+
+    // Reports
+
+    public static string dhn(string text)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void dfw()
+    {
+        throw new NotImplementedException();
+    }
+
+    // Address book
+
+    // Tells the pages that list addresses that one was saved.
+    public static void NotifyDataChanged()
+    {
+        throw new NotImplementedException();
+    }
+
+    // A new code for a name, unlike the codes given.
+    public static string chu(string name, List<string> codes)
+    {
+        throw new NotImplementedException();
+    }
+
+    // Hands an address (mailto:, a website) to the system's shell.
+    public static void OpenShell(string address)
+    {
+        Process.Start(address);
+    }
+
+    // The open editors, by key.
+    private static List<string> instanceKeys = new List<string>();
+
+    public static string NewInstanceKey()
+    {
+        string key = Guid.NewGuid().ToString();
+        instanceKeys.Add(key);
+        return key;
+    }
+
+    public static void ReleaseInstanceKey(string key)
+    {
+        instanceKeys.Remove(key);
+    }
+}
