@@ -18,6 +18,12 @@ public static class ImageResources
         return image;
     }
 
+    // The print preview's window icon.
+    public static Icon PreviewIcon()
+    {
+        return Icon.FromHandle(Blank("PreviewIcon", 16, 16).GetHicon());
+    }
+
     // Forgets the images made so far.
     public static void reset()
     {

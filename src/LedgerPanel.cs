@@ -2635,7 +2635,7 @@ public sealed class LedgerPanel : UserControl
         // 
         this.exportButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.exportButton.BackColor = Color.White;
-        this.exportButton.Image = ((Image)(resources.GetObject(TextLookup.Get(-690269631))));
+        this.exportButton.Image = ImageResources.ExportImage();
         this.exportButton.Location = new Point(776, 18);
         this.exportButton.Name = TextLookup.Get(-690269535);
         this.exportButton.Size = new Size(44, 44);

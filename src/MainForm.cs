@@ -13,8 +13,6 @@ public class MainForm : Form
     private Button closeTabButton;
     private Label siteLabel;
     private Panel pagePanel;
-    private Button maintenanceNavButton;
-    private Button slotsNavButton;
 
     // Open pages: tab i (1..TabCount) shows tabPages[i - 1], opened by tabButtons[i - 1].
     private List<Label> tabs = new List<Label>();
@@ -39,8 +37,29 @@ public class MainForm : Form
         siteLabel.Size = new Size(160, 24);
         siteLabel.TextAlign = ContentAlignment.MiddleLeft;
         navPanel.Controls.Add(siteLabel);
-        maintenanceNavButton = AddNavButton("Database maintenance", new EventHandler(maintenanceNavButton_Click));
-        slotsNavButton = AddNavButton("Company slots", new EventHandler(slotsNavButton_Click));
+        navPanel.AutoScroll = true;
+        AddPageButton("Parts (production)", delegate { return new RecordGridPanel(this, true); });
+        AddPageButton("Parts (planning)", delegate { return new RecordGridPanel(this, false); });
+        AddPageButton("Open orders", delegate { return OrdersPage(2); });
+        AddPageButton("Closed orders", delegate { return OrdersPage(3); });
+        AddPageButton("Order records", delegate { return OrdersPage(5); });
+        AddPageButton("Open purchase documents", delegate { return PurchasePage(2); });
+        AddPageButton("Closed purchase documents", delegate { return PurchasePage(3); });
+        AddPageButton("Production orders", delegate { return new OrderListControl(this, 0); });
+        AddPageButton("Linked production orders", delegate { return new OrderListControl(this, 13); });
+        AddPageButton("Documents", delegate { return new RecordBrowser(); });
+        AddPageButton("Shortages", delegate { return new RecordsView(); });
+        AddPageButton("Reports: stock requirements", delegate { return ReportPage(0); });
+        AddPageButton("Reports: warehouse", delegate { return ReportPage(1); });
+        AddPageButton("Reports: sales", delegate { return ReportPage(2); });
+        AddPageButton("Reports: finance", delegate { return ReportPage(3); });
+        AddPageButton("Reports: history", delegate { return ReportPage(4); });
+        AddPageButton("Data: orders", delegate { return DataPage(1); });
+        AddPageButton("Data: items", delegate { return DataPage(2); });
+        AddPageButton("Data: structures", delegate { return DataPage(3); });
+        AddPageButton("Import addresses", delegate { return new FileImportControl(); });
+        AddPageButton("Database maintenance", delegate { return new MainView(); });
+        AddNavButton("Company slots").Click += new EventHandler(slotsNavButton_Click);
         topPanel.Dock = DockStyle.Top;
         topPanel.Height = 26;
         tabStrip.Dock = DockStyle.Fill;
@@ -58,7 +77,8 @@ public class MainForm : Form
         Controls.Add(topPanel);
         Controls.Add(navPanel);
         ClientSize = new Size(1100, 720);
-        Name = "MainForm";
+        // UpdateBrowserPanel calls back the form named "mailSend" when a mail it sent has gone.
+        Name = "mailSend";
         Text = "miniMrp4";
         ResumeLayout(false);
         ShowCurrentCompany();
@@ -115,19 +135,47 @@ public class MainForm : Form
         }
     }
 
-    private Button AddNavButton(string text, EventHandler click)
+    private Button AddNavButton(string text)
     {
         Button button = new Button();
-        button.Size = new Size(160, 34);
+        button.Size = new Size(160, 26);
         button.Text = text;
-        button.Click += click;
         navPanel.Controls.Add(button);
         return button;
     }
 
-    private void maintenanceNavButton_Click(object sender, EventArgs e)
+    private void AddPageButton(string text, Func<Control> createPage)
     {
-        OpenPage((Button)sender, delegate { return new MainView(); });
+        Button button = AddNavButton(text);
+        button.Click += delegate { OpenPage(button, createPage); };
+    }
+
+    private Control OrdersPage(int mode)
+    {
+        RecordGridControl page = new RecordGridControl(this);
+        page.SetMode(mode);
+        return page;
+    }
+
+    private Control PurchasePage(int mode)
+    {
+        RecordGridControl2 page = new RecordGridControl2(this);
+        page.SetViewMode(mode);
+        return page;
+    }
+
+    private Control ReportPage(int category)
+    {
+        ReportPanel page = new ReportPanel();
+        page.SetCategory(category);
+        return page;
+    }
+
+    private Control DataPage(int mode)
+    {
+        RecordGridPanel2 page = new RecordGridPanel2();
+        page.LoadRecords(mode);
+        return page;
     }
 
     private void slotsNavButton_Click(object sender, EventArgs e)
@@ -265,9 +313,16 @@ public class MainForm : Form
         AddPage(navButton, new LedgerPanel(-1, AppData.CurrentSiteId), "New part");
     }
 
+    // The file attached to the mail being sent; deleted once the vendor's page has answered.
+    public string MailAttachment = string.Empty;
+
     public void atachFileDel(object sender, EventArgs e)
     {
-        throw new NotImplementedException();
+        if (MailAttachment != string.Empty && System.IO.File.Exists(MailAttachment))
+        {
+            System.IO.File.Delete(MailAttachment);
+        }
+        MailAttachment = string.Empty;
     }
 
     private void closeTabButton_Click(object sender, EventArgs e)

@@ -1,17 +1,23 @@
 using System;
 using System.Windows.Forms;
 
-// The received-mail form ("mailRecv") that UpdateBrowserPanel calls back when the vendor's page answers.
+// The mail form ("mailRecv"): it shows the mail status from the vendor's pages (StatusBrowserPanel);
+// UpdateBrowserPanel calls it back to reload when the vendor's page has answered.
 public class MainForm2 : Form
 {
     public MainForm2()
     {
         Name = "mailRecv";
+        Text = "Mail";
+        Load += delegate { mailRecv_Load(); };
     }
 
-    // Reloads the list of received mail.
+    // Reloads the mail status.
     public void mailRecv_Load()
     {
-        throw new NotImplementedException();
+        Controls.Clear();
+        StatusBrowserPanel status = new StatusBrowserPanel();
+        status.Dock = DockStyle.Fill;
+        Controls.Add(status);
     }
 }

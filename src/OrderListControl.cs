@@ -955,7 +955,7 @@ public sealed class OrderListControl : UserControl
         // 
         this.productsBttn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.productsBttn.BackColor = System.Drawing.Color.White;
-        this.productsBttn.Image = ((System.Drawing.Image)(resources.GetObject(TextLookup.Get(-690253011))));
+        this.productsBttn.Image = ((System.Drawing.Image)(ImageResources.cvm()));
         this.productsBttn.Location = new System.Drawing.Point(2, 1);
         this.productsBttn.Name = TextLookup.Get(-690253036);
         this.productsBttn.Size = new System.Drawing.Size(44, 44);

@@ -171,7 +171,7 @@ public sealed class RecordGridControl: UserControl
         txtCount.TextAlign = HorizontalAlignment.Center;
         btnPrint.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
         btnPrint.BackColor = System.Drawing.Color.White;
-        btnPrint.Image = ((Image)(resources.GetObject(TextLookup.GetText(-690253011))));
+        btnPrint.Image = ImageResources.cvm();
         btnPrint.Location = new Point(783, 75);
         btnPrint.Name = TextLookup.GetText(-690253036);
         btnPrint.Size = new Size(44, 44);
@@ -180,7 +180,7 @@ public sealed class RecordGridControl: UserControl
         btnPrint.Click += BtnPrint_Click;
         btnRefresh.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
         btnRefresh.BackColor = System.Drawing.Color.White;
-        btnRefresh.Image = ((Image)(resources.GetObject(TextLookup.GetText(-690253099))));
+        btnRefresh.Image = ImageResources.cxj();
         btnRefresh.Location = new Point(783, 25);
         btnRefresh.Name = TextLookup.GetText(-690252994);
         btnRefresh.Size = new Size(44, 44);

@@ -171,7 +171,7 @@ public sealed class RecordGridControl2 : UserControl
 		rowCountTextBox.TextAlign = HorizontalAlignment.Center;
 		refreshButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 		refreshButton.BackColor = Color.White;
-		refreshButton.Image = (Image)resources.GetObject(TextLookup.dbz(-690253099));
+		refreshButton.Image = ImageResources.cxj();
 		refreshButton.Location = new Point(782, 10);
 		refreshButton.Name = TextLookup.dbz(-690252994);
 		refreshButton.Size = new Size(44, 44);
@@ -192,7 +192,7 @@ public sealed class RecordGridControl2 : UserControl
 		sourceButton.Click += new EventHandler(OnSourceButtonClick);
 		exportButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 		exportButton.BackColor = Color.White;
-		exportButton.Image = (Image)resources.GetObject(TextLookup.dbz(-690253011));
+		exportButton.Image = ImageResources.cvm();
 		exportButton.Location = new Point(782, 60);
 		exportButton.Name = TextLookup.dbz(-690253036);
 		exportButton.Size = new Size(44, 44);

@@ -374,7 +374,7 @@ public sealed partial class RecordGridPanel : UserControl {
         // 
         this.lockButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.lockButton.BackColor = System.Drawing.Color.White;
-        this.lockButton.Image = ((System.Drawing.Image)(resources.GetObject("cjh.Image")));
+        this.lockButton.Image = ImageResources.cwc();
         this.lockButton.Location = new System.Drawing.Point(910, 41);
         this.lockButton.Name = "cjh";
         this.lockButton.Size = new System.Drawing.Size(44, 44);
@@ -387,7 +387,7 @@ public sealed partial class RecordGridPanel : UserControl {
         // 
         this.spreadoutButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.spreadoutButton.BackColor = System.Drawing.Color.White;
-        this.spreadoutButton.Image = ((System.Drawing.Image)(resources.GetObject("cji.Image")));
+        this.spreadoutButton.Image = ImageResources.cxf();
         this.spreadoutButton.Location = new System.Drawing.Point(910, 131);
         this.spreadoutButton.Name = "cji";
         this.spreadoutButton.Size = new System.Drawing.Size(44, 44);
@@ -400,7 +400,7 @@ public sealed partial class RecordGridPanel : UserControl {
         // 
         this.addLineButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.addLineButton.BackColor = System.Drawing.Color.White;
-        this.addLineButton.Image = ((System.Drawing.Image)(resources.GetObject("cjg.Image")));
+        this.addLineButton.Image = ImageResources.AddImage();
         this.addLineButton.Location = new System.Drawing.Point(910, 86);
         this.addLineButton.Name = "cjg";
         this.addLineButton.Size = new System.Drawing.Size(44, 44);

@@ -451,7 +451,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		printPreviewDialog.AutoScrollMinSize = new System.Drawing.Size(0, 0);
 		printPreviewDialog.ClientSize = new System.Drawing.Size(400, 300);
 		printPreviewDialog.Enabled = true;
-		printPreviewDialog.Icon = (System.Drawing.Icon)resources.GetObject(TextLookup.dbz(-690235450));
+		printPreviewDialog.Icon = ImageResources.PreviewIcon();
 		printPreviewDialog.Name = TextLookup.dbz(-690236361);
 		printPreviewDialog.Visible = false;
 		printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(PrintDocument_PrintPage);
@@ -802,7 +802,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		attachmentButton.VisibleChanged += new System.EventHandler(AttachmentButton_VisibleChanged);
 		attachmentButton.Click += new System.EventHandler(AttachmentButton_Click);
 		saveButton.BackColor = System.Drawing.Color.White;
-		saveButton.Image = (System.Drawing.Image)resources.GetObject(TextLookup.dbz(-690235298));
+		saveButton.Image = ImageResources.cvm();
 		saveButton.Location = new System.Drawing.Point(2, 119);
 		saveButton.Name = TextLookup.dbz(-690235317);
 		saveButton.Size = new System.Drawing.Size(44, 44);

@@ -51,6 +51,9 @@ public sealed class StatusBrowserPanel : UserControl
 		this.AutoScaleMode = AutoScaleMode.Font;
 		this.Name = "mailDisp";
 		this.Size = new Size(126, 74);
+		this.webBrowser1.Dock = DockStyle.Fill;
+		this.Controls.Add(this.webBrowser1);
+		Load += new System.EventHandler(this.mailDispLoad);
 		this.ResumeLayout(false);
 	}
 }
@@ -243,7 +246,7 @@ public sealed class RecordGridPanel2 : UserControl
 		// 
 		this.buttonDataRenewPrev.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 		this.buttonDataRenewPrev.BackColor = System.Drawing.Color.White;
-		this.buttonDataRenewPrev.Image = ((System.Drawing.Image)(resources.GetObject("buttonFG.Image")));
+		this.buttonDataRenewPrev.Image = ImageResources.cxj();
 		this.buttonDataRenewPrev.Location = new System.Drawing.Point(839, 10);
 		this.buttonDataRenewPrev.Name = "buttonDataRenewPrev";
 		this.buttonDataRenewPrev.Size = new System.Drawing.Size(44, 44);
@@ -255,7 +258,7 @@ public sealed class RecordGridPanel2 : UserControl
 		// 
 		this.buttonDataRenewNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 		this.buttonDataRenewNext.BackColor = System.Drawing.Color.White;
-		this.buttonDataRenewNext.Image = ((System.Drawing.Image)(resources.GetObject("buttonEntry.Image")));
+		this.buttonDataRenewNext.Image = ImageResources.cvm();
 		this.buttonDataRenewNext.Location = new System.Drawing.Point(839, 67);
 		this.buttonDataRenewNext.Name = "buttonDataRenewNext";
 		this.buttonDataRenewNext.Size = new System.Drawing.Size(44, 44);

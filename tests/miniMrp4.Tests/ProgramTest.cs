@@ -106,6 +106,12 @@ public abstract class ProgramTest : IDisposable
         return Find<T>(root, delegate (T control) { return control.Name == name; });
     }
 
+    // Clicks a control that has no PerformClick (a label, a check box), as the mouse does.
+    protected static void Click(Control control)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
     protected static void Pump(int milliseconds)
     {
         DateTime end = DateTime.Now.AddMilliseconds(milliseconds);

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,8 +22,7 @@ public class SlotEditorTests : ProgramTest
 
     private static void Tick(Form dialog, int slot)
     {
-        CheckBox box = Find<CheckBox>(dialog, "checkBoxActive_" + slot);
-        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        Click(Find<CheckBox>(dialog, "checkBoxActive_" + slot));
     }
 
     private static void Fill(Form dialog, int slot, string name, string address, string code)
