@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.IO;
+using MySqlConnector;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,6 +22,23 @@ public class MaintenanceTests : ProgramTest
         Find<Button>(page, buttonName).PerformClick();
     }
 
+    // Loads a dump into the program's database with the database client, as a restore does.
+    private static void Restore(string file)
+    {
+        MySqlConnectionStringBuilder settings = new MySqlConnectionStringBuilder(AppData.CreateConnection().ConnectionString);
+        ProcessStartInfo info = new ProcessStartInfo("mariadb", "--host=" + settings.Server + " --port=" + settings.Port + " --user=" + settings.UserID + " " + settings.Database);
+        info.EnvironmentVariables["MYSQL_PWD"] = settings.Password;
+        info.UseShellExecute = false;
+        info.RedirectStandardInput = true;
+        using (Process process = Process.Start(info))
+        {
+            process.StandardInput.Write(File.ReadAllText(file));
+            process.StandardInput.Close();
+            process.WaitForExit();
+            Assert.Equal(0, process.ExitCode);
+        }
+    }
+
     [Fact]
     public void BackupWritesARestorableDumpAndRemembersTheFolder()
     {
@@ -35,7 +54,7 @@ public class MaintenanceTests : ProgramTest
         }
         Assert.Equal(folder, AppData.cio());
         Execute("UPDATE sites SET name='changed' WHERE site_id=3");
-        Execute(File.ReadAllText(file));
+        Restore(file);
         Assert.Equal("Backup check", Scalar("SELECT name FROM sites WHERE site_id=3"));
     }
 
