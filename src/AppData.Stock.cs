@@ -129,9 +129,10 @@ public static partial class AppData
         throw new NotImplementedException();
     }
 
+    // Lets the window paint what a page has just arranged.
     public static void dfw()
     {
-        throw new NotImplementedException();
+        Application.DoEvents();
     }
 
     // Address book

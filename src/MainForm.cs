@@ -31,10 +31,11 @@ public class MainForm : Form
         SuspendLayout();
         navPanel.Dock = DockStyle.Left;
         navPanel.FlowDirection = FlowDirection.TopDown;
-        navPanel.Width = 170;
+        navPanel.Width = 204;
+        navPanel.WrapContents = false;
         navPanel.Name = "navPanel";
         siteLabel.Name = "siteLabel";
-        siteLabel.Size = new Size(160, 24);
+        siteLabel.Size = new Size(180, 24);
         siteLabel.TextAlign = ContentAlignment.MiddleLeft;
         navPanel.Controls.Add(siteLabel);
         navPanel.AutoScroll = true;
@@ -138,7 +139,7 @@ public class MainForm : Form
     private Button AddNavButton(string text)
     {
         Button button = new Button();
-        button.Size = new Size(160, 26);
+        button.Size = new Size(180, 24);
         button.Text = text;
         navPanel.Controls.Add(button);
         return button;
@@ -208,10 +209,17 @@ public class MainForm : Form
         tab.TextAlign = ContentAlignment.MiddleCenter;
         tab.Click += new EventHandler(tab_Click);
         tabStrip.Controls.Add(tab);
+        FitTabStrip();
         tabs.Add(tab);
         tabPages.Add(page);
         tabButtons.Add(navButton);
         ActivateTab(tabs.Count);
+    }
+
+    // The tab strip takes as many rows as its tabs need.
+    private void FitTabStrip()
+    {
+        topPanel.Height = Math.Max(26, tabStrip.GetPreferredSize(new Size(tabStrip.Width, 0)).Height);
     }
 
     private void tab_Click(object sender, EventArgs e)
@@ -240,6 +248,7 @@ public class MainForm : Form
         }
         Control page = tabPages[activeTab - 1];
         tabStrip.Controls.Remove(tabs[activeTab - 1]);
+        FitTabStrip();
         tabs.RemoveAt(activeTab - 1);
         tabPages.RemoveAt(activeTab - 1);
         tabButtons.RemoveAt(activeTab - 1);

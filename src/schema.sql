@@ -10,7 +10,7 @@ CREATE TABLE sites (
   adr4 VARCHAR(100) NOT NULL DEFAULT '',
   adr5 VARCHAR(100) NOT NULL DEFAULT '',
   adr6 VARCHAR(100) NOT NULL DEFAULT '',
-  phone VARCHAR(50) NOT NULL DEFAULT '',
+  Phone VARCHAR(50) NOT NULL DEFAULT '',
   fax VARCHAR(50) NOT NULL DEFAULT '',
   code VARCHAR(20) NOT NULL DEFAULT ''
 );
@@ -36,10 +36,10 @@ CREATE TABLE supplierAddress (
   adr5 VARCHAR(100) NOT NULL DEFAULT '',
   reference VARCHAR(100) NOT NULL DEFAULT '',
   contact VARCHAR(100) NOT NULL DEFAULT '',
-  phone VARCHAR(50) NOT NULL DEFAULT '',
+  Phone VARCHAR(50) NOT NULL DEFAULT '',
   mobile VARCHAR(50) NOT NULL DEFAULT '',
   fax VARCHAR(50) NOT NULL DEFAULT '',
-  email VARCHAR(100) NOT NULL DEFAULT '',
+  Email VARCHAR(100) NOT NULL DEFAULT '',
   website VARCHAR(100) NOT NULL DEFAULT '',
   code VARCHAR(20) NOT NULL DEFAULT '',
   groupCode VARCHAR(20) NOT NULL DEFAULT ''
@@ -56,6 +56,190 @@ CREATE TABLE notes (
 );
 
 -- The data-maintenance list (RecordGridPanel2) shows the address book's three kinds under its Japanese names.
-CREATE VIEW 製造指図 AS SELECT id AS 指図ID, id, 1 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, phone, mobile AS 単位, fax, email AS 指図FLG, website AS 工事状況, code FROM supplierAddress;
-CREATE VIEW 品目 AS SELECT id AS 指図ID, id, 2 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, phone, mobile AS 単位, fax, email AS 指図FLG, website AS 工事状況, code FROM customerAddress;
-CREATE VIEW 構成表 AS SELECT id AS 指図ID, id, 3 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, phone, mobile AS 単位, fax, email AS 指図FLG, website AS 工事状況, code FROM otherAddress;
+CREATE VIEW 製造指図 AS SELECT id AS 指図ID, id, 1 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, Phone, mobile AS 単位, fax, Email AS 指図FLG, website AS 工事状況, code FROM supplierAddress;
+CREATE VIEW 品目 AS SELECT id AS 指図ID, id, 2 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, Phone, mobile AS 単位, fax, Email AS 指図FLG, website AS 工事状況, code FROM customerAddress;
+CREATE VIEW 構成表 AS SELECT id AS 指図ID, id, 3 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, Phone, mobile AS 単位, fax, Email AS 指図FLG, website AS 工事状況, code FROM otherAddress;
+
+-- The parts list's column captions (one row; "X-Select" = not set).
+CREATE TABLE Settings (
+  CustomColumnPartnumber VARCHAR(50) NOT NULL DEFAULT 'X-Select',
+  CustomColumnLocation VARCHAR(50) NOT NULL DEFAULT 'X-Select',
+  CustomColumnName VARCHAR(50) NOT NULL DEFAULT 'X-Select',
+  CustomColumnRequestedFg VARCHAR(50) NOT NULL DEFAULT 'X-Select',
+  CustomColumnRequestedIssue VARCHAR(50) NOT NULL DEFAULT 'X-Select'
+);
+INSERT INTO Settings () VALUES ();
+
+-- Parts (drawings).
+CREATE TABLE drawings (
+  drw_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  drw_number VARCHAR(50) NOT NULL DEFAULT '',
+  drw_name VARCHAR(100) NOT NULL DEFAULT '',
+  drw_revision VARCHAR(20) NOT NULL DEFAULT '',
+  drw_oldRevision VARCHAR(20) NOT NULL DEFAULT '',
+  drw_class VARCHAR(10) NOT NULL DEFAULT '0',
+  drw_category VARCHAR(50) NOT NULL DEFAULT '',
+  drw_make TINYINT(1) NOT NULL DEFAULT 0,
+  drw_leadDays INT NOT NULL DEFAULT 0,
+  drw_notApprovedQty DOUBLE NOT NULL DEFAULT 0,
+  drw_approvedQty DOUBLE NOT NULL DEFAULT 0,
+  drw_masterCompany INT NOT NULL DEFAULT 1,
+  drw_pmStdMasterId INT NOT NULL DEFAULT 0,
+  drw_reqProdPm INT NOT NULL DEFAULT 0,
+  drw_reqProdFgPartnumber VARCHAR(50) NULL,
+  drw_reqProdFgRevision VARCHAR(20) NULL,
+  drw_reqProdFgApprovedQty DOUBLE NOT NULL DEFAULT 0,
+  drw_reqProdFgApprovedDate DATE NULL,
+  drw_reqProdCurrentQty DOUBLE NOT NULL DEFAULT 0,
+  drw_quantityInputRequired DOUBLE NOT NULL DEFAULT 0,
+  drw_exceptionalQty DOUBLE NOT NULL DEFAULT 0
+);
+
+-- A part's row at a site (itm_master = site: stock and figures) or in a structure (itm_master = parent part).
+CREATE TABLE subParts (
+  itm_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  itm_drawing INT NOT NULL,
+  itm_master INT NOT NULL,
+  itm_location VARCHAR(50) NOT NULL DEFAULT '',
+  itm_revision VARCHAR(20) NOT NULL DEFAULT '',
+  itm_oldRevision VARCHAR(20) NOT NULL DEFAULT '',
+  itm_specialTerm VARCHAR(100) NOT NULL DEFAULT '',
+  itm_attachmentUrl VARCHAR(255) NOT NULL DEFAULT '',
+  itm_positionChild VARCHAR(50) NOT NULL DEFAULT '',
+  itm_requestedChild VARCHAR(50) NOT NULL DEFAULT '',
+  itm_digitalCopies INT NOT NULL DEFAULT 0,
+  itm_quantityOnProperStock DOUBLE NOT NULL DEFAULT 0,
+  itm_quantityCovered DOUBLE NOT NULL DEFAULT 0,
+  itm_quantityCoveredRetracted DOUBLE NOT NULL DEFAULT 0,
+  itm_quantityCoveredIssue DOUBLE NOT NULL DEFAULT 0,
+  itm_remaining DOUBLE NOT NULL DEFAULT 0,
+  itm_remainingIssue DOUBLE NOT NULL DEFAULT 0,
+  itm_remainingRetracted DOUBLE NOT NULL DEFAULT 0,
+  itm_qtyScrapped DOUBLE NOT NULL DEFAULT 0,
+  itm_qtyScrappedIssue DOUBLE NOT NULL DEFAULT 0,
+  itm_qtyScrappedRetracted DOUBLE NOT NULL DEFAULT 0,
+  itm_qtyOnFG DOUBLE NOT NULL DEFAULT 0,
+  itm_notStarted DOUBLE NOT NULL DEFAULT 0,
+  itm_mark INT NOT NULL DEFAULT 0
+);
+
+-- A part's place in the parts list of a site.
+CREATE TABLE pmStudies (
+  pms_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pms_masterDrawing INT NOT NULL,
+  pms_drawing INT NOT NULL DEFAULT 0,
+  pms_company INT NOT NULL DEFAULT 1,
+  pms_soi INT NOT NULL DEFAULT 0,
+  ospol_Id INT NOT NULL DEFAULT 0,
+  ospol_orderId INT NOT NULL DEFAULT 0,
+  pms_activated CHAR(1) NOT NULL DEFAULT 'Y',
+  pms_blankLocation CHAR(1) NOT NULL DEFAULT 'N',
+  avlCustCode VARCHAR(20) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE boxrecords (
+  boxDrawing INT NOT NULL,
+  company INT NOT NULL,
+  qty DOUBLE NOT NULL DEFAULT 0
+);
+
+CREATE TABLE productionLines (
+  pol_Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pol_name VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+-- Production orders (jobs): status 0 new, 1 reserved, 2 issued, 3 finished.
+CREATE TABLE jobs (
+  job_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  job_orderId INT NOT NULL DEFAULT 0,
+  job_label VARCHAR(50) NOT NULL DEFAULT '',
+  job_drawing INT NOT NULL,
+  job_masterCompany INT NOT NULL DEFAULT 1,
+  job_date DATE NULL,
+  job_qty INT NOT NULL DEFAULT 0,
+  job_produced INT NOT NULL DEFAULT 0,
+  job_scrapped INT NOT NULL DEFAULT 0,
+  job_status INT NOT NULL DEFAULT 0,
+  job_productionLine INT NULL,
+  job_archived TINYINT NOT NULL DEFAULT 0,
+  job_deleted TINYINT NOT NULL DEFAULT 0,
+  job_retracted TINYINT NOT NULL DEFAULT 0,
+  job_forDelivery TINYINT NOT NULL DEFAULT 0
+);
+
+-- The components a production order requires.
+CREATE TABLE jobLineQuantities (
+  plq_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  plq_job INT NOT NULL,
+  plq_drawing INT NOT NULL,
+  plq_company INT NOT NULL DEFAULT 1,
+  plq_productionLine INT NULL,
+  plq_qtyRequired DOUBLE NOT NULL DEFAULT 0
+);
+
+-- A part's suppliers.
+CREATE TABLE partSuppliers (
+  psu_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  psu_drawing INT NOT NULL,
+  psu_supplier INT NOT NULL,
+  psu_partNumber VARCHAR(50) NOT NULL DEFAULT '',
+  psu_preferred TINYINT(1) NOT NULL DEFAULT 0
+);
+
+-- Customer orders, their lines and their delivery notes.
+CREATE TABLE soheaders (
+  so_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  so_customer INT NOT NULL DEFAULT 0,
+  so_ref VARCHAR(50) NOT NULL DEFAULT '',
+  so_date DATE NULL,
+  so_dueDate DATE NULL,
+  so_closed TINYINT NOT NULL DEFAULT 0,
+  so_masterCompany INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE soitems (
+  soi_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  soi_orderId INT NOT NULL,
+  soi_drawing INT NOT NULL,
+  soi_qty DOUBLE NOT NULL DEFAULT 0,
+  soi_delivered DOUBLE NOT NULL DEFAULT 0,
+  soi_price DOUBLE NOT NULL DEFAULT 0,
+  soi_dueDate DATE NULL
+);
+
+CREATE TABLE despatches (
+  dsp_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  dsp_orderId INT NOT NULL,
+  dsp_seq INT NOT NULL DEFAULT 1,
+  dsp_date DATE NULL,
+  dsp_invoiceId INT NOT NULL DEFAULT 0,
+  dsp_invoiceDate DATE NULL,
+  dsp_masterCompany INT NOT NULL DEFAULT 1
+);
+
+-- Purchase documents (orders) and their lines.
+CREATE TABLE purchaseOrders (
+  po_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  po_number VARCHAR(20) NOT NULL DEFAULT '',
+  po_series VARCHAR(10) NOT NULL DEFAULT '',
+  po_sequence INT NOT NULL DEFAULT 0,
+  po_kind INT NOT NULL DEFAULT 0,
+  po_supplier INT NOT NULL DEFAULT 0,
+  po_date DATE NULL,
+  po_dueDate DATE NULL,
+  po_reference VARCHAR(50) NOT NULL DEFAULT '',
+  po_closed TINYINT NOT NULL DEFAULT 0,
+  po_masterCompany INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE purchaseOrderLines (
+  pul_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pul_orderId INT NOT NULL,
+  pul_drawing INT NOT NULL,
+  pul_supplierCode VARCHAR(50) NOT NULL DEFAULT '',
+  pul_qty DOUBLE NOT NULL DEFAULT 0,
+  pul_received DOUBLE NOT NULL DEFAULT 0,
+  pul_factor DOUBLE NOT NULL DEFAULT 1,
+  pul_price DOUBLE NOT NULL DEFAULT 0,
+  pul_dueDate DATE NULL
+);

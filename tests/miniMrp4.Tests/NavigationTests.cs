@@ -26,6 +26,7 @@ public class NavigationTests : ProgramTest
         foreach (Button entry in entries)
         {
             entry.PerformClick();
+            Pump(300);
             Control page = pagePanel.Controls[0];
             Assert.DoesNotContain(page, pages);
             pages.Add(page);
