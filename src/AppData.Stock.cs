@@ -143,10 +143,24 @@ public static partial class AppData
         throw new NotImplementedException();
     }
 
-    // A new code for a name, unlike the codes given.
+    // A new code for a name, unlike the codes given: the name's first letters and digits in capitals,
+    // numbered when that code is taken.
     public static string chu(string name, List<string> codes)
     {
-        throw new NotImplementedException();
+        string stem = string.Empty;
+        foreach (char c in name.ToUpper())
+        {
+            if (char.IsLetterOrDigit(c) && stem.Length < 6)
+            {
+                stem += c;
+            }
+        }
+        string code = stem;
+        for (int number = 2; code == string.Empty || codes.Contains(code); number++)
+        {
+            code = stem + number;
+        }
+        return code;
     }
 
     // Hands an address (mailto:, a website) to the system's shell.
