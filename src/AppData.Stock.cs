@@ -140,7 +140,7 @@ public static partial class AppData
     // Tells the pages that list addresses that one was saved.
     public static void NotifyDataChanged()
     {
-        throw new NotImplementedException();
+        MainWindow.ReloadDataLists();
     }
 
     // A new code for a name, unlike the codes given: the name's first letters and digits in capitals,

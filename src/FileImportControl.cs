@@ -1044,6 +1044,7 @@ public sealed class FileImportControl : UserControl
                 if (this.updateExistingCheckBox.Checked)
                 {
                     existingId = this.existingIds[existingIndex];
+                    command.Transaction = null;
                     command.CommandText = TextLookup.dbz(-690248038) + this.tableName + TextLookup.dbz(-690248052) + EscapeSqlText(name) + TextLookup.dbz(-690247947) + EscapeSqlText(field2) + TextLookup.dbz(-690247965) + EscapeSqlText(field3) + TextLookup.dbz(-690247983) + EscapeSqlText(field4) + TextLookup.dbz(-690247873) + EscapeSqlText(field5) + TextLookup.dbz(-690247891) + EscapeSqlText(field6) + TextLookup.dbz(-690247909) + EscapeSqlText(field7) + TextLookup.dbz(-690247928) + EscapeSqlText(field8) + TextLookup.dbz(-690247822) + EscapeSqlText(field9) + TextLookup.dbz(-690247748) + EscapeSqlText(field10) + TextLookup.dbz(-690247702) + existingId.ToString();
                     command.ExecuteNonQuery();
                     this.previewGrid[11, rowIndex].Value = TextLookup.dbz(-690281203);
@@ -1104,6 +1105,9 @@ public sealed class FileImportControl : UserControl
     {
         this.previewGrid.Rows.Clear();
         this.previewGrid.Columns.Clear();
+        this.existingIds.Clear();
+        this.existingNames.Clear();
+        this.existingCodes.Clear();
         this.FileImportControl_Load(null, null);
     }
 

@@ -58,6 +58,7 @@ public class MainForm : Form
         AddPageButton("Data: orders", delegate { return DataPage(1); });
         AddPageButton("Data: items", delegate { return DataPage(2); });
         AddPageButton("Data: structures", delegate { return DataPage(3); });
+        AddPageButton("New address", delegate { return new RecordEditorPanel(null); });
         AddPageButton("Import addresses", delegate { return new FileImportControl(); });
         AddPageButton("Database maintenance", delegate { return new MainView(); });
         AddNavButton("Company slots").Click += new EventHandler(slotsNavButton_Click);
@@ -200,7 +201,8 @@ public class MainForm : Form
 
     private void AddPage(Button navButton, Control page, string caption)
     {
-        page.Dock = DockStyle.Fill;
+        page.Size = pagePanel.ClientSize;
+        page.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         pagePanel.Controls.Add(page);
         Label tab = new Label();
         tab.BorderStyle = BorderStyle.FixedSingle;
@@ -297,6 +299,18 @@ public class MainForm : Form
             if (page is RecordGridPanel)
             {
                 ((RecordGridPanel)page).AddPendingInsert(drawingId);
+            }
+        }
+    }
+
+    // An address was saved: the open data-maintenance lists load their records again.
+    public void ReloadDataLists()
+    {
+        foreach (Control page in tabPages)
+        {
+            if (page is RecordGridPanel2)
+            {
+                ((RecordGridPanel2)page).LoadRecords(((RecordGridPanel2)page).GetSelectedType());
             }
         }
     }

@@ -65,6 +65,7 @@ public sealed class RecordEditorPanel : UserControl
     private Button continueButton;
     private string originalGroupCode = string.Empty;
     private string instanceKey = AppData.NewInstanceKey();
+    private string previousCaption = AppData.GetCaption();
     private RecordGridPanel2 ownerGrid = new RecordGridPanel2();
 
     public RecordEditorPanel(RecordGridPanel2 owner)
@@ -444,6 +445,7 @@ public sealed class RecordEditorPanel : UserControl
         else
         {
             AppData.ReleaseInstanceKey(this.instanceKey);
+            AppData.SetCaption(this.previousCaption);
             this.Parent.Controls.Remove(this);
             this.Dispose();
         }

@@ -55,6 +55,12 @@ CREATE TABLE notes (
   PRIMARY KEY (kind, recordId)
 );
 
+-- The group codes given to addresses, with how often each was given.
+CREATE TABLE groupCodes (
+  code VARCHAR(20) NOT NULL PRIMARY KEY,
+  uses INT NOT NULL DEFAULT 0
+);
+
 -- The data-maintenance list (RecordGridPanel2) shows the address book's three kinds under its Japanese names.
 CREATE VIEW 製造指図 AS SELECT id AS 指図ID, id, 1 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, Phone, mobile AS 単位, fax, Email AS 指図FLG, website AS 工事状況, code FROM supplierAddress;
 CREATE VIEW 品目 AS SELECT id AS 指図ID, id, 2 AS kind, name, adr1 AS 製造指図番号, adr2 AS 注文番号, adr3 AS 伝票番号, adr4 AS 顧客注文番号, adr5, reference, contact, Phone, mobile AS 単位, fax, Email AS 指図FLG, website AS 工事状況, code FROM customerAddress;
@@ -81,6 +87,7 @@ CREATE TABLE drawings (
   drw_category VARCHAR(50) NOT NULL DEFAULT '',
   drw_make TINYINT(1) NOT NULL DEFAULT 0,
   drw_leadDays INT NOT NULL DEFAULT 0,
+  drw_primarySupplier VARCHAR(150) NOT NULL DEFAULT '',
   drw_notApprovedQty DOUBLE NOT NULL DEFAULT 0,
   drw_approvedQty DOUBLE NOT NULL DEFAULT 0,
   drw_masterCompany INT NOT NULL DEFAULT 1,

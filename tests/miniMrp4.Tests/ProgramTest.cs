@@ -112,6 +112,14 @@ public abstract class ProgramTest : IDisposable
         typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
     }
 
+    // Picks an entry of a combo box as the user does: its list drops down, the entry is chosen.
+    protected static void Choose(ComboBox box, int index)
+    {
+        typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        box.SelectedIndex = index;
+        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+    }
+
     protected static void Pump(int milliseconds)
     {
         DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -124,8 +132,9 @@ public abstract class ProgramTest : IDisposable
 }
 
 // Answers the modal dialogs that a handler opens, in order: a System.Windows.Forms.Timer finds the open
-// dialog form and closes it. A message box gets the DialogResult named by the answer ("OK" when none is
-// left) and its text is kept; a file dialog gets the answer as its file name, or "Cancel"; any other
+// dialog form and closes it. A message box gets the DialogResult named by the next answer ("OK" when
+// the next answer is none) and its text is kept; a file dialog gets the answer as its file name ("name|N" also picks the
+// Nth file type), or "Cancel"; any other
 // modal form is handed to the answer, an Action<Form> that drives it and closes it.
 public sealed class DialogAnswerer : IDisposable
 {
@@ -161,11 +170,13 @@ public sealed class DialogAnswerer : IDisposable
             {
                 answered.Add(form);
                 Texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                if (answers.Count > 0)
+                DialogResult result = DialogResult.OK;
+                if (answers.Count > 0 && answer != null && Enum.IsDefined(typeof(DialogResult), answer))
                 {
+                    result = (DialogResult)Enum.Parse(typeof(DialogResult), answer);
                     answers.Dequeue();
                 }
-                form.DialogResult = (DialogResult)Enum.Parse(typeof(DialogResult), answer);
+                form.DialogResult = result;
             }
             else if (form.GetType().Name == "DialogForm")
             {
@@ -178,8 +189,13 @@ public sealed class DialogAnswerer : IDisposable
                 }
                 else
                 {
-                    FileNameBox(form).Text = answer;
-                    Button(form, "Save").PerformClick();
+                    string[] parts = answer.Split('|');
+                    if (parts.Length > 1)
+                    {
+                        FileTypeBox(form).SelectedIndex = int.Parse(parts[1]) - 1;
+                    }
+                    FileNameBox(form).Text = parts[0];
+                    (Button(form, "Save") ?? Button(form, "Open")).PerformClick();
                 }
             }
             else if (form.Modal && answers.Count > 0 && answer == null)
@@ -193,6 +209,11 @@ public sealed class DialogAnswerer : IDisposable
     private static Button Button(Control root, string text)
     {
         return ProgramTest.Find<Button>(root, delegate (Button button) { return button.Text == text; });
+    }
+
+    private static ComboBox FileTypeBox(Control root)
+    {
+        return ProgramTest.Find<ComboBox>(root, delegate (ComboBox box) { return box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDownList; });
     }
 
     private static ComboBox FileNameBox(Control root)
