@@ -1,0 +1,150 @@
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The address book: the record card (RecordEditorPanel) and the data-maintenance lists (RecordGridPanel2).
+public class AddressBookTests : ProgramTest
+{
+    private readonly MainForm form = StartMainForm();
+
+    private static void Fill(Control editor, string box, string text)
+    {
+        Find<TextBox>(editor, box).Text = text;
+    }
+
+    private static void Save(Control editor)
+    {
+        Find<Button>(editor, "btnSave").PerformClick();
+    }
+
+    // Opens a data-maintenance list and its first record's card through the row menu.
+    private RecordEditorPanel OpenCard(string list)
+    {
+        Navigate(form, list);
+        RecordGridPanel2 page = Find<RecordGridPanel2>(form, delegate (RecordGridPanel2 p) { return p.Visible; });
+        MenuItem(page, "gridDataRenewContextMenuKeep").PerformClick();
+        Pump(200);
+        return Find<RecordEditorPanel>(page, "dataEntryKeep");
+    }
+
+    private static ToolStripMenuItem MenuItem(RecordGridPanel2 page, string field)
+    {
+        return (ToolStripMenuItem)typeof(RecordGridPanel2).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+    }
+
+    [Fact]
+    public void CreatesARecordOfEachKindWithItsNotes()
+    {
+        string[] tables = { "supplierAddress", "customerAddress", "otherAddress" };
+        string[] kinds = { "SUP", "CUS", "OTH" };
+        for (int kind = 1; kind <= 3; kind++)
+        {
+            Navigate(form, "New address");
+            Pump(300);
+            RecordEditorPanel editor = Find<RecordEditorPanel>(form, "dataEntryKeep");
+            using (DialogAnswerer dialogs = new DialogAnswerer())
+            {
+                Choose(Find<ComboBox>(editor, "cboRecordType"), kind - 1);
+                Fill(editor, "nameBox", "Name " + kind);
+                Save(editor);
+                Assert.Equal(new[] { "Please fill in the name and the code fields." }, dialogs.Texts);
+            }
+            Fill(editor, "codeBox", "K" + kind);
+            Fill(editor, "addressLine1Box", "Road " + kind);
+            Fill(editor, "notesBox", "Note " + kind);
+            Save(editor);
+            Assert.True(Find<Panel>(editor, "savedPanel").Visible);
+            Assert.Equal("Name " + kind + "|K" + kind + "|Road " + kind, Scalar("SELECT CONCAT_WS('|', name, code, adr1) FROM " + tables[kind - 1] + " WHERE seq=id"));
+            Assert.Equal("Note " + kind, Scalar("SELECT notes FROM notes WHERE kind='" + kinds[kind - 1] + "'"));
+            Find<Button>(form, "closeTabButton").PerformClick();
+        }
+    }
+
+    [Fact]
+    public void EditsARecordItsNotesAndGroupCodeAndCarriesAChangedSupplierCode()
+    {
+        Execute("INSERT INTO supplierAddress (name, code) VALUES ('Parts Ltd', 'S1')");
+        Execute("INSERT INTO notes (kind, recordId, notes) VALUES ('SUP', 1, 'old note')");
+        Execute("INSERT INTO drawings (drw_number, drw_primarySupplier) VALUES ('P-1', '1,S1,PN-9')");
+        RecordEditorPanel editor = OpenCard("Data: orders");
+        Assert.Equal("Parts Ltd", Find<TextBox>(editor, "nameBox").Text);
+        Assert.Equal("old note", Find<TextBox>(editor, "notesBox").Text);
+        Assert.Equal("MIS1", form.TabLabels[1].Text);
+        ComboBox groupCode = Find<ComboBox>(editor, "groupCodeBox");
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            groupCode.Text = "a1";
+            Assert.Single(dialogs.Texts);
+            Assert.Equal(string.Empty, groupCode.Text);
+        }
+        groupCode.Text = "AB";
+        Fill(editor, "nameBox", "Parts Oy");
+        Fill(editor, "notesBox", "new note");
+        TextBox code = Find<TextBox>(editor, "codeBox");
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(code, new object[] { new KeyEventArgs(Keys.D9) });
+        code.Text = "S9";
+        Save(editor);
+        Assert.Equal("Parts Oy|S9|AB", Scalar("SELECT CONCAT_WS('|', name, code, groupCode) FROM supplierAddress WHERE id=1"));
+        Assert.Equal("new note", Scalar("SELECT notes FROM notes WHERE kind='SUP' AND recordId=1"));
+        Assert.Equal("1", Scalar("SELECT uses FROM groupCodes WHERE code='AB'"));
+        Assert.Equal("1,S9,PN-9", Scalar("SELECT drw_primarySupplier FROM drawings"));
+    }
+
+    [Fact]
+    public void TheCardRefusesASecondCopyAsksBeforeClosingUnsavedAndLocksForReadOnlyUsers()
+    {
+        Execute("INSERT INTO customerAddress (name, code) VALUES ('Acme', 'C1')");
+        RecordEditorPanel editor = OpenCard("Data: items");
+        RecordGridPanel2 page = (RecordGridPanel2)editor.Parent;
+        using (DialogAnswerer dialogs = new DialogAnswerer("No"))
+        {
+            MenuItem(page, "gridDataRenewContextMenuKeep").PerformClick();
+            Fill(editor, "nameBox", "Acme Oy");
+            Find<Button>(editor, "closeButton").PerformClick();
+            Assert.Equal(new[] { "The record MIC1 is already open in another tab. Close it first.", TextLookup.Get(-690246663) }, dialogs.Texts);
+        }
+        Assert.Same(page, editor.Parent);
+        using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
+        {
+            Find<Button>(editor, "closeButton").PerformClick();
+        }
+        Assert.Null(editor.Parent);
+        Assert.Equal("Data: items", form.TabLabels[1].Text);
+
+        AppData.CurrentUser.Level = 1;
+        try
+        {
+            editor = OpenCard("Data: items");
+            Assert.True(Find<TextBox>(editor, "nameBox").ReadOnly);
+            Save(editor);
+            Assert.Equal("Acme", Scalar("SELECT name FROM customerAddress"));
+        }
+        finally
+        {
+            AppData.CurrentUser.Level = 2;
+        }
+    }
+
+    [Fact]
+    public void DeletesARecordNothingUsesAndRefusesOneInUse()
+    {
+        Execute("INSERT INTO supplierAddress (name, code) VALUES ('Used', 'U1'), ('Unused', 'U2')");
+        Execute("INSERT INTO notes (kind, recordId, notes) VALUES ('SUP', 2, 'x')");
+        Execute("INSERT INTO purchaseOrders (po_number, po_supplier) VALUES ('1', 1)");
+        Navigate(form, "Data: orders");
+        RecordGridPanel2 page = Find<RecordGridPanel2>(form, delegate (RecordGridPanel2 p) { return true; });
+        DataGridView grid = Find<DataGridView>(page, delegate (DataGridView g) { return true; });
+        using (DialogAnswerer dialogs = new DialogAnswerer("OK", "Yes"))
+        {
+            grid.CurrentCell = grid[3, 0];
+            MenuItem(page, "gridDataRenewContextMenuDelete").PerformClick();
+            grid.CurrentCell = grid[3, 1];
+            MenuItem(page, "gridDataRenewContextMenuDelete").PerformClick();
+            Assert.Equal(2, dialogs.Texts.Count);
+            Assert.StartsWith("The 指図データ cannot be deleted because it is used in Purchase orders", dialogs.Texts[0]);
+        }
+        Assert.Equal(1, grid.RowCount);
+        Assert.Equal("Used", Scalar("SELECT GROUP_CONCAT(name) FROM supplierAddress"));
+        Assert.Equal("0", Scalar("SELECT COUNT(*) FROM notes"));
+    }
+}
