@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 
 // The grids' layout (column widths and order, kept per page as settings), sorting, and print and export.
@@ -8,10 +10,10 @@ public static partial class AppData
 {
     private static bool loadingLayout;
 
-    // True while a layout is applied: the grids' width handlers then save nothing.
+    // True while a layout is applied or the program is busy: the grids' width handlers then save nothing.
     public static bool IsLoadingLayout()
     {
-        return loadingLayout;
+        return loadingLayout || busy;
     }
 
     public static bool dhk()
@@ -62,7 +64,7 @@ public static partial class AppData
         DbConnection connection = CreateConnection();
         connection.Open();
         DbCommand command = CreateCommand(connection);
-        command.CommandText = "SELECT name, value FROM usersettings WHERE name LIKE '" + EscapeSql(key.Replace("%", "\\%").Replace("_", "\\_")) + "%'";
+        command.CommandText = "SELECT name, value FROM usersettings WHERE LEFT(name, " + key.Length + ")='" + EscapeSql(key) + "'";
         DbDataReader reader = command.ExecuteReader();
         while (reader.Read())
         {
@@ -168,10 +170,71 @@ public static partial class AppData
         SetColumnsSortable(grid, sortable);
     }
 
-    // Prints the grid's visible columns and rows with a title and a subtitle.
+    // Prints the grid's visible columns and rows with a title and a subtitle, through the print preview.
     public static void PrintGrid(DataGridView grid, string title, string subtitle)
     {
-        throw new NotImplementedException();
+        PrintDocument document = new PrintDocument();
+        document.DocumentName = title;
+        int nextRow = 0;
+        document.BeginPrint += delegate { nextRow = 0; };
+        document.PrintPage += delegate (object sender, PrintPageEventArgs e) { nextRow = PrintGridPage(grid, title, subtitle, nextRow, e); };
+        PrintPreviewDialog preview = new PrintPreviewDialog();
+        preview.Document = document;
+        preview.ShowDialog();
+    }
+
+    // Draws one page of the grid from the row given; returns the row the next page starts with.
+    private static int PrintGridPage(DataGridView grid, string title, string subtitle, int row, PrintPageEventArgs e)
+    {
+        Font font = grid.Font;
+        Font bold = new Font(font, FontStyle.Bold);
+        Rectangle area = e.MarginBounds;
+        float y = area.Top;
+        float lineHeight = font.GetHeight(e.Graphics) + 4;
+        e.Graphics.DrawString(title, new Font(font.FontFamily, font.Size + 4, FontStyle.Bold), Brushes.Black, area.Left, y);
+        y += lineHeight * 2;
+        if (subtitle != string.Empty)
+        {
+            e.Graphics.DrawString(subtitle, font, Brushes.Black, area.Left, y);
+            y += lineHeight * 2;
+        }
+        List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+        float totalWidth = 0;
+        foreach (DataGridViewColumn column in grid.Columns)
+        {
+            if (column.Visible)
+            {
+                columns.Add(column);
+                totalWidth += column.Width;
+            }
+        }
+        columns.Sort(delegate (DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
+        float scale = totalWidth > area.Width ? area.Width / totalWidth : 1;
+        float x = area.Left;
+        foreach (DataGridViewColumn column in columns)
+        {
+            e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight));
+            x += column.Width * scale;
+        }
+        y += lineHeight;
+        e.Graphics.DrawLine(Pens.Black, area.Left, y, area.Left + totalWidth * scale, y);
+        for (; row < grid.Rows.Count && y + lineHeight <= area.Bottom; row++)
+        {
+            if (grid.Rows[row].IsNewRow || !grid.Rows[row].Visible)
+            {
+                continue;
+            }
+            x = area.Left;
+            foreach (DataGridViewColumn column in columns)
+            {
+                object value = grid[column.Index, row].FormattedValue;
+                e.Graphics.DrawString(value is Image ? string.Empty : Convert.ToString(value), font, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight));
+                x += column.Width * scale;
+            }
+            y += lineHeight;
+        }
+        e.HasMorePages = row < grid.Rows.Count;
+        return row;
     }
 
     public static void chu(DataGridView grid, string title, string subtitle)

@@ -316,8 +316,12 @@ public static partial class AppData
 
     // Busy indicator
 
+    // While the program is busy (a page builds its grid), the grids' width handlers save nothing.
+    private static bool busy;
+
     public static void SetWaitCursor(bool on)
     {
+        busy = on;
         Application.UseWaitCursor = on;
         Cursor.Current = on ? Cursors.WaitCursor : Cursors.Default;
     }

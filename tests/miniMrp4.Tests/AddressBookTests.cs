@@ -148,3 +148,52 @@ public class AddressBookTests : ProgramTest
         Assert.Equal("0", Scalar("SELECT COUNT(*) FROM notes"));
     }
 }
+
+// Printing a list (AppData.PrintGrid) and keeping its column widths, on the data-maintenance list.
+public class DataListPrintTests : ProgramTest
+{
+    [Fact]
+    public void PrintsTheListInThePreviewAnEmptyListGivesItsMessageAndWidthsAreKept()
+    {
+        MainForm form = StartMainForm();
+        Navigate(form, "Data: structures");
+        RecordGridPanel2 page = Find<RecordGridPanel2>(form, delegate (RecordGridPanel2 p) { return true; });
+        Button print = Find<Button>(page, "buttonDataRenewNext");
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            print.PerformClick();
+            Assert.Equal(new[] { "There are no rows in the list." }, dialogs.Texts);
+        }
+        Execute("INSERT INTO otherAddress (name, code) VALUES ('Printed Name', 'P1')");
+        page.LoadRecords(3);
+        DataGridView grid = Find<DataGridView>(page, delegate (DataGridView g) { return true; });
+        grid.Columns[3].Width = 222;
+        int pages = 0;
+        int inked = 0;
+        using (DialogAnswerer dialogs = new DialogAnswerer(new System.Action<Form>(delegate (Form preview)
+        {
+            System.Drawing.Printing.PrintDocument document = ((PrintPreviewDialog)preview).Document;
+            System.Drawing.Printing.PreviewPrintController controller = new System.Drawing.Printing.PreviewPrintController();
+            document.PrintController = controller;
+            document.Print();
+            System.Drawing.Printing.PreviewPageInfo[] images = controller.GetPreviewPageInfo();
+            pages = images.Length;
+            System.Drawing.Bitmap image = new System.Drawing.Bitmap(images[0].Image);
+            for (int x = 0; x < image.Width; x += 2)
+            {
+                for (int y = 0; y < image.Height / 3; y += 2)
+                {
+                    inked += image.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
+                }
+            }
+            preview.Close();
+        })))
+        {
+            print.PerformClick();
+        }
+        Assert.Equal(1, pages);
+        Assert.True(inked > 50);
+        page.LoadRecords(3);
+        Assert.Equal(222, grid.Columns[3].Width);
+    }
+}
