@@ -163,10 +163,18 @@ public static partial class AppData
         return code;
     }
 
-    // Hands an address (mailto:, a website) to the system's shell.
+    // Hands an address (mailto:, a website) to the system's shell; on Linux that is xdg-open (Mono's
+    // Process.Start finds no program for an address there).
     public static void OpenShell(string address)
     {
-        Process.Start(address);
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+        {
+            Process.Start("xdg-open", "\"" + address + "\"");
+        }
+        else
+        {
+            Process.Start(address);
+        }
     }
 
     // The open editors, by key.

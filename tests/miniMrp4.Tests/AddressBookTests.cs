@@ -56,6 +56,18 @@ public class AddressBookTests : ProgramTest
             Assert.True(Find<Panel>(editor, "savedPanel").Visible);
             Assert.Equal("Name " + kind + "|K" + kind + "|Road " + kind, Scalar("SELECT CONCAT_WS('|', name, code, adr1) FROM " + tables[kind - 1] + " WHERE seq=id"));
             Assert.Equal("Note " + kind, Scalar("SELECT notes FROM notes WHERE kind='" + kinds[kind - 1] + "'"));
+            if (kind == 1)
+            {
+                Find<Button>(editor, "continueButton").PerformClick();
+                Assert.False(Find<Panel>(editor, "savedPanel").Visible);
+            }
+            if (kind == 2)
+            {
+                Find<Button>(editor, "newButton").PerformClick();
+                RecordEditorPanel next = Find<RecordEditorPanel>(editor, "dataEntryKeep");
+                Assert.Equal(2, next.GetSelectedKind());
+                Assert.Equal(-1, next.GetRecordId());
+            }
             Find<Button>(form, "closeTabButton").PerformClick();
         }
     }
@@ -122,6 +134,33 @@ public class AddressBookTests : ProgramTest
         finally
         {
             AppData.CurrentUser.Level = 2;
+        }
+    }
+
+    [Fact]
+    public void MailAndWebsiteButtonsHandTheAddressToTheShell()
+    {
+        // The system's shell here is a script in front of the PATH that writes down what it was given.
+        string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "miniMrp4-shell");
+        System.IO.Directory.CreateDirectory(folder);
+        string log = System.IO.Path.Combine(folder, "opened.txt");
+        System.IO.File.Delete(log);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + log + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(folder, "xdg-open")).WaitForExit();
+        string path = System.Environment.GetEnvironmentVariable("PATH");
+        System.Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+        try
+        {
+            Execute("INSERT INTO customerAddress (name, code, Email, website) VALUES ('Acme', 'C1', 'sales@acme.example', 'http://acme.example')");
+            RecordEditorPanel editor = OpenCard("Data: items");
+            Find<Button>(editor, "sendMailButton").PerformClick();
+            Find<Button>(editor, "openWebsiteButton").PerformClick();
+            Pump(1000);
+            Assert.Equal(new[] { "mailto:sales@acme.example", "http://acme.example" }, System.IO.File.ReadAllLines(log));
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("PATH", path);
         }
     }
 
