@@ -73,13 +73,15 @@ public class ImportTests : ProgramTest
     {
         Execute("INSERT INTO customerAddress (name, code) VALUES ('A customer', 'X1')");
         Execute("INSERT INTO supplierAddress (name, code, adr1) VALUES ('Old Supplier', 'X1', 'Old street')");
-        string file = WriteFile("suppliers.csv", "N1,Newbie,Street 9\r\nX1,New Supplier,New street\r\n");
+        string file = Path.Combine(Path.GetTempPath(), "suppliers.csv");
+        File.WriteAllText(file, "N1,Newbie,Stra\u00dfe 9\r\nX1,New Supplier,New street\r\n", Encoding.GetEncoding(1252));
         using (DialogAnswerer dialogs = new DialogAnswerer(file, file))
         {
             Open(0);
             Map(2, 1, 3);
             Find<Button>(page, "btnGo").PerformClick();
             Find<Button>(page, "restartButton").PerformClick();
+            Find<ComboBox>(page, "encodingComboBox").SelectedIndex = 2;
             Open(1);
             Find<CheckBox>(page, "headerRowCheckBox").Checked = false;
             Map(2, 1, 3);
@@ -91,6 +93,7 @@ public class ImportTests : ProgramTest
         Assert.Equal("Updated", Status(1));
         Assert.Equal("New Supplier|New street", Scalar("SELECT CONCAT_WS('|', name, adr1) FROM supplierAddress WHERE code='X1'"));
         Assert.Equal("A customer", Scalar("SELECT name FROM customerAddress WHERE code='X1'"));
+        Assert.Equal("Stra\u00dfe 9", Scalar("SELECT adr1 FROM supplierAddress WHERE code='N1'"));
     }
 
     [Fact]
