@@ -166,6 +166,14 @@ public static partial class AppData
     // The code pages a text file can be read in; the first is the system's.
     public static List<Encoding> dfx()
     {
-        return new List<Encoding>(new Encoding[] { Encoding.Default, Encoding.UTF8, Encoding.GetEncoding(1252), Encoding.GetEncoding(850) });
+        List<Encoding> encodings = new List<Encoding>();
+        foreach (Encoding encoding in new Encoding[] { Encoding.Default, Encoding.UTF8, Encoding.GetEncoding(1252), Encoding.GetEncoding(850) })
+        {
+            if (!encodings.Exists(delegate (Encoding known) { return known.CodePage == encoding.CodePage; }))
+            {
+                encodings.Add(encoding);
+            }
+        }
+        return encodings;
     }
 }

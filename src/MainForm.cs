@@ -78,7 +78,8 @@ public class MainForm : Form
         Controls.Add(pagePanel);
         Controls.Add(topPanel);
         Controls.Add(navPanel);
-        ClientSize = new Size(1100, 720);
+        ClientSize = new Size(1260, 760);
+        WindowState = FormWindowState.Maximized;
         // UpdateBrowserPanel calls back the form named "mailSend" when a mail it sent has gone.
         Name = "mailSend";
         Text = "miniMrp4";

@@ -81,7 +81,7 @@ public class ImportTests : ProgramTest
             Map(2, 1, 3);
             Find<Button>(page, "btnGo").PerformClick();
             Find<Button>(page, "restartButton").PerformClick();
-            Find<ComboBox>(page, "encodingComboBox").SelectedIndex = 2;
+            Find<ComboBox>(page, "encodingComboBox").SelectedIndex = Find<ComboBox>(page, "encodingComboBox").FindString("[1252]");
             Open(1);
             Find<CheckBox>(page, "headerRowCheckBox").Checked = false;
             Map(2, 1, 3);
