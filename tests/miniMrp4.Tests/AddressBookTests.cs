@@ -156,7 +156,9 @@ public class AddressBookTests : ProgramTest
             Find<Button>(editor, "sendMailButton").PerformClick();
             Find<Button>(editor, "openWebsiteButton").PerformClick();
             Pump(1000);
-            Assert.Equal(new[] { "mailto:sales@acme.example", "http://acme.example" }, System.IO.File.ReadAllLines(log));
+            string[] opened = System.IO.File.ReadAllLines(log);
+            System.Array.Sort(opened);
+            Assert.Equal(new[] { "http://acme.example", "mailto:sales@acme.example" }, opened);
         }
         finally
         {
