@@ -187,11 +187,13 @@ public static partial class AppData
     private static int PrintGridPage(DataGridView grid, string title, string subtitle, int row, PrintPageEventArgs e)
     {
         Font font = grid.Font;
-        Font bold = new Font(font, FontStyle.Bold);
         Rectangle area = e.MarginBounds;
         float y = area.Top;
         float lineHeight = font.GetHeight(e.Graphics) + 4;
-        e.Graphics.DrawString(title, new Font(font.FontFamily, font.Size + 4, FontStyle.Bold), Brushes.Black, area.Left, y);
+        using (Font titleFont = new Font(font.FontFamily, font.Size + 4, FontStyle.Bold))
+        {
+            e.Graphics.DrawString(title, titleFont, Brushes.Black, area.Left, y);
+        }
         y += lineHeight * 2;
         if (subtitle != string.Empty)
         {
@@ -211,10 +213,13 @@ public static partial class AppData
         columns.Sort(delegate (DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
         float scale = totalWidth > area.Width ? area.Width / totalWidth : 1;
         float x = area.Left;
-        foreach (DataGridViewColumn column in columns)
+        using (Font bold = new Font(font, FontStyle.Bold))
         {
-            e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight));
-            x += column.Width * scale;
+            foreach (DataGridViewColumn column in columns)
+            {
+                e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight));
+                x += column.Width * scale;
+            }
         }
         y += lineHeight;
         e.Graphics.DrawLine(Pens.Black, area.Left, y, area.Left + totalWidth * scale, y);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 // The main window: a navigation button for each top-level page, a tab strip of Labels for the pages that
@@ -273,12 +274,9 @@ public class MainForm : Form
     // A part changed: the open parts lists refresh its row when they are shown again.
     public void RefreshEntry(int drawingId)
     {
-        foreach (Control page in tabPages)
+        foreach (RecordGridPanel page in tabPages.OfType<RecordGridPanel>())
         {
-            if (page is RecordGridPanel)
-            {
-                ((RecordGridPanel)page).AddPendingRefresh(drawingId);
-            }
+            page.AddPendingRefresh(drawingId);
         }
     }
 
@@ -295,36 +293,27 @@ public class MainForm : Form
     // A new part: the open parts lists add its row when they are shown again.
     public void AddEntry(int drawingId)
     {
-        foreach (Control page in tabPages)
+        foreach (RecordGridPanel page in tabPages.OfType<RecordGridPanel>())
         {
-            if (page is RecordGridPanel)
-            {
-                ((RecordGridPanel)page).AddPendingInsert(drawingId);
-            }
+            page.AddPendingInsert(drawingId);
         }
     }
 
     // An address was saved: the open data-maintenance lists load their records again.
     public void ReloadDataLists()
     {
-        foreach (Control page in tabPages)
+        foreach (RecordGridPanel2 page in tabPages.OfType<RecordGridPanel2>())
         {
-            if (page is RecordGridPanel2)
-            {
-                ((RecordGridPanel2)page).LoadRecords(((RecordGridPanel2)page).GetSelectedType());
-            }
+            page.LoadRecords(page.GetSelectedType());
         }
     }
 
     // A production order changed: the open production order lists re-read its row.
     public void cac(int orderId)
     {
-        foreach (Control page in tabPages)
+        foreach (OrderListControl page in tabPages.OfType<OrderListControl>())
         {
-            if (page is OrderListControl)
-            {
-                ((OrderListControl)page).QueuePendingId(orderId);
-            }
+            page.QueuePendingId(orderId);
         }
     }
 

@@ -34,13 +34,14 @@ public abstract class ProgramTest : IDisposable
 
     public void Dispose()
     {
-        foreach (Form form in new List<Form>(OpenForms()))
+        foreach (Form form in OpenForms())
         {
             form.Dispose();
         }
     }
 
-    protected static IEnumerable<Form> OpenForms()
+    // The open forms, copied: closing one while going through them is safe.
+    public static IEnumerable<Form> OpenForms()
     {
         List<Form> forms = new List<Form>();
         foreach (Form form in Application.OpenForms)
@@ -154,12 +155,7 @@ public sealed class DialogAnswerer : IDisposable
 
     private void Tick(object sender, EventArgs e)
     {
-        List<Form> forms = new List<Form>();
-        foreach (Form form in Application.OpenForms)
-        {
-            forms.Add(form);
-        }
-        foreach (Form form in forms)
+        foreach (Form form in ProgramTest.OpenForms())
         {
             if (answered.Contains(form) || !form.Visible)
             {
