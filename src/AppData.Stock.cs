@@ -7,10 +7,46 @@ using System.Windows.Forms;
 // The stock and order figures the pages recompute after a change, and other helpers of the jobs.
 public static partial class AppData
 {
-    // Recomputes a part's totals (stock, demand, supply) in the command's transaction.
+    // The open documents that move a part's stock at a site, by date: purchase lines and production orders
+    // bring it in, customer order lines and the components of production orders not yet issued take it out.
+    public static string OpenDocumentsSql(int drawingId, int siteId)
+    {
+        return "SELECT pul_dueDate AS docDate, CONCAT('PO ', po_number) AS document, (pul_qty-pul_received)*pul_factor AS incoming, 0 AS outgoing FROM purchaseOrderLines JOIN purchaseOrders ON po_id=pul_orderId WHERE po_closed=0 AND pul_qty>pul_received AND pul_drawing=" + drawingId + " AND po_masterCompany=" + siteId
+            + " UNION ALL SELECT job_date, CONCAT('Prod. order ', job_label), GREATEST(job_qty-job_produced-job_scrapped,0), 0 FROM jobs WHERE job_status<3 AND job_deleted=0 AND job_archived=0 AND job_drawing=" + drawingId + " AND job_masterCompany=" + siteId
+            + " UNION ALL SELECT COALESCE(soi_dueDate, so_dueDate), CONCAT('Order no. ', LPAD(so_id, 4, '0')), 0, soi_qty-soi_delivered FROM soitems JOIN soheaders ON so_id=soi_orderId WHERE so_closed=0 AND soi_qty>soi_delivered AND soi_drawing=" + drawingId + " AND so_masterCompany=" + siteId
+            + " UNION ALL SELECT job_date, CONCAT('Components of ', job_label), 0, plq_qtyRequired FROM jobLineQuantities JOIN jobs ON job_id=plq_job WHERE job_status<2 AND job_deleted=0 AND job_archived=0 AND plq_drawing=" + drawingId + " AND plq_company=" + siteId;
+    }
+
+    // Recomputes a part's totals at each site, in the command's transaction: the quantity at home (its
+    // stock), what covers it and what it must cover (the sums of its open documents).
     public static bool UpdateRecordTotals(DbCommand command, int drawingId)
     {
-        throw new NotImplementedException();
+        if (command.Transaction != null && command.Transaction.Connection == null)
+        {
+            command.Transaction = null;
+        }
+        string siteRows = " FROM subParts WHERE itm_drawing=" + drawingId + " AND itm_master IN (SELECT site_id FROM sites)";
+        command.CommandText = "DELETE FROM boxrecords WHERE boxDrawing=" + drawingId;
+        command.ExecuteNonQuery();
+        command.CommandText = "INSERT INTO boxrecords (boxDrawing, company, qty) SELECT itm_drawing, itm_master, itm_quantityOnProperStock" + siteRows;
+        command.ExecuteNonQuery();
+        List<int> sites = new List<int>();
+        command.CommandText = "SELECT itm_master" + siteRows;
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            sites.Add(Convert.ToInt32(reader[0]));
+        }
+        reader.Close();
+        foreach (int site in sites)
+        {
+            string documents = " FROM (" + OpenDocumentsSql(drawingId, site) + ") AS documents)";
+            command.CommandText = "UPDATE subParts SET itm_quantityCovered=(SELECT COALESCE(SUM(incoming),0)" + documents + ", itm_remaining=(SELECT COALESCE(SUM(outgoing),0)" + documents + " WHERE itm_drawing=" + drawingId + " AND itm_master=" + site;
+            command.ExecuteNonQuery();
+        }
+        command.CommandText = "UPDATE subParts SET itm_quantityCoveredIssue=itm_quantityCovered, itm_quantityCoveredRetracted=itm_quantityCovered, itm_remainingIssue=itm_remaining, itm_remainingRetracted=itm_remaining WHERE itm_drawing=" + drawingId + " AND itm_master IN (SELECT site_id FROM sites)";
+        command.ExecuteNonQuery();
+        return true;
     }
 
     public static bool chu(DbCommand command, int drawingId)
@@ -58,10 +94,25 @@ public static partial class AppData
         throw new NotImplementedException();
     }
 
-    // The class label of a part, from its class code or part number.
+    // The class label of a part, from its class code (0 level 1, -1 level 2, -2 level 3, as the parts list's
+    // level commands set it; "PA" a plain part) or from its part number (that part's class code).
     public static string cic(string code)
     {
-        throw new NotImplementedException();
+        int level;
+        if (code != "PA" && !int.TryParse(code, out level))
+        {
+            DbConnection connection = CreateConnection();
+            DbCommand command = CreateCommand(connection);
+            connection.Open();
+            command.CommandText = "SELECT drw_class FROM drawings WHERE drw_name='" + EscapeSql(code) + "' LIMIT 1";
+            code = Convert.ToString(command.ExecuteScalar());
+            connection.Close();
+        }
+        if (int.TryParse(code, out level) && level <= 0)
+        {
+            return "Level " + (1 - level);
+        }
+        return code == "PA" ? "Part" : string.Empty;
     }
 
     // Exchange rates (and purchase-unit factors), by partner.

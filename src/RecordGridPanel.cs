@@ -138,7 +138,7 @@ public sealed partial class RecordGridPanel : UserControl {
         }
         string attachment = string.Empty;
         connection.Open();
-        command.CommandText = "SELECT drw_id,drw_number,drw_name,drw_revision,drw_oldRevision,drw_notApprovedQty,drw_approvedQty,drw_class,itm_location,itm_revision,itm_oldRevision,COALESCE(Sum(qty),0) as itm_quantityAtHome,drw_reqProdFgPartnumber,drw_reqProdFgRevision,itm_digitalCopies,itm_attachmentUrl,itm_specialTerm,notStarted FROM drawings LEFT JOIN subParts ON (drw_id=itm_drawing AND itm_master=" + companyId + ") WHERE drw_id=" + drawingId + " Group By drw_id HAVING drw_id=" + drawingId + sumColumns;
+        command.CommandText = "SELECT drw_id,drw_number,drw_name,drw_oldRevision,drw_notApprovedQty,drw_class,drw_reqProdFgPartnumber,drw_reqProdFgRevision,drw_reqProdFgApprovedQty,MAX(itm_location) AS itm_location,MAX(itm_revision) AS itm_revision,MAX(itm_attachmentUrl) AS itm_attachmentUrl,MAX(itm_specialTerm) AS itm_specialTerm,COALESCE(MAX(itm_notStarted),0) AS notStarted,COALESCE((SELECT SUM(qty) FROM boxrecords WHERE boxDrawing=drw_id AND company=" + companyId + "),0) AS itm_quantityAtHome,COALESCE(SUM(itm_quantityOnProperStock),0) AS approvedQty,COALESCE(SUM(itm_quantityCovered),0) AS itm_quantityCovered,COALESCE(SUM(itm_quantityCoveredIssue),0) AS notApprovedQty,COALESCE(SUM(itm_remaining),0) AS itm_remaining,COALESCE(SUM(itm_remainingIssue),0) AS itm_remainingIssue,COALESCE(SUM(itm_remainingIssue),0) AS remaining,COALESCE(SUM(itm_qtyOnFG),0) AS itm_qtyOnFG,(SELECT COALESCE(SUM(plq_qtyRequired),0) FROM jobLineQuantities JOIN jobs ON plq_job=job_id WHERE plq_drawing=drw_id AND job_archived=0 AND job_deleted=0 AND plq_company=" + companyId + ") AS openQty,(SELECT COALESCE(SUM(plq_qtyRequired),0) FROM jobLineQuantities JOIN jobs ON plq_job=job_id WHERE plq_drawing=drw_id AND job_archived=0 AND job_deleted=0 AND plq_company=" + companyId + ") AS openQtyIssue,(SELECT COALESCE(SUM(plq_qtyRequired),0) FROM jobLineQuantities JOIN jobs ON plq_job=job_id WHERE plq_drawing=drw_id AND job_archived=0 AND job_deleted=0 AND job_retracted=1 AND job_forDelivery=0 AND plq_company=" + companyId + ") AS openQtyRetracted,(SELECT COALESCE(SUM(plq_qtyRequired),0) FROM jobLineQuantities JOIN jobs ON plq_job=job_id WHERE plq_drawing=drw_id AND job_archived=0 AND job_deleted=0 AND job_retracted=1 AND job_forDelivery=0 AND plq_company=" + companyId + ") AS openQtyRetractedIssue FROM drawings LEFT JOIN subParts ON (drw_id=itm_drawing AND itm_master=" + companyId + ") WHERE drw_id=" + drawingId + " GROUP BY drw_id";
         DbDataReader reader = command.ExecuteReader();
         if (reader.Read()) {
             string fgPartnumber = string.Empty;
@@ -508,15 +508,15 @@ public sealed partial class RecordGridPanel : UserControl {
             }
         }
         searchFilter = searchFilter.Replace("'%','%'", "'%'");
-        string levelCondition = " AND ospol_Id NOT IN (SELECT pol_Id FROM jobs LEFT JOIN productionLines ON jobs.job_productionLine=productionLines.pol_Id)";
+        string levelCondition = " AND ospol_Id NOT IN (SELECT pol_Id FROM jobs JOIN productionLines ON jobs.job_productionLine=productionLines.pol_Id)";
         if (levelFilter < 0) {
             levelCondition = " AND NOT drw_class = " + levelFilter;
         }
         string companyCondition = "(pms_company=" + AppData.cgk + ")";
         if (companyId > 0) {
-            companyCondition = "(drw_masterCompany=" + companyId + levelCondition + ")";
+            companyCondition = "(drw_masterCompany=" + companyId + " AND itm_master=" + companyId + levelCondition + ")";
         }
-        command.CommandText = "SELECT drw_id,drw_number,drw_name,drw_revision AS dataRevision,itm_location,itm_revision AS localRevision,drw_class,drw_notApprovedQty,drw_approvedQty,drw_reqProdFgPartnumber,drw_reqProdFgRevision,itm_digitalCopies,itm_attachmentUrl,itm_specialTerm,COALESCE(itm_quantityCovered,0) as itm_quantityCovered,COALESCE(itm_quantityCoveredRetracted,0) AS itm_quantityCoveredRetracted,COALESCE(itm_quantityCoveredIssue,0) AS itm_quantityCoveredIssue,COALESCE(itm_remaining,0) AS itm_remaining,COALESCE(itm_remainingIssue,0) AS itm_remainingIssue,COALESCE(itm_qtyScrapped,0) AS itm_qtyScrapped,COALESCE(itm_qtyScrappedIssue,0) AS itm_qtyScrappedIssue,COALESCE(itm_qtyScrappedRetracted,0) AS itm_qtyScrappedRetracted,COALESCE(itm_qtyOnFg,0) AS itm_qtyOnFG,COALESCE((SELECT Sum(qty) AS itm_quantityAtHome FROM boxrecords WHERE drw_id=boxDrawing AND company=itm_master),0) AS itm_quantityAtHome,COALESCE(itm_quantityOnProperStock,0) AS itm_quantityOnProperStock,itm_notStarted AS notStarted,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON jobLineQuantities.plq_job=jobs.job_id WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company and job_deleted=0) as openQty,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON jobLineQuantities.plq_job=jobs.job_id WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company and job_deleted=0) as openQtyIssue,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON (jobLineQuantities.plq_job=jobs.job_id AND jobs.job_productionLine=jobLineQuantities.plq_productionLine) WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company AND job_deleted=0 AND job_retracted=1 AND job_forDelivery=0) as openQtyRetracted,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON (jobLineQuantities.plq_job=jobs.job_id AND jobs.job_productionLine=jobLineQuantities.plq_productionLine) WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company AND job_deleted=0 AND job_retracted=1 AND job_forDelivery=0) as openQtyRetractedIssue FROM drawings,subparts,pmStudies WHERE " + companyCondition + " AND drw_id=pms_masterDrawing" + joinFilter + " AND " + searchFilter + " ORDER BY drw_number";
+        command.CommandText = "SELECT drw_id,drw_number,drw_name,drw_revision AS dataRevision,drw_oldRevision,avlCustCode,pms_blankLocation,drw_reqProdFgApprovedQty,COALESCE(itm_remainingRetracted,0) AS itm_remainingRetracted,itm_location,itm_revision AS localRevision,drw_class,drw_notApprovedQty,drw_approvedQty,drw_reqProdFgPartnumber,drw_reqProdFgRevision,itm_digitalCopies,itm_attachmentUrl,itm_specialTerm,COALESCE(itm_quantityCovered,0) as itm_quantityCovered,COALESCE(itm_quantityCoveredRetracted,0) AS itm_quantityCoveredRetracted,COALESCE(itm_quantityCoveredIssue,0) AS itm_quantityCoveredIssue,COALESCE(itm_remaining,0) AS itm_remaining,COALESCE(itm_remainingIssue,0) AS itm_remainingIssue,COALESCE(itm_qtyScrapped,0) AS itm_qtyScrapped,COALESCE(itm_qtyScrappedIssue,0) AS itm_qtyScrappedIssue,COALESCE(itm_qtyScrappedRetracted,0) AS itm_qtyScrappedRetracted,COALESCE(itm_qtyOnFg,0) AS itm_qtyOnFG,COALESCE((SELECT Sum(qty) AS itm_quantityAtHome FROM boxrecords WHERE drw_id=boxDrawing AND company=itm_master),0) AS itm_quantityAtHome,COALESCE(itm_quantityOnProperStock,0) AS itm_quantityOnProperStock,itm_notStarted AS notStarted,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON jobLineQuantities.plq_job=jobs.job_id WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company and job_deleted=0) as openQty,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON jobLineQuantities.plq_job=jobs.job_id WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company and job_deleted=0) as openQtyIssue,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON (jobLineQuantities.plq_job=jobs.job_id AND jobs.job_productionLine=jobLineQuantities.plq_productionLine) WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company AND job_deleted=0 AND job_retracted=1 AND job_forDelivery=0) as openQtyRetracted,(SELECT COALESCE(sum(plq_qtyRequired),0) FROM jobLineQuantities LEFT JOIN jobs ON (jobLineQuantities.plq_job=jobs.job_id AND jobs.job_productionLine=jobLineQuantities.plq_productionLine) WHERE plq_drawing=drw_id AND job_archived=0 AND plq_company=pms_company AND job_deleted=0 AND job_retracted=1 AND job_forDelivery=0) as openQtyRetractedIssue FROM drawings,subparts,pmStudies WHERE " + companyCondition + " AND drw_id=pms_masterDrawing" + joinFilter + " AND " + searchFilter + " ORDER BY drw_number";
         DbDataReader reader = command.ExecuteReader();
 
         int row = 0;
@@ -543,7 +543,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[2, row].Value = (int)(AppData.dgb(reader["drw_id"].ToString()));
             grid[5, row].Value = reader["drw_number"].ToString();
             grid[6, row].Value = reader["drw_name"].ToString();
-            grid[7, row].Value = reader["dataRevision"].ToString();
+            grid[7, row].Value = reader["localRevision"].ToString();
             grid[8, row].Value = reader["itm_location"].ToString();
             if (reader["itm_attachmentUrl"].ToString() != string.Empty) {
                 grid.Rows[row].Cells[9] = new DataGridViewImageCell();
@@ -558,7 +558,7 @@ public sealed partial class RecordGridPanel : UserControl {
             }
             grid[10, row].Value = classText;
             grid[15, row].Value = reader["drw_oldRevision"].ToString();
-            quantityAtHome = AppData.dgb(reader["localRevision"].ToString());
+            quantityAtHome = AppData.dgb(reader["itm_quantityAtHome"].ToString());
             grid[16, row].Value = quantityAtHome;
             if (quantityAtHome != AppData.dgb(reader["itm_quantityOnProperStock"].ToString())) {
                 hasDifferences = true;
@@ -886,9 +886,11 @@ public sealed partial class RecordGridPanel : UserControl {
                     bool blankLocation = string.Concat(grid[33, grid.CurrentRow.Index].Value) == "BL";
                     bool allowed = true;
                     openStructureMenuItem.Text = "Open Structure";
+                    openStructureMenuItem.Enabled = true;
                     if (blankLocation && AppData.cga.czd < 2 || !blankLocation && AppData.cga.czc < 2) {
                         allowed = false;
                         openStructureMenuItem.Text = "Open Structure - Access denied";
+                        openStructureMenuItem.Enabled = false;
                     }
                     peggingMenuItem.Enabled = allowed;
                     tempRequirementMenuItem.Enabled = allowed;
@@ -1163,16 +1165,16 @@ public sealed partial class RecordGridPanel : UserControl {
             if (e.ColumnIndex == 16) {
                 //Edit local quantity
                 grid[16, row].Value = AppData.dgb(AppData.chu(grid[16, row].Value, "###0.#####"));
-                command.CommandText = "SELECT * FROM subparts WHERE itm_id=" + itemId + " AND itm_master=" + companyId;
+                command.CommandText = "SELECT * FROM subparts WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 DbDataReader reader = command.ExecuteReader();
                 if (reader.Read()) {
                     previousQuantity = AppData.dgb(reader["itm_quantityOnProperStock"].ToString());
                 }
                 reader.Close();
-                command.CommandText = "UPDATE subParts SET itm_quantityOnProperStock=" + AppData.chu(quantity) + " WHERE itm_id=" + itemId + " AND itm_master=" + companyId;
+                command.CommandText = "UPDATE subParts SET itm_quantityOnProperStock=" + AppData.chu(quantity) + " WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 if (command.ExecuteNonQuery() < 1) {
                     //Insert
-                    command.CommandText = "INSERT INTO subparts(itm_id,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",''," + AppData.chu(quantity) + ",0,0)";
+                    command.CommandText = "INSERT INTO subparts(itm_drawing,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",''," + AppData.chu(quantity) + ",0,0)";
                     command.ExecuteNonQuery();
                 }
                 command.CommandText = "INSERT INTO subPartsHistory(itm_id,itm_lastUpdateDate,itm_remaining,itm_quantityCovered,itm_master) VALUES (" + itemId + "," + AppData.chu(DateTime.Now) + "," + AppData.chu(quantity - previousQuantity) + "," + AppData.chu(previousQuantity) + "," + companyId + ")";
@@ -1180,14 +1182,14 @@ public sealed partial class RecordGridPanel : UserControl {
                 AppData.chu(command, itemId);
             } else if (e.ColumnIndex == 15) {
                 //Edit location
-                command.CommandText = "UPDATE subParts SET itm_location='" + AppData.dgu(location) + "' WHERE itm_id=" + itemId + " AND itm_master=" + companyId;
+                command.CommandText = "UPDATE subParts SET itm_location='" + AppData.dgu(location) + "' WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 if (command.ExecuteNonQuery() < 1) {
                     //Insert
-                    command.CommandText = "INSERT INTO subparts(itm_id,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",'" + AppData.dgu(location) + "'," + AppData.chu(quantity) + ",0,0)";
+                    command.CommandText = "INSERT INTO subparts(itm_drawing,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",'" + AppData.dgu(location) + "'," + AppData.chu(quantity) + ",0,0)";
                     command.ExecuteNonQuery();
                 }
             } else {
-                command.CommandText = "UPDATE subParts SET itm_revision='" + AppData.dgu(string.Concat(grid[7, row].Value)) + "',itm_specialTerm='" + AppData.dgu(string.Concat(grid[27, row].Value)) + "',itm_attachmentUrl='" + AppData.dgu(string.Concat(grid[28, row].Value)) + "',itm_positionChild='" + AppData.dgu(string.Concat(grid[29, row].Value)) + "',itm_requestedChild='" + AppData.dgu(string.Concat(grid[30, row].Value)) + "',itm_notStarted=" + AppData.dha(string.Concat(grid[31, row].Value)) + " WHERE itm_id=" + itemId;
+                command.CommandText = "UPDATE subParts SET itm_revision='" + AppData.dgu(string.Concat(grid[7, row].Value)) + "',itm_notStarted=" + AppData.dha(string.Concat(grid[31, row].Value)) + " WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 command.ExecuteNonQuery();
             }
 
@@ -1329,7 +1331,7 @@ public sealed partial class RecordGridPanel : UserControl {
             //This plant only
             plantFilter = " AND so_masterCompany=" + companyId;
         }
-        command.CommandText = "SELECT soi_id FROM soitems,soheaders WHERE soi_drawing=" + drawingId + " AND soi_orderId=soh_id" + plantFilter;
+        command.CommandText = "SELECT soi_id FROM soitems,soheaders WHERE soi_drawing=" + drawingId + " AND soi_orderId=so_id" + plantFilter;
         if ((int)AppData.dgb(string.Concat(command.ExecuteScalar())) > 0) {
             references += "<<<The partnumber is requested by a sales order>>>";
         }
@@ -1365,7 +1367,7 @@ public sealed partial class RecordGridPanel : UserControl {
         } else {
             connection.Close();
             AppData.chv(this, 0);
-            message = "X-Select";
+            message = number + "?";
             if (!deleteEverything) {
                 message = " from " + siteButton.Text + " only and from any intermediate level of any other product structures?";
             }
@@ -1393,7 +1395,7 @@ public sealed partial class RecordGridPanel : UserControl {
                     }
                     reader.Close();
                     foreach (int itemId in itemIds) {
-                        command.CommandText = "DELETE FROM boxRecords WHERE boxDrawing=" + itemId;
+                        command.CommandText = "DELETE FROM boxRecords WHERE boxDrawing=" + drawingId + " AND company=" + companyId;
                         command.ExecuteNonQuery();
                         command.CommandText = "DELETE FROM subparts WHERE itm_id=" + itemId;
                         command.ExecuteNonQuery();
@@ -1431,7 +1433,7 @@ public sealed partial class RecordGridPanel : UserControl {
                     //This plant only
                     plantFilter = " AND pms_company = " + companyId;
                 }
-                command.CommandText = "DELETE history FROM history,pmStudies WHERE his_table='PMSTUDIES' AND his_itemId=pms_id AND pms_masterDrawing=" + drawingId + plantFilter;
+                command.CommandText = "DELETE `history` FROM `history`,pmStudies WHERE his_table='PMSTUDIES' AND his_itemId=pms_id AND pms_masterDrawing=" + drawingId + plantFilter;
                 command.ExecuteNonQuery();
                 plantFilter = string.Empty;
                 if (!deleteEverything) {

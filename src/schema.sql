@@ -100,9 +100,10 @@ CREATE TABLE drawings (
   drw_reqProdCurrentQty DOUBLE NOT NULL DEFAULT 0,
   drw_quantityInputRequired DOUBLE NOT NULL DEFAULT 0,
   drw_exceptionalQty DOUBLE NOT NULL DEFAULT 0
-);
+) AUTO_INCREMENT=1001;
 
--- A part's row at a site (itm_master = site: stock and figures) or in a structure (itm_master = parent part).
+-- A part's row at a site (itm_master = site: stock and figures) or at a sub-location of it (itm_master =
+-- the part). Part ids start above the site ids so that the two never meet.
 CREATE TABLE subParts (
   itm_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   itm_drawing INT NOT NULL,
@@ -130,6 +131,46 @@ CREATE TABLE subParts (
   itm_mark INT NOT NULL DEFAULT 0
 );
 
+-- The stock changes made in the parts list: the change and the quantity before it.
+CREATE TABLE subPartsHistory (
+  itm_id INT NOT NULL,
+  itm_lastUpdateDate DATETIME NOT NULL,
+  itm_remaining DOUBLE NOT NULL DEFAULT 0,
+  itm_quantityCovered DOUBLE NOT NULL DEFAULT 0,
+  itm_master INT NOT NULL
+);
+
+-- Bills of materials: the part avl_drawing1 goes avl_qty times into avl_gDrawing1.
+CREATE TABLE avls (
+  avl_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  avl_gDrawing1 INT NOT NULL,
+  avl_drawing1 INT NOT NULL,
+  avl_qty DOUBLE NOT NULL DEFAULT 1
+);
+
+-- Planning proposals, the change history of records and work order details, which a removed part must not
+-- leave behind.
+CREATE TABLE pmProposals (
+  pf_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pf_pm INT NOT NULL
+);
+
+CREATE TABLE pmProposalParts (
+  pfp_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pfp_po INT NOT NULL
+);
+
+CREATE TABLE history (
+  his_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  his_table VARCHAR(20) NOT NULL,
+  his_itemId INT NOT NULL
+);
+
+CREATE TABLE workOrderDetails (
+  wod_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  wod_drawing INT NOT NULL
+);
+
 -- A part's place in the parts list of a site.
 CREATE TABLE pmStudies (
   pms_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -139,7 +180,7 @@ CREATE TABLE pmStudies (
   pms_soi INT NOT NULL DEFAULT 0,
   ospol_Id INT NOT NULL DEFAULT 0,
   ospol_orderId INT NOT NULL DEFAULT 0,
-  pms_activated CHAR(1) NOT NULL DEFAULT 'Y',
+  pms_activated CHAR(1) NOT NULL DEFAULT 'N',
   pms_blankLocation CHAR(1) NOT NULL DEFAULT 'N',
   avlCustCode VARCHAR(20) NOT NULL DEFAULT ''
 );
