@@ -246,4 +246,96 @@ public class PartsListTests : ProgramTest
         Assert.Equal("C-400", Grid(page)[5, 0].Value);
         Assert.Equal(2, Grid(page)[32, 0].Value);
     }
+
+    [Fact]
+    public void QuantityPopupsListTheDocumentsBehindAQuantityAndOpenOne()
+    {
+        Execute("INSERT INTO purchaseOrders (po_id, po_number) VALUES (1, 'P1')");
+        Execute("INSERT INTO purchaseOrderLines (pul_orderId, pul_drawing, pul_qty, pul_received) VALUES (1, 1002, 10, 4)");
+        Execute("INSERT INTO jobs (job_id, job_label, job_drawing, job_qty, job_status) VALUES (1, 'W-1', 1001, 3, 0), (2, 'W-2', 1002, 7, 2)");
+        Execute("INSERT INTO jobLineQuantities (plq_job, plq_drawing, plq_qtyRequired) VALUES (1, 1002, 12)");
+        Execute("INSERT INTO soheaders (so_id, so_ref) VALUES (1, 'Ref 7')");
+        Execute("INSERT INTO soitems (soi_orderId, soi_drawing, soi_qty, soi_delivered) VALUES (1, 1002, 30, 5)");
+        AppData.chz(1002);
+        RecordGridPanel page = Open("Parts (planning)");
+        int row = Row(page, "A-200");
+        Assert.Equal(13.0, Grid(page)[17, row].Value);
+        Assert.Equal(37.0, Grid(page)[19, row].Value);
+
+        CellClick(page, "GridCellClick", 19, row);
+        RecordPopup popup = Find<RecordPopup>(page, delegate (RecordPopup p) { return true; });
+        DataGridView documents = Field<DataGridView>(popup, "grid");
+        Assert.Equal("Production|W-1|12", string.Join("|", documents[2, 0].Value, documents[3, 0].Value, documents[5, 0].Value));
+        Assert.Equal("Customer demand|Ref 7|25", string.Join("|", documents[2, 1].Value, documents[3, 1].Value, documents[5, 1].Value));
+
+        CellClick(page, "GridCellClick", 17, row);
+        popup = Find<RecordPopup>(page, delegate (RecordPopup p) { return !p.IsDisposed; });
+        documents = Field<DataGridView>(popup, "grid");
+        Assert.Equal("Production|W-2|In progress|7", string.Join("|", documents[2, 0].Value, documents[3, 0].Value, documents[7, 0].Value, documents[5, 0].Value));
+        Assert.Equal("Purchase order|P1|6", string.Join("|", documents[2, 1].Value, documents[3, 1].Value, documents[5, 1].Value));
+        CellClick(popup, "Grid_CellClick", 2, 1);
+        DetailOverlay overlay = Find<DetailOverlay>(page, delegate (DetailOverlay o) { return true; });
+        Assert.Equal("PO P1", AppData.GetCaption());
+        Assert.Equal("A-200|Bolt|10|4", string.Join("|", Field<DataGridView>(overlay, "grid").Rows[0].Cells[0].Value, Field<DataGridView>(overlay, "grid").Rows[0].Cells[1].Value, Field<DataGridView>(overlay, "grid").Rows[0].Cells[3].Value, Field<DataGridView>(overlay, "grid").Rows[0].Cells[4].Value));
+        Field<Button>(overlay, "closeButton").PerformClick();
+        Assert.Equal("Parts (planning)", AppData.GetCaption());
+    }
+
+    [Fact]
+    public void RowMenuSubScreensWorkForThePartAndAnOpenOneIsRefused()
+    {
+        Execute("UPDATE drawings SET drw_reqProdFgApprovedDate='2026-01-01'");
+        Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1001, 1003, 2), (1003, 1002, 4)");
+        Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS')");
+        Execute("INSERT INTO partSuppliers (psu_drawing, psu_supplier, psu_partNumber, psu_preferred) VALUES (1002, 1, 'BS-M8', 1)");
+        Execute("INSERT INTO soheaders (so_id) VALUES (1)");
+        Execute("INSERT INTO soitems (soi_orderId, soi_drawing, soi_qty, soi_dueDate) VALUES (1, 1002, 130, '2027-01-10')");
+        AppData.chz(1002);
+        RecordGridPanel page = Open("Parts (production)");
+
+        RowMenu(page, "A-100", "tempRequirementMenuItem");
+        SubjectEditor editor = Find<SubjectEditor>(page, delegate (SubjectEditor e) { return true; });
+        Assert.Equal("Engineer of A-100", AppData.GetCaption());
+        Find<TextBox>(editor, delegate (TextBox t) { return true; }).Text = "15";
+        Find<Button>(editor, delegate (Button b) { return b.Text == "Calculate"; }).PerformClick();
+        DataGridView requirements = Field<DataGridView>(editor, "grid");
+        Assert.Equal("B-300|30|2|28", string.Join("|", requirements[0, 0].Value, requirements[2, 0].Value, requirements[3, 0].Value, requirements[6, 0].Value));
+        Assert.Equal("A-200|120|100|130|150", string.Join("|", requirements[0, 1].Value, requirements[2, 1].Value, requirements[3, 1].Value, requirements[5, 1].Value, requirements[6, 1].Value));
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            RowMenu(page, "A-100", "openAvlMenuItem");
+            Assert.Equal(new[] { "You are already working with Engineer of A-100 in another window." }, dialogs.Texts);
+        }
+        Field<Button>(editor, "closeButton").PerformClick();
+        Assert.Equal("Parts (production)", AppData.GetCaption());
+
+        RowMenu(page, "A-200", "openAvlMenuItem");
+        DetailPanel2 avl = Find<DetailPanel2>(page, delegate (DetailPanel2 d) { return true; });
+        Assert.Equal("BS|Bolt Supplies|BS-M8|Y", string.Join("|", ((DataGridViewRow)Field<DataGridView>(avl, "grid").Rows[0]).Cells[0].Value, Field<DataGridView>(avl, "grid")[1, 0].Value, Field<DataGridView>(avl, "grid")[2, 0].Value, Field<DataGridView>(avl, "grid")[3, 0].Value));
+        Field<Button>(avl, "closeButton").PerformClick();
+
+        RowMenu(page, "A-200", "peggingMenuItem");
+        AmountEditor pegging = Find<AmountEditor>(page, delegate (AmountEditor a) { return true; });
+        Assert.Equal("Order no. 0001|130|-30", string.Join("|", Field<DataGridView>(pegging, "grid")[1, 0].Value, Field<DataGridView>(pegging, "grid")[3, 0].Value, Field<DataGridView>(pegging, "grid")[4, 0].Value));
+    }
+
+    [Fact]
+    public void RowMenuIsLockedBelowTheEditLevel()
+    {
+        RecordGridPanel page = Open("Parts (planning)");
+        AppData.CurrentUser.Level = 1;
+        try
+        {
+            Grid(page).CurrentCell = Grid(page)[5, 0];
+            CellClick(page, "GridCellClick", 1, 0);
+            Field<ContextMenuStrip>(page, "rowContextMenu").Close();
+            Assert.False(Field<ToolStripMenuItem>(page, "openStructureMenuItem").Enabled);
+            Assert.False(Field<ToolStripMenuItem>(page, "removeMenuItem").Enabled);
+            Assert.False(Field<ToolStripMenuItem>(page, "splitLineMenuItem").Enabled);
+        }
+        finally
+        {
+            AppData.CurrentUser.Level = 2;
+        }
+    }
 }
