@@ -291,3 +291,34 @@ CREATE TABLE purchaseOrderLines (
   pul_price DOUBLE NOT NULL DEFAULT 0,
   pul_dueDate DATE NULL
 );
+
+-- Price tables (Finnish names, as the price-table page writes them): a table's header, its prices per
+-- batch, the batches and the export batches they belong to.
+CREATE TABLE hinnataulu (
+  tunnus INT NOT NULL PRIMARY KEY,
+  asnimi_lah VARCHAR(100) NOT NULL DEFAULT '',
+  asnimi_toim VARCHAR(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE hinnatauluhinta (
+  tunnus INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  hinnatauluhinta_tunn INT NOT NULL,
+  vientiera_tunn INT NOT NULL,
+  tuoteselaus VARCHAR(200) NOT NULL DEFAULT '',
+  hinta_alv0 INT NOT NULL DEFAULT 0,
+  alennus INT NOT NULL DEFAULT 0,
+  hekomm INT NOT NULL DEFAULT 0,
+  skomentomuok INT NOT NULL DEFAULT 0,
+  hinta_alv_yla DATE NULL
+);
+
+CREATE TABLE dtara (
+  tunnus INT NOT NULL PRIMARY KEY,
+  vientiera INT NOT NULL DEFAULT 0,
+  kotieralkotunn INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE vientiera (
+  tunnus INT NOT NULL PRIMARY KEY,
+  vientiera VARCHAR(50) NOT NULL DEFAULT ''
+);

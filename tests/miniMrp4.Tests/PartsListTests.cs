@@ -317,6 +317,12 @@ public class PartsListTests : ProgramTest
         RowMenu(page, "A-200", "peggingMenuItem");
         AmountEditor pegging = Find<AmountEditor>(page, delegate (AmountEditor a) { return true; });
         Assert.Equal("Order no. 0001|130|-30", string.Join("|", Field<DataGridView>(pegging, "grid")[1, 0].Value, Field<DataGridView>(pegging, "grid")[3, 0].Value, Field<DataGridView>(pegging, "grid")[4, 0].Value));
+
+        Execute("INSERT INTO hinnataulu (tunnus, asnimi_lah) VALUES (1002, 'Bolt prices')");
+        Execute("INSERT INTO hinnatauluhinta (hinnatauluhinta_tunn, vientiera_tunn, tuoteselaus, hinta_alv0) VALUES (1002, 1, 'Box of 100', 25)");
+        RowMenu(page, "A-200", "splitLineMenuItem");
+        TransactionPanel prices = Find<TransactionPanel>(page, delegate (TransactionPanel t) { return true; });
+        Assert.Equal("Box of 100", Find<DataGridView>(prices, "t_h_te_hintalista")[1, 0].Value);
     }
 
     [Fact]
@@ -337,5 +343,20 @@ public class PartsListTests : ProgramTest
         {
             AppData.CurrentUser.Level = 2;
         }
+    }
+
+    [Fact]
+    public void AChildThatClosesRefreshesTheRowsOfChangedParts()
+    {
+        RecordGridPanel page = Open("Parts (planning)");
+        int row = Row(page, "A-200");
+        Execute("UPDATE subParts SET itm_location='Z9', itm_quantityOnProperStock=40 WHERE itm_drawing=1002");
+        AppData.chz(1002);
+        AppData.MainWindow.RefreshEntry(1002);
+        RowMenu(page, "A-100", "openAvlMenuItem");
+        Field<Button>(Find<DetailPanel2>(page, delegate (DetailPanel2 d) { return true; }), "closeButton").PerformClick();
+        Assert.Equal("Z9", Grid(page)[8, row].Value);
+        Assert.Equal(40.0, Grid(page)[16, row].Value);
+        Assert.Equal(1, form.TabCount);
     }
 }
