@@ -18,7 +18,8 @@ public static partial class AppData
     }
 
     // Recomputes a part's totals at each site, in the command's transaction: the quantity at home (its
-    // stock), what covers it and what it must cover (the sums of its open documents).
+    // stock), what covers it and what it must cover (the sums of its open documents), its attachment (the
+    // count, first file's name and path the parts list shows), and its stock over all sites.
     public static bool UpdateRecordTotals(DbCommand command, int drawingId)
     {
         if (command.Transaction != null && command.Transaction.Connection == null)
@@ -44,6 +45,10 @@ public static partial class AppData
             command.CommandText = "UPDATE subParts SET itm_quantityCovered=(SELECT COALESCE(SUM(incoming),0)" + documents + ", itm_remaining=(SELECT COALESCE(SUM(outgoing),0)" + documents + " WHERE itm_drawing=" + drawingId + " AND itm_master=" + site;
             command.ExecuteNonQuery();
         }
+        command.CommandText = "UPDATE subParts SET itm_attachmentUrl=COALESCE((SELECT CONCAT(COUNT(*), ',', SUBSTRING_INDEX(MIN(att_file), '/', -1), ',', MIN(att_file)) FROM attachments WHERE att_record=itm_drawing HAVING COUNT(*)>0),'')" + siteRows.Replace(" FROM subParts", string.Empty);
+        command.ExecuteNonQuery();
+        command.CommandText = "UPDATE drawings SET drw_stock=(SELECT COALESCE(SUM(itm_quantityOnProperStock),0)" + siteRows + ") WHERE drw_id=" + drawingId;
+        command.ExecuteNonQuery();
         command.CommandText = "UPDATE subParts SET itm_quantityCoveredIssue=itm_quantityCovered, itm_quantityCoveredRetracted=itm_quantityCovered, itm_remainingIssue=itm_remaining, itm_remainingRetracted=itm_remaining WHERE itm_drawing=" + drawingId + " AND itm_master IN (SELECT site_id FROM sites)";
         command.ExecuteNonQuery();
         return true;

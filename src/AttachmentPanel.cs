@@ -1,12 +1,23 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Common;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
-// The files attached to a record: listed, opened, added and removed; read-only as a popup.
+// The files attached to a part: listed and opened; added and removed on the part card, where the changes
+// wait for the card's save (SavePendingChanges). Read-only as a popup (the parts list's and the bill of
+// materials' attachment icon).
 public class AttachmentPanel : UserControl
 {
     private int recordId;
     private bool popup;
+    private ListBox fileList = new ListBox();
+    private Button openButton = new Button();
+    private Button addButton = new Button();
+    private Button removeButton = new Button();
+    private List<string> addedFiles = new List<string>();
+    private List<string> removedFiles = new List<string>();
 
     public AttachmentPanel(int recordId, bool popup)
     {
@@ -14,22 +25,110 @@ public class AttachmentPanel : UserControl
         this.popup = popup;
         Name = TextLookup.Get(-690258742);
         Size = new Size(320, 180);
+        BorderStyle = popup ? BorderStyle.FixedSingle : BorderStyle.None;
+        fileList.Location = new Point(4, 4);
+        fileList.Size = new Size(222, 170);
+        fileList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        fileList.DoubleClick += new EventHandler(OpenButtonClick);
+        openButton.Text = "Open";
+        addButton.Text = "Add...";
+        removeButton.Text = "Remove";
+        Button[] buttons = { openButton, addButton, removeButton };
+        for (int index = 0; index < buttons.Length; index++)
+        {
+            buttons[index].Location = new Point(232, 4 + index * 28);
+            buttons[index].Size = new Size(80, 23);
+            buttons[index].Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            buttons[index].Visible = index == 0 || !popup;
+            Controls.Add(buttons[index]);
+        }
+        openButton.Click += new EventHandler(OpenButtonClick);
+        addButton.Click += new EventHandler(AddButtonClick);
+        removeButton.Click += new EventHandler(RemoveButtonClick);
+        Controls.Add(fileList);
         Load += new EventHandler(AttachmentPanel_Load);
     }
 
     private void AttachmentPanel_Load(object sender, EventArgs e)
     {
-        throw new NotImplementedException();
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "SELECT att_file FROM attachments WHERE att_record=" + recordId + " ORDER BY att_id";
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            fileList.Items.Add(reader.GetString(0));
+        }
+        connection.Close();
+    }
+
+    private void OpenButtonClick(object sender, EventArgs e)
+    {
+        if (fileList.SelectedItem != null)
+        {
+            AppData.OpenShell((string)fileList.SelectedItem);
+        }
+    }
+
+    private void AddButtonClick(object sender, EventArgs e)
+    {
+        OpenFileDialog dialog = new OpenFileDialog();
+        if (dialog.ShowDialog() == DialogResult.OK && !fileList.Items.Contains(dialog.FileName))
+        {
+            fileList.Items.Add(dialog.FileName);
+            addedFiles.Add(dialog.FileName);
+        }
+    }
+
+    private void RemoveButtonClick(object sender, EventArgs e)
+    {
+        string file = (string)fileList.SelectedItem;
+        if (file != null)
+        {
+            fileList.Items.Remove(file);
+            if (!addedFiles.Remove(file))
+            {
+                removedFiles.Add(file);
+            }
+        }
     }
 
     public bool HasPendingChanges()
     {
-        throw new NotImplementedException();
+        return addedFiles.Count > 0 || removedFiles.Count > 0;
     }
 
     // Saves the added and removed files for the record's (new) id.
     public bool SavePendingChanges(int id)
     {
-        throw new NotImplementedException();
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
+        try
+        {
+            connection.Open();
+            foreach (string file in removedFiles)
+            {
+                command.CommandText = "DELETE FROM attachments WHERE att_record=" + id + " AND att_file='" + AppData.EscapeSql(file) + "'";
+                command.ExecuteNonQuery();
+            }
+            foreach (string file in addedFiles)
+            {
+                command.CommandText = "INSERT INTO attachments (att_record, att_file) VALUES (" + id + ", '" + AppData.EscapeSql(file) + "')";
+                command.ExecuteNonQuery();
+            }
+            addedFiles.Clear();
+            removedFiles.Clear();
+            recordId = id;
+            return true;
+        }
+        catch (DbException)
+        {
+            return false;
+        }
+        finally
+        {
+            connection.Close();
+        }
     }
 }

@@ -915,6 +915,8 @@ public sealed class LedgerPanel : UserControl
 
                 cmd.CommandText = TextLookup.Get(-690259256) + targetId + TextLookup.Get(-690242252) + ownerId + TextLookup.Get(-690242465) + iAccount + TextLookup.Get(-690248029) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690275460);
                 cmd.ExecuteNonQuery();
+                cmd.CommandText = "INSERT INTO pmStudies (pms_masterDrawing, pms_company) VALUES (" + targetId + "," + ownerId + ")";
+                cmd.ExecuteNonQuery();
 
                 historyNeeded = true;
             }
@@ -1050,6 +1052,7 @@ public sealed class LedgerPanel : UserControl
 
         if (historyNeeded)
         {
+            cmd.Transaction = null;
             cmd.CommandText = TextLookup.Get(-690275472) + recordId + TextLookup.Get(-690242252) + AppData.FormatDate(DateTime.Now) + TextLookup.Get(-690258528) + AppData.FormatNumber(AppData.ToDouble(rateTextBox.Text) - oldRate) + TextLookup.Get(-690258546) + AppData.FormatNumber(oldRate) + TextLookup.Get(-690242252) + ownerId + TextLookup.Get(-690255593);
             try
             {

@@ -76,7 +76,8 @@ CREATE TABLE Settings (
 );
 INSERT INTO Settings () VALUES ();
 
--- Parts (drawings).
+-- Parts (drawings). drw_stock is the stock over all sites; drw_leadDays is text (the card's "Days" may be
+-- left empty); drw_makeType is 'Buy', 'Make' or 'Sub'.
 CREATE TABLE drawings (
   drw_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   drw_number VARCHAR(50) NOT NULL DEFAULT '',
@@ -86,7 +87,7 @@ CREATE TABLE drawings (
   drw_class VARCHAR(10) NOT NULL DEFAULT '0',
   drw_category VARCHAR(50) NOT NULL DEFAULT '',
   drw_make TINYINT(1) NOT NULL DEFAULT 0,
-  drw_leadDays INT NOT NULL DEFAULT 0,
+  drw_leadDays VARCHAR(10) NOT NULL DEFAULT '',
   drw_primarySupplier VARCHAR(150) NOT NULL DEFAULT '',
   drw_notApprovedQty DOUBLE NOT NULL DEFAULT 0,
   drw_approvedQty DOUBLE NOT NULL DEFAULT 0,
@@ -99,8 +100,32 @@ CREATE TABLE drawings (
   drw_reqProdFgApprovedDate DATE NULL,
   drw_reqProdCurrentQty DOUBLE NOT NULL DEFAULT 0,
   drw_quantityInputRequired DOUBLE NOT NULL DEFAULT 0,
-  drw_exceptionalQty DOUBLE NOT NULL DEFAULT 0
+  drw_exceptionalQty DOUBLE NOT NULL DEFAULT 0,
+  drw_field1 VARCHAR(100) NOT NULL DEFAULT '',
+  drw_field2 VARCHAR(100) NOT NULL DEFAULT '',
+  drw_field3 VARCHAR(100) NOT NULL DEFAULT '',
+  drw_field4 VARCHAR(100) NOT NULL DEFAULT '',
+  drw_field5 VARCHAR(100) NOT NULL DEFAULT '',
+  drw_scrapPercent INT NOT NULL DEFAULT 0,
+  drw_location VARCHAR(50) NOT NULL DEFAULT '',
+  drw_stock DOUBLE NOT NULL DEFAULT 0,
+  drw_minStock DOUBLE NOT NULL DEFAULT 0,
+  drw_supplierDays INT NOT NULL DEFAULT 0,
+  drw_makeType VARCHAR(4) NOT NULL DEFAULT '',
+  drw_salesPrice DOUBLE NOT NULL DEFAULT 0,
+  drw_costPrice DOUBLE NOT NULL DEFAULT 0,
+  drw_markup DOUBLE NOT NULL DEFAULT 0
 ) AUTO_INCREMENT=1001;
+
+-- The captions of the part card's five extra fields, the same for every part (one row; "?" = not in use).
+CREATE TABLE partFieldCaptions (
+  caption1 VARCHAR(50) NOT NULL DEFAULT '?',
+  caption2 VARCHAR(50) NOT NULL DEFAULT '?',
+  caption3 VARCHAR(50) NOT NULL DEFAULT '?',
+  caption4 VARCHAR(50) NOT NULL DEFAULT '?',
+  caption5 VARCHAR(50) NOT NULL DEFAULT '?'
+);
+INSERT INTO partFieldCaptions () VALUES ();
 
 -- A part's row at a site (itm_master = site: stock and figures) or at a sub-location of it (itm_master =
 -- the part). Part ids start above the site ids so that the two never meet.
@@ -131,21 +156,33 @@ CREATE TABLE subParts (
   itm_mark INT NOT NULL DEFAULT 0
 );
 
--- The stock changes made in the parts list: the change and the quantity before it.
+-- A part's stock changes at a site: the change, the quantity before it, the kind ('Count' = a correction).
 CREATE TABLE subPartsHistory (
+  itm_historyId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   itm_id INT NOT NULL,
   itm_lastUpdateDate DATETIME NOT NULL,
   itm_remaining DOUBLE NOT NULL DEFAULT 0,
   itm_quantityCovered DOUBLE NOT NULL DEFAULT 0,
-  itm_master INT NOT NULL
+  itm_master INT NOT NULL,
+  itm_type VARCHAR(20) NOT NULL DEFAULT 'Count',
+  itm_text VARCHAR(100) NOT NULL DEFAULT '',
+  itm_reference VARCHAR(50) NOT NULL DEFAULT ''
 );
 
--- Bills of materials: the part avl_drawing1 goes avl_qty times into avl_gDrawing1.
+-- The files attached to a part (full paths).
+CREATE TABLE attachments (
+  att_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  att_record INT NOT NULL,
+  att_file VARCHAR(255) NOT NULL
+);
+
+-- Bills of materials: the part avl_drawing1 goes avl_qty times into avl_gDrawing1, at a position.
 CREATE TABLE avls (
   avl_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   avl_gDrawing1 INT NOT NULL,
   avl_drawing1 INT NOT NULL,
-  avl_qty DOUBLE NOT NULL DEFAULT 1
+  avl_qty DOUBLE NOT NULL DEFAULT 1,
+  avl_position VARCHAR(50) NOT NULL DEFAULT ''
 );
 
 -- Planning proposals, the change history of records and work order details, which a removed part must not
@@ -225,13 +262,18 @@ CREATE TABLE jobLineQuantities (
   plq_qtyRequired DOUBLE NOT NULL DEFAULT 0
 );
 
--- A part's suppliers.
+-- A part's suppliers: the note is "note,lead days"; the price (in the supplier's currency, its groupCode) is
+-- for psu_perQty pieces.
 CREATE TABLE partSuppliers (
   psu_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   psu_drawing INT NOT NULL,
   psu_supplier INT NOT NULL,
   psu_partNumber VARCHAR(50) NOT NULL DEFAULT '',
-  psu_preferred TINYINT(1) NOT NULL DEFAULT 0
+  psu_preferred TINYINT(1) NOT NULL DEFAULT 0,
+  psu_note VARCHAR(100) NOT NULL DEFAULT '',
+  psu_perQty DOUBLE NOT NULL DEFAULT 1,
+  psu_minQty DOUBLE NOT NULL DEFAULT 1,
+  psu_price DOUBLE NOT NULL DEFAULT 0
 );
 
 -- Customer orders, their lines and their delivery notes.
