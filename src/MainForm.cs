@@ -42,6 +42,7 @@ public class MainForm : Form
         navPanel.AutoScroll = true;
         AddPageButton("Parts (production)", delegate { return new RecordGridPanel(this, true); });
         AddPageButton("Parts (planning)", delegate { return new RecordGridPanel(this, false); });
+        AddPageButton("New part", delegate { return new LedgerPanel(-1, AppData.CurrentSiteId); });
         AddPageButton("Open orders", delegate { return OrdersPage(2); });
         AddPageButton("Closed orders", delegate { return OrdersPage(3); });
         AddPageButton("Order records", delegate { return OrdersPage(5); });
