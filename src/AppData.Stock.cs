@@ -120,10 +120,34 @@ public static partial class AppData
         return code == "PA" ? "Part" : string.Empty;
     }
 
-    // Exchange rates (and purchase-unit factors), by partner.
+    // Exchange rates by supplier id: a price in the supplier's currency divided by its rate is in the home
+    // currency (1 = the home currency). Read once, again after an address is saved.
+    private static List<double> exchangeRates;
+
     public static List<double> chs
     {
-        get { throw new NotImplementedException(); }
+        get
+        {
+            if (exchangeRates == null)
+            {
+                exchangeRates = new List<double>();
+                DbConnection connection = CreateConnection();
+                DbCommand command = CreateCommand(connection);
+                connection.Open();
+                command.CommandText = "SELECT id, rate FROM supplierAddress ORDER BY id";
+                DbDataReader reader = command.ExecuteReader();
+                while (reader.Read())
+                {
+                    while (exchangeRates.Count <= reader.GetInt32(0))
+                    {
+                        exchangeRates.Add(1);
+                    }
+                    exchangeRates[reader.GetInt32(0)] = reader.GetDouble(1);
+                }
+                connection.Close();
+            }
+            return exchangeRates;
+        }
     }
 
     // Production orders
@@ -196,6 +220,7 @@ public static partial class AppData
     // Tells the pages that list addresses that one was saved.
     public static void NotifyDataChanged()
     {
+        exchangeRates = null;
         MainWindow.ReloadDataLists();
     }
 

@@ -202,7 +202,7 @@ public static partial class AppData
     // The database file inside cig(): a dump of the database, taken now.
     public static string cih()
     {
-        ProcessStartInfo info = new ProcessStartInfo("mysqldump", "--host=" + Setting("DbHost") + " --port=" + Setting("DbPort") + " --user=" + Setting("DbUser") + " --single-transaction --result-file=\"" + cig() + DumpFileName + "\" " + Setting("DbName"));
+        ProcessStartInfo info = new ProcessStartInfo("mysqldump", "--host=" + Setting("DbHost") + " --port=" + Setting("DbPort") + " --user=" + Setting("DbUser") + " --single-transaction --routines --result-file=\"" + cig() + DumpFileName + "\" " + Setting("DbName"));
         info.EnvironmentVariables["MYSQL_PWD"] = Setting("DbPassword");
         info.UseShellExecute = false;
         info.RedirectStandardError = true;

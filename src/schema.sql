@@ -42,7 +42,8 @@ CREATE TABLE supplierAddress (
   Email VARCHAR(100) NOT NULL DEFAULT '',
   website VARCHAR(100) NOT NULL DEFAULT '',
   code VARCHAR(20) NOT NULL DEFAULT '',
-  groupCode VARCHAR(20) NOT NULL DEFAULT ''
+  groupCode VARCHAR(20) NOT NULL DEFAULT '',
+  rate DOUBLE NOT NULL DEFAULT 1
 );
 CREATE TABLE customerAddress LIKE supplierAddress;
 CREATE TABLE otherAddress LIKE supplierAddress;
@@ -77,7 +78,8 @@ CREATE TABLE Settings (
 INSERT INTO Settings () VALUES ();
 
 -- Parts (drawings). drw_stock is the stock over all sites; drw_leadDays is text (the card's "Days" may be
--- left empty); drw_makeType is 'Buy', 'Make' or 'Sub'.
+-- left empty); drw_makeType is 'Buy', 'Make' or 'Sub'; drw_allocated
+-- (and a site row's itm_allocated) is what production orders have reserved.
 CREATE TABLE drawings (
   drw_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   drw_number VARCHAR(50) NOT NULL DEFAULT '',
@@ -114,7 +116,8 @@ CREATE TABLE drawings (
   drw_makeType VARCHAR(4) NOT NULL DEFAULT '',
   drw_salesPrice DOUBLE NOT NULL DEFAULT 0,
   drw_costPrice DOUBLE NOT NULL DEFAULT 0,
-  drw_markup DOUBLE NOT NULL DEFAULT 0
+  drw_markup DOUBLE NOT NULL DEFAULT 0,
+  drw_allocated DOUBLE NOT NULL DEFAULT 0
 ) AUTO_INCREMENT=1001;
 
 -- The captions of the part card's five extra fields, the same for every part (one row; "?" = not in use).
@@ -153,7 +156,8 @@ CREATE TABLE subParts (
   itm_qtyScrappedRetracted DOUBLE NOT NULL DEFAULT 0,
   itm_qtyOnFG DOUBLE NOT NULL DEFAULT 0,
   itm_notStarted DOUBLE NOT NULL DEFAULT 0,
-  itm_mark INT NOT NULL DEFAULT 0
+  itm_mark INT NOT NULL DEFAULT 0,
+  itm_allocated DOUBLE NOT NULL DEFAULT 0
 );
 
 -- A part's stock changes at a site: the change, the quantity before it, the kind ('Count' = a correction).
@@ -249,7 +253,8 @@ CREATE TABLE jobs (
   job_archived TINYINT NOT NULL DEFAULT 0,
   job_deleted TINYINT NOT NULL DEFAULT 0,
   job_retracted TINYINT NOT NULL DEFAULT 0,
-  job_forDelivery TINYINT NOT NULL DEFAULT 0
+  job_forDelivery TINYINT NOT NULL DEFAULT 0,
+  job_allLevels TINYINT(1) NOT NULL DEFAULT 1
 );
 
 -- The components a production order requires.
@@ -364,3 +369,9 @@ CREATE TABLE vientiera (
   tunnus INT NOT NULL PRIMARY KEY,
   vientiera VARCHAR(50) NOT NULL DEFAULT ''
 );
+
+-- A production order's stock movement as a stock history row: direction -1 for components issued, 1 for the
+-- finished quantity booked (the production steps pass the quantity unsigned).
+CREATE PROCEDURE addStockHistory(part INT, day DATETIME, kind VARCHAR(20), direction INT, reference VARCHAR(50), quantity DOUBLE, description VARCHAR(100), job INT, quantityBefore DOUBLE, site INT)
+  INSERT INTO subPartsHistory (itm_id, itm_lastUpdateDate, itm_type, itm_remaining, itm_text, itm_reference, itm_quantityCovered, itm_master)
+  VALUES (part, day, kind, direction * quantity, description, reference, quantityBefore, site);
