@@ -1786,8 +1786,8 @@ public sealed class OrderGridControl : UserControl
                 parentQuantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
                 dataGridView1[3, row].Value = TextLookup.dbz(-690257168);
                 parentItemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
-                command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690283786), orderNr, TextLookup.dbz(-690284358), parentItemId, orderBy });
                 reader.Close();
+                command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690283786), orderNr, TextLookup.dbz(-690284358), parentItemId, orderBy });
                 reader = command.ExecuteReader();
                 while (reader.Read())
                 {

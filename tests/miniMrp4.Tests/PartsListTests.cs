@@ -309,6 +309,13 @@ public class PartsListTests : ProgramTest
         Field<Button>(editor, "closeButton").PerformClick();
         Assert.Equal("Parts (production)", AppData.GetCaption());
 
+        RowMenu(page, "A-100", "addAvlMenuItem");
+        OrderGridControl bom = Find<OrderGridControl>(page, delegate (OrderGridControl o) { return true; });
+        Pump(500);
+        Assert.Equal("A-100|B-300", string.Join("|", Field<DataGridView>(bom, "dataGridView1")[6, 0].Value, Field<DataGridView>(bom, "dataGridView1")[6, 1].Value));
+        page.Controls.Remove(bom);
+        AppData.SetCaption("Parts (production)");
+
         RowMenu(page, "A-200", "openAvlMenuItem");
         DetailPanel2 avl = Find<DetailPanel2>(page, delegate (DetailPanel2 d) { return true; });
         Assert.Equal("BS|Bolt Supplies|BS-M8|Y", string.Join("|", ((DataGridViewRow)Field<DataGridView>(avl, "grid").Rows[0]).Cells[0].Value, Field<DataGridView>(avl, "grid")[1, 0].Value, Field<DataGridView>(avl, "grid")[2, 0].Value, Field<DataGridView>(avl, "grid")[3, 0].Value));
