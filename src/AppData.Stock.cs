@@ -77,15 +77,71 @@ public static partial class AppData
         connection.Close();
     }
 
-    // A part's cost price: the preferred supplier's price, or the sum over its bill of materials.
-    public static double ComputeBalance(int drawingId, bool assembly)
+    // An assembly's cost price: its components' cost prices times their quantities per assembly; with
+    // throughBom, a component that has a bill of materials itself counts at the cost of its own components.
+    public static double ComputeBalance(int drawingId, bool throughBom)
     {
-        throw new NotImplementedException();
+        return ComputeBalance(drawingId, throughBom, 0);
     }
 
+    private static double ComputeBalance(int drawingId, bool throughBom, int level)
+    {
+        List<int> components = new List<int>();
+        List<double> quantities = new List<double>();
+        List<double> costs = new List<double>();
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "SELECT avl_drawing1, avl_qty, drw_costPrice, (SELECT COUNT(*) FROM avls AS b WHERE b.avl_gDrawing1=avl_drawing1) FROM avls JOIN drawings ON drw_id=avl_drawing1 WHERE avl_gDrawing1=" + drawingId;
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            components.Add(reader.GetInt32(0));
+            quantities.Add(reader.GetDouble(1));
+            costs.Add(throughBom && level < 20 && reader.GetInt64(3) > 0 ? double.NaN : reader.GetDouble(2));
+        }
+        connection.Close();
+        double total = 0;
+        for (int index = 0; index < components.Count; index++)
+        {
+            total += quantities[index] * (double.IsNaN(costs[index]) ? ComputeBalance(components[index], true, level + 1) : costs[index]);
+        }
+        return total;
+    }
+
+    // A part's cost price changed: the assemblies that use it, and theirs in turn, take the new sum of their
+    // components' cost prices.
     public static void RecalculateBalance(int drawingId)
     {
-        throw new NotImplementedException();
+        RecalculateBalance(drawingId, 0);
+    }
+
+    private static void RecalculateBalance(int drawingId, int level)
+    {
+        List<int> assemblies = new List<int>();
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "SELECT DISTINCT avl_gDrawing1 FROM avls WHERE avl_drawing1=" + drawingId;
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            assemblies.Add(reader.GetInt32(0));
+        }
+        reader.Close();
+        foreach (int assembly in assemblies)
+        {
+            command.CommandText = "UPDATE drawings SET drw_costPrice=" + FormatNumber(ComputeBalance(assembly, false)) + " WHERE drw_id=" + assembly;
+            command.ExecuteNonQuery();
+        }
+        connection.Close();
+        if (level < 20)
+        {
+            foreach (int assembly in assemblies)
+            {
+                RecalculateBalance(assembly, level + 1);
+            }
+        }
     }
 
     // Updates what depends on a purchase document after it is deleted.
@@ -94,9 +150,16 @@ public static partial class AppData
         throw new NotImplementedException();
     }
 
+    // Gives a partner of a kind (1 supplier, 2 customer, 3 other) its currency code (its groupCode).
     public static void AddItemCode(int companyId, string code, string name, int kind)
     {
-        throw new NotImplementedException();
+        string[] tables = { "supplierAddress", "customerAddress", "otherAddress" };
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "UPDATE " + tables[kind - 1] + " SET groupCode='" + EscapeSql(code) + "' WHERE id=" + companyId;
+        command.ExecuteNonQuery();
+        connection.Close();
     }
 
     // The class label of a part, from its class code (0 level 1, -1 level 2, -2 level 3, as the parts list's

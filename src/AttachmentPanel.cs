@@ -78,6 +78,20 @@ public class AttachmentPanel : UserControl
         {
             fileList.Items.Add(dialog.FileName);
             addedFiles.Add(dialog.FileName);
+            MarkCardDirty();
+        }
+    }
+
+    // The part card that holds the panel can be saved now.
+    private void MarkCardDirty()
+    {
+        for (Control parent = Parent; parent != null; parent = parent.Parent)
+        {
+            if (parent is LedgerPanel)
+            {
+                ((LedgerPanel)parent).MarkDirty();
+                return;
+            }
         }
     }
 
@@ -91,6 +105,7 @@ public class AttachmentPanel : UserControl
             {
                 removedFiles.Add(file);
             }
+            MarkCardDirty();
         }
     }
 

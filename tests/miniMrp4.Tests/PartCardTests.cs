@@ -95,4 +95,165 @@ public class PartCardTests : ProgramTest
         RecordGridPanel page = Find<RecordGridPanel>(form, delegate (RecordGridPanel p) { return p.Visible; });
         Assert.Equal(3, Field<DataGridView>(page, "grid").RowCount);
     }
+
+    // A supplier row's cell edited as the user does: the value typed, then the end of the edit.
+    private static void EndEdit(LedgerPanel card, DataGridView suppliers, int column, int row, string value)
+    {
+        suppliers[column, row].Value = value;
+        typeof(LedgerPanel).GetMethod("itemsGrid_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(card, new object[] { null, new DataGridViewCellEventArgs(column, row) });
+    }
+
+    private static void ShowTab(LedgerPanel card, string tab)
+    {
+        Field<TabControl>(card, "tabControl").SelectedTab = Field<TabPage>(card, tab);
+        Pump(300);
+    }
+
+    [Fact]
+    public void SavesAChangedNumberAsACopyAndRenamesOtherwise()
+    {
+        LedgerPanel card = OpenCard("A-100");
+        Set(card, "nameTextBox", "A-101");
+        Field<Button>(card, "saveButton").PerformClick();
+        Assert.True(Field<Panel>(card, "renamePanel").Visible);
+        Field<RadioButton>(card, "saveAsNewRadioButton").Checked = true;
+        Field<Button>(card, "renameOkButton").PerformClick();
+        Pump(300);
+        Assert.Equal("A-100|A-101", Scalar("SELECT GROUP_CONCAT(drw_number ORDER BY drw_id SEPARATOR '|') FROM drawings WHERE drw_name='Frame'"));
+        Set(card, "codeTextBox", "C");
+        Field<Button>(card, "saveButton").PerformClick();
+        Field<RadioButton>(card, "renameRadioButton").Checked = true;
+        Field<Button>(card, "renameOkButton").PerformClick();
+        Pump(300);
+        Assert.Equal("A-101|C", Scalar("SELECT CONCAT_WS('|', drw_number, drw_revision) FROM drawings WHERE drw_id=1003"));
+    }
+
+    [Fact]
+    public void AddsSuppliersChecksTheirCurrencyAndTakesThePreferredOnesCost()
+    {
+        Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS'), (2, 'Steel Works', 'SW')");
+        LedgerPanel card = OpenCard("A-200");
+        ShowTab(card, "itemsTabPage");
+        Field<Button>(card, "addItemButton").PerformClick();
+        DataGridView picker = Field<DataGridView>(card, "itemPickerGrid");
+        Assert.Equal(2, picker.RowCount);
+        typeof(LedgerPanel).GetMethod("itemPickerGrid_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(card, new object[] { null, new DataGridViewCellEventArgs(1, 0) });
+        typeof(LedgerPanel).GetMethod("itemPickerGrid_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(card, new object[] { null, new DataGridViewCellEventArgs(1, 1) });
+        DataGridView suppliers = Field<DataGridView>(card, "itemsGrid");
+        EndEdit(card, suppliers, 10, 0, "2.50");
+        EndEdit(card, suppliers, 10, 1, "3.00");
+        EndEdit(card, suppliers, 11, 1, "eu1");
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            Field<Button>(card, "saveButton").PerformClick();
+            Assert.Equal(new[] { "EU1" + TextLookup.Get(-690265775) }, dialogs.Texts);
+        }
+        EndEdit(card, suppliers, 11, 1, "eur");
+        suppliers.CurrentCell = suppliers[3, 1];
+        Field<ToolStripMenuItem>(card, "makePrimaryMenuItem").PerformClick();
+        using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
+        {
+            Field<Button>(card, "saveButton").PerformClick();
+        }
+        Pump(300);
+        Assert.Equal("EUR", Scalar("SELECT groupCode FROM supplierAddress WHERE id=2"));
+        Assert.Equal("2:1|1:0", Scalar("SELECT GROUP_CONCAT(psu_supplier, ':', psu_preferred ORDER BY psu_preferred DESC SEPARATOR '|') FROM partSuppliers WHERE psu_drawing=1002"));
+        Assert.Equal("3", Scalar("SELECT drw_costPrice FROM drawings WHERE drw_id=1002"));
+    }
+
+    [Fact]
+    public void ListsWhereUsedOrdersAndProductionOrdersAndStartsAProductionOrder()
+    {
+        Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1001, 1002, 4)");
+        Execute("INSERT INTO soheaders (so_id, so_ref) VALUES (1, 'Ref 7'), (2, 'Ref 8')");
+        Execute("UPDATE soheaders SET so_closed=1 WHERE so_id=2");
+        Execute("INSERT INTO soitems (soi_orderId, soi_drawing, soi_qty) VALUES (1, 1002, 30), (2, 1002, 5)");
+        LedgerPanel card = OpenCard("A-200");
+        ShowTab(card, "linkedTabPage");
+        Assert.Equal("A-100", Field<DataGridView>(card, "linkedGrid")[0, 0].Value);
+        ShowTab(card, "jobsTabPage");
+        Assert.Equal(1, Field<DataGridView>(card, "jobsGrid").RowCount);
+        Field<RadioButton>(card, "jobsAllRadioButton").Checked = true;
+        Pump(300);
+        Assert.Equal(2, Field<DataGridView>(card, "jobsGrid").RowCount);
+
+        Field<ToolStripMenuItem>(card, "stampMenuItem").PerformClick();
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            Field<Button>(card, "stampOkButton").PerformClick();
+            Assert.Equal(new[] { TextLookup.Get(-690264361) }, dialogs.Texts);
+        }
+        Field<TextBox>(card, "stampTextBox").Text = "W-9";
+        Field<TextBox>(card, "stampCountTextBox").Text = "6";
+        Field<Button>(card, "stampOkButton").PerformClick();
+        Pump(500);
+        Assert.Equal("W-9|1002|6|0", Scalar("SELECT CONCAT_WS('|', job_label, job_drawing, job_qty, job_status) FROM jobs"));
+        Assert.NotNull(Find<OrderGridControl>(card, delegate (OrderGridControl o) { return true; }));
+    }
+
+    [Fact]
+    public void SavesNotesAndExtraFieldsWithTheirCaptions()
+    {
+        LedgerPanel card = OpenCard("A-100");
+        Set(card, "notesTextBox", "Keep dry");
+        ShowTab(card, "addressTabPage");
+        Set(card, "addressCaption1TextBox", "Colour");
+        Set(card, "address1TextBox", "Red");
+        Field<Button>(card, "saveButton").PerformClick();
+        Pump(300);
+        Assert.Equal("Keep dry|Colour|Red", Scalar("SELECT CONCAT_WS('|', (SELECT notes FROM notes WHERE kind='PRT' AND recordId=1001), (SELECT caption1 FROM partFieldCaptions), drw_field1) FROM drawings WHERE drw_id=1001"));
+    }
+
+    [Fact]
+    public void LocksEditingBelowTheEditLevelAndClosesForAnUnknownPart()
+    {
+        AppData.CurrentUser.Level = 1;
+        try
+        {
+            LedgerPanel card = OpenCard("A-100");
+            Assert.True(Field<TextBox>(card, "nameTextBox").ReadOnly);
+            Assert.False(Field<Button>(card, "addItemButton").Enabled);
+        }
+        finally
+        {
+            AppData.CurrentUser.Level = 2;
+        }
+        RecordGridPanel page = Find<RecordGridPanel>(form, delegate (RecordGridPanel p) { return p.Visible; });
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            LedgerPanel unknown = new LedgerPanel(9999, 1);
+            page.Controls.Add(unknown);
+            Pump(500);
+            Assert.Equal(new[] { TextLookup.Get(-690260166) }, dialogs.Texts);
+            Assert.Null(unknown.Parent);
+        }
+    }
+
+    [Fact]
+    public void AttachesFilesThatThePartsListShowsAndCostsAnAssemblyFromItsParts()
+    {
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "drawing-A100.pdf");
+        System.IO.File.WriteAllText(file, "drawing");
+        Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1001, 1002, 4)");
+        Execute("UPDATE drawings SET drw_costPrice=2.5 WHERE drw_id=1002");
+        LedgerPanel card = OpenCard("A-100");
+        ShowTab(card, "attachmentsTabPage");
+        AttachmentPanel files = Find<AttachmentPanel>(card, delegate (AttachmentPanel a) { return true; });
+        using (DialogAnswerer dialogs = new DialogAnswerer(file))
+        {
+            Find<Button>(files, delegate (Button b) { return b.Text == "Add..."; }).PerformClick();
+        }
+        Choose(Field<ComboBox>(card, "modeComboBox"), 1);
+        Assert.Equal("10.00", Field<TextBox>(card, "balanceTextBox").Text);
+        Field<Button>(card, "saveButton").PerformClick();
+        Pump(300);
+        Assert.Equal(file + "|10", Scalar("SELECT CONCAT_WS('|', att_file, drw_costPrice) FROM attachments JOIN drawings ON drw_id=att_record WHERE att_record=1001"));
+        Assert.Equal("1,drawing-A100.pdf," + file, Scalar("SELECT itm_attachmentUrl FROM subParts WHERE itm_drawing=1001"));
+
+        AttachmentPanel popup = new AttachmentPanel(1001, true);
+        card.Controls.Add(popup);
+        Pump(200);
+        Assert.Equal(1, Find<ListBox>(popup, delegate (ListBox l) { return true; }).Items.Count);
+        Assert.False(Find<Button>(popup, delegate (Button b) { return b.Text == "Remove"; }).Visible);
+    }
 }

@@ -279,6 +279,13 @@ public class PartsListTests : ProgramTest
         Assert.Equal("A-200|Bolt|10|4", string.Join("|", Field<DataGridView>(overlay, "grid").Rows[0].Cells[0].Value, Field<DataGridView>(overlay, "grid").Rows[0].Cells[1].Value, Field<DataGridView>(overlay, "grid").Rows[0].Cells[3].Value, Field<DataGridView>(overlay, "grid").Rows[0].Cells[4].Value));
         Field<Button>(overlay, "closeButton").PerformClick();
         Assert.Equal("Parts (planning)", AppData.GetCaption());
+
+        CellClick(page, "GridCellClick", 17, row);
+        popup = Find<RecordPopup>(page, delegate (RecordPopup p) { return !p.IsDisposed; });
+        CellClick(popup, "Grid_CellClick", 2, 0);
+        Pump(500);
+        Assert.NotNull(Find<OrderGridControl>(page, delegate (OrderGridControl o) { return true; }));
+        Assert.Equal("Prod. order W-2", AppData.GetCaption());
     }
 
     [Fact]
