@@ -16,39 +16,15 @@ public class PartCardTests : ProgramTest
         Execute("INSERT INTO subParts (itm_drawing, itm_master, itm_location, itm_quantityOnProperStock) VALUES (1001, 1, 'R1', 5), (1002, 1, 'B7', 100)");
     }
 
-    private static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
     private static void Set(LedgerPanel card, string box, string text)
     {
         Field<Control>(card, box).Text = text;
     }
 
-    // Opens a part's card from the parts list's row menu (Open Structure).
-    private LedgerPanel OpenCard(string number)
-    {
-        Navigate(form, "Parts (planning)");
-        Pump(300);
-        RecordGridPanel page = Find<RecordGridPanel>(form, delegate (RecordGridPanel p) { return p.Visible; });
-        DataGridView grid = Field<DataGridView>(page, "grid");
-        for (int row = 0; row < grid.RowCount; row++)
-        {
-            if (string.Concat(grid[5, row].Value) == number)
-            {
-                grid.CurrentCell = grid[5, row];
-            }
-        }
-        Field<ToolStripMenuItem>(page, "openStructureMenuItem").PerformClick();
-        Pump(500);
-        return Find<LedgerPanel>(page, delegate (LedgerPanel c) { return true; });
-    }
-
     [Fact]
     public void OpensAPartAndSavesItsStockWithAHistoryRow()
     {
-        LedgerPanel card = OpenCard("A-100");
+        LedgerPanel card = OpenPartCard(form, "A-100");
         Assert.Equal("A-100|B|Frame|5|R1", string.Join("|", Field<TextBox>(card, "nameTextBox").Text, Field<TextBox>(card, "codeTextBox").Text, Field<TextBox>(card, "contactTextBox").Text, Field<TextBox>(card, "rateTextBox").Text, Field<TextBox>(card, "accountTextBox").Text));
         Set(card, "contactTextBox", string.Empty);
         using (DialogAnswerer dialogs = new DialogAnswerer())
@@ -112,7 +88,7 @@ public class PartCardTests : ProgramTest
     [Fact]
     public void SavesAChangedNumberAsACopyAndRenamesOtherwise()
     {
-        LedgerPanel card = OpenCard("A-100");
+        LedgerPanel card = OpenPartCard(form, "A-100");
         Set(card, "nameTextBox", "A-101");
         Field<Button>(card, "saveButton").PerformClick();
         Assert.True(Field<Panel>(card, "renamePanel").Visible);
@@ -132,7 +108,7 @@ public class PartCardTests : ProgramTest
     public void AddsSuppliersChecksTheirCurrencyAndTakesThePreferredOnesCost()
     {
         Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS'), (2, 'Steel Works', 'SW')");
-        LedgerPanel card = OpenCard("A-200");
+        LedgerPanel card = OpenPartCard(form, "A-200");
         ShowTab(card, "itemsTabPage");
         Field<Button>(card, "addItemButton").PerformClick();
         DataGridView picker = Field<DataGridView>(card, "itemPickerGrid");
@@ -168,7 +144,7 @@ public class PartCardTests : ProgramTest
         Execute("INSERT INTO soheaders (so_id, so_ref) VALUES (1, 'Ref 7'), (2, 'Ref 8')");
         Execute("UPDATE soheaders SET so_closed=1 WHERE so_id=2");
         Execute("INSERT INTO soitems (soi_orderId, soi_drawing, soi_qty) VALUES (1, 1002, 30), (2, 1002, 5)");
-        LedgerPanel card = OpenCard("A-200");
+        LedgerPanel card = OpenPartCard(form, "A-200");
         ShowTab(card, "linkedTabPage");
         Assert.Equal("A-100", Field<DataGridView>(card, "linkedGrid")[0, 0].Value);
         ShowTab(card, "jobsTabPage");
@@ -194,7 +170,7 @@ public class PartCardTests : ProgramTest
     [Fact]
     public void SavesNotesAndExtraFieldsWithTheirCaptions()
     {
-        LedgerPanel card = OpenCard("A-100");
+        LedgerPanel card = OpenPartCard(form, "A-100");
         Set(card, "notesTextBox", "Keep dry");
         ShowTab(card, "addressTabPage");
         Set(card, "addressCaption1TextBox", "Colour");
@@ -210,7 +186,7 @@ public class PartCardTests : ProgramTest
         AppData.CurrentUser.Level = 1;
         try
         {
-            LedgerPanel card = OpenCard("A-100");
+            LedgerPanel card = OpenPartCard(form, "A-100");
             Assert.True(Field<TextBox>(card, "nameTextBox").ReadOnly);
             Assert.False(Field<Button>(card, "addItemButton").Enabled);
         }
@@ -236,7 +212,7 @@ public class PartCardTests : ProgramTest
         System.IO.File.WriteAllText(file, "drawing");
         Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1001, 1002, 4)");
         Execute("UPDATE drawings SET drw_costPrice=2.5 WHERE drw_id=1002");
-        LedgerPanel card = OpenCard("A-100");
+        LedgerPanel card = OpenPartCard(form, "A-100");
         ShowTab(card, "attachmentsTabPage");
         AttachmentPanel files = Find<AttachmentPanel>(card, delegate (AttachmentPanel a) { return true; });
         using (DialogAnswerer dialogs = new DialogAnswerer(file))

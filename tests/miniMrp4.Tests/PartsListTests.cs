@@ -24,11 +24,6 @@ public class PartsListTests : ProgramTest
         return Find<RecordGridPanel>(form, delegate (RecordGridPanel p) { return p.Visible; });
     }
 
-    private static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-    }
-
     private static void Call(object owner, string method, params object[] arguments)
     {
         owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, arguments);

@@ -102,6 +102,31 @@ public abstract class ProgramTest : IDisposable
         return null;
     }
 
+    // A private field of a control, as the test drives the control through it.
+    protected static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    // Opens a part's card from the parts list's row menu (Open Structure).
+    protected static LedgerPanel OpenPartCard(MainForm form, string number)
+    {
+        Navigate(form, "Parts (planning)");
+        Pump(300);
+        RecordGridPanel page = Find<RecordGridPanel>(form, delegate (RecordGridPanel p) { return p.Visible; });
+        DataGridView grid = Field<DataGridView>(page, "grid");
+        for (int row = 0; row < grid.RowCount; row++)
+        {
+            if (string.Concat(grid[5, row].Value) == number)
+            {
+                grid.CurrentCell = grid[5, row];
+            }
+        }
+        Field<ToolStripMenuItem>(page, "openStructureMenuItem").PerformClick();
+        Pump(500);
+        return Find<LedgerPanel>(page, delegate (LedgerPanel c) { return true; });
+    }
+
     protected static T Find<T>(Control root, string name) where T : Control
     {
         return Find<T>(root, delegate (T control) { return control.Name == name; });

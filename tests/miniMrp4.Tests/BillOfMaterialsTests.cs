@@ -1,0 +1,67 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+// The bill of materials and production steps (OrderGridControl), and the export of its grid (ExportForm).
+public class BillOfMaterialsTests : ProgramTest
+{
+    private readonly MainForm form = StartMainForm();
+
+    public BillOfMaterialsTests()
+    {
+        Execute("INSERT INTO supplierAddress (id, name, code, rate) VALUES (1, 'Bolt Supplies', 'BS', 2)");
+        Execute("INSERT INTO drawings (drw_id, drw_number, drw_name, drw_make, drw_makeType, drw_costPrice, drw_primarySupplier) VALUES (1001, 'A-100', 'Frame', 1, 'Make', 0, ''), (1002, 'A-200', 'Bolt', 0, 'Buy', 2.5, '1,BS,BS-M8'), (1003, 'B-300', 'Panel', 1, 'Make', 0, ''), (1004, 'C-400', 'Sheet', 0, 'Buy', 7, '')");
+        Execute("INSERT INTO partSuppliers (psu_drawing, psu_supplier, psu_partNumber, psu_preferred, psu_price) VALUES (1002, 1, 'BS-M8', 1, 2.5)");
+        Execute("INSERT INTO pmStudies (pms_masterDrawing) VALUES (1001), (1002), (1003), (1004)");
+        Execute("INSERT INTO subParts (itm_drawing, itm_master, itm_quantityOnProperStock) VALUES (1001, 1, 0), (1002, 1, 100), (1003, 1, 1), (1004, 1, 50)");
+        Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1001, 1002, 4), (1001, 1003, 2), (1003, 1004, 3)");
+    }
+
+    private static DataGridView Grid(OrderGridControl bom)
+    {
+        return Field<DataGridView>(bom, "dataGridView1");
+    }
+
+    // The part's bill of materials from its card's actions menu.
+    private OrderGridControl OpenBom(string number)
+    {
+        LedgerPanel card = OpenPartCard(form, number);
+        Field<ToolStripMenuItem>(card, "ordersGridMenuItem").PerformClick();
+        Pump(500);
+        return Find<OrderGridControl>(card, delegate (OrderGridControl o) { return true; });
+    }
+
+    private static string Column(DataGridView grid, int column)
+    {
+        string text = string.Empty;
+        for (int row = 0; row < grid.RowCount; row++)
+        {
+            text += (row > 0 ? "|" : string.Empty) + grid[column, row].Value;
+        }
+        return text;
+    }
+
+    [Fact]
+    public void ExplodesForAQuantityWithCostsAndStopsACircularBill()
+    {
+        OrderGridControl bom = OpenBom("A-100");
+        Field<TextBox>(bom, "textBox4").Text = "3";
+        Field<Button>(bom, "button_refresh").PerformClick();
+        Pump(300);
+        Assert.Equal("A-100|A-200|B-300|C-400", Column(Grid(bom), 6));
+        Assert.Equal("|12|6|18", Column(Grid(bom), 23));
+        Assert.Equal("|1.25||7", Column(Grid(bom), 28));
+        Assert.Equal(141.0, AppData.ToNumber(Field<TextBox>(bom, "textBox_totalCJ_").Text));
+        Field<TextBox>(bom, "textBox4").Text = "x";
+        Field<Button>(bom, "button_refresh").PerformClick();
+        Assert.Equal("1", Field<TextBox>(bom, "textBox4").Text);
+
+        Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1003, 1001, 1)");
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            Field<Button>(bom, "button_refresh").PerformClick();
+            Assert.Equal(new[] { TextLookup.Get(-690282912) }, dialogs.Texts);
+        }
+        Assert.InRange(Grid(bom).RowCount, 20, 80);
+    }
+}
