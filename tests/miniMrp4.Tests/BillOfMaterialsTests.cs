@@ -64,4 +64,56 @@ public class BillOfMaterialsTests : ProgramTest
         }
         Assert.InRange(Grid(bom).RowCount, 20, 80);
     }
+
+    // A new production order for the part, from its card, opened in the bill of materials.
+    private OrderGridControl StartProductionOrder(string number, string quantity)
+    {
+        LedgerPanel card = OpenPartCard(form, number);
+        Field<ToolStripMenuItem>(card, "stampMenuItem").PerformClick();
+        Field<TextBox>(card, "stampTextBox").Text = "W-1";
+        Field<TextBox>(card, "stampCountTextBox").Text = quantity;
+        Field<Button>(card, "stampOkButton").PerformClick();
+        Pump(500);
+        return Find<OrderGridControl>(card, delegate (OrderGridControl o) { return true; });
+    }
+
+    // The production order opened again as the parts list's popup opens it (RecordGridPanel.OpenRecord).
+    private OrderGridControl OpenProductionOrder(int partId)
+    {
+        RecordGridPanel page = Find<RecordGridPanel>(form, delegate (RecordGridPanel p) { return p.Visible; });
+        typeof(RecordGridPanel).GetMethod("OpenRecord", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { 2, AppData.ToInt(Scalar("SELECT MAX(job_id) FROM jobs")), partId });
+        Pump(500);
+        return Find<OrderGridControl>(page, delegate (OrderGridControl o) { return !o.IsDisposed && o.Parent == page; });
+    }
+
+    private static void Step(OrderGridControl bom, string radio)
+    {
+        RadioButton button = Field<RadioButton>(bom, radio);
+        button.Checked = true;
+        typeof(OrderGridControl).GetMethod("radioButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bom, new object[] { button, EventArgs.Empty });
+        Field<Button>(bom, "button_lock").PerformClick();
+        Pump(300);
+    }
+
+    [Fact]
+    public void RunsAProductionOrdersStepsEachInOneTransaction()
+    {
+        OrderGridControl bom = StartProductionOrder("B-300", "2");
+        Assert.True(Field<Panel>(bom, "panel_lockThisNote").Visible);
+        Step(bom, "radioButton1");
+        Assert.Equal("1|6", Scalar("SELECT CONCAT_WS('|', job_status, (SELECT itm_allocated FROM subParts WHERE itm_drawing=1004 AND itm_master=1)) FROM jobs"));
+        bom = OpenProductionOrder(1003);
+        Step(bom, "radioButton3");
+        Assert.Equal("2|44|-6", Scalar("SELECT CONCAT_WS('|', job_status, (SELECT itm_quantityOnProperStock FROM subParts WHERE itm_drawing=1004 AND itm_master=1), (SELECT itm_remaining FROM subPartsHistory WHERE itm_id=1004)) FROM jobs"));
+        bom = OpenProductionOrder(1003);
+        Field<TextBox>(bom, "textBox_newProducedQty").Text = "3";
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            Step(bom, "radioButton2");
+            Assert.Equal(new[] { TextLookup.Get(-690290369) }, dialogs.Texts);
+        }
+        Field<TextBox>(bom, "textBox_newProducedQty").Text = "2";
+        Step(bom, "radioButton2");
+        Assert.Equal("3|2|3", Scalar("SELECT CONCAT_WS('|', job_status, job_produced, (SELECT itm_quantityOnProperStock FROM subParts WHERE itm_drawing=1003 AND itm_master=1)) FROM jobs"));
+    }
 }
