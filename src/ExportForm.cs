@@ -42,10 +42,14 @@ public class ExportForm : UserControl
         }
         string separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
         List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-        for (DataGridViewColumn column = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible); column != null; column = grid.Columns.GetNextColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None))
+        foreach (DataGridViewColumn column in grid.Columns)
         {
-            columns.Add(column);
+            if (column.Visible)
+            {
+                columns.Add(column);
+            }
         }
+        columns.Sort(delegate (DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
         StringBuilder text = new StringBuilder();
         foreach (string line in title.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
         {

@@ -116,4 +116,42 @@ public class BillOfMaterialsTests : ProgramTest
         Step(bom, "radioButton2");
         Assert.Equal("3|2|3", Scalar("SELECT CONCAT_WS('|', job_status, job_produced, (SELECT itm_quantityOnProperStock FROM subParts WHERE itm_drawing=1003 AND itm_master=1)) FROM jobs"));
     }
+
+    private static string Visible(DataGridView grid)
+    {
+        string text = string.Empty;
+        for (int row = 0; row < grid.RowCount; row++)
+        {
+            if (grid.Rows[row].Visible)
+            {
+                text += (text == string.Empty ? string.Empty : "|") + grid[6, row].Value + ":" + grid[23, row].Value + ":" + grid[24, row].Value;
+            }
+        }
+        return text;
+    }
+
+    [Fact]
+    public void ShowsOneOrAllLevelsAndASummaryAndExportsTheGrid()
+    {
+        Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1003, 1002, 1)");
+        OrderGridControl bom = OpenBom("A-100");
+        Field<TextBox>(bom, "textBox4").Text = "2";
+        Field<Button>(bom, "button_refresh").PerformClick();
+        Assert.Equal("A-100::|A-200:8:|B-300:4:|A-200:4:|C-400:12:", Visible(Grid(bom)));
+        Field<ToolStripMenuItem>(bom, "TsiSingleLevel").PerformClick();
+        Assert.Equal("A-100::|A-200:8:|B-300:4:", Visible(Grid(bom)));
+        Field<ToolStripMenuItem>(bom, "TsiMultiLevel").PerformClick();
+        Field<ToolStripMenuItem>(bom, "TsiPrintPlus").PerformClick();
+        Assert.Equal("A-200:4:12|C-400:12:12", Visible(Grid(bom)));
+
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bom-export.csv");
+        System.IO.File.Delete(file);
+        using (DialogAnswerer dialogs = new DialogAnswerer(file))
+        {
+            Field<ToolStripMenuItem>(bom, "TsiSave2Excel").PerformClick();
+        }
+        string[] lines = System.IO.File.ReadAllLines(file);
+        Assert.Contains(lines, delegate (string line) { return line.StartsWith("A-200,") && line.Contains(",12,"); });
+        Assert.Contains(lines, delegate (string line) { return line.StartsWith("Part number,"); });
+    }
 }
