@@ -309,7 +309,8 @@ CREATE TABLE despatches (
   dsp_date DATE NULL,
   dsp_invoiceId INT NOT NULL DEFAULT 0,
   dsp_invoiceDate DATE NULL,
-  dsp_masterCompany INT NOT NULL DEFAULT 1
+  dsp_masterCompany INT NOT NULL DEFAULT 1,
+  dsp_sourceSeq INT NOT NULL DEFAULT 0
 );
 
 -- Purchase documents (orders) and their lines.
