@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -153,5 +154,43 @@ public class BillOfMaterialsTests : ProgramTest
         string[] lines = System.IO.File.ReadAllLines(file);
         Assert.Contains(lines, delegate (string line) { return line.StartsWith("A-200,") && line.Contains(",12,"); });
         Assert.Contains(lines, delegate (string line) { return line.StartsWith("Part number,"); });
+    }
+
+    [Fact]
+    public void SavesTheChosenColumnsAndListsAPartsAttachments()
+    {
+        Execute("INSERT INTO attachments (att_record, att_file) VALUES (1002, '/tmp/bolt.pdf')");
+        Execute("UPDATE subParts SET itm_attachmentUrl='1,bolt.pdf,/tmp/bolt.pdf' WHERE itm_drawing=1002");
+        OrderGridControl bom = OpenBom("A-100");
+        Field<ToolStripMenuItem>(bom, "TsiColumns").PerformClick();
+        Field<CheckBox>(bom, "checkBox31").Checked = true;
+        Field<CheckBox>(bom, "checkBox8").Checked = true;
+        Field<Button>(bom, "button_ListOfColumns").PerformClick();
+        Assert.Equal("YYYYYNNNNNNNYNYNN|NYYYYNNNNNNNYNNNN", Scalar("SELECT CONCAT(value, '|', extra) FROM usersettings WHERE name='BOMListColumns'"));
+        Assert.True(Grid(bom).Columns[10].Visible);
+        Assert.True(Grid(bom).Columns[12].Visible);
+
+        Assert.IsType<Bitmap>(Grid(bom)[10, 1].Value);
+        typeof(OrderGridControl).GetMethod("dataGridView1_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bom, new object[] { null, new DataGridViewCellEventArgs(10, 1) });
+        Pump(300);
+        AttachmentPanel files = Find<AttachmentPanel>(bom, delegate (AttachmentPanel a) { return true; });
+        Assert.Equal("/tmp/bolt.pdf", Find<ListBox>(files, delegate (ListBox l) { return true; }).Items[0]);
+    }
+
+    [Fact]
+    public void RefusesProductionStepsBelowTheirLevel()
+    {
+        StartProductionOrder("B-300", "2");
+        AppData.CurrentUser.Level = 1;
+        try
+        {
+            OrderGridControl bom = OpenProductionOrder(1003);
+            Assert.False(Field<Panel>(bom, "panel_lockThisNote").Visible);
+            Assert.False(Field<Button>(bom, "button_notBulk").Visible);
+        }
+        finally
+        {
+            AppData.CurrentUser.Level = 2;
+        }
     }
 }
