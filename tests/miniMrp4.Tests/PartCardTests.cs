@@ -232,4 +232,33 @@ public class PartCardTests : ProgramTest
         Assert.Equal(1, Find<ListBox>(popup, delegate (ListBox l) { return true; }).Items.Count);
         Assert.False(Find<Button>(popup, delegate (Button b) { return b.Text == "Remove"; }).Visible);
     }
+
+    [Fact]
+    public void MarksTheManufacturerRemovesASupplierAndListsPurchaseOrders()
+    {
+        Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS'), (2, 'Steel Works', 'SW')");
+        Execute("INSERT INTO partSuppliers (psu_drawing, psu_supplier, psu_partNumber, psu_preferred) VALUES (1002, 1, 'BS-M8', 1), (1002, 2, 'SW-8', 0)");
+        Execute("INSERT INTO purchaseOrders (po_id, po_number, po_supplier) VALUES (1, 'P0001', 1)");
+        Execute("INSERT INTO purchaseOrderLines (pul_orderId, pul_drawing, pul_qty) VALUES (1, 1002, 40)");
+        LedgerPanel card = OpenPartCard(form, "A-200");
+        ShowTab(card, "ordersTabPage");
+        Assert.Equal(1, Field<DataGridView>(card, "ordersGrid").RowCount);
+        ShowTab(card, "itemsTabPage");
+        DataGridView suppliers = Field<DataGridView>(card, "itemsGrid");
+        suppliers.CurrentCell = suppliers[3, 0];
+        Field<ToolStripMenuItem>(card, "markMenuItem").PerformClick();
+        suppliers.CurrentCell = suppliers[3, 1];
+        suppliers.Rows[1].Selected = true;
+        Field<ToolStripMenuItem>(card, "removeMenuItem").PerformClick();
+        Field<Button>(card, "saveButton").PerformClick();
+        Pump(300);
+        Assert.Equal("1,BS,BS-M8", Scalar("SELECT drw_primarySupplier FROM drawings WHERE drw_id=1002"));
+        Assert.Equal("1", Scalar("SELECT GROUP_CONCAT(psu_supplier) FROM partSuppliers WHERE psu_drawing=1002"));
+
+        Field<ToolStripMenuItem>(card, "subjectMenuItem").PerformClick();
+        Assert.NotNull(Find<SubjectEditor>(card, delegate (SubjectEditor s) { return true; }));
+        Field<ToolStripMenuItem>(card, "detailsMenuItem").PerformClick();
+        Pump(300);
+        Assert.Equal("BS", Field<DataGridView>(Find<DetailPanel2>(card, delegate (DetailPanel2 d) { return true; }), "grid")[0, 0].Value);
+    }
 }
