@@ -193,4 +193,50 @@ public class BillOfMaterialsTests : ProgramTest
             AppData.CurrentUser.Level = 2;
         }
     }
+
+    [Fact]
+    public void BookingChecksItsQuantitiesAndSendsTheListByMail()
+    {
+        OrderGridControl bom = StartProductionOrder("B-300", "2");
+        Field<TextBox>(bom, "textBox_newProducedQty").Text = "1";
+        using (DialogAnswerer dialogs = new DialogAnswerer("Cancel"))
+        {
+            Step(bom, "radioButton2");
+            Assert.Equal(new[] { TextLookup.Get(-690289928) + "1" + TextLookup.Get(-690289885) }, dialogs.Texts);
+        }
+        Field<TextBox>(bom, "textBox_newProducedQty").Text = "-1";
+        using (DialogAnswerer dialogs = new DialogAnswerer("OK"))
+        {
+            Step(bom, "radioButton2");
+            Assert.Equal(TextLookup.Get(-690290540), dialogs.Texts[dialogs.Texts.Count - 1]);
+        }
+        Field<TextBox>(bom, "textBox_newProducedQty").Text = "0";
+        Field<TextBox>(bom, "textBox_newOtherQty").Text = "0";
+        using (DialogAnswerer dialogs = new DialogAnswerer("OK"))
+        {
+            Step(bom, "radioButton2");
+            Assert.Equal(TextLookup.Get(-690290456), dialogs.Texts[dialogs.Texts.Count - 1]);
+        }
+        Assert.Equal("0|0", Scalar("SELECT CONCAT_WS('|', job_status, job_produced) FROM jobs"));
+
+        string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mailtool");
+        System.IO.Directory.CreateDirectory(folder);
+        string log = System.IO.Path.Combine(folder, "mailed.txt");
+        System.IO.File.Delete(log);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "xdg-email"), "#!/bin/sh\necho \"$@\" >> " + log + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(folder, "xdg-email")).WaitForExit();
+        string path = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+        try
+        {
+            Field<ToolStripMenuItem>(bom, "TsiSend2Mail").PerformClick();
+            Pump(1000);
+            Assert.Contains("--attach " + AppData.MainWindow.MailAttachment, System.IO.File.ReadAllText(log));
+            Assert.Contains("B-300,", System.IO.File.ReadAllText(AppData.MainWindow.MailAttachment));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", path);
+        }
+    }
 }
