@@ -45,7 +45,7 @@ public static partial class AppData
             command.CommandText = "UPDATE subParts SET itm_quantityCovered=(SELECT COALESCE(SUM(incoming),0)" + documents + ", itm_remaining=(SELECT COALESCE(SUM(outgoing),0)" + documents + " WHERE itm_drawing=" + drawingId + " AND itm_master=" + site;
             command.ExecuteNonQuery();
         }
-        command.CommandText = "UPDATE subParts SET itm_attachmentUrl=COALESCE((SELECT CONCAT(COUNT(*), ',', SUBSTRING_INDEX(MIN(att_file), '/', -1), ',', MIN(att_file)) FROM attachments WHERE att_record=itm_drawing HAVING COUNT(*)>0),'')" + siteRows.Replace(" FROM subParts", string.Empty);
+        command.CommandText = "UPDATE subParts SET itm_attachmentUrl=COALESCE((SELECT CONCAT(COUNT(*), ',', SUBSTRING_INDEX(MIN(att_file), '/', -1), ',', MIN(att_file)) FROM attachments WHERE att_record=itm_drawing AND att_kind='DRW' HAVING COUNT(*)>0),'')" + siteRows.Replace(" FROM subParts", string.Empty);
         command.ExecuteNonQuery();
         command.CommandText = "UPDATE drawings SET drw_stock=(SELECT COALESCE(SUM(itm_quantityOnProperStock),0)" + siteRows + ") WHERE drw_id=" + drawingId;
         command.ExecuteNonQuery();

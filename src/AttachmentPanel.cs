@@ -5,13 +5,14 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-// The files attached to a part: listed and opened; added and removed on the part card, where the changes
-// wait for the card's save (SavePendingChanges). Read-only as a popup (the parts list's and the bill of
-// materials' attachment icon).
+// The files attached to a part (or, of kind "ORD", to a customer order): listed and opened; added and removed
+// on the part card or the order, where the changes wait for its save (SavePendingChanges). Read-only as a
+// popup (the parts list's and the bill of materials' attachment icon).
 public class AttachmentPanel : UserControl
 {
     private int recordId;
     private bool popup;
+    private string kind;
     private ListBox fileList = new ListBox();
     private Button openButton = new Button();
     private Button addButton = new Button();
@@ -19,10 +20,15 @@ public class AttachmentPanel : UserControl
     private List<string> addedFiles = new List<string>();
     private List<string> removedFiles = new List<string>();
 
-    public AttachmentPanel(int recordId, bool popup)
+    public AttachmentPanel(int recordId, bool popup) : this(recordId, popup, "DRW")
+    {
+    }
+
+    public AttachmentPanel(int recordId, bool popup, string kind)
     {
         this.recordId = recordId;
         this.popup = popup;
+        this.kind = kind;
         Name = TextLookup.Get(-690258742);
         Size = new Size(320, 180);
         BorderStyle = popup ? BorderStyle.FixedSingle : BorderStyle.None;
@@ -54,7 +60,7 @@ public class AttachmentPanel : UserControl
         DbConnection connection = AppData.CreateConnection();
         DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
-        command.CommandText = "SELECT att_file FROM attachments WHERE att_record=" + recordId + " ORDER BY att_id";
+        command.CommandText = "SELECT att_file FROM attachments WHERE att_record=" + recordId + " AND att_kind='" + kind + "' ORDER BY att_id";
         DbDataReader reader = command.ExecuteReader();
         while (reader.Read())
         {
@@ -82,7 +88,7 @@ public class AttachmentPanel : UserControl
         }
     }
 
-    // The part card that holds the panel can be saved now.
+    // The part card or the order that holds the panel can be saved now.
     private void MarkCardDirty()
     {
         for (Control parent = Parent; parent != null; parent = parent.Parent)
@@ -90,6 +96,11 @@ public class AttachmentPanel : UserControl
             if (parent is LedgerPanel)
             {
                 ((LedgerPanel)parent).MarkDirty();
+                return;
+            }
+            if (parent is RecordManagerControl)
+            {
+                ((RecordManagerControl)parent).MarkDirty();
                 return;
             }
         }
@@ -124,12 +135,12 @@ public class AttachmentPanel : UserControl
             connection.Open();
             foreach (string file in removedFiles)
             {
-                command.CommandText = "DELETE FROM attachments WHERE att_record=" + id + " AND att_file='" + AppData.EscapeSql(file) + "'";
+                command.CommandText = "DELETE FROM attachments WHERE att_record=" + id + " AND att_kind='" + kind + "' AND att_file='" + AppData.EscapeSql(file) + "'";
                 command.ExecuteNonQuery();
             }
             foreach (string file in addedFiles)
             {
-                command.CommandText = "INSERT INTO attachments (att_record, att_file) VALUES (" + id + ", '" + AppData.EscapeSql(file) + "')";
+                command.CommandText = "INSERT INTO attachments (att_record, att_file, att_kind) VALUES (" + id + ", '" + AppData.EscapeSql(file) + "', '" + kind + "')";
                 command.ExecuteNonQuery();
             }
             addedFiles.Clear();

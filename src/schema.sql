@@ -48,7 +48,8 @@ CREATE TABLE supplierAddress (
 CREATE TABLE customerAddress LIKE supplierAddress;
 CREATE TABLE otherAddress LIKE supplierAddress;
 
--- Notes of records, by kind of record ('SUP', 'CUS', 'OTH': the address book's kinds).
+-- Notes of records, by kind of record ('SUP', 'CUS', 'OTH': the address book's kinds; 'ORD' a customer
+-- order, 'DSP' a delivery note).
 CREATE TABLE notes (
   kind CHAR(3) NOT NULL,
   recordId INT NOT NULL,
@@ -173,11 +174,12 @@ CREATE TABLE subPartsHistory (
   itm_reference VARCHAR(50) NOT NULL DEFAULT ''
 );
 
--- The files attached to a part (full paths).
+-- The files attached to a record (full paths), by kind of record: 'DRW' a part, 'ORD' a customer order.
 CREATE TABLE attachments (
   att_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   att_record INT NOT NULL,
-  att_file VARCHAR(255) NOT NULL
+  att_file VARCHAR(255) NOT NULL,
+  att_kind CHAR(3) NOT NULL DEFAULT 'DRW'
 );
 
 -- Bills of materials: the part avl_drawing1 goes avl_qty times into avl_gDrawing1, at a position.
@@ -281,7 +283,8 @@ CREATE TABLE partSuppliers (
   psu_price DOUBLE NOT NULL DEFAULT 0
 );
 
--- Customer orders, their lines and their delivery notes.
+-- Customer orders, their lines and their delivery notes. An order's totals: the total excluding VAT (the sum
+-- of the lines' amounts unless changed by hand), the VAT rate and the VAT amount.
 CREATE TABLE soheaders (
   so_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   so_customer INT NOT NULL DEFAULT 0,
@@ -289,7 +292,10 @@ CREATE TABLE soheaders (
   so_date DATE NULL,
   so_dueDate DATE NULL,
   so_closed TINYINT NOT NULL DEFAULT 0,
-  so_masterCompany INT NOT NULL DEFAULT 1
+  so_masterCompany INT NOT NULL DEFAULT 1,
+  so_subtotal DOUBLE NOT NULL DEFAULT 0,
+  so_vatPercent DOUBLE NOT NULL DEFAULT 0,
+  so_vatAmount DOUBLE NOT NULL DEFAULT 0
 );
 
 CREATE TABLE soitems (
@@ -302,6 +308,7 @@ CREATE TABLE soitems (
   soi_dueDate DATE NULL
 );
 
+-- A delivery note is numbered order-seq ("0012-003"); a copy keeps the seq of the note it was copied from.
 CREATE TABLE despatches (
   dsp_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   dsp_orderId INT NOT NULL,
@@ -311,6 +318,14 @@ CREATE TABLE despatches (
   dsp_invoiceDate DATE NULL,
   dsp_masterCompany INT NOT NULL DEFAULT 1,
   dsp_sourceSeq INT NOT NULL DEFAULT 0
+);
+
+-- The quantities of an order's lines that a delivery note delivers.
+CREATE TABLE despatchLines (
+  dsl_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  dsl_despatchId INT NOT NULL,
+  dsl_orderItem INT NOT NULL,
+  dsl_qty DOUBLE NOT NULL DEFAULT 0
 );
 
 -- Purchase documents (orders) and their lines.
