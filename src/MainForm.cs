@@ -46,6 +46,7 @@ public class MainForm : Form
         AddPageButton("Open orders", delegate { return OrdersPage(2); });
         AddPageButton("Closed orders", delegate { return OrdersPage(3); });
         AddPageButton("Order records", delegate { return OrdersPage(5); });
+        AddPageButton("New order", delegate { return new RecordManagerControl(2); });
         AddPageButton("Open purchase documents", delegate { return PurchasePage(2); });
         AddPageButton("Closed purchase documents", delegate { return PurchasePage(3); });
         AddPageButton("Production orders", delegate { return new OrderListControl(this, 0); });
