@@ -21,7 +21,7 @@ public class NavigationTests : ProgramTest
                 entries.Add((Button)control);
             }
         }
-        Assert.Equal(23, entries.Count);
+        Assert.Equal(24, entries.Count);
         List<Control> pages = new List<Control>();
         foreach (Button entry in entries)
         {
@@ -34,20 +34,20 @@ public class NavigationTests : ProgramTest
             Assert.Equal(entry.Text, form.TabLabels[form.TabCount].Text);
         }
         Assert.IsType<RecordGridPanel>(pages[0]);
-        Assert.IsType<MainView>(pages[22]);
+        Assert.IsType<MainView>(pages[23]);
 
         Click(tabStrip.Controls[2]);
         Assert.Same(pages[2], pagePanel.Controls[0]);
         entries[5].PerformClick();
         Assert.Same(pages[5], pagePanel.Controls[0]);
-        Assert.Equal(23, form.TabCount);
+        Assert.Equal(24, form.TabCount);
 
         Find<Button>(form, "closeTabButton").PerformClick();
-        Assert.Equal(22, form.TabCount);
+        Assert.Equal(23, form.TabCount);
         Assert.DoesNotContain(pages[5], pagePanel.Controls.Cast<Control>());
         Assert.True(pages[5].IsDisposed);
         entries[5].PerformClick();
-        Assert.Equal(23, form.TabCount);
+        Assert.Equal(24, form.TabCount);
         Assert.NotSame(pages[5], pagePanel.Controls[0]);
     }
 }

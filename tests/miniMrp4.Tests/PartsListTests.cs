@@ -262,6 +262,11 @@ public class PartsListTests : ProgramTest
         DataGridView documents = Field<DataGridView>(popup, "grid");
         Assert.Equal("Production|W-1|12", string.Join("|", documents[2, 0].Value, documents[3, 0].Value, documents[5, 0].Value));
         Assert.Equal("Customer demand|Ref 7|25", string.Join("|", documents[2, 1].Value, documents[3, 1].Value, documents[5, 1].Value));
+        CellClick(popup, "Grid_CellClick", 2, 1);
+        Pump(500);
+        Assert.NotNull(Find<RecordManagerControl>(page, delegate (RecordManagerControl m) { return true; }));
+        page.Controls.Remove(Find<RecordManagerControl>(page, delegate (RecordManagerControl m) { return true; }));
+        AppData.SetCaption("Parts (planning)");
 
         CellClick(page, "GridCellClick", 17, row);
         popup = Find<RecordPopup>(page, delegate (RecordPopup p) { return !p.IsDisposed; });
