@@ -240,29 +240,55 @@ public static partial class AppData
         throw new NotImplementedException();
     }
 
-    // Price tables
+    // Price tables: a part's price table (hinnataulu, keyed by the part's id) holds its prices per batch (the
+    // site they were given at).
 
+    // A price was added: the part's price table gets its header row when it has none (the part's number and
+    // name, its preferred supplier), so that the price table lists the prices.
     public static void RefreshPriceTable(int priceTableId)
     {
-        throw new NotImplementedException();
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "INSERT IGNORE INTO hinnataulu (tunnus, asnimi_lah, asnimi_toim) SELECT drw_id, CONCAT(drw_number, ' ', drw_name), COALESCE((SELECT name FROM partSuppliers JOIN supplierAddress ON id=psu_supplier WHERE psu_drawing=drw_id AND psu_preferred=1 LIMIT 1), '') FROM drawings WHERE drw_id=" + priceTableId;
+        command.ExecuteNonQuery();
+        connection.Close();
     }
+
+    private static PriceList priceList = new PriceList();
 
     public static PriceList PriceListView
     {
-        get { throw new NotImplementedException(); }
+        get { return priceList; }
     }
 
+    // The price tables open in the main window's pages.
     public class PriceList
     {
+        // Each open price table of this part lists its prices again.
         public void Reload(int priceTableId)
         {
-            throw new NotImplementedException();
+            Reload(MainWindow, priceTableId);
+        }
+
+        private static void Reload(Control parent, int priceTableId)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                TransactionPanel panel = control as TransactionPanel;
+                if (panel != null && panel.GetPriceTable() == priceTableId)
+                {
+                    panel.ReloadPrices();
+                }
+                Reload(control, priceTableId);
+            }
         }
     }
 
+    // The price table's batch button shows the batch, which is the site the prices are given at.
     public static void SetupBatchButton(Button button, int batchId)
     {
-        throw new NotImplementedException();
+        chu(button, batchId);
     }
 
     // Reports

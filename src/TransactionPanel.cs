@@ -123,6 +123,17 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 
 	}
 
+	// The part whose price table this shows; the price list view lists its prices again when one is added.
+	public int GetPriceTable()
+	{
+		return priceTableId;
+	}
+
+	public void ReloadPrices()
+	{
+		LoadPrices(priceTableId);
+	}
+
 	private void LoadPrices(int priceTable)
 	{
 
@@ -331,7 +342,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		int row = e.RowIndex;
 
 		if (column == 1) {
-			if (this.Parent.Name == "Palsta_1" | this.Parent.Name == "Palsta_2_2") {
+			if (this.Parent.Name == "bc" | this.Parent.Name == "ReportPanel") {
 				int hth = (int)AppData.ToNumber(priceGrid[0, row].Value + string.Empty);
 				int pageNumber = (int)AppData.ToNumber(priceGrid[4, row].Value + string.Empty);
 				OpenOrderGrid(hth, pageNumber);
@@ -361,7 +372,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 	private void CloseButton_Click(object sender, System.EventArgs e)
 	{
 
-		if (this.Parent.Name == "Palsta_1")
+		if (this.Parent.Name == "bc")
 			((RecordGridPanel)(object)this.Parent).RefreshAndActivate();
 
 		this.Parent.Controls.Remove(this);
@@ -666,7 +677,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		this.Controls.Add(contentPanel);
 		this.Controls.Add(titleLabel);
 		this.Controls.Add(closeButton);
-		this.Name = "h_tuote_entry";
+		this.Name = "bf";
 		this.Size = new System.Drawing.Size(582, 232);
 		this.Load += new System.EventHandler(TransactionPanel_Load);
 		contentPanel.ResumeLayout(false);

@@ -373,4 +373,21 @@ public class PartsListTests : ProgramTest
         Assert.Equal(40.0, Grid(page)[16, row].Value);
         Assert.Equal(1, form.TabCount);
     }
+
+    [Fact]
+    public void SplitTheLineOpensOnePriceTableThatRefreshesTheListWhenItCloses()
+    {
+        Execute("UPDATE drawings SET drw_reqProdFgApprovedDate='2026-01-01'");
+        RecordGridPanel page = Open("Parts (production)");
+        RowMenu(page, "A-200", "splitLineMenuItem");
+        RowMenu(page, "A-200", "splitLineMenuItem");
+        Assert.Single(page.Controls.Find("bf", false));
+        int row = Row(page, "A-200");
+        Execute("UPDATE subParts SET itm_location='Z9' WHERE itm_drawing=1002");
+        AppData.MainWindow.RefreshEntry(1002);
+        TransactionPanel prices = (TransactionPanel)page.Controls.Find("bf", false)[0];
+        Field<Button>(prices, "closeButton").PerformClick();
+        Assert.Null(prices.Parent);
+        Assert.Equal("Z9", Grid(page)[8, row].Value);
+    }
 }
