@@ -193,24 +193,45 @@ public static partial class AppData
         {
             if (exchangeRates == null)
             {
-                exchangeRates = new List<double>();
-                DbConnection connection = CreateConnection();
-                DbCommand command = CreateCommand(connection);
-                connection.Open();
-                command.CommandText = "SELECT id, rate FROM supplierAddress ORDER BY id";
-                DbDataReader reader = command.ExecuteReader();
-                while (reader.Read())
-                {
-                    while (exchangeRates.Count <= reader.GetInt32(0))
-                    {
-                        exchangeRates.Add(1);
-                    }
-                    exchangeRates[reader.GetInt32(0)] = reader.GetDouble(1);
-                }
-                connection.Close();
+                exchangeRates = ReadRates("supplierAddress");
             }
             return exchangeRates;
         }
+    }
+
+    // The customers' exchange rates by customer id, as chs holds the suppliers'.
+    private static List<double> customerRates;
+
+    public static List<double> CustomerRates
+    {
+        get
+        {
+            if (customerRates == null)
+            {
+                customerRates = ReadRates("customerAddress");
+            }
+            return customerRates;
+        }
+    }
+
+    private static List<double> ReadRates(string table)
+    {
+        List<double> rates = new List<double>();
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "SELECT id, rate FROM " + table + " ORDER BY id";
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            while (rates.Count <= reader.GetInt32(0))
+            {
+                rates.Add(1);
+            }
+            rates[reader.GetInt32(0)] = reader.GetDouble(1);
+        }
+        connection.Close();
+        return rates;
     }
 
     // Production orders
@@ -293,9 +314,10 @@ public static partial class AppData
 
     // Reports
 
-    public static string dhn(string text)
+    // A column name quoted for the database.
+    public static string dhn(string name)
     {
-        throw new NotImplementedException();
+        return "`" + name + "`";
     }
 
     // Lets the window paint what a page has just arranged.
@@ -310,6 +332,7 @@ public static partial class AppData
     public static void NotifyDataChanged()
     {
         exchangeRates = null;
+        customerRates = null;
         MainWindow.ReloadDataLists();
     }
 

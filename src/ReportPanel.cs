@@ -355,8 +355,8 @@ public sealed class ReportPanel : UserControl {
 
         qty = AppData.dgb(string.Concat(r[TextLookup.dbz(-690287453)]));
         remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
-        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.chs.Count) {
-          tableFactor = AppData.chs[remTableID];
+        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
+          tableFactor = AppData.CustomerRates[remTableID];
           if (tableFactor > 0 && tableFactor != 1) {
             gv[10, rrn].Value = TextLookup.dbz(-690292921);
             gv[10, rrn].Style.Font = a;
@@ -479,8 +479,8 @@ public sealed class ReportPanel : UserControl {
 
         rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690287453)]));
         remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
-        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.chs.Count) {
-          tablenr = AppData.chs[remTableID];
+        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
+          tablenr = AppData.CustomerRates[remTableID];
           if (tablenr > 0 && tablenr != 1) {
             gv[9, rrn].Value = TextLookup.dbz(-690292921);
             gv[9, rrn].Style.Font = a;
@@ -761,7 +761,7 @@ public sealed class ReportPanel : UserControl {
       dtp.Value = thruDt.Value.AddDays(1);
       string thruDtQ = AppData.chu(dtp);
 
-      oCmd.CommandText = TextLookup.dbz(-690291755) + fromDtQ + TextLookup.dbz(-690292421) + thruDtQ + TextLookup.dbz(-690292444);
+      oCmd.CommandText = TextLookup.dbz(-690291755) + fromDtQ + TextLookup.dbz(-690292421) + thruDtQ + TextLookup.dbz(-690292444) + AppData.cgk + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -909,7 +909,7 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.dhy(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690292239);
+      oCmd.CommandText = TextLookup.dbz(-690292239) + AppData.cgk + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -1515,8 +1515,8 @@ public sealed class ReportPanel : UserControl {
         value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
 
         remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
-        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.chs.Count) {
-          tablenumber = AppData.chs[remTableID];
+        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
+          tablenumber = AppData.CustomerRates[remTableID];
           if (tablenumber > 0 && tablenumber != 1) {
             gv[5, rrn].Value = TextLookup.dbz(-690292921);
             gv[5, rrn].Style.Font = a;
@@ -2277,7 +2277,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void Back_Click(object sender, EventArgs e) {
-      gv.Rows.Clear();
+      gv.Columns.Clear();
       AppData.chu(gv, true);
       pnlSide.Visible = true;
       pnlHeader.Visible = false;

@@ -317,7 +317,19 @@ CREATE TABLE despatches (
   dsp_invoiceId INT NOT NULL DEFAULT 0,
   dsp_invoiceDate DATE NULL,
   dsp_masterCompany INT NOT NULL DEFAULT 1,
-  dsp_sourceSeq INT NOT NULL DEFAULT 0
+  dsp_sourceSeq INT NOT NULL DEFAULT 0,
+  -- the note's invoice (the notes of a site with the same dsp_invoiceId): its due date, and 1 while unpaid
+  dsp_invoiceDueDate DATE NULL,
+  dsp_invoiceOpen TINYINT(1) NOT NULL DEFAULT 1
+);
+
+-- The lines of a delivery note: how much of a customer-order line (soitems) it delivers. The sales, despatch
+-- and invoice reports read them.
+CREATE TABLE despatchLines (
+  dsl_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  dsl_despatchId INT NOT NULL,
+  dsl_orderLineId INT NOT NULL,
+  dsl_qty DOUBLE NOT NULL DEFAULT 0
 );
 
 -- The quantities of an order's lines that a delivery note delivers.
