@@ -328,14 +328,6 @@ CREATE TABLE despatches (
 CREATE TABLE despatchLines (
   dsl_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   dsl_despatchId INT NOT NULL,
-  dsl_orderLineId INT NOT NULL,
-  dsl_qty DOUBLE NOT NULL DEFAULT 0
-);
-
--- The quantities of an order's lines that a delivery note delivers.
-CREATE TABLE despatchLines (
-  dsl_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  dsl_despatchId INT NOT NULL,
   dsl_orderItem INT NOT NULL,
   dsl_qty DOUBLE NOT NULL DEFAULT 0
 );

@@ -20,7 +20,7 @@ public class ReportTests : ProgramTest
         Execute("INSERT INTO soheaders (so_id, so_customer, so_date, so_dueDate, so_masterCompany) VALUES (1, 1, '2024-05-20', '2024-06-15', 1), (2, 2, '2024-06-01', NULL, 1), (3, 3, '2024-06-05', '2024-06-20', 2), (5, 1, '2000-06-01', NULL, 1)");
         Execute("INSERT INTO soitems (soi_id, soi_orderId, soi_drawing, soi_qty, soi_delivered, soi_price, soi_dueDate) VALUES (1, 1, 1001, 10, 7, 3, NULL), (2, 1, 1003, 2, 2, 100, NULL), (3, 2, 1002, 8, 5, 20, NULL), (4, 3, 1001, 4, 0, 3, NULL), (5, 5, 1005, 100, 0, 0.2, '2049-01-01')");
         Execute("INSERT INTO despatches (dsp_id, dsp_orderId, dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_invoiceDueDate, dsp_invoiceOpen, dsp_masterCompany) VALUES (1, 1, 1, '2024-05-25', 5001, '2024-05-26', '2024-06-25', 1, 1), (2, 1, 2, '2024-06-03', 5002, '2024-06-04', '2024-07-04', 0, 1), (3, 2, 1, '2024-06-10', 5003, '2024-06-10', '2024-07-10', 1, 1), (4, 3, 1, '2024-06-06', 6001, '2024-06-07', '2024-06-30', 1, 2), (5, 1, 3, '2024-06-12', 5004, '2024-06-12', NULL, 1, 1)");
-        Execute("INSERT INTO despatchLines (dsl_despatchId, dsl_orderLineId, dsl_qty) VALUES (1, 1, 4), (2, 1, 3), (2, 2, 2), (3, 3, 5), (4, 4, 1)");
+        Execute("INSERT INTO despatchLines (dsl_despatchId, dsl_orderItem, dsl_qty) VALUES (1, 1, 4), (2, 1, 3), (2, 2, 2), (3, 3, 5), (4, 4, 1)");
         AppData.NotifyDataChanged();
     }
 
