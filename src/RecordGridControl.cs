@@ -423,11 +423,11 @@ public sealed class RecordGridControl: UserControl
             {
                 grid.Rows.Add();
                 row = grid.RowCount - 1;
+                grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
                 orderId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690261497)]));
                 grid[0, row].Value = orderId;
                 grid[3, row].Value = orderId.ToString().PadLeft(4, '0');
                 grid[2, row].Value = recordId;
-                grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
                 grid[1, row].Value = TextLookup.GetText(-690253701);
                 grid[4, row].Value = orderId.ToString().PadLeft(4, '0') + TextLookup.GetText(-690257168) + string.Concat(reader[TextLookup.GetText(-690257326)]).PadLeft(3, '0');
                 if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257093)]), out date))
@@ -721,13 +721,13 @@ public sealed class RecordGridControl: UserControl
                 row = 19;
             }
             count = count + 1;
+            grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
             id = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690261497)]));
-            this.lastId = id;
+            this.lastId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257176)]));
             grid[0, row].Value = id;
             grid[3, row].Value = id.ToString().PadLeft(4, '0');
             documentId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257176)]));
             grid[2, row].Value = documentId.ToString().PadLeft(5, '0');
-            grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
             grid[1, row].Value = TextLookup.GetText(-690253701);
             grid[4, row].Value = id.ToString().PadLeft(4, '0') + TextLookup.GetText(-690257168) + string.Concat(reader[TextLookup.GetText(-690257326)]).PadLeft(3, '0');
             if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257093)]), out date))
