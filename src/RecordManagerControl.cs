@@ -528,6 +528,19 @@ public sealed partial class RecordManagerControl
 		return (int)AppData.ToNumber(string.Concat(mainGrid[1, row].Value));
 	}
 
+	private int LineCount()
+	{
+		int lines = 0;
+		for (int row = 0; row < mainGrid.RowCount; row++)
+		{
+			if (ItemOf(row) > 0)
+			{
+				lines = lines + 1;
+			}
+		}
+		return lines;
+	}
+
 	private double SumOfLines()
 	{
 		double sum = 0;
@@ -742,15 +755,15 @@ public sealed partial class RecordManagerControl
 	// Prints the list of lines.
 	private void SaveButton_Click(object sender, EventArgs e)
 	{
-		if (mainGrid.RowCount < 1)
+		if (LineCount() < 1)
 		{
 			MessageBox.Show(TextLookup.GetText(-690252125));
 			return;
 		}
 		AppData.ToggleProgressIndicator(this, 1, saveButton.Location);
-		mainGrid.Columns[2].Visible = false;
+		ShowLinesOnly(true);
 		AppData.PrintGrid(mainGrid, titleLabel.Text, viewComboBox.Text);
-		mainGrid.Columns[2].Visible = true;
+		ShowLinesOnly(false);
 		AppData.ToggleProgressIndicator(this, 1, saveButton.Location);
 	}
 
@@ -770,9 +783,26 @@ public sealed partial class RecordManagerControl
 		ExportForm exportForm = new ExportForm();
 		Controls.Add(exportForm);
 		exportForm.Visible = false;
-		mainGrid.Columns[2].Visible = false;
+		ShowLinesOnly(true);
 		exportForm.acb(mainGrid, titleLabel.Text + "\r\n" + viewComboBox.Text, string.Empty, true, variant);
-		mainGrid.Columns[2].Visible = true;
+		ShowLinesOnly(false);
+	}
+
+	// For the printed and exported list: without the menu column and the empty line for a new item.
+	private void ShowLinesOnly(bool linesOnly)
+	{
+		if (linesOnly)
+		{
+			mainGrid.CurrentCell = null;
+		}
+		mainGrid.Columns[2].Visible = !linesOnly;
+		for (int row = 0; row < mainGrid.RowCount; row++)
+		{
+			if (ItemOf(row) < 1)
+			{
+				mainGrid.Rows[row].Visible = !linesOnly;
+			}
+		}
 	}
 
 	private void ViewComboBox_SelectionChangeCommitted(object sender, EventArgs e)
@@ -1146,6 +1176,14 @@ public sealed partial class RecordManagerControl
 			column.ReadOnly = column.Index != 4;
 			column.SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
+		// Fixed widths, which the user may change (and keep): sized to the headers the menu column disappears.
+		linkGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+		linkGrid.Columns[1].Width = 20;
+		linkGrid.Columns[2].Width = 100;
+		linkGrid.Columns[3].Width = 80;
+		linkGrid.Columns[4].Width = 70;
+		linkGrid.Columns[5].Width = 70;
+		linkGrid.Columns[6].Width = 90;
 		DbConnection connection = AppData.CreateConnection();
 		DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
@@ -1231,6 +1269,12 @@ public sealed partial class RecordManagerControl
 		{
 			e.Cancel = true;
 			MessageBox.Show(TextLookup.GetText(-690351736));
+		}
+		else if (e.FormattedValue.ToString() != string.Concat(linkGrid[4, e.RowIndex].Value))
+		{
+			// Mono raises no CurrentCellDirtyStateChanged while a cell is typed in.
+			linkGrid[7, e.RowIndex].Value = "1";
+			linkDeleteButton.Visible = true;
 		}
 	}
 
@@ -1456,20 +1500,15 @@ public sealed partial class RecordManagerControl
 			MessageBox.Show("Choose the customer of the order before saving it.");
 			return false;
 		}
-		int lines = 0;
 		for (int row = 0; row < mainGrid.RowCount; row++)
 		{
-			if (ItemOf(row) > 0)
+			if (ItemOf(row) > 0 && AppData.ToNumber(string.Concat(mainGrid[5, row].Value)) <= 0)
 			{
-				if (AppData.ToNumber(string.Concat(mainGrid[5, row].Value)) <= 0)
-				{
-					MessageBox.Show("The quantity of line " + (row + 1) + " must be more than 0.");
-					return false;
-				}
-				lines = lines + 1;
+				MessageBox.Show("The quantity of line " + (row + 1) + " must be more than 0.");
+				return false;
 			}
 		}
-		if (lines == 0)
+		if (LineCount() == 0)
 		{
 			MessageBox.Show("Add at least one line to the order before saving it.");
 			return false;
@@ -1727,7 +1766,7 @@ public sealed partial class RecordManagerControl
 				y = Math.Max(y, top) + lineHeight;
 			}
 			// Part number, description, quantity, price, amount, due date: their left edges.
-			float[] left = { 0, 0.18f, 0.55f, 0.66f, 0.78f, 0.9f };
+			float[] left = { 0, 0.17f, 0.5f, 0.6f, 0.72f, 0.84f };
 			string[] titles = { mainGrid.Columns[3].HeaderText, mainGrid.Columns[4].HeaderText, mainGrid.Columns[5].HeaderText, prices ? mainGrid.Columns[6].HeaderText : string.Empty, prices ? mainGrid.Columns[7].HeaderText : string.Empty, mainGrid.Columns[8].HeaderText };
 			for (int column = 0; column < titles.Length; column++)
 			{
@@ -1762,7 +1801,7 @@ public sealed partial class RecordManagerControl
 				for (int line = 0; line < 3; line++)
 				{
 					e.Graphics.DrawString(totals[line, 0], line == 2 ? bold : font, Brushes.Black, area.Left + 0.5f * area.Width, y);
-					e.Graphics.DrawString(totals[line, 1], line == 2 ? bold : font, Brushes.Black, area.Left + 0.78f * area.Width, y);
+					e.Graphics.DrawString(totals[line, 1], line == 2 ? bold : font, Brushes.Black, area.Left + 0.72f * area.Width, y);
 					y += lineHeight;
 				}
 			}
