@@ -1810,6 +1810,8 @@ public sealed partial class RecordManagerControl
 		}
 	}
 
+	// Not reached by the order's jobs: their controls stay disabled or hidden (creating a delivery note with the
+	// stock location it is taken from, the salesperson panel, the invoice's own card).
 	private void ExportButton_Click(object sender, EventArgs e)
 	{
 		throw new NotImplementedException();
