@@ -363,8 +363,8 @@ public sealed class RecordBrowser : UserControl {
 			readCount++;
 			int recordId = (int)AppData.dgb(Convert.ToString(reader[TextLookup.dbz(-690272138)]));
 			this.lastLoadedId = recordId;
-			this.grid[1, rowIndex].Value = recordId;
 			this.grid.Rows[rowIndex].Cells[0] = new DataGridViewButtonCell();
+			this.grid[1, rowIndex].Value = recordId;
 			this.grid[0, rowIndex].Value = TextLookup.dbz(-690253701);
 			this.grid[2, rowIndex].Value = Convert.ToString(reader[TextLookup.dbz(-690277671)]);
 			if (Convert.ToString(this.grid[2, rowIndex].Value) != string.Empty) {

@@ -311,8 +311,8 @@ public sealed class RecordGridControl2 : UserControl
 			count++;
 			recordId = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690252057)]));
 			lastRecordId = recordId;
-			grid[2, row].Value = recordId;
 			grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
+			grid[2, row].Value = recordId;
 			grid[1, row].Value = TextLookup.dbz(-690253701);
 			label = string.Concat(reader[TextLookup.dbz(-690246922)]);
 			if (label == string.Empty)
