@@ -144,10 +144,26 @@ public static partial class AppData
         }
     }
 
-    // Updates what depends on a purchase document after it is deleted.
+    // Updates what depends on a purchase document after it is closed or deleted: the totals of the parts
+    // on its lines.
     public static void cia(int recordId)
     {
-        throw new NotImplementedException();
+        List<int> parts = new List<int>();
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "SELECT DISTINCT pul_drawing FROM purchaseOrderLines WHERE pul_orderId=" + recordId;
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            parts.Add(reader.GetInt32(0));
+        }
+        reader.Close();
+        foreach (int part in parts)
+        {
+            UpdateRecordTotals(command, part);
+        }
+        connection.Close();
     }
 
     // Gives a partner of a kind (1 supplier, 2 customer, 3 other) its currency code (its groupCode).

@@ -230,6 +230,8 @@ public sealed class RecordBrowser : UserControl {
 	}
 
 	public void ActivateAndLoad() {
+		this.lastLoadedId = 999999999;
+		this.LoadRecords(this.showAll, this.selectedCriteriaId);
 		this.Parent.Controls.SetChildIndex(this, 0);
 		this.tabButton.PerformClick();
 	}

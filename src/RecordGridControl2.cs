@@ -229,6 +229,8 @@ public sealed class RecordGridControl2 : UserControl
 
 	public void RunInitialAction()
 	{
+		lastRecordId = 999999999;
+		LoadRecords();
 		Parent.Controls.SetChildIndex(this, 0);
 		initialButton.PerformClick();
 	}

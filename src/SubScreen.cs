@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 // What the parts' sub-screens share: a title, a grid that lists what the screen computed, a close button.
-// A sub-screen keeps the tab caption it was opened under and puts it back when it closes; a parts list
-// under it refreshes then.
+// A sub-screen keeps the tab caption it was opened under and puts it back when it closes; a parts list or
+// a purchase document list under it refreshes then.
 public class SubScreen : UserControl
 {
     protected Label titleLabel = new Label();
@@ -83,6 +83,14 @@ public class SubScreen : UserControl
         if (parent is RecordGridPanel)
         {
             ((RecordGridPanel)parent).RefreshAndActivate();
+        }
+        else if (parent is RecordGridControl2)
+        {
+            ((RecordGridControl2)parent).RunInitialAction();
+        }
+        else if (parent is RecordBrowser)
+        {
+            ((RecordBrowser)parent).ActivateAndLoad();
         }
         Dispose();
     }
