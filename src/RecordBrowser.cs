@@ -413,7 +413,7 @@ public sealed class RecordBrowser : UserControl {
 			return;
 		}
 		if (this.activeRadio.Checked) {
-			this.removeMenuItem.Visible = false;
+			this.removeMenuItem.Visible = !this.showAll;
 		}
 	}
 
@@ -503,6 +503,7 @@ public sealed class RecordBrowser : UserControl {
 		try {
 			command.CommandText = TextLookup.dbz(-690270675) + recordId;
 			command.ExecuteNonQuery();
+			AppData.cia(recordId);
 			this.grid.Rows.RemoveAt(this.grid.CurrentRow.Index);
 		} catch (Exception ex) {
 			error = TextLookup.dbz(-690270604) + ex.Message;
