@@ -486,6 +486,8 @@ public sealed class RecordGridControl2 : UserControl
 			reader.Close();
 		}
 		connection.Close();
+		lastRecordId = 999999999;
+		LoadRecords();
 	}
 
 	private void OnDeleteAllClick(object sender, EventArgs args)
