@@ -250,31 +250,103 @@ public static partial class AppData
         return rates;
     }
 
-    // Production orders
+    // Production orders: the production order list's steps back, each in one transaction. A step's stock
+    // movements are the stock history rows that addStockHistory keeps under the order's id: a step back takes
+    // them out of stock again and removes them.
 
+    // Cancels a reservation (status 1 back to 0): the components' reserved quantities are released.
     public static void subordersNpp(int orderId)
     {
-        throw new NotImplementedException();
+        string reserved = " FROM jobLineQuantities WHERE plq_job=" + orderId + " GROUP BY plq_drawing";
+        RunInTransaction(
+            "UPDATE subParts JOIN (SELECT plq_drawing, plq_company, SUM(plq_qtyRequired) AS quantity" + reserved + ", plq_company) AS reserved ON itm_drawing=plq_drawing AND itm_master=plq_company SET itm_allocated=itm_allocated-quantity",
+            "UPDATE drawings JOIN (SELECT plq_drawing, SUM(plq_qtyRequired) AS quantity" + reserved + ") AS reserved ON drw_id=plq_drawing SET drw_allocated=drw_allocated-quantity",
+            "DELETE FROM jobLineQuantities WHERE plq_job=" + orderId,
+            "UPDATE jobs SET job_status=0 WHERE job_id=" + orderId);
     }
 
+    // Steps back the bookings of a finished order or of one in production (status 3 or 2 back to issued,
+    // nothing produced): the produced pieces leave the stock again, the produced and scrapped counts are reset.
     public static void phaseBack(int orderId, string mode, int drawingId, double quantity)
     {
-        throw new NotImplementedException();
+        List<string> statements = ReverseStockHistory(orderId, " AND itm_type='Production'");
+        statements.Add("UPDATE jobs SET job_status=2, job_produced=0, job_scrapped=0 WHERE job_id=" + orderId);
+        RunInTransaction(statements.ToArray());
     }
 
+    // Reverses an issue (status 2 back to 0): the components go back to stock.
     public static void subordersDelete(int orderId)
     {
-        throw new NotImplementedException();
+        List<string> statements = ReverseStockHistory(orderId, string.Empty);
+        statements.Add("UPDATE jobs SET job_status=0, job_produced=0, job_scrapped=0 WHERE job_id=" + orderId);
+        RunInTransaction(statements.ToArray());
     }
 
+    // Deletes a new order (it leaves the lists).
     public static void ordersDelete(int orderId, int drawingId)
     {
-        throw new NotImplementedException();
+        RunInTransaction("UPDATE jobs SET job_deleted=1 WHERE job_id=" + orderId);
     }
 
+    // After a step: the totals of the product and of the parts of its bill of materials, at every level.
     public static void regenerateOrders(int drawingId)
     {
-        throw new NotImplementedException();
+        List<int> parts = new List<int>();
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.CommandText = "WITH RECURSIVE bom (part) AS (SELECT " + drawingId + " UNION SELECT avl_drawing1 FROM avls JOIN bom ON avl_gDrawing1=part) SELECT part FROM bom";
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            parts.Add(Convert.ToInt32(reader[0]));
+        }
+        reader.Close();
+        foreach (int part in parts)
+        {
+            UpdateRecordTotals(command, part);
+            MainWindow.RefreshEntry(part);
+        }
+        connection.Close();
+    }
+
+    // The statements that take an order's stock history rows (those the filter keeps) out of the stock
+    // again and remove them.
+    private static List<string> ReverseStockHistory(int orderId, string filter)
+    {
+        string booked = " FROM subPartsHistory WHERE itm_job=" + orderId + filter;
+        List<string> statements = new List<string>();
+        statements.Add("UPDATE subParts JOIN (SELECT itm_id AS part, itm_master AS site, SUM(itm_remaining) AS quantity" + booked + " GROUP BY itm_id, itm_master) AS booked ON subParts.itm_drawing=part AND subParts.itm_master=site SET itm_quantityOnProperStock=itm_quantityOnProperStock-quantity");
+        statements.Add("UPDATE drawings JOIN (SELECT itm_id AS part, SUM(itm_remaining) AS quantity" + booked + " GROUP BY itm_id) AS booked ON drw_id=part SET drw_stock=drw_stock-quantity");
+        statements.Add("DELETE" + booked);
+        return statements;
+    }
+
+    // Runs the statements in one transaction: all of them or, when one fails, none.
+    private static void RunInTransaction(params string[] statements)
+    {
+        DbConnection connection = CreateConnection();
+        DbCommand command = CreateCommand(connection);
+        connection.Open();
+        command.Transaction = connection.BeginTransaction();
+        try
+        {
+            foreach (string statement in statements)
+            {
+                command.CommandText = statement;
+                command.ExecuteNonQuery();
+            }
+            command.Transaction.Commit();
+        }
+        catch
+        {
+            command.Transaction.Rollback();
+            throw;
+        }
+        finally
+        {
+            connection.Close();
+        }
     }
 
     // Price tables: a part's price table (hinnataulu, keyed by the part's id) holds its prices per batch (the

@@ -161,7 +161,8 @@ CREATE TABLE subParts (
   itm_allocated DOUBLE NOT NULL DEFAULT 0
 );
 
--- A part's stock changes at a site: the change, the quantity before it, the kind ('Count' = a correction).
+-- A part's stock changes at a site: the change, the quantity before it, the kind ('Count' = a correction),
+-- and the production order whose step made it (0 = none; a step back finds its rows by it).
 CREATE TABLE subPartsHistory (
   itm_historyId INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   itm_id INT NOT NULL,
@@ -171,7 +172,8 @@ CREATE TABLE subPartsHistory (
   itm_master INT NOT NULL,
   itm_type VARCHAR(20) NOT NULL DEFAULT 'Count',
   itm_text VARCHAR(100) NOT NULL DEFAULT '',
-  itm_reference VARCHAR(50) NOT NULL DEFAULT ''
+  itm_reference VARCHAR(50) NOT NULL DEFAULT '',
+  itm_job INT NOT NULL DEFAULT 0
 );
 
 -- The files attached to a record (full paths), by kind of record: 'DRW' a part, 'ORD' a customer order.
@@ -391,7 +393,7 @@ CREATE TABLE vientiera (
 );
 
 -- A production order's stock movement as a stock history row: direction -1 for components issued, 1 for the
--- finished quantity booked (the production steps pass the quantity unsigned).
+-- finished quantity booked (the production steps pass the quantity unsigned), kept under the order's id.
 CREATE PROCEDURE addStockHistory(part INT, day DATETIME, kind VARCHAR(20), direction INT, reference VARCHAR(50), quantity DOUBLE, description VARCHAR(100), job INT, quantityBefore DOUBLE, site INT)
-  INSERT INTO subPartsHistory (itm_id, itm_lastUpdateDate, itm_type, itm_remaining, itm_text, itm_reference, itm_quantityCovered, itm_master)
-  VALUES (part, day, kind, direction * quantity, description, reference, quantityBefore, site);
+  INSERT INTO subPartsHistory (itm_id, itm_lastUpdateDate, itm_type, itm_remaining, itm_text, itm_reference, itm_quantityCovered, itm_master, itm_job)
+  VALUES (part, day, kind, direction * quantity, description, reference, quantityBefore, site, job);
