@@ -450,7 +450,7 @@ public sealed class RecordsView : UserControl
 		if (dateTextBox.Text != string.Empty)
 		{
 			text = TextLookup.Get(-690238962) + AppData.FormatSqlDate(datePicker.Value);
-			dbCommand.CommandText = TextLookup.Get(-690238857) + text;
+			dbCommand.CommandText = TextLookup.Get(-690238857) + " AND po_masterCompany=" + userId + text;
 			dbDataReader = dbCommand.ExecuteReader();
 			double num2 = 0.0;
 			double num3 = 0.0;
@@ -721,6 +721,11 @@ public sealed class RecordsView : UserControl
 		{
 			return;
 		}
+		if (Parent.Name == TextLookup.Get(-690248252))
+		{
+			AppData.MainWindow.CloseActivePage();
+			return;
+		}
 		AppData.SetCaption(previousCaption);
 		if (Parent.Name == TextLookup.Get(-690239463))
 		{
@@ -745,7 +750,7 @@ public sealed class RecordsView : UserControl
 		int num = 0;
 		int num2 = 0;
 		string text = string.Empty;
-		dbCommand.CommandText = TextLookup.Get(-690239479) + AppData.CurrentUserId;
+		dbCommand.CommandText = TextLookup.Get(-690239479) + userId;
 		dbCommand.ExecuteNonQuery();
 		num2 = 0;
 		while (checked(num2) < grid.RowCount)
@@ -756,7 +761,7 @@ public sealed class RecordsView : UserControl
 				num = (int)AppData.ToDouble(string.Concat(grid[1, num2].Value));
 				checked
 				{
-					dbCommand.CommandText = TextLookup.Get(-690239317) + num + TextLookup.Get(-690226672) + AppData.CurrentUserId;
+					dbCommand.CommandText = TextLookup.Get(-690239317) + num + TextLookup.Get(-690226672) + userId;
 				}
 				dbCommand.ExecuteNonQuery();
 			}
