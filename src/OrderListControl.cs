@@ -167,6 +167,7 @@ public sealed class OrderListControl : UserControl
                     orderid = (int)AppData.valueToInt(string.Concat(datagrid[0, i].Value));
                     name = string.Concat(datagrid[4, i].Value);
                     matid = (int)AppData.valueToInt(string.Concat(datagrid[2, i].Value));
+                    dt = new DateTime(2000,1,1);
                     if (DateTime.TryParse(string.Concat(datagrid[5, i].Value), out d) && d.Year > 2000 && d.Year < 2049)
                     {
                         dt = d;
@@ -422,6 +423,14 @@ public sealed class OrderListControl : UserControl
         if (!int.TryParse(e.FormattedValue.ToString(), out n) || n<1)
         {
             e.Cancel = true;
+            MessageBox.Show(TextLookup.Get(-690351736));
+        }
+    }
+    // Mono parses an edited quantity before CellValidating runs: a value that is no whole number ends here.
+    private void datagridDataError(object sender, DataGridViewDataErrorEventArgs e)
+    {
+        if (e.ColumnIndex == 10)
+        {
             MessageBox.Show(TextLookup.Get(-690351736));
         }
     }
@@ -836,6 +845,8 @@ public sealed class OrderListControl : UserControl
         this.datagrid.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.datagridCellValidating);
         this.datagrid.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dataGridColumnWidthChanged);
         this.datagrid.CurrentCellDirtyStateChanged += new System.EventHandler(this.datagridCurrentCellDirtyStateChanged);
+        this.datagrid.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.datagridCurrentCellDirtyStateChanged);
+        this.datagrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.datagridDataError);
         // 
         // contextMenu
         // 
