@@ -141,28 +141,15 @@ public class AddressBookTests : ProgramTest
     public void MailAndWebsiteButtonsHandTheAddressToTheShell()
     {
         // The system's shell here is a script in front of the PATH that writes down what it was given.
-        string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "miniMrp4-shell");
-        System.IO.Directory.CreateDirectory(folder);
-        string log = System.IO.Path.Combine(folder, "opened.txt");
-        System.IO.File.Delete(log);
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + log + "\n");
-        System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(folder, "xdg-open")).WaitForExit();
-        string path = System.Environment.GetEnvironmentVariable("PATH");
-        System.Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
-        try
+        using (CommandStub shell = new CommandStub("xdg-open"))
         {
             Execute("INSERT INTO customerAddress (name, code, Email, website) VALUES ('Acme', 'C1', 'sales@acme.example', 'http://acme.example')");
             RecordEditorPanel editor = OpenCard("Data: items");
             Find<Button>(editor, "sendMailButton").PerformClick();
             Find<Button>(editor, "openWebsiteButton").PerformClick();
-            Pump(1000);
-            string[] opened = System.IO.File.ReadAllLines(log);
+            string[] opened = shell.Calls();
             System.Array.Sort(opened);
             Assert.Equal(new[] { "http://acme.example", "mailto:sales@acme.example" }, opened);
-        }
-        finally
-        {
-            System.Environment.SetEnvironmentVariable("PATH", path);
         }
     }
 

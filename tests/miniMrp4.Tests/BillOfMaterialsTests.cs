@@ -87,7 +87,7 @@ public class BillOfMaterialsTests : ProgramTest
         return Find<OrderGridControl>(page, delegate (OrderGridControl o) { return !o.IsDisposed && o.Parent == page; });
     }
 
-    private static void Step(OrderGridControl bom, string radio)
+    internal static void Step(OrderGridControl bom, string radio)
     {
         RadioButton button = Field<RadioButton>(bom, radio);
         button.Checked = true;

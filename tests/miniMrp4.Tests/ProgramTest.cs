@@ -146,7 +146,7 @@ public abstract class ProgramTest : IDisposable
         typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
     }
 
-    protected static void Pump(int milliseconds)
+    public static void Pump(int milliseconds)
     {
         DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
         do
@@ -246,5 +246,36 @@ public sealed class DialogAnswerer : IDisposable
     {
         timer.Stop();
         timer.Dispose();
+    }
+}
+
+// A system command (xdg-open, xdg-email) stood in for by a script in front of the PATH that writes down its
+// arguments, a line a call; Dispose puts the PATH back.
+public sealed class CommandStub : IDisposable
+{
+    private readonly string log;
+    private readonly string path = Environment.GetEnvironmentVariable("PATH");
+
+    public CommandStub(string command)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "miniMrp4-shell");
+        Directory.CreateDirectory(folder);
+        log = Path.Combine(folder, command + ".txt");
+        File.Delete(log);
+        File.WriteAllText(Path.Combine(folder, command), "#!/bin/sh\necho \"$*\" >> " + log + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, command)).WaitForExit();
+        Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+    }
+
+    // The calls so far, waiting a moment for the script to write.
+    public string[] Calls()
+    {
+        ProgramTest.Pump(1000);
+        return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("PATH", path);
     }
 }
