@@ -219,24 +219,11 @@ public class BillOfMaterialsTests : ProgramTest
         }
         Assert.Equal("0|0", Scalar("SELECT CONCAT_WS('|', job_status, job_produced) FROM jobs"));
 
-        string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mailtool");
-        System.IO.Directory.CreateDirectory(folder);
-        string log = System.IO.Path.Combine(folder, "mailed.txt");
-        System.IO.File.Delete(log);
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "xdg-email"), "#!/bin/sh\necho \"$@\" >> " + log + "\n");
-        System.Diagnostics.Process.Start("chmod", "+x " + System.IO.Path.Combine(folder, "xdg-email")).WaitForExit();
-        string path = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
-        try
+        using (CommandStub mail = new CommandStub("xdg-email"))
         {
             Field<ToolStripMenuItem>(bom, "TsiSend2Mail").PerformClick();
-            Pump(1000);
-            Assert.Contains("--attach " + AppData.MainWindow.MailAttachment, System.IO.File.ReadAllText(log));
+            Assert.Contains("--attach " + AppData.MainWindow.MailAttachment, mail.Calls()[0]);
             Assert.Contains("B-300,", System.IO.File.ReadAllText(AppData.MainWindow.MailAttachment));
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("PATH", path);
         }
     }
 }

@@ -434,7 +434,11 @@ public class CustomerOrderTests : ProgramTest
         Assert.Equal("Acme Oy (AC)", rows[1]);
         Assert.StartsWith("Part number", rows[2]);
         Assert.StartsWith("A-100", rows[3]);
-        Field<Button>(editor, "insertRowButton").PerformClick();
+        using (CommandStub mail = new CommandStub("xdg-email"))
+        {
+            Field<Button>(editor, "insertRowButton").PerformClick();
+            Assert.Single(mail.Calls());
+        }
         Assert.True(File.Exists(AppData.MainWindow.MailAttachment));
         Assert.Contains("A-200", File.ReadAllText(AppData.MainWindow.MailAttachment));
     }
