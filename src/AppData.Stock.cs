@@ -17,6 +17,21 @@ public static partial class AppData
             + " UNION ALL SELECT job_date, CONCAT('Components of ', job_label), 0, plq_qtyRequired FROM jobLineQuantities JOIN jobs ON job_id=plq_job WHERE job_status<2 AND job_deleted=0 AND job_archived=0 AND plq_drawing=" + drawingId + " AND plq_company=" + siteId;
     }
 
+    // The first column of a query's rows as ids, read on the command's connection (closed again, so that the
+    // command can run the statements that use them).
+    private static List<int> ReadIds(DbCommand command, string sql)
+    {
+        List<int> ids = new List<int>();
+        command.CommandText = sql;
+        DbDataReader reader = command.ExecuteReader();
+        while (reader.Read())
+        {
+            ids.Add(Convert.ToInt32(reader[0]));
+        }
+        reader.Close();
+        return ids;
+    }
+
     // Recomputes a part's totals at each site, in the command's transaction: the quantity at home (its
     // stock), what covers it and what it must cover (the sums of its open documents), its attachment (the
     // count, first file's name and path the parts list shows), and its stock over all sites.
@@ -31,15 +46,7 @@ public static partial class AppData
         command.ExecuteNonQuery();
         command.CommandText = "INSERT INTO boxrecords (boxDrawing, company, qty) SELECT itm_drawing, itm_master, itm_quantityOnProperStock" + siteRows;
         command.ExecuteNonQuery();
-        List<int> sites = new List<int>();
-        command.CommandText = "SELECT itm_master" + siteRows;
-        DbDataReader reader = command.ExecuteReader();
-        while (reader.Read())
-        {
-            sites.Add(Convert.ToInt32(reader[0]));
-        }
-        reader.Close();
-        foreach (int site in sites)
+        foreach (int site in ReadIds(command, "SELECT itm_master" + siteRows))
         {
             string documents = " FROM (" + OpenDocumentsSql(drawingId, site) + ") AS documents)";
             command.CommandText = "UPDATE subParts SET itm_quantityCovered=(SELECT COALESCE(SUM(incoming),0)" + documents + ", itm_remaining=(SELECT COALESCE(SUM(outgoing),0)" + documents + " WHERE itm_drawing=" + drawingId + " AND itm_master=" + site;
@@ -118,17 +125,10 @@ public static partial class AppData
 
     private static void RecalculateBalance(int drawingId, int level)
     {
-        List<int> assemblies = new List<int>();
         DbConnection connection = CreateConnection();
         DbCommand command = CreateCommand(connection);
         connection.Open();
-        command.CommandText = "SELECT DISTINCT avl_gDrawing1 FROM avls WHERE avl_drawing1=" + drawingId;
-        DbDataReader reader = command.ExecuteReader();
-        while (reader.Read())
-        {
-            assemblies.Add(reader.GetInt32(0));
-        }
-        reader.Close();
+        List<int> assemblies = ReadIds(command, "SELECT DISTINCT avl_gDrawing1 FROM avls WHERE avl_drawing1=" + drawingId);
         foreach (int assembly in assemblies)
         {
             command.CommandText = "UPDATE drawings SET drw_costPrice=" + FormatNumber(ComputeBalance(assembly, false)) + " WHERE drw_id=" + assembly;
@@ -148,18 +148,10 @@ public static partial class AppData
     // on its lines.
     public static void cia(int recordId)
     {
-        List<int> parts = new List<int>();
         DbConnection connection = CreateConnection();
         DbCommand command = CreateCommand(connection);
         connection.Open();
-        command.CommandText = "SELECT DISTINCT pul_drawing FROM purchaseOrderLines WHERE pul_orderId=" + recordId;
-        DbDataReader reader = command.ExecuteReader();
-        while (reader.Read())
-        {
-            parts.Add(reader.GetInt32(0));
-        }
-        reader.Close();
-        foreach (int part in parts)
+        foreach (int part in ReadIds(command, "SELECT DISTINCT pul_drawing FROM purchaseOrderLines WHERE pul_orderId=" + recordId))
         {
             UpdateRecordTotals(command, part);
         }
@@ -291,18 +283,10 @@ public static partial class AppData
     // After a step: the totals of the product and of the parts of its bill of materials, at every level.
     public static void regenerateOrders(int drawingId)
     {
-        List<int> parts = new List<int>();
         DbConnection connection = CreateConnection();
         DbCommand command = CreateCommand(connection);
         connection.Open();
-        command.CommandText = "WITH RECURSIVE bom (part) AS (SELECT " + drawingId + " UNION SELECT avl_drawing1 FROM avls JOIN bom ON avl_gDrawing1=part) SELECT part FROM bom";
-        DbDataReader reader = command.ExecuteReader();
-        while (reader.Read())
-        {
-            parts.Add(Convert.ToInt32(reader[0]));
-        }
-        reader.Close();
-        foreach (int part in parts)
+        foreach (int part in ReadIds(command, "WITH RECURSIVE bom (part) AS (SELECT " + drawingId + " UNION SELECT avl_drawing1 FROM avls JOIN bom ON avl_gDrawing1=part) SELECT part FROM bom"))
         {
             UpdateRecordTotals(command, part);
             MainWindow.RefreshEntry(part);
