@@ -170,7 +170,7 @@ public static partial class AppData
         SetColumnsSortable(grid, sortable);
     }
 
-    // Prints the grid's visible columns and rows with a title and a subtitle, through the print preview.
+    // Prints the grid's visible columns and rows with a title and a subtitle, through the print dialog.
     public static void PrintGrid(DataGridView grid, string title, string subtitle)
     {
         PrintDocument document = new PrintDocument();
@@ -178,9 +178,12 @@ public static partial class AppData
         int nextRow = 0;
         document.BeginPrint += delegate { nextRow = 0; };
         document.PrintPage += delegate (object sender, PrintPageEventArgs e) { nextRow = PrintGridPage(grid, title, subtitle, nextRow, e); };
-        PrintPreviewDialog preview = new PrintPreviewDialog();
-        preview.Document = document;
-        preview.ShowDialog();
+        PrintDialog dialog = new PrintDialog();
+        dialog.Document = document;
+        if (dialog.ShowDialog() == DialogResult.OK)
+        {
+            document.Print();
+        }
     }
 
     // Draws one page of the grid from the row given; returns the row the next page starts with.
@@ -213,11 +216,12 @@ public static partial class AppData
         columns.Sort(delegate (DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
         float scale = totalWidth > area.Width ? area.Width / totalWidth : 1;
         float x = area.Left;
+        StringFormat format = new StringFormat(StringFormatFlags.NoClip);
         using (Font bold = new Font(font, FontStyle.Bold))
         {
             foreach (DataGridViewColumn column in columns)
             {
-                e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight));
+                e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight), format);
                 x += column.Width * scale;
             }
         }
@@ -233,7 +237,7 @@ public static partial class AppData
             foreach (DataGridViewColumn column in columns)
             {
                 object value = grid[column.Index, row].FormattedValue;
-                e.Graphics.DrawString(value is Image ? string.Empty : Convert.ToString(value), font, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight));
+                e.Graphics.DrawString(value is Image ? string.Empty : Convert.ToString(value), font, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight), format);
                 x += column.Width * scale;
             }
             y += lineHeight;

@@ -1705,7 +1705,7 @@ public sealed partial class RecordManagerControl
 		}
 	}
 
-	// Prints the order in the print preview: its header, the customer, the lines and the totals.
+	// Prints the order through the print dialog: its header, the customer, the lines and the totals.
 	private void PrintButton_Click(object sender, EventArgs e)
 	{
 		printPartner.Clear();
@@ -1728,8 +1728,10 @@ public sealed partial class RecordManagerControl
 		printRow = 0;
 		printDocument.DocumentName = titleLabel.Text;
 		printDialog.Document = printDocument;
-		printPreviewDialog.Document = printDocument;
-		printPreviewDialog.ShowDialog();
+		if (printDialog.ShowDialog() == DialogResult.OK)
+		{
+			printDocument.Print();
+		}
 	}
 
 	private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
@@ -1782,7 +1784,7 @@ public sealed partial class RecordManagerControl
 					string[] values = { string.Concat(mainGrid[3, printRow].Value), string.Concat(mainGrid[4, printRow].Value), string.Concat(mainGrid[5, printRow].Value), prices ? string.Concat(mainGrid[6, printRow].Value) : string.Empty, prices ? string.Concat(mainGrid[7, printRow].Value) : string.Empty, Convert.ToString(mainGrid[8, printRow].FormattedValue) };
 					for (int column = 0; column < values.Length; column++)
 					{
-						e.Graphics.DrawString(values[column], font, Brushes.Black, new RectangleF(area.Left + left[column] * area.Width, y, (column + 1 < left.Length ? left[column + 1] : 1) * area.Width - left[column] * area.Width, lineHeight));
+						e.Graphics.DrawString(values[column], font, Brushes.Black, new RectangleF(area.Left + left[column] * area.Width, y, (column + 1 < left.Length ? left[column + 1] : 1) * area.Width - left[column] * area.Width, lineHeight), new StringFormat(StringFormatFlags.NoClip));
 					}
 					y += lineHeight;
 				}

@@ -181,7 +181,7 @@ public class AddressBookTests : ProgramTest
 public class DataListPrintTests : ProgramTest
 {
     [Fact]
-    public void PrintsTheListInThePreviewAnEmptyListGivesItsMessageAndWidthsAreKept()
+    public void PrintsTheListToThePrinterAnEmptyListGivesItsMessageAndWidthsAreKept()
     {
         MainForm form = StartMainForm();
         Navigate(form, "Data: structures");
@@ -196,31 +196,8 @@ public class DataListPrintTests : ProgramTest
         page.LoadRecords(3);
         DataGridView grid = Find<DataGridView>(page, delegate (DataGridView g) { return true; });
         grid.Columns[3].Width = 222;
-        int pages = 0;
-        int inked = 0;
-        using (DialogAnswerer dialogs = new DialogAnswerer(new System.Action<Form>(delegate (Form preview)
-        {
-            System.Drawing.Printing.PrintDocument document = ((PrintPreviewDialog)preview).Document;
-            System.Drawing.Printing.PreviewPrintController controller = new System.Drawing.Printing.PreviewPrintController();
-            document.PrintController = controller;
-            document.Print();
-            System.Drawing.Printing.PreviewPageInfo[] images = controller.GetPreviewPageInfo();
-            pages = images.Length;
-            System.Drawing.Bitmap image = new System.Drawing.Bitmap(images[0].Image);
-            for (int x = 0; x < image.Width; x += 2)
-            {
-                for (int y = 0; y < image.Height / 3; y += 2)
-                {
-                    inked += image.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
-                }
-            }
-            preview.Close();
-        })))
-        {
-            print.PerformClick();
-        }
-        Assert.Equal(1, pages);
-        Assert.True(inked > 50);
+        string printed = PrintedText(delegate { print.PerformClick(); });
+        Assert.Contains("Printed Name", printed);
         page.LoadRecords(3);
         Assert.Equal(222, grid.Columns[3].Width);
     }

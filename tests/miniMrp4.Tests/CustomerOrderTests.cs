@@ -387,35 +387,13 @@ public class CustomerOrderTests : ProgramTest
         RecordGridControl page = OpenList("Open orders");
         RowMenu(page, 0, "menuOpen");
         RecordManagerControl editor = Editor(page);
-        int pages = 0;
-        int inked = 0;
-        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview)
-        {
-            System.Drawing.Printing.PrintDocument document = ((PrintPreviewDialog)preview).Document;
-            System.Drawing.Printing.PreviewPrintController controller = new System.Drawing.Printing.PreviewPrintController();
-            document.PrintController = controller;
-            document.Print();
-            System.Drawing.Printing.PreviewPageInfo[] images = controller.GetPreviewPageInfo();
-            pages = images.Length;
-            Bitmap image = new Bitmap(images[0].Image);
-            for (int x = 0; x < image.Width; x += 2)
-            {
-                for (int y = 0; y < image.Height / 2; y += 2)
-                {
-                    inked += image.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
-                }
-            }
-            preview.Close();
-        })))
-        {
-            Field<Button>(editor, "printButton").PerformClick();
-        }
-        Assert.Equal(1, pages);
-        Assert.True(inked > 200);
+        string printed = PrintedText(delegate { Field<Button>(editor, "printButton").PerformClick(); });
+        Assert.Contains("Acme Oy", printed);
+        Assert.Contains("Frame", printed);
         Assert.Equal("Acme Oy|Main street 1|00100 Helsinki", string.Join("|", Field<System.Collections.Generic.List<string>>(editor, "printPartner")));
 
         bool previewed = false;
-        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = preview is PrintPreviewDialog; preview.Close(); })))
+        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = PrintedDocument(preview) != null; preview.Close(); })))
         {
             Field<Button>(editor, "saveButton").PerformClick();
         }

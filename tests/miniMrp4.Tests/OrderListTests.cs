@@ -317,7 +317,7 @@ public class OrderListTests : ProgramTest
     {
         OrderListControl list = Open("Production orders");
         bool previewed = false;
-        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = preview is PrintPreviewDialog; preview.Close(); })))
+        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = PrintedDocument(preview) != null; preview.Close(); })))
         {
             Field<Button>(list, "productsBttn").PerformClick();
         }

@@ -210,7 +210,7 @@ public class PartsListTests : ProgramTest
     {
         RecordGridPanel page = Open("Parts (planning)");
         bool previewed = false;
-        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = preview is PrintPreviewDialog; preview.Close(); })))
+        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = PrintedDocument(preview) != null; preview.Close(); })))
         {
             Field<Button>(page, "spreadoutButton").PerformClick();
         }

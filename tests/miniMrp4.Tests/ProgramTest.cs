@@ -146,6 +146,54 @@ public abstract class ProgramTest : IDisposable
         typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
     }
 
+    // The document that a print dialog's form is about to print.
+    protected static System.Drawing.Printing.PrintDocument PrintedDocument(Form dialog)
+    {
+        PrintDialog owner = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog) as PrintDialog;
+        return owner == null ? null : owner.Document;
+    }
+
+    // Prints through the print dialog's OK to the default printer (CUPS' PDF printer, scripts/printer) and
+    // returns the text of the PDF file that the job writes.
+    protected static string PrintedText(Action print)
+    {
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        List<string> before = new List<string>(Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0]);
+        using (new DialogAnswerer(new Action<Form>(delegate (Form dialog) { Find<Button>(dialog, delegate (Button button) { return button.Text == "OK"; }).PerformClick(); })))
+        {
+            print();
+        }
+        for (int wait = 0; wait < 60; wait++)
+        {
+            Pump(500);
+            string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+            if (files.Length > before.Count && Run("lpstat", "-o").Trim() == string.Empty)
+            {
+                foreach (string file in files)
+                {
+                    if (!before.Contains(file))
+                    {
+                        return Run("pdftotext", "-layout \"" + file + "\" -");
+                    }
+                }
+            }
+        }
+        return string.Empty;
+    }
+
+    private static string Run(string command, string arguments)
+    {
+        System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(command, arguments);
+        info.UseShellExecute = false;
+        info.RedirectStandardOutput = true;
+        using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(info))
+        {
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+    }
+
     public static void Pump(int milliseconds)
     {
         DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
@@ -159,9 +207,9 @@ public abstract class ProgramTest : IDisposable
 
 // Answers the modal dialogs that a handler opens, in order: a System.Windows.Forms.Timer finds the open
 // dialog form and closes it. A message box gets the DialogResult named by the next answer ("OK" when
-// the next answer is none) and its text is kept; a file dialog gets the answer as its file name ("name|N" also picks the
-// Nth file type), or "Cancel"; any other
-// modal form is handed to the answer, an Action<Form> that drives it and closes it.
+// the next answer is none) and its text is kept; any other modal form (the print dialog too) is handed to
+// the answer when it is an Action<Form> that drives it and closes it; else a file dialog gets the answer as
+// its file name ("name|N" also picks the Nth file type), or "Cancel".
 public sealed class DialogAnswerer : IDisposable
 {
     public readonly List<string> Texts = new List<string>();
@@ -199,6 +247,11 @@ public sealed class DialogAnswerer : IDisposable
                 }
                 form.DialogResult = result;
             }
+            else if (form.Modal && answers.Count > 0 && answer == null)
+            {
+                answered.Add(form);
+                ((Action<Form>)answers.Dequeue())(form);
+            }
             else if (form.GetType().Name == "DialogForm")
             {
                 answered.Add(form);
@@ -218,11 +271,6 @@ public sealed class DialogAnswerer : IDisposable
                     FileNameBox(form).Text = parts[0];
                     (Button(form, "Save") ?? Button(form, "Open")).PerformClick();
                 }
-            }
-            else if (form.Modal && answers.Count > 0 && answer == null)
-            {
-                answered.Add(form);
-                ((Action<Form>)answers.Dequeue())(form);
             }
         }
     }

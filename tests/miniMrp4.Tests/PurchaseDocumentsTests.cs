@@ -196,7 +196,7 @@ public class PurchaseDocumentListTests : PurchaseDocumentTest
         using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview)
         {
             menuColumnShown = grid.Columns[1].Visible;
-            Assert.IsType<PrintPreviewDialog>(preview);
+            Assert.NotNull(PrintedDocument(preview));
             preview.Close();
         })))
         {

@@ -290,7 +290,7 @@ public class ReportTests : ProgramTest
         int pages = 0;
         using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview)
         {
-            System.Drawing.Printing.PrintDocument document = ((PrintPreviewDialog)preview).Document;
+            System.Drawing.Printing.PrintDocument document = PrintedDocument(preview);
             System.Drawing.Printing.PreviewPrintController controller = new System.Drawing.Printing.PreviewPrintController();
             document.PrintController = controller;
             document.Print();

@@ -141,7 +141,7 @@ public class ShortageListTests : ProgramTest
         }
         PickDate(view, DateTime.Today.AddMonths(1));
         bool previewed = false;
-        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = preview is PrintPreviewDialog; preview.Close(); })))
+        using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = PrintedDocument(preview) != null; preview.Close(); })))
         {
             Field<Button>(view, "printButton").PerformClick();
         }
