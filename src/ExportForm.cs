@@ -84,6 +84,8 @@ public class ExportForm : UserControl
         if (variant)
         {
             AppData.MainWindow.MailAttachment = path;
+            // The vendor's answer to the sent mail deletes the attachment (MainForm.atachFileDel).
+            AppData.MainWindow.Controls.Add(new UpdateBrowserPanel(AppData.MainWindow));
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
                 Process.Start("xdg-email", "--subject \"" + subject + "\" --attach \"" + path + "\"");

@@ -1092,7 +1092,7 @@ public sealed class FileImportControl : UserControl
 
     private static string EscapeSqlText(string value)
     {
-        return value == null ? string.Empty : value.Replace("'", "''");
+        return value == null ? string.Empty : AppData.dgu(value);
     }
 
     private void hideWizardButton_Click(object sender, EventArgs e)

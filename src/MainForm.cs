@@ -65,6 +65,7 @@ public class MainForm : Form
         AddPageButton("Import addresses", delegate { return new FileImportControl(); });
         AddPageButton("Database maintenance", delegate { return new MainView(); });
         AddNavButton("Company slots").Click += new EventHandler(slotsNavButton_Click);
+        AddNavButton("Mail").Click += new EventHandler(mailNavButton_Click);
         topPanel.Dock = DockStyle.Top;
         topPanel.Height = 26;
         tabStrip.Dock = DockStyle.Fill;
@@ -188,6 +189,12 @@ public class MainForm : Form
     {
         new miniMrp4.SlotEditorForm().ShowDialog();
         ShowCurrentCompany();
+    }
+
+    // Opens the mail form (MainForm2): sign-on and send through the vendor's pages, then the mail status.
+    private void mailNavButton_Click(object sender, EventArgs e)
+    {
+        new MainForm2().Show();
     }
 
     // Shows the page that the nav button opened, or creates it in a new tab.

@@ -1,18 +1,19 @@
 using System;
 using System.Windows.Forms;
 
-// The mail form ("mailRecv"): it shows the mail status from the vendor's pages (StatusBrowserPanel);
-// UpdateBrowserPanel calls it back to reload when the vendor's page has answered.
+// The mail form ("mailRecv"): its load puts an UpdateBrowserPanel for it on it (sign-on and send through the
+// vendor's pages), which calls it back when the vendor's page has answered to show the mail status
+// (StatusBrowserPanel).
 public class MainForm2 : Form
 {
     public MainForm2()
     {
         Name = "mailRecv";
         Text = "Mail";
-        Load += delegate { mailRecv_Load(); };
+        Load += delegate { Controls.Add(new UpdateBrowserPanel(this)); };
     }
 
-    // Reloads the mail status.
+    // Shows the mail status.
     public void mailRecv_Load()
     {
         Controls.Clear();

@@ -69,12 +69,12 @@ public class ImportTests : ProgramTest
     }
 
     [Fact]
-    public void RestartStartsOverWithTheNewKindAndUpdatesItsExistingRecords()
+    public void RestartStartsOverWithTheNewKindAndUpdatesItsExistingRecordsKeepingBackslashes()
     {
         Execute("INSERT INTO customerAddress (name, code) VALUES ('A customer', 'X1')");
         Execute("INSERT INTO supplierAddress (name, code, adr1) VALUES ('Old Supplier', 'X1', 'Old street')");
         string file = Path.Combine(Path.GetTempPath(), "suppliers.csv");
-        File.WriteAllText(file, "N1,Newbie,Stra\u00dfe 9\r\nX1,New Supplier,New street\r\n", Encoding.GetEncoding(1252));
+        File.WriteAllText(file, "N1,Newbie,Stra\u00dfe 9\r\nX1,New Supplier\\,Unit 4\\B\r\n", Encoding.GetEncoding(1252));
         using (DialogAnswerer dialogs = new DialogAnswerer(file, file))
         {
             Open(0);
@@ -91,7 +91,7 @@ public class ImportTests : ProgramTest
         }
         Assert.Equal("Added (new)", Status(0));
         Assert.Equal("Updated", Status(1));
-        Assert.Equal("New Supplier|New street", Scalar("SELECT CONCAT_WS('|', name, adr1) FROM supplierAddress WHERE code='X1'"));
+        Assert.Equal("New Supplier\\|Unit 4\\B", Scalar("SELECT CONCAT_WS('|', name, adr1) FROM supplierAddress WHERE code='X1'"));
         Assert.Equal("A customer", Scalar("SELECT name FROM customerAddress WHERE code='X1'"));
         Assert.Equal("Stra\u00dfe 9", Scalar("SELECT adr1 FROM supplierAddress WHERE code='N1'"));
     }

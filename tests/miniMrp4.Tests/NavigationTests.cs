@@ -16,7 +16,7 @@ public class NavigationTests : ProgramTest
         List<Button> entries = new List<Button>();
         foreach (Control control in Find<FlowLayoutPanel>(form, "navPanel").Controls)
         {
-            if (control is Button && control.Text != "Company slots")
+            if (control is Button && control.Text != "Company slots" && control.Text != "Mail")
             {
                 entries.Add((Button)control);
             }
@@ -49,5 +49,10 @@ public class NavigationTests : ProgramTest
         entries[5].PerformClick();
         Assert.Equal(24, form.TabCount);
         Assert.NotSame(pages[5], pagePanel.Controls[0]);
+
+        Find<Button>(form, delegate (Button button) { return button.Text == "Mail"; }).PerformClick();
+        Pump(300);
+        Form mail = OpenForms().Single(delegate (Form open) { return open.Name == "mailRecv"; });
+        Assert.IsType<UpdateBrowserPanel>(mail.Controls[0]);
     }
 }
