@@ -14,7 +14,6 @@ public sealed partial class RecordGridPanel : UserControl {
     private int expandedCount;
     private int orderLineMaster;
     private bool cellEdited;
-    private bool keyHandlerAttached;
     private int sortColumn;
     private bool hasSearchText;
     private bool isProductionMode;
@@ -1251,10 +1250,8 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void GridEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
         //Catch numeric columns
-        if (!keyHandlerAttached) {
-            e.Control.KeyPress += new KeyPressEventHandler(EditingControlKeyPress);
-        }
-        keyHandlerAttached = true;
+        e.Control.KeyPress -= new KeyPressEventHandler(EditingControlKeyPress);
+        e.Control.KeyPress += new KeyPressEventHandler(EditingControlKeyPress);
     }
     private void EditingControlKeyPress(object sender, KeyPressEventArgs e) {
         //Only numbers for certain columns

@@ -148,6 +148,17 @@ public class PartsListTests : ProgramTest
     }
 
     [Fact]
+    public void SavesTwoTypedStockEditsInARowAndRefusesALetter()
+    {
+        RecordGridPanel page = Open("Parts (planning)");
+        Field<Button>(page, "lockButton").PerformClick();
+        Type(Grid(page), 16, Row(page, "A-200"), "12");
+        Assert.Equal("12", Scalar("SELECT itm_quantityOnProperStock + 0 FROM subParts WHERE itm_drawing=1002"));
+        Type(Grid(page), 16, Row(page, "A-200"), "7a.5");
+        Assert.Equal("7.5", Scalar("SELECT itm_quantityOnProperStock + 0 FROM subParts WHERE itm_drawing=1002"));
+    }
+
+    [Fact]
     public void RefusesToRemoveAPartInUseAndRemovesAnUnusedOneInOneTransaction()
     {
         Execute("INSERT INTO soheaders (so_id) VALUES (1)");

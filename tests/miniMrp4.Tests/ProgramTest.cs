@@ -146,6 +146,26 @@ public abstract class ProgramTest : IDisposable
         typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
     }
 
+    // Types into a grid cell as the user does: the edit begins, each key goes through the editor's KeyPress
+    // handlers (a key they refuse is not typed), and the edit ends.
+    protected static void Type(DataGridView grid, int column, int row, string text)
+    {
+        grid.CurrentCell = grid[column, row];
+        grid.BeginEdit(true);
+        Control editor = grid.EditingControl;
+        editor.Text = string.Empty;
+        foreach (char key in text)
+        {
+            KeyPressEventArgs press = new KeyPressEventArgs(key);
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { press });
+            if (press.KeyChar != '\0')
+            {
+                editor.Text += press.KeyChar;
+            }
+        }
+        grid.EndEdit();
+    }
+
     public static void Pump(int milliseconds)
     {
         DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
