@@ -13,7 +13,6 @@ public sealed class LedgerPanel : UserControl
     double savedTotal = 0;
     int popupMode = 0;
     bool attachmentsLoaded = false;
-    bool editorKeyHandlerAttached = false;
     bool itemsChanged = false;
     bool reloadItems = false;
     bool notesChanged = false;
@@ -1652,9 +1651,8 @@ public sealed class LedgerPanel : UserControl
 
     private void itemsGrid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
     {
-        if (!editorKeyHandlerAttached)
-            e.Control.KeyPress += new KeyPressEventHandler(ItemsEditor_KeyPress);
-        editorKeyHandlerAttached = true;
+        e.Control.KeyPress -= new KeyPressEventHandler(ItemsEditor_KeyPress);
+        e.Control.KeyPress += new KeyPressEventHandler(ItemsEditor_KeyPress);
     }
 
     private void ItemsEditor_KeyPress(object sender, KeyPressEventArgs e)

@@ -234,6 +234,22 @@ public class PartCardTests : ProgramTest
     }
 
     [Fact]
+    public void SavesATypedChangeToASavedSupplierRowAndRefusesALetterInItsPrice()
+    {
+        Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS')");
+        Execute("INSERT INTO partSuppliers (psu_drawing, psu_supplier, psu_partNumber, psu_preferred, psu_price) VALUES (1002, 1, 'BS-M8', 1, 2)");
+        LedgerPanel card = OpenPartCard(form, "A-200");
+        ShowTab(card, "itemsTabPage");
+        DataGridView suppliers = Field<DataGridView>(card, "itemsGrid");
+        Type(suppliers, 6, 0, "BS-M10");
+        Field<Button>(card, "saveButton").PerformClick();
+        Type(suppliers, 10, 0, "7a.5");
+        Field<Button>(card, "saveButton").PerformClick();
+        Pump(300);
+        Assert.Equal("BS-M10|7.5", Scalar("SELECT CONCAT_WS('|', psu_partNumber, psu_price + 0) FROM partSuppliers WHERE psu_drawing=1002"));
+    }
+
+    [Fact]
     public void MarksTheManufacturerRemovesASupplierAndListsPurchaseOrders()
     {
         Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS'), (2, 'Steel Works', 'SW')");
