@@ -140,7 +140,6 @@ public sealed partial class RecordManagerControl
 	private bool editable;
 	private bool closedOrder;
 	private bool computingTotals;
-	private bool keyFilterAttached;
 	private bool settingLine;
 	private int customerId;
 	private List<int> customerIds = new List<int>();
@@ -1080,11 +1079,8 @@ public sealed partial class RecordManagerControl
 
 	private void MainGrid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
 	{
-		if (!keyFilterAttached)
-		{
-			e.Control.KeyPress += new KeyPressEventHandler(LineEditor_KeyPress);
-			keyFilterAttached = true;
-		}
+		e.Control.KeyPress -= new KeyPressEventHandler(LineEditor_KeyPress);
+		e.Control.KeyPress += new KeyPressEventHandler(LineEditor_KeyPress);
 	}
 
 	// Quantities and prices take digits and one decimal separator (a copied delivery note a minus as well).

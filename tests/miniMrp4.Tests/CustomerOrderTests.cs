@@ -248,6 +248,19 @@ public class CustomerOrderTests : ProgramTest
     }
 
     [Fact]
+    public void RefusesLettersInALinesQuantityAndPriceInEveryEdit()
+    {
+        Navigate(form, "New order");
+        Pump(300);
+        RecordManagerControl editor = Editor(form);
+        SearchLine(editor, 0, "A-2");
+        DataGridView lines = Grid(editor);
+        Type(lines, 5, 0, "4x0");
+        Type(lines, 6, 0, "2y5");
+        Assert.Equal("40|25.00", string.Join("|", lines[5, 0].Value, lines[6, 0].Value));
+    }
+
+    [Fact]
     public void SavesAChangedOrderRefreshesItsListRowAndAsksBeforeClosingUnsaved()
     {
         RecordGridControl page = OpenList("Open orders");
