@@ -118,6 +118,18 @@ public class BillOfMaterialsTests : ProgramTest
         Assert.Equal("3|2|3", Scalar("SELECT CONCAT_WS('|', job_status, job_produced, (SELECT itm_quantityOnProperStock FROM subParts WHERE itm_drawing=1003 AND itm_master=1)) FROM jobs"));
     }
 
+    [Fact]
+    public void ReservesAndIssuesAComponentWithAttachmentsInFull()
+    {
+        Execute("UPDATE subParts SET itm_attachmentUrl='1,sheet.pdf,/tmp/sheet.pdf' WHERE itm_drawing=1004");
+        Execute("INSERT INTO usersettings (name, value, extra) VALUES ('BOMListColumns', 'YYYYYNNNNNNNYNYNN', 'NYYYYNNNNNNNYNNNN')");
+        OrderGridControl bom = StartProductionOrder("B-300", "2");
+        Assert.IsType<Bitmap>(Grid(bom)[10, 1].Value);
+        Step(bom, "radioButton1");
+        Step(OpenProductionOrder(1003), "radioButton3");
+        Assert.Equal("2|44|-6", Scalar("SELECT CONCAT_WS('|', job_status, (SELECT itm_quantityOnProperStock FROM subParts WHERE itm_drawing=1004 AND itm_master=1), (SELECT itm_remaining FROM subPartsHistory WHERE itm_id=1004)) FROM jobs"));
+    }
+
     private static string Visible(DataGridView grid)
     {
         string text = string.Empty;
