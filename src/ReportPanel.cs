@@ -603,9 +603,9 @@ public sealed class ReportPanel : UserControl {
 
         group = string.Concat(r[TextLookup.dbz(-690250954)], TextLookup.dbz(-690231713));
         if (group != lastGroup) {
+          gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
           gv[17, groupRow].Value = subTotal;
 
-          gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
           gv[0, rrows].Value = TextLookup.dbz(-690257168);
           gv.Rows[rrows].DefaultCellStyle.BackColor = Color.Beige;
           gv[2, rrows].Value = group;

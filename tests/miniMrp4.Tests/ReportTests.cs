@@ -145,6 +145,7 @@ public class ReportTests : ProgramTest
         Link(page, "lnkRemainingByDate");
         Assert.Equal("-|FG |||50\n|A-300 [B]|1|50|50\n-|Hardware |||12\n|P-100 [A]|2|2|4\n|P-200|4|2|8\n-|Sheet |||0\n|S-400|-2|8|-16", Rows(page, 0, 2, 10, 16, 17));
         Assert.Equal("*", Grid(page)[18, 4].Value);
+        Assert.Null(Grid(page)[18, 0].Value);
         Assert.Equal("Number of rows: 7\r\nTotal value: 62\r\nNote: 1 items with negative stock left out.\r\n* Converted from a foreign currency.", Summary(page));
 
         CellClick(page, 0, 2);
