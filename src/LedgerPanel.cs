@@ -1244,6 +1244,7 @@ public sealed class LedgerPanel : UserControl
         while (reader.Read())
         {
             itemsGrid.Rows.Add();
+            itemsGrid[2, r] = new DataGridViewButtonCell();
             itemsGrid[0, r].Value = string.Concat(reader[TextLookup.Get(-690252057)]);
             itemId = (int)AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690252945)]));
             itemsGrid[1, r].Value = string.Concat(itemId);
@@ -1252,7 +1253,6 @@ public sealed class LedgerPanel : UserControl
                 itemsGrid[5, r].Value = TextLookup.Get(-690265267);
                 hasPrimary = true;
             }
-            itemsGrid[2, r] = new DataGridViewButtonCell();
             itemsGrid[2, r].Value = TextLookup.Get(-690253701);
             itemsGrid[3, r].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
             itemsGrid[4, r].Value = string.Concat(reader[TextLookup.Get(-690246922)]);

@@ -250,6 +250,18 @@ public class PartCardTests : ProgramTest
     }
 
     [Fact]
+    public void ShowsTheManufacturersMarkOnItsSavedSupplierRow()
+    {
+        Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS'), (2, 'Steel Works', 'SW')");
+        Execute("INSERT INTO partSuppliers (psu_drawing, psu_supplier, psu_partNumber, psu_preferred) VALUES (1002, 1, 'BS-M8', 1), (1002, 2, 'SW-8', 0)");
+        Execute("UPDATE drawings SET drw_primarySupplier='2,SW,SW-8' WHERE drw_id=1002");
+        LedgerPanel card = OpenPartCard(form, "A-200");
+        ShowTab(card, "itemsTabPage");
+        DataGridView suppliers = Field<DataGridView>(card, "itemsGrid");
+        Assert.Equal("BS-M8:|SW-8:(M)", suppliers[6, 0].Value + ":" + suppliers[5, 0].Value + "|" + suppliers[6, 1].Value + ":" + suppliers[5, 1].Value);
+    }
+
+    [Fact]
     public void MarksTheManufacturerRemovesASupplierAndListsPurchaseOrders()
     {
         Execute("INSERT INTO supplierAddress (id, name, code) VALUES (1, 'Bolt Supplies', 'BS'), (2, 'Steel Works', 'SW')");
