@@ -223,6 +223,7 @@ public sealed partial class RecordGridPanel : UserControl {
             if (viewMode == 1) {
                 //Refresh rows with rows beneath
                 if (hasDifferences) {
+                    grid.Rows[row].Cells.RemoveAt(13);
                     grid.Rows[row].Cells[13] = new DataGridViewButtonCell();
                     grid[13, row].Value = "+";
                     grid.Columns[13].Visible = true;
@@ -636,6 +637,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[30, row].Value = reader["openQtyRetractedIssue"].ToString();
             grid[31, row].Value = AppData.dgb(reader["notStarted"].ToString());
             if (hasDifferences) {
+                grid.Rows[row].Cells.RemoveAt(13);
                 grid.Rows[row].Cells[13] = new DataGridViewButtonCell();
                 grid[13, row].Value = "+";
                 anyDifferences = true;

@@ -110,6 +110,7 @@ public class PartsListTests : ProgramTest
         RecordGridPanel page = Open("Parts (planning)");
         int row = Row(page, "A-100");
         Assert.Equal("+", Grid(page)[13, row].Value);
+        Assert.Equal(8.0, Grid(page)[16, row].Value);
         Assert.True(Grid(page).Columns[13].Visible);
         CellClick(page, "GridCellClick", 13, row);
         Assert.Equal(4, Grid(page).RowCount);
