@@ -13,7 +13,6 @@ public sealed class LedgerPanel : UserControl
     double savedTotal = 0;
     int popupMode = 0;
     bool attachmentsLoaded = false;
-    bool editorKeyHandlerAttached = false;
     bool itemsChanged = false;
     bool reloadItems = false;
     bool notesChanged = false;
@@ -1245,6 +1244,7 @@ public sealed class LedgerPanel : UserControl
         while (reader.Read())
         {
             itemsGrid.Rows.Add();
+            itemsGrid[2, r] = new DataGridViewButtonCell();
             itemsGrid[0, r].Value = string.Concat(reader[TextLookup.Get(-690252057)]);
             itemId = (int)AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690252945)]));
             itemsGrid[1, r].Value = string.Concat(itemId);
@@ -1253,7 +1253,6 @@ public sealed class LedgerPanel : UserControl
                 itemsGrid[5, r].Value = TextLookup.Get(-690265267);
                 hasPrimary = true;
             }
-            itemsGrid[2, r] = new DataGridViewButtonCell();
             itemsGrid[2, r].Value = TextLookup.Get(-690253701);
             itemsGrid[3, r].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
             itemsGrid[4, r].Value = string.Concat(reader[TextLookup.Get(-690246922)]);
@@ -1652,9 +1651,8 @@ public sealed class LedgerPanel : UserControl
 
     private void itemsGrid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
     {
-        if (!editorKeyHandlerAttached)
-            e.Control.KeyPress += new KeyPressEventHandler(ItemsEditor_KeyPress);
-        editorKeyHandlerAttached = true;
+        e.Control.KeyPress -= new KeyPressEventHandler(ItemsEditor_KeyPress);
+        e.Control.KeyPress += new KeyPressEventHandler(ItemsEditor_KeyPress);
     }
 
     private void ItemsEditor_KeyPress(object sender, KeyPressEventArgs e)

@@ -14,7 +14,6 @@ public sealed partial class RecordGridPanel : UserControl {
     private int expandedCount;
     private int orderLineMaster;
     private bool cellEdited;
-    private bool keyHandlerAttached;
     private int sortColumn;
     private bool hasSearchText;
     private bool isProductionMode;
@@ -224,6 +223,7 @@ public sealed partial class RecordGridPanel : UserControl {
             if (viewMode == 1) {
                 //Refresh rows with rows beneath
                 if (hasDifferences) {
+                    grid.Rows[row].Cells.RemoveAt(13);
                     grid.Rows[row].Cells[13] = new DataGridViewButtonCell();
                     grid[13, row].Value = "+";
                     grid.Columns[13].Visible = true;
@@ -637,6 +637,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[30, row].Value = reader["openQtyRetractedIssue"].ToString();
             grid[31, row].Value = AppData.dgb(reader["notStarted"].ToString());
             if (hasDifferences) {
+                grid.Rows[row].Cells.RemoveAt(13);
                 grid.Rows[row].Cells[13] = new DataGridViewButtonCell();
                 grid[13, row].Value = "+";
                 anyDifferences = true;
@@ -1251,10 +1252,8 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void GridEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
         //Catch numeric columns
-        if (!keyHandlerAttached) {
-            e.Control.KeyPress += new KeyPressEventHandler(EditingControlKeyPress);
-        }
-        keyHandlerAttached = true;
+        e.Control.KeyPress -= new KeyPressEventHandler(EditingControlKeyPress);
+        e.Control.KeyPress += new KeyPressEventHandler(EditingControlKeyPress);
     }
     private void EditingControlKeyPress(object sender, KeyPressEventArgs e) {
         //Only numbers for certain columns

@@ -110,6 +110,7 @@ public class PartsListTests : ProgramTest
         RecordGridPanel page = Open("Parts (planning)");
         int row = Row(page, "A-100");
         Assert.Equal("+", Grid(page)[13, row].Value);
+        Assert.Equal(8.0, Grid(page)[16, row].Value);
         Assert.True(Grid(page).Columns[13].Visible);
         CellClick(page, "GridCellClick", 13, row);
         Assert.Equal(4, Grid(page).RowCount);
@@ -145,6 +146,17 @@ public class PartsListTests : ProgramTest
         Assert.Equal(120.0, Grid(page)[16, row].Value);
         Assert.Equal(12.0, Grid(page)[17, row].Value);
         Assert.Equal(25.0, Grid(page)[19, row].Value);
+    }
+
+    [Fact]
+    public void SavesTwoTypedStockEditsInARowAndRefusesALetter()
+    {
+        RecordGridPanel page = Open("Parts (planning)");
+        Field<Button>(page, "lockButton").PerformClick();
+        Type(Grid(page), 16, Row(page, "A-200"), "12");
+        Assert.Equal("12", Scalar("SELECT itm_quantityOnProperStock + 0 FROM subParts WHERE itm_drawing=1002"));
+        Type(Grid(page), 16, Row(page, "A-200"), "7a.5");
+        Assert.Equal("7.5", Scalar("SELECT itm_quantityOnProperStock + 0 FROM subParts WHERE itm_drawing=1002"));
     }
 
     [Fact]
