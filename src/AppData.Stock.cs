@@ -99,13 +99,14 @@ public static partial class AppData
         DbConnection connection = CreateConnection();
         DbCommand command = CreateCommand(connection);
         connection.Open();
-        command.CommandText = "SELECT avl_drawing1, avl_qty, drw_costPrice, (SELECT COUNT(*) FROM avls AS b WHERE b.avl_gDrawing1=avl_drawing1) FROM avls JOIN drawings ON drw_id=avl_drawing1 WHERE avl_gDrawing1=" + drawingId;
+        command.CommandText = "SELECT avl_drawing1, avl_qty, drw_costPrice, (SELECT COUNT(*) FROM avls AS b WHERE b.avl_gDrawing1=avl_drawing1), COALESCE(psu_supplier, 0) FROM avls JOIN drawings ON drw_id=avl_drawing1 LEFT JOIN partSuppliers ON psu_drawing=avl_drawing1 AND psu_preferred=1 AND (drw_makeType='Buy' OR drw_makeType NOT IN ('Make', 'Sub') AND drw_make=0) WHERE avl_gDrawing1=" + drawingId;
         DbDataReader reader = command.ExecuteReader();
         while (reader.Read())
         {
             components.Add(reader.GetInt32(0));
             quantities.Add(reader.GetDouble(1));
-            costs.Add(throughBom && level < 20 && reader.GetInt64(3) > 0 ? double.NaN : reader.GetDouble(2));
+            int supplier = reader.GetInt32(4);
+            costs.Add(throughBom && level < 20 && reader.GetInt64(3) > 0 ? double.NaN : reader.GetDouble(2) / (supplier > 0 && supplier < chs.Count && chs[supplier] > 0 ? chs[supplier] : 1));
         }
         connection.Close();
         double total = 0;

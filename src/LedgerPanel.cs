@@ -910,7 +910,7 @@ public sealed class LedgerPanel : UserControl
 
             if (asNew)
             {
-                cmd.CommandText = TextLookup.Get(-690260539) + targetId + TextLookup.Get(-690242465) + iName + TextLookup.Get(-690249318) + iCode + TextLookup.Get(-690249318) + i1 + TextLookup.Get(-690249318) + iContact + TextLookup.Get(-690248029) + iPercent + TextLookup.Get(-690242465) + iTerms + TextLookup.Get(-690248029) + modeFlag + TextLookup.Get(-690225787) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259244) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690242252) + iSequence + TextLookup.Get(-690242465) + iDays + TextLookup.Get(-690249318) + AppData.EscapeText(primaryItemTextBox.Text) + TextLookup.Get(-690249318) + modeText + TextLookup.Get(-690249318) + i2 + TextLookup.Get(-690249318) + i3 + TextLookup.Get(-690249318) + i4 + TextLookup.Get(-690249318) + i5 + TextLookup.Get(-690248029) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690255593);
+                cmd.CommandText = TextLookup.Get(-690260539) + AppData.CurrentSiteId + TextLookup.Get(-690242252) + targetId + TextLookup.Get(-690242465) + iName + TextLookup.Get(-690249318) + iCode + TextLookup.Get(-690249318) + i1 + TextLookup.Get(-690249318) + iContact + TextLookup.Get(-690248029) + iPercent + TextLookup.Get(-690242465) + iTerms + TextLookup.Get(-690248029) + modeFlag + TextLookup.Get(-690225787) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259244) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690242252) + iSequence + TextLookup.Get(-690242465) + iDays + TextLookup.Get(-690249318) + AppData.EscapeText(primaryItemTextBox.Text) + TextLookup.Get(-690249318) + modeText + TextLookup.Get(-690249318) + i2 + TextLookup.Get(-690249318) + i3 + TextLookup.Get(-690249318) + i4 + TextLookup.Get(-690249318) + i5 + TextLookup.Get(-690248029) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690255593);
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = TextLookup.Get(-690259256) + targetId + TextLookup.Get(-690242252) + ownerId + TextLookup.Get(-690242465) + iAccount + TextLookup.Get(-690248029) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690275460);
@@ -1063,6 +1063,7 @@ public sealed class LedgerPanel : UserControl
             }
             conn.Close();
             ledgerGrid.Rows.Clear();
+            ledgerCursor = 999999999;
             if (ledgerGrid.ColumnCount > 0)
                 LoadLedger();
         }

@@ -44,6 +44,19 @@ public class PartCardTests : ProgramTest
     }
 
     [Fact]
+    public void KeepsTheHistoryTabFilledAfterASave()
+    {
+        LedgerPanel card = OpenPartCard(form, "A-100");
+        ShowTab(card, "ledgerTabPage");
+        Set(card, "rateTextBox", "9");
+        Field<Button>(card, "saveButton").PerformClick();
+        Set(card, "rateTextBox", "7");
+        Field<Button>(card, "saveButton").PerformClick();
+        Pump(300);
+        Assert.Equal(2, Field<DataGridView>(card, "ledgerGrid").RowCount);
+    }
+
+    [Fact]
     public void CreatesAPartThatThePartsListShowsAndRefusesADuplicate()
     {
         Navigate(form, "New part");
@@ -135,6 +148,19 @@ public class PartCardTests : ProgramTest
         Assert.Equal("EUR", Scalar("SELECT groupCode FROM supplierAddress WHERE id=2"));
         Assert.Equal("2:1|1:0", Scalar("SELECT GROUP_CONCAT(psu_supplier, ':', psu_preferred ORDER BY psu_preferred DESC SEPARATOR '|') FROM partSuppliers WHERE psu_drawing=1002"));
         Assert.Equal("3", Scalar("SELECT drw_costPrice FROM drawings WHERE drw_id=1002"));
+    }
+
+    [Fact]
+    public void CostsAnAssemblyFromItsPartsInTheirSuppliersCurrency()
+    {
+        Execute("INSERT INTO supplierAddress (id, name, code, rate) VALUES (1, 'Bolt Supplies', 'BS', 2)");
+        Execute("INSERT INTO partSuppliers (psu_drawing, psu_supplier, psu_preferred) VALUES (1002, 1, 1)");
+        Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1, avl_qty) VALUES (1001, 1002, 4)");
+        Execute("UPDATE drawings SET drw_costPrice=2.5 WHERE drw_id=1002");
+        AppData.NotifyDataChanged();
+        LedgerPanel card = OpenPartCard(form, "A-100");
+        Choose(Field<ComboBox>(card, "modeComboBox"), 1);
+        Assert.Equal("5.00", Field<TextBox>(card, "balanceTextBox").Text);
     }
 
     [Fact]

@@ -243,6 +243,24 @@ public class PartsListTests : ProgramTest
     }
 
     [Fact]
+    public void ListsAPartMadeAtTheSecondCompanyThere()
+    {
+        Execute("UPDATE sites SET name='Plant 2' WHERE site_id=2");
+        AppData.LoadCurrentCompany();
+        AppData.dgl(2);
+        Navigate(form, "New part");
+        Pump(500);
+        LedgerPanel card = Find<LedgerPanel>(form, delegate (LedgerPanel c) { return c.Visible; });
+        Field<TextBox>(card, "nameTextBox").Text = "D-500";
+        Field<TextBox>(card, "contactTextBox").Text = "Bracket";
+        Field<Button>(card, "saveButton").PerformClick();
+        Pump(300);
+        RecordGridPanel page = Open("Parts (planning)");
+        Assert.Equal(1, Grid(page).RowCount);
+        Assert.Equal("D-500", Grid(page)[5, 0].Value);
+    }
+
+    [Fact]
     public void QuantityPopupsListTheDocumentsBehindAQuantityAndOpenOne()
     {
         Execute("INSERT INTO purchaseOrders (po_id, po_number) VALUES (1, 'P1')");
