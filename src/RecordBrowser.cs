@@ -473,6 +473,9 @@ public sealed class RecordBrowser : UserControl {
 		DbConnection connection = AppData.dfy();
 		DbCommand command = AppData.dhy(connection);
 		connection.Open();
+		command.CommandText = TextLookup.dbz(-690270675) + recordId;
+		command.ExecuteNonQuery();
+		AppData.cia(recordId);
 		command.Transaction = connection.BeginTransaction();
 		try {
 			command.CommandText = TextLookup.dbz(-690271987) + recordId;

@@ -476,6 +476,15 @@ public sealed class RecordGridControl2 : UserControl
 		{
 			string number = string.Concat(reader[TextLookup.dbz(-690238469)]).Replace("'", "''");
 			reader.Close();
+			command.CommandText = "UPDATE purchaseOrders SET po_closed=1 WHERE po_number='" + number + "'";
+			command.ExecuteNonQuery();
+			command.CommandText = "SELECT po_id FROM purchaseOrders WHERE po_number='" + number + "'";
+			reader = command.ExecuteReader();
+			while (reader.Read())
+			{
+				AppData.cia(reader.GetInt32(0));
+			}
+			reader.Close();
 			command.CommandText = TextLookup.dbz(-690310492) + number + TextLookup.dbz(-690241974);
 			command.ExecuteNonQuery();
 			command.CommandText = TextLookup.dbz(-690310412) + number + TextLookup.dbz(-690241974);

@@ -317,6 +317,7 @@ public sealed class RecordsView : UserControl
 		AppData.SetWaitCursor(true);
 		itemIds.Clear();
 		itemStocks.Clear();
+		flaggedItems.Clear();
 		grid.Rows.Clear();
 		grid.ColumnCount = 18;
 		grid.Columns[0].Visible = false;

@@ -164,6 +164,7 @@ public class PurchaseDocumentListTests : PurchaseDocumentTest
         Assert.Equal("2,4,5", Scalar("SELECT GROUP_CONCAT(po_id ORDER BY po_id) FROM purchaseOrders"));
         Assert.Equal("2,4,5", Scalar("SELECT GROUP_CONCAT(DISTINCT pul_orderId ORDER BY pul_orderId) FROM purchaseOrderLines"));
         Assert.Equal(0, grid.RowCount);
+        Assert.Equal("0|0", Scalar("SELECT GROUP_CONCAT(itm_quantityCovered ORDER BY itm_drawing SEPARATOR '|') FROM subParts WHERE itm_drawing IN (1002, 1003) AND itm_master=1"));
     }
 
     [Fact]
@@ -309,6 +310,7 @@ public class DocumentsBrowserTests : PurchaseDocumentTest
         Assert.Equal("0", Scalar("SELECT COUNT(*) FROM purchaseOrders WHERE po_id=2"));
         Assert.Equal("0", Scalar("SELECT COUNT(*) FROM purchaseOrderLines WHERE pul_orderId=2"));
         Assert.Equal(-1, Row(grid, 3, "00006"));
+        Assert.Equal("12", Scalar("SELECT itm_quantityCovered FROM subParts WHERE itm_drawing=1002 AND itm_master=1"));
 
         Execute("CREATE TRIGGER keepOrders BEFORE DELETE ON purchaseOrders FOR EACH ROW SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT='locked'");
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))

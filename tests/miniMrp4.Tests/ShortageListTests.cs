@@ -130,6 +130,17 @@ public class ShortageListTests : ProgramTest
     }
 
     [Fact]
+    public void AClearedMarkStaysClearedAfterASaveAndGo()
+    {
+        Execute("UPDATE subParts SET itm_mark=1 WHERE itm_drawing=1002 AND itm_master=1");
+        RecordsView view = Open();
+        Call(view, "Grid_CellClick", null, new DataGridViewCellEventArgs(13, 3));
+        Field<Button>(view, "saveButton").PerformClick();
+        Field<Button>(view, "refreshButton").PerformClick();
+        Assert.Equal("N", Grid(view)[14, 3].Value);
+    }
+
+    [Fact]
     public void PrintsAndExportsTheListAndAnEmptyListGivesItsMessage()
     {
         RecordsView view = Open();
