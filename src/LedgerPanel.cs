@@ -1763,6 +1763,7 @@ public sealed class LedgerPanel : UserControl
             cmd.Transaction.Rollback();
             isc = false;
         }
+        AppData.RecalculateItem(conn, recordId);
         conn.Close();
         if (!isc)
         {

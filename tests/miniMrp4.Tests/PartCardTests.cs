@@ -190,6 +190,7 @@ public class PartCardTests : ProgramTest
         Field<Button>(card, "stampOkButton").PerformClick();
         Pump(500);
         Assert.Equal("W-9|1002|6|0", Scalar("SELECT CONCAT_WS('|', job_label, job_drawing, job_qty, job_status) FROM jobs"));
+        Assert.Equal("6", Scalar("SELECT itm_quantityCovered FROM subParts WHERE itm_drawing=1002 AND itm_master=1"));
         Assert.NotNull(Find<OrderGridControl>(card, delegate (OrderGridControl o) { return true; }));
     }
 
