@@ -723,6 +723,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		referencePanel.Name = TextLookup.dbz(-690234653);
 		referencePanel.Size = new System.Drawing.Size(166, 41);
 		referencePanel.TabIndex = 85;
+		referencePanel.Visible = false;
 		referenceCodeTextBox.BackColor = System.Drawing.Color.White;
 		referenceCodeTextBox.Location = new System.Drawing.Point(3, 14);
 		referenceCodeTextBox.Name = TextLookup.dbz(-690234670);
