@@ -154,6 +154,8 @@ public sealed partial class RecordManagerControl
 	private int despatchSeq;
 	private int copySourceId;
 	private int copySourceSeq;
+	// The site a new delivery note takes its goods from (a copy: the site of the note it copies).
+	private int despatchSite;
 	// The print: the next line to print, and the customer's name and address.
 	private int printRow;
 	private List<string> printPartner = new List<string>();
@@ -439,7 +441,8 @@ public sealed partial class RecordManagerControl
 		reader.Close();
 	}
 
-	// A delivery note: its dates, invoice and lines; a copy takes the lines of the note it copies.
+	// A delivery note: its dates, invoice and lines; a copy takes the lines of the note it copies, their
+	// quantities negated (saving it takes that note's deliveries back: "Delete" in the delivery notes' list).
 	private void LoadDespatch(DbCommand command)
 	{
 		int despatchId = subRecordId;
@@ -452,12 +455,13 @@ public sealed partial class RecordManagerControl
 		{
 			despatchId = copySourceId;
 		}
-		command.CommandText = "SELECT dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, name, code FROM despatches JOIN soheaders ON so_id=dsp_orderId LEFT JOIN customerAddress ON id=so_customer WHERE dsp_id=" + despatchId;
+		command.CommandText = "SELECT dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, name, code FROM despatches JOIN soheaders ON so_id=dsp_orderId LEFT JOIN customerAddress ON id=so_customer WHERE dsp_id=" + despatchId;
 		DbDataReader reader = command.ExecuteReader();
 		DateTime date;
 		if (reader.Read())
 		{
 			despatchSeq = AppData.ToInt(reader["dsp_seq"]);
+			despatchSite = AppData.ToInt(reader["dsp_masterCompany"]);
 			partnerCodeTextBox.Text = string.Concat(reader["code"]);
 			partnerDisplayTextBox.Text = string.Concat(reader["name"]);
 			if (!IsCopy)
@@ -485,7 +489,7 @@ public sealed partial class RecordManagerControl
 		reader = command.ExecuteReader();
 		while (reader.Read())
 		{
-			int row = AddLine(AppData.ToInt(reader["soi_id"]), AppData.ToInt(reader["soi_drawing"]), string.Concat(reader["drw_number"]), string.Concat(reader["drw_name"]), AppData.ToNumber(string.Concat(reader["dsl_qty"])), AppData.ToNumber(string.Concat(reader["soi_price"])), reader["soi_dueDate"]);
+			int row = AddLine(AppData.ToInt(reader["soi_id"]), AppData.ToInt(reader["soi_drawing"]), string.Concat(reader["drw_number"]), string.Concat(reader["drw_name"]), (IsCopy ? -1 : 1) * AppData.ToNumber(string.Concat(reader["dsl_qty"])), AppData.ToNumber(string.Concat(reader["soi_price"])), reader["soi_dueDate"]);
 			mainGrid[9, row].Value = AppData.FormatValue(AppData.ToNumber(string.Concat(reader["soi_qty"])), AppData.QuantityFormat);
 		}
 		reader.Close();
@@ -1606,7 +1610,7 @@ public sealed partial class RecordManagerControl
 	}
 
 	// A delivery note keeps its lines; its dates, invoice and notes change. A copy is saved as the order's next
-	// delivery note: its lines deliver their quantities of the order's lines.
+	// delivery note: its lines deliver their quantities of the order's lines, out of the site's stock.
 	private bool SaveDespatch()
 	{
 		List<int> items = new List<int>();
@@ -1634,7 +1638,7 @@ public sealed partial class RecordManagerControl
 			command.Transaction = connection.BeginTransaction();
 			if (IsCopy)
 			{
-				command.CommandText = "INSERT INTO despatches (dsp_orderId, dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, dsp_sourceSeq) SELECT " + recordId + ", COALESCE(MAX(dsp_seq),0)+1, " + AppData.ToSqlDate(headerDatePicker.Value.Date) + ", " + invoiceId + ", " + invoiceDate + ", " + AppData.CurrentSiteId + ", " + copySourceSeq + " FROM despatches WHERE dsp_orderId=" + recordId;
+				command.CommandText = "INSERT INTO despatches (dsp_orderId, dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, dsp_sourceSeq) SELECT " + recordId + ", COALESCE(MAX(dsp_seq),0)+1, " + AppData.ToSqlDate(headerDatePicker.Value.Date) + ", " + invoiceId + ", " + invoiceDate + ", " + despatchSite + ", " + copySourceSeq + " FROM despatches WHERE dsp_orderId=" + recordId;
 				command.ExecuteNonQuery();
 				command.CommandText = TextLookup.Get(-690249328);
 				id = AppData.ToInt(command.ExecuteScalar());
@@ -1649,6 +1653,14 @@ public sealed partial class RecordManagerControl
 					command.ExecuteNonQuery();
 					command.CommandText = "UPDATE soitems SET soi_delivered=soi_delivered+" + quantity + " WHERE soi_id=" + mainGrid[0, row].Value;
 					command.ExecuteNonQuery();
+					command.CommandText = "CALL addStockHistory(" + ItemOf(row) + ", NOW(), 'Delivery', -1, (SELECT CONCAT(LPAD(dsp_orderId, 4, '0'), '-', LPAD(dsp_seq, 3, '0')) FROM despatches WHERE dsp_id=" + id + "), " + quantity + ", 'Delivery of order " + OrderNumber() + "', 0, COALESCE((SELECT SUM(itm_quantityOnProperStock) FROM subParts WHERE itm_drawing=" + ItemOf(row) + " AND itm_master=" + despatchSite + "), 0), " + despatchSite + ")";
+					command.ExecuteNonQuery();
+					command.CommandText = "UPDATE subParts SET itm_quantityOnProperStock=itm_quantityOnProperStock-(" + quantity + ") WHERE itm_drawing=" + ItemOf(row) + " AND itm_master=" + despatchSite;
+					if (command.ExecuteNonQuery() < 1)
+					{
+						command.CommandText = "INSERT INTO subParts (itm_drawing, itm_master, itm_quantityOnProperStock) VALUES (" + ItemOf(row) + ", " + despatchSite + ", -(" + quantity + "))";
+						command.ExecuteNonQuery();
+					}
 					items.Add(ItemOf(row));
 				}
 			}

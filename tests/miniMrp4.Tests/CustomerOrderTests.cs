@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 
 // The customer orders (RecordGridControl: open, closed and delivery notes) and the order editor
-// (RecordManagerControl): list, open, create and edit, copy a delivery note, close and delete, print and
+// (RecordManagerControl): list, open, create and edit, delete a delivery note, close and delete, print and
 // export, the linked production orders, attachments and column widths.
 public class CustomerOrderTests : ProgramTest
 {
@@ -293,8 +293,10 @@ public class CustomerOrderTests : ProgramTest
         Assert.True(Field<Button>(editor, "deleteButton").Enabled);
     }
 
+    // "Delete" of a delivery note opens it as a copy with its quantities negated: saved, it takes the note's
+    // deliveries back (the delivered quantities and the stock); the note it refers to can't be deleted again.
     [Fact]
-    public void CopiesADeliveryNoteIntoANewOneOnceOnly()
+    public void DeletesADeliveryNoteByACopyThatTakesItsDeliveriesBackOnceOnly()
     {
         RecordGridControl page = OpenList("Order records");
         DataGridView grid = Grid(page);
@@ -304,13 +306,13 @@ public class CustomerOrderTests : ProgramTest
         Assert.Equal("0001-001", editor.SourceCode);
         Assert.Equal("New delivery note of order 0001 (copy of 0001-001)", Text(editor, "titleLabel"));
         DataGridView lines = Grid(editor);
-        Assert.Equal("A-100|1|2", string.Join("|", lines[3, 0].Value, lines[5, 0].Value, lines[9, 0].Value));
+        Assert.Equal("A-100|-1|2", string.Join("|", lines[3, 0].Value, lines[5, 0].Value, lines[9, 0].Value));
         Assert.True(Field<Button>(editor, "deleteButton").Enabled);
         Field<TextBox>(editor, "partnerTextBox").Text = "12";
         Save(editor);
         Assert.Equal("2|2|1|12", Scalar("SELECT CONCAT_WS('|', dsp_id, dsp_seq, dsp_sourceSeq, dsp_invoiceId) FROM despatches WHERE dsp_id=2"));
-        Assert.Equal("1001:1", Scalar("SELECT GROUP_CONCAT(soi_drawing, ':', dsl_qty) FROM despatchLines JOIN soitems ON soi_id=dsl_orderItem WHERE dsl_despatchId=2"));
-        Assert.Equal("2", Scalar("SELECT soi_delivered FROM soitems WHERE soi_id=1"));
+        Assert.Equal("1001:-1", Scalar("SELECT GROUP_CONCAT(soi_drawing, ':', dsl_qty) FROM despatchLines JOIN soitems ON soi_id=dsl_orderItem WHERE dsl_despatchId=2"));
+        Assert.Equal("0|6|1", Scalar("SELECT CONCAT_WS('|', soi_delivered, (SELECT itm_quantityOnProperStock FROM subParts WHERE itm_drawing=1001 AND itm_master=1), (SELECT SUM(itm_remaining) FROM subPartsHistory WHERE itm_id=1001)) FROM soitems WHERE soi_id=1"));
         Assert.Equal("Delivery note 0001-002", Text(editor, "titleLabel"));
         Close(editor);
         Assert.Equal(2, grid.RowCount);
