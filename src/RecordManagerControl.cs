@@ -334,6 +334,7 @@ public sealed partial class RecordManagerControl
 		loading = false;
 		deleteButton.Enabled = IsCopy && editable;
 		deleteMenuItem.Enabled = deleteButton.Enabled;
+		exportButton.Enabled = editable && mode != 5 && recordId > 0;
 		if (!found)
 		{
 			MessageBox.Show(TextLookup.GetText(-690250909) + recordId.ToString().PadLeft(4, '0') + " was not found.");
@@ -618,6 +619,7 @@ public sealed partial class RecordManagerControl
 		{
 			deleteButton.Enabled = true;
 			deleteMenuItem.Enabled = true;
+			exportButton.Enabled = false;
 		}
 	}
 
@@ -1822,24 +1824,67 @@ public sealed partial class RecordManagerControl
 		}
 	}
 
-	// Not reached by the order's jobs: their controls stay disabled or hidden (creating a delivery note with the
-	// stock location it is taken from, the salesperson panel, the invoice's own card).
+	// "Create delivery note" (a saved order): asks for the stock location its goods leave from; an order with
+	// nothing left to deliver is refused.
 	private void ExportButton_Click(object sender, EventArgs e)
 	{
-		throw new NotImplementedException();
-	}
-
-	private void ConfirmOkButton_Click(object sender, EventArgs e)
-	{
-		throw new NotImplementedException();
-	}
-
-	private void SelectorOkButton_Click(object sender, EventArgs e)
-	{
-		throw new NotImplementedException();
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
+		connection.Open();
+		command.CommandText = "SELECT COUNT(*) FROM soitems WHERE soi_qty>soi_delivered AND soi_orderId=" + recordId;
+		int undelivered = AppData.ToInt(command.ExecuteScalar());
+		connection.Close();
+		if (undelivered == 0)
+		{
+			MessageBox.Show("Everything on this order has been delivered: there is nothing left for a delivery note.");
+			return;
+		}
+		selectorDropdown.dda();
+		for (int index = 0; index < AppData.SiteIds.Count; index++)
+		{
+			selectorDropdown.dp(AppData.SiteNames[index], AppData.SiteIds[index]);
+		}
+		selectorDropdown.dp(AppData.SiteIds.IndexOf(AppData.CurrentSiteId));
+		selectorDropdown.Enabled = true;
+		SelectorDropdown_Selected(sender, e);
+		selectorPanel.Visible = true;
+		selectorPanel.BringToFront();
 	}
 
 	private void SelectorDropdown_Selected(object sender, EventArgs e)
+	{
+		selectorOkButton.Enabled = selectorDropdown.dq() > 0;
+	}
+
+	// Writes the order's next delivery note as a copy is saved: the lines' undelivered quantities, out of the
+	// chosen site's stock; the editor then shows the note.
+	private void SelectorOkButton_Click(object sender, EventArgs e)
+	{
+		selectorPanel.Visible = false;
+		loading = true;
+		despatchSite = selectorDropdown.dq();
+		mode = 5;
+		IsCopy = true;
+		copySourceSeq = 0;
+		notesTextBox.Text = string.Empty;
+		SetUpGrid();
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
+		connection.Open();
+		command.CommandText = "SELECT soi_id, soi_drawing, drw_number, drw_name, soi_qty-soi_delivered AS quantity, soi_price, soi_dueDate FROM soitems JOIN drawings ON drw_id=soi_drawing WHERE soi_qty>soi_delivered AND soi_orderId=" + recordId + " ORDER BY soi_id";
+		DbDataReader reader = command.ExecuteReader();
+		while (reader.Read())
+		{
+			AddLine(AppData.ToInt(reader["soi_id"]), AppData.ToInt(reader["soi_drawing"]), string.Concat(reader["drw_number"]), string.Concat(reader["drw_name"]), AppData.ToNumber(string.Concat(reader["quantity"])), AppData.ToNumber(string.Concat(reader["soi_price"])), reader["soi_dueDate"]);
+		}
+		connection.Close();
+		loading = false;
+		SaveDespatch();
+	}
+
+	// Not reached by the order's jobs: their controls stay disabled or hidden (the salesperson panel, the
+	// invoice's own card).
+	private void ConfirmOkButton_Click(object sender, EventArgs e)
 	{
 		throw new NotImplementedException();
 	}

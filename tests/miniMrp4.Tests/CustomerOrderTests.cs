@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using Xunit;
 
 // The customer orders (RecordGridControl: open, closed and delivery notes) and the order editor
-// (RecordManagerControl): list, open, create and edit, delete a delivery note, close and delete, print and
-// export, the linked production orders, attachments and column widths.
+// (RecordManagerControl): list, open, create and edit, create and delete delivery notes, close and delete, print
+// and export, the linked production orders, attachments and column widths.
 public class CustomerOrderTests : ProgramTest
 {
     private readonly MainForm form = StartMainForm();
@@ -291,6 +291,53 @@ public class CustomerOrderTests : ProgramTest
         Assert.Equal("0|0", Scalar("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM soheaders WHERE so_id>3), (SELECT COUNT(*) FROM notes))"));
         Assert.Equal("New order", Text(editor, "titleLabel"));
         Assert.True(Field<Button>(editor, "deleteButton").Enabled);
+    }
+
+    // "Create delivery note" in the order editor, the current site chosen as the stock location.
+    private static void CreateDeliveryNote(RecordManagerControl editor)
+    {
+        Field<Button>(editor, "exportButton").PerformClick();
+        Assert.True(Field<Panel>(editor, "selectorPanel").Visible);
+        Choose(Field<ComboBox>(Field<DropdownSelectorControl>(editor, "selectorDropdown"), "list"), 0);
+        Field<Button>(editor, "selectorOkButton").PerformClick();
+        Pump(300);
+    }
+
+    // The next delivery note delivers what the order's lines still lack, out of the site's stock; a second one
+    // only the rest; an order with nothing left to deliver is refused.
+    [Fact]
+    public void CreatesTheOrdersNextDeliveryNoteFromTheEditorWithWhatIsUndelivered()
+    {
+        RecordGridControl page = OpenList("Open orders");
+        RowMenu(page, 0, "menuOpen");
+        RecordManagerControl editor = Editor(page);
+        SearchLine(editor, 2, "B-300");
+        Grid(editor)[5, 2].Value = "3";
+        Save(editor);
+        CreateDeliveryNote(editor);
+        Assert.Equal("Delivery note 0001-002", Text(editor, "titleLabel"));
+        Assert.Equal("A-100|1|2", string.Join("|", Grid(editor)[3, 0].Value, Grid(editor)[5, 0].Value, Grid(editor)[9, 0].Value));
+        string notes = "SELECT GROUP_CONCAT(dsl_despatchId, ':', soi_drawing, ':', dsl_qty ORDER BY dsl_id SEPARATOR '|') FROM despatchLines JOIN soitems ON soi_id=dsl_orderItem WHERE dsl_despatchId>1";
+        string figures = "SELECT GROUP_CONCAT(soi_delivered, ':', itm_quantityOnProperStock ORDER BY soi_id SEPARATOR '|') FROM soitems JOIN subParts ON itm_drawing=soi_drawing AND itm_master=1 WHERE soi_orderId=1";
+        Assert.Equal("2:1001:1|2:1002:10|2:1003:3", Scalar(notes));
+        Assert.Equal("2:4|10:90|3:7", Scalar(figures));
+        Close(editor);
+
+        RowMenu(page, 0, "menuOpen");
+        editor = Editor(page);
+        Grid(editor)[5, 2].Value = "5";
+        Save(editor);
+        CreateDeliveryNote(editor);
+        Assert.Equal("2:1001:1|2:1002:10|2:1003:3|3:1003:2", Scalar(notes));
+        Assert.Equal("2:4|10:90|5:5", Scalar(figures));
+        Close(editor);
+
+        RowMenu(page, 0, "menuOpen");
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            Field<Button>(Editor(page), "exportButton").PerformClick();
+            Assert.Equal(new[] { "Everything on this order has been delivered: there is nothing left for a delivery note." }, dialogs.Texts);
+        }
     }
 
     // "Delete" of a delivery note opens it as a copy with its quantities negated: saved, it takes the note's
