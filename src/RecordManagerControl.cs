@@ -153,6 +153,8 @@ public sealed partial class RecordManagerControl
 	private int despatchSeq;
 	private int copySourceId;
 	private int copySourceSeq;
+	// The site a new delivery note takes its goods from (a copy: the site of the note it copies).
+	private int despatchSite;
 	// The print: the next line to print, and the customer's name and address.
 	private int printRow;
 	private List<string> printPartner = new List<string>();
@@ -331,6 +333,7 @@ public sealed partial class RecordManagerControl
 		loading = false;
 		deleteButton.Enabled = IsCopy && editable;
 		deleteMenuItem.Enabled = deleteButton.Enabled;
+		exportButton.Enabled = editable && mode != 5 && recordId > 0;
 		if (!found)
 		{
 			MessageBox.Show(TextLookup.GetText(-690250909) + recordId.ToString().PadLeft(4, '0') + " was not found.");
@@ -438,7 +441,8 @@ public sealed partial class RecordManagerControl
 		reader.Close();
 	}
 
-	// A delivery note: its dates, invoice and lines; a copy takes the lines of the note it copies.
+	// A delivery note: its dates, invoice and lines; a copy takes the lines of the note it copies, their
+	// quantities negated (saving it takes that note's deliveries back: "Delete" in the delivery notes' list).
 	private void LoadDespatch(DbCommand command)
 	{
 		int despatchId = subRecordId;
@@ -451,12 +455,13 @@ public sealed partial class RecordManagerControl
 		{
 			despatchId = copySourceId;
 		}
-		command.CommandText = "SELECT dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, name, code FROM despatches JOIN soheaders ON so_id=dsp_orderId LEFT JOIN customerAddress ON id=so_customer WHERE dsp_id=" + despatchId;
+		command.CommandText = "SELECT dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, name, code FROM despatches JOIN soheaders ON so_id=dsp_orderId LEFT JOIN customerAddress ON id=so_customer WHERE dsp_id=" + despatchId;
 		DbDataReader reader = command.ExecuteReader();
 		DateTime date;
 		if (reader.Read())
 		{
 			despatchSeq = AppData.ToInt(reader["dsp_seq"]);
+			despatchSite = AppData.ToInt(reader["dsp_masterCompany"]);
 			partnerCodeTextBox.Text = string.Concat(reader["code"]);
 			partnerDisplayTextBox.Text = string.Concat(reader["name"]);
 			if (!IsCopy)
@@ -484,7 +489,7 @@ public sealed partial class RecordManagerControl
 		reader = command.ExecuteReader();
 		while (reader.Read())
 		{
-			int row = AddLine(AppData.ToInt(reader["soi_id"]), AppData.ToInt(reader["soi_drawing"]), string.Concat(reader["drw_number"]), string.Concat(reader["drw_name"]), AppData.ToNumber(string.Concat(reader["dsl_qty"])), AppData.ToNumber(string.Concat(reader["soi_price"])), reader["soi_dueDate"]);
+			int row = AddLine(AppData.ToInt(reader["soi_id"]), AppData.ToInt(reader["soi_drawing"]), string.Concat(reader["drw_number"]), string.Concat(reader["drw_name"]), (IsCopy ? -1 : 1) * AppData.ToNumber(string.Concat(reader["dsl_qty"])), AppData.ToNumber(string.Concat(reader["soi_price"])), reader["soi_dueDate"]);
 			mainGrid[9, row].Value = AppData.FormatValue(AppData.ToNumber(string.Concat(reader["soi_qty"])), AppData.QuantityFormat);
 		}
 		reader.Close();
@@ -613,6 +618,7 @@ public sealed partial class RecordManagerControl
 		{
 			deleteButton.Enabled = true;
 			deleteMenuItem.Enabled = true;
+			exportButton.Enabled = false;
 		}
 	}
 
@@ -1602,7 +1608,7 @@ public sealed partial class RecordManagerControl
 	}
 
 	// A delivery note keeps its lines; its dates, invoice and notes change. A copy is saved as the order's next
-	// delivery note: its lines deliver their quantities of the order's lines.
+	// delivery note: its lines deliver their quantities of the order's lines, out of the site's stock.
 	private bool SaveDespatch()
 	{
 		List<int> items = new List<int>();
@@ -1630,7 +1636,7 @@ public sealed partial class RecordManagerControl
 			command.Transaction = connection.BeginTransaction();
 			if (IsCopy)
 			{
-				command.CommandText = "INSERT INTO despatches (dsp_orderId, dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, dsp_sourceSeq) SELECT " + recordId + ", COALESCE(MAX(dsp_seq),0)+1, " + AppData.ToSqlDate(headerDatePicker.Value.Date) + ", " + invoiceId + ", " + invoiceDate + ", " + AppData.CurrentSiteId + ", " + copySourceSeq + " FROM despatches WHERE dsp_orderId=" + recordId;
+				command.CommandText = "INSERT INTO despatches (dsp_orderId, dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, dsp_sourceSeq) SELECT " + recordId + ", COALESCE(MAX(dsp_seq),0)+1, " + AppData.ToSqlDate(headerDatePicker.Value.Date) + ", " + invoiceId + ", " + invoiceDate + ", " + despatchSite + ", " + copySourceSeq + " FROM despatches WHERE dsp_orderId=" + recordId;
 				command.ExecuteNonQuery();
 				command.CommandText = TextLookup.Get(-690249328);
 				id = AppData.ToInt(command.ExecuteScalar());
@@ -1645,6 +1651,14 @@ public sealed partial class RecordManagerControl
 					command.ExecuteNonQuery();
 					command.CommandText = "UPDATE soitems SET soi_delivered=soi_delivered+" + quantity + " WHERE soi_id=" + mainGrid[0, row].Value;
 					command.ExecuteNonQuery();
+					command.CommandText = "CALL addStockHistory(" + ItemOf(row) + ", NOW(), 'Delivery', -1, (SELECT CONCAT(LPAD(dsp_orderId, 4, '0'), '-', LPAD(dsp_seq, 3, '0')) FROM despatches WHERE dsp_id=" + id + "), " + quantity + ", 'Delivery of order " + OrderNumber() + "', 0, COALESCE((SELECT SUM(itm_quantityOnProperStock) FROM subParts WHERE itm_drawing=" + ItemOf(row) + " AND itm_master=" + despatchSite + "), 0), " + despatchSite + ")";
+					command.ExecuteNonQuery();
+					command.CommandText = "UPDATE subParts SET itm_quantityOnProperStock=itm_quantityOnProperStock-(" + quantity + ") WHERE itm_drawing=" + ItemOf(row) + " AND itm_master=" + despatchSite;
+					if (command.ExecuteNonQuery() < 1)
+					{
+						command.CommandText = "INSERT INTO subParts (itm_drawing, itm_master, itm_quantityOnProperStock) VALUES (" + ItemOf(row) + ", " + despatchSite + ", -(" + quantity + "))";
+						command.ExecuteNonQuery();
+					}
 					items.Add(ItemOf(row));
 				}
 			}
@@ -1808,24 +1822,67 @@ public sealed partial class RecordManagerControl
 		}
 	}
 
-	// Not reached by the order's jobs: their controls stay disabled or hidden (creating a delivery note with the
-	// stock location it is taken from, the salesperson panel, the invoice's own card).
+	// "Create delivery note" (a saved order): asks for the stock location its goods leave from; an order with
+	// nothing left to deliver is refused.
 	private void ExportButton_Click(object sender, EventArgs e)
 	{
-		throw new NotImplementedException();
-	}
-
-	private void ConfirmOkButton_Click(object sender, EventArgs e)
-	{
-		throw new NotImplementedException();
-	}
-
-	private void SelectorOkButton_Click(object sender, EventArgs e)
-	{
-		throw new NotImplementedException();
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
+		connection.Open();
+		command.CommandText = "SELECT COUNT(*) FROM soitems WHERE soi_qty>soi_delivered AND soi_orderId=" + recordId;
+		int undelivered = AppData.ToInt(command.ExecuteScalar());
+		connection.Close();
+		if (undelivered == 0)
+		{
+			MessageBox.Show("Everything on this order has been delivered: there is nothing left for a delivery note.");
+			return;
+		}
+		selectorDropdown.dda();
+		for (int index = 0; index < AppData.SiteIds.Count; index++)
+		{
+			selectorDropdown.dp(AppData.SiteNames[index], AppData.SiteIds[index]);
+		}
+		selectorDropdown.dp(AppData.SiteIds.IndexOf(AppData.CurrentSiteId));
+		selectorDropdown.Enabled = true;
+		SelectorDropdown_Selected(sender, e);
+		selectorPanel.Visible = true;
+		selectorPanel.BringToFront();
 	}
 
 	private void SelectorDropdown_Selected(object sender, EventArgs e)
+	{
+		selectorOkButton.Enabled = selectorDropdown.dq() > 0;
+	}
+
+	// Writes the order's next delivery note as a copy is saved: the lines' undelivered quantities, out of the
+	// chosen site's stock; the editor then shows the note.
+	private void SelectorOkButton_Click(object sender, EventArgs e)
+	{
+		selectorPanel.Visible = false;
+		loading = true;
+		despatchSite = selectorDropdown.dq();
+		mode = 5;
+		IsCopy = true;
+		copySourceSeq = 0;
+		notesTextBox.Text = string.Empty;
+		SetUpGrid();
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
+		connection.Open();
+		command.CommandText = "SELECT soi_id, soi_drawing, drw_number, drw_name, soi_qty-soi_delivered AS quantity, soi_price, soi_dueDate FROM soitems JOIN drawings ON drw_id=soi_drawing WHERE soi_qty>soi_delivered AND soi_orderId=" + recordId + " ORDER BY soi_id";
+		DbDataReader reader = command.ExecuteReader();
+		while (reader.Read())
+		{
+			AddLine(AppData.ToInt(reader["soi_id"]), AppData.ToInt(reader["soi_drawing"]), string.Concat(reader["drw_number"]), string.Concat(reader["drw_name"]), AppData.ToNumber(string.Concat(reader["quantity"])), AppData.ToNumber(string.Concat(reader["soi_price"])), reader["soi_dueDate"]);
+		}
+		connection.Close();
+		loading = false;
+		SaveDespatch();
+	}
+
+	// Not reached by the order's jobs: their controls stay disabled or hidden (the salesperson panel, the
+	// invoice's own card).
+	private void ConfirmOkButton_Click(object sender, EventArgs e)
 	{
 		throw new NotImplementedException();
 	}
