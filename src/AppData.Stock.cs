@@ -19,7 +19,7 @@ public static partial class AppData
 
     // The first column of a query's rows as ids, read on the command's connection (closed again, so that the
     // command can run the statements that use them).
-    private static List<int> ReadIds(DbCommand command, string sql)
+    public static List<int> ReadIds(DbCommand command, string sql)
     {
         List<int> ids = new List<int>();
         command.CommandText = sql;

@@ -478,13 +478,10 @@ public sealed class RecordGridControl2 : UserControl
 			reader.Close();
 			command.CommandText = "UPDATE purchaseOrders SET po_closed=1 WHERE po_number='" + number + "'";
 			command.ExecuteNonQuery();
-			command.CommandText = "SELECT po_id FROM purchaseOrders WHERE po_number='" + number + "'";
-			reader = command.ExecuteReader();
-			while (reader.Read())
+			foreach (int documentId in AppData.ReadIds(command, "SELECT po_id FROM purchaseOrders WHERE po_id<>" + recordId + " AND po_number='" + number + "'"))
 			{
-				AppData.cia(reader.GetInt32(0));
+				AppData.cia(documentId);
 			}
-			reader.Close();
 			command.CommandText = TextLookup.dbz(-690310492) + number + TextLookup.dbz(-690241974);
 			command.ExecuteNonQuery();
 			command.CommandText = TextLookup.dbz(-690310412) + number + TextLookup.dbz(-690241974);
