@@ -170,6 +170,17 @@ public static partial class AppData
         SetColumnsSortable(grid, sortable);
     }
 
+    // A cell of another type was just put at the index of a filled row. Mono's setter inserts it before the
+    // row's old cell, shifting the values after it: the old cell is removed. On .NET the setter replaces the
+    // cell (and a row of a grid can't lose one), so nothing is removed there.
+    public static void RemoveShiftedCell(DataGridViewRow row, int index)
+    {
+        if (row.Cells.Count > row.DataGridView.ColumnCount)
+        {
+            row.Cells.RemoveAt(index + 1);
+        }
+    }
+
     // Prints the grid's visible columns and rows with a title and a subtitle, through the print dialog.
     public static void PrintGrid(DataGridView grid, string title, string subtitle)
     {

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 
 // Missing art: the program's images are not in the first commit. Each member gives a blank placeholder
-// of the size the code shows it at, made once.
+// of the size the code shows it at, made once; those that stand for a state (a marked row, an attachment)
+// have a plain sign drawn on them.
 public static class ImageResources
 {
     private static Dictionary<string, Bitmap> images = new Dictionary<string, Bitmap>();
@@ -14,6 +15,22 @@ public static class ImageResources
         {
             image = new Bitmap(width, height);
             images[name] = image;
+        }
+        return image;
+    }
+
+    // A placeholder that stands for a state: a blank with a sign drawn on it, so that the state can be seen.
+    private static Bitmap Drawn(string name, params Point[] sign)
+    {
+        bool made = images.ContainsKey(name);
+        Bitmap image = Blank(name, 16, 16);
+        if (!made)
+        {
+            using (Graphics graphics = Graphics.FromImage(image))
+            using (Pen pen = new Pen(Color.Black, 2))
+            {
+                graphics.DrawLines(pen, sign);
+            }
         }
         return image;
     }
@@ -131,7 +148,7 @@ public static class ImageResources
     // A part has attachments (grid cell).
     public static Bitmap cxd()
     {
-        return Blank("cxd", 16, 16);
+        return Drawn("cxd", new Point(10, 4), new Point(10, 12), new Point(7, 14), new Point(4, 12), new Point(4, 3), new Point(6, 1), new Point(8, 3), new Point(8, 10));
     }
 
     public static Bitmap saveImage()
@@ -267,7 +284,7 @@ public static class ImageResources
     // A marked row (grid cell).
     public static Bitmap CheckedImage()
     {
-        return Blank("CheckedImage", 16, 16);
+        return Drawn("CheckedImage", new Point(3, 8), new Point(6, 12), new Point(13, 3));
     }
 
     // An unmarked row (grid cell).
@@ -279,7 +296,7 @@ public static class ImageResources
     // A marked row (grid cell).
     public static Bitmap cut()
     {
-        return Blank("cut", 16, 16);
+        return Drawn("cut", new Point(3, 8), new Point(6, 12), new Point(13, 3));
     }
 
     // An unmarked row (grid cell).

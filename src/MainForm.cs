@@ -188,6 +188,7 @@ public class MainForm : Form
     private void slotsNavButton_Click(object sender, EventArgs e)
     {
         new miniMrp4.SlotEditorForm().ShowDialog();
+        AppData.LoadCurrentCompany();
         ShowCurrentCompany();
     }
 

@@ -1985,8 +1985,8 @@ public sealed class OrderGridControl : UserControl
             {
                 if (ListprintedOperation.IndexOf((int)AppData.dgb(string.Concat(dataGridView1[0, row].Value))) > -1)
                 {
-                    dataGridView1.Rows[row].Cells.RemoveAt(10);
                     dataGridView1[10, row] = new DataGridViewImageCell();
+                    AppData.RemoveShiftedCell(dataGridView1.Rows[row], 10);
                     dataGridView1[10, row].Value = ImageResources.cxd();
                 }
                 else

@@ -223,8 +223,8 @@ public sealed partial class RecordGridPanel : UserControl {
             if (viewMode == 1) {
                 //Refresh rows with rows beneath
                 if (hasDifferences) {
-                    grid.Rows[row].Cells.RemoveAt(13);
                     grid.Rows[row].Cells[13] = new DataGridViewButtonCell();
+                    AppData.RemoveShiftedCell(grid.Rows[row], 13);
                     grid[13, row].Value = "+";
                     grid.Columns[13].Visible = true;
                 }
@@ -637,8 +637,8 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[30, row].Value = reader["openQtyRetractedIssue"].ToString();
             grid[31, row].Value = AppData.dgb(reader["notStarted"].ToString());
             if (hasDifferences) {
-                grid.Rows[row].Cells.RemoveAt(13);
                 grid.Rows[row].Cells[13] = new DataGridViewButtonCell();
+                AppData.RemoveShiftedCell(grid.Rows[row], 13);
                 grid[13, row].Value = "+";
                 anyDifferences = true;
             }

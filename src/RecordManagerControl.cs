@@ -1865,6 +1865,7 @@ public sealed partial class RecordManagerControl
 		IsCopy = true;
 		copySourceSeq = 0;
 		notesTextBox.Text = string.Empty;
+		ratePercentTextBox.Text = string.Empty;
 		SetUpGrid();
 		DbConnection connection = AppData.CreateConnection();
 		DbCommand command = AppData.CreateCommand(connection);

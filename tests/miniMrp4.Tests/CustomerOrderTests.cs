@@ -329,6 +329,8 @@ public class CustomerOrderTests : ProgramTest
         Save(editor);
         CreateDeliveryNote(editor);
         Assert.Equal("Delivery note 0001-002", Text(editor, "titleLabel"));
+        // A delivery note has no VAT, as the order records open it: not the order's 24 %.
+        Assert.Equal(Text(editor, "summaryTextBox"), Text(editor, "grandTotalTextBox"));
         Assert.Equal("A-100|1|2", string.Join("|", Grid(editor)[3, 0].Value, Grid(editor)[5, 0].Value, Grid(editor)[9, 0].Value));
         string notes = "SELECT GROUP_CONCAT(dsl_despatchId, ':', soi_drawing, ':', dsl_qty ORDER BY dsl_id SEPARATOR '|') FROM despatchLines JOIN soitems ON soi_id=dsl_orderItem WHERE dsl_despatchId>1";
         string figures = "SELECT GROUP_CONCAT(soi_delivered, ':', itm_quantityOnProperStock ORDER BY soi_id SEPARATOR '|') FROM soitems JOIN subParts ON itm_drawing=soi_drawing AND itm_master=1 WHERE soi_orderId=1";

@@ -63,6 +63,8 @@ public class SlotEditorTests : ProgramTest
         Assert.Equal("Firma B|Str 1|12345 Ort|FB", Scalar("SELECT CONCAT_WS('|', name, adr1, adr2, code) FROM sites WHERE site_id=2"));
         Assert.Equal("O'Brien Ltd|Quay 5|OB", Scalar("SELECT CONCAT_WS('|', name, adr1, code) FROM sites WHERE site_id=5"));
         Assert.Equal(1, AppData.cgk);
+        // The slots named in the dialog are offered by the pages' site lists at once.
+        Assert.Equal(new[] { "MC", "FB", "OB" }, AppData.SiteNames);
     }
 
     [Fact]
