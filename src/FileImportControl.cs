@@ -775,6 +775,8 @@ public sealed class FileImportControl : UserControl
         this.stepFileLabel.Font = this.stepStartLabel.Font;
         this.stepFileLabel.BackColor = this.stepStartLabel.BackColor;
         this.mappingPanel.Visible = true;
+        // Mono does not move a hidden control with its anchors: the panel takes the place they give it.
+        this.mappingPanel.Bounds = new Rectangle(this.mainPanel.Width - this.mappingPanel.Width - 8, this.mappingPanel.Top, this.mappingPanel.Width, this.mainPanel.Height - this.mappingPanel.Top - 5);
         this.openFileButton.Visible = false;
         AppData.chu(this.previewGrid, false);
     }

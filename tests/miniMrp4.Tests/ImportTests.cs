@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -36,6 +37,20 @@ public class ImportTests : ProgramTest
         Find<ComboBox>(page, "nameColumnComboBox").SelectedIndex = name;
         Find<ComboBox>(page, "codeColumnComboBox").SelectedIndex = code;
         Find<ComboBox>(page, "field2ComboBox").SelectedIndex = address;
+    }
+
+    // A click at the centre of each control of the column mapping reaches it (Mono leaves the hidden panel
+    // where the designer put it, under the preview grid).
+    private void AssertMappingCanBeClicked()
+    {
+        Panel mapping = Find<Panel>(page, "mappingPanel");
+        foreach (string name in new[] { "nameColumnComboBox", "headerRowCheckBox", "updateExistingCheckBox", "restartButton", "btnGo" })
+        {
+            Control control = Find<Control>(mapping, name);
+            Point centre = new Point(mapping.Left + control.Left + control.Width / 2, mapping.Top + control.Top + control.Height / 2);
+            Assert.True(mapping.Parent.ClientRectangle.Contains(centre), name);
+            Assert.Same(mapping, mapping.Parent.GetChildAtPoint(centre));
+        }
     }
 
     private DataGridView Grid()
@@ -83,6 +98,7 @@ public class ImportTests : ProgramTest
             Find<Button>(page, "restartButton").PerformClick();
             Find<ComboBox>(page, "encodingComboBox").SelectedIndex = Find<ComboBox>(page, "encodingComboBox").FindString("[1252]");
             Open(1);
+            AssertMappingCanBeClicked();
             Find<CheckBox>(page, "headerRowCheckBox").Checked = false;
             Map(2, 1, 3);
             Click(Find<CheckBox>(page, "updateExistingCheckBox"));
