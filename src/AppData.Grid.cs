@@ -197,21 +197,30 @@ public static partial class AppData
         }
     }
 
+    // Draws a printer page in points, its text and its lines alike (Mono takes the text's coordinates on a
+    // printer page in the default unit as points, its lines' as hundredths of an inch), and returns the area
+    // within the margins in points.
+    public static RectangleF PrintArea(PrintPageEventArgs e)
+    {
+        e.Graphics.PageUnit = GraphicsUnit.Point;
+        Rectangle margins = e.MarginBounds;
+        return new RectangleF(margins.Left * 0.72f, margins.Top * 0.72f, margins.Width * 0.72f, margins.Height * 0.72f);
+    }
+
     // Draws one page of the grid from the row given; returns the row the next page starts with.
     private static int PrintGridPage(DataGridView grid, string title, string subtitle, int row, PrintPageEventArgs e)
     {
-        Font font = grid.Font;
-        Rectangle area = e.MarginBounds;
+        RectangleF area = PrintArea(e);
         float y = area.Top;
-        float lineHeight = font.GetHeight(e.Graphics) + 4;
-        using (Font titleFont = new Font(font.FontFamily, font.Size + 4, FontStyle.Bold))
+        float lineHeight = grid.Font.GetHeight(e.Graphics) + 4;
+        using (Font titleFont = new Font(grid.Font.FontFamily, grid.Font.Size + 4, FontStyle.Bold))
         {
             e.Graphics.DrawString(title, titleFont, Brushes.Black, area.Left, y);
         }
         y += lineHeight * 2;
         if (subtitle != string.Empty)
         {
-            e.Graphics.DrawString(subtitle, font, Brushes.Black, area.Left, y);
+            e.Graphics.DrawString(subtitle, grid.Font, Brushes.Black, area.Left, y);
             y += lineHeight * 2;
         }
         List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
@@ -225,33 +234,40 @@ public static partial class AppData
             }
         }
         columns.Sort(delegate (DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
-        float scale = totalWidth > area.Width ? area.Width / totalWidth : 1;
+        // A column prints as wide as the screen shows it (a pixel is 1/96 inch, 0.75 point); a list wider than the
+        // page is narrowed to it, and its font with it. A cell's text keeps to its cell, on one line; a header's
+        // on two.
+        float scale = Math.Min(0.75f, area.Width / totalWidth);
         float x = area.Left;
-        StringFormat format = new StringFormat(StringFormatFlags.NoClip);
+        StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
+        format.Trimming = StringTrimming.EllipsisCharacter;
+        using (Font font = new Font(grid.Font.FontFamily, grid.Font.Size * scale / 0.75f))
         using (Font bold = new Font(font, FontStyle.Bold))
         {
+            lineHeight = font.GetHeight(e.Graphics) + 4;
             foreach (DataGridViewColumn column in columns)
             {
-                e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight), format);
+                e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight * 2), new StringFormat(StringFormatFlags.LineLimit));
                 x += column.Width * scale;
             }
-        }
-        y += lineHeight;
-        e.Graphics.DrawLine(Pens.Black, area.Left, y, area.Left + totalWidth * scale, y);
-        for (; row < grid.Rows.Count && y + lineHeight <= area.Bottom; row++)
-        {
-            if (grid.Rows[row].IsNewRow || !grid.Rows[row].Visible)
+            y += lineHeight * 2;
+            e.Graphics.DrawLine(Pens.Black, area.Left, y, area.Left + totalWidth * scale, y);
+            y += 2;
+            for (; row < grid.Rows.Count && y + lineHeight <= area.Bottom; row++)
             {
-                continue;
+                if (grid.Rows[row].IsNewRow || !grid.Rows[row].Visible)
+                {
+                    continue;
+                }
+                x = area.Left;
+                foreach (DataGridViewColumn column in columns)
+                {
+                    object value = grid[column.Index, row].FormattedValue;
+                    e.Graphics.DrawString(value is Image ? string.Empty : Convert.ToString(value), font, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight), format);
+                    x += column.Width * scale;
+                }
+                y += lineHeight;
             }
-            x = area.Left;
-            foreach (DataGridViewColumn column in columns)
-            {
-                object value = grid[column.Index, row].FormattedValue;
-                e.Graphics.DrawString(value is Image ? string.Empty : Convert.ToString(value), font, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight), format);
-                x += column.Width * scale;
-            }
-            y += lineHeight;
         }
         e.HasMorePages = row < grid.Rows.Count;
         return row;

@@ -1746,9 +1746,9 @@ public sealed partial class RecordManagerControl
 
 	private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
 	{
-		Rectangle area = e.MarginBounds;
+		RectangleF area = AppData.PrintArea(e);
 		bool prices = gridToggleMenuItem.Checked && mode != 5;
-		using (Font font = new Font(TextLookup.GetText(-690244811), 9f))
+		using (Font font = new Font(TextLookup.GetText(-690244811), 8f))
 		using (Font bold = new Font(font, FontStyle.Bold))
 		using (Font large = new Font(TextLookup.GetText(-690244811), 14f, FontStyle.Bold))
 		{
@@ -1777,12 +1777,10 @@ public sealed partial class RecordManagerControl
 				}
 				y = Math.Max(y, top) + lineHeight;
 			}
-			// Part number, description, quantity, price, amount, due date: their left edges.
-			float[] left = { 0, 0.17f, 0.5f, 0.6f, 0.72f, 0.84f };
 			string[] titles = { mainGrid.Columns[3].HeaderText, mainGrid.Columns[4].HeaderText, mainGrid.Columns[5].HeaderText, prices ? mainGrid.Columns[6].HeaderText : string.Empty, prices ? mainGrid.Columns[7].HeaderText : string.Empty, mainGrid.Columns[8].HeaderText };
 			for (int column = 0; column < titles.Length; column++)
 			{
-				e.Graphics.DrawString(titles[column], bold, Brushes.Black, area.Left + left[column] * area.Width, y);
+				DrawPrintColumn(e, area, column, y, lineHeight, titles[column], bold);
 			}
 			y += lineHeight;
 			e.Graphics.DrawLine(Pens.Black, area.Left, y, area.Right, y);
@@ -1794,7 +1792,7 @@ public sealed partial class RecordManagerControl
 					string[] values = { string.Concat(mainGrid[3, printRow].Value), string.Concat(mainGrid[4, printRow].Value), string.Concat(mainGrid[5, printRow].Value), prices ? string.Concat(mainGrid[6, printRow].Value) : string.Empty, prices ? string.Concat(mainGrid[7, printRow].Value) : string.Empty, Convert.ToString(mainGrid[8, printRow].FormattedValue) };
 					for (int column = 0; column < values.Length; column++)
 					{
-						e.Graphics.DrawString(values[column], font, Brushes.Black, new RectangleF(area.Left + left[column] * area.Width, y, (column + 1 < left.Length ? left[column + 1] : 1) * area.Width - left[column] * area.Width, lineHeight), new StringFormat(StringFormatFlags.NoClip));
+						DrawPrintColumn(e, area, column, y, lineHeight, values[column], font);
 					}
 					y += lineHeight;
 				}
@@ -1812,14 +1810,24 @@ public sealed partial class RecordManagerControl
 				string[,] totals = { { subtotalCaptionTextBox.Text, subtotalTextBox.Text }, { rateCaptionTextBox.Text + " " + ratePercentTextBox.Text + " " + percentLabel.Text, rateAmountTextBox.Text }, { grandTotalCaptionTextBox.Text, grandTotalTextBox.Text } };
 				for (int line = 0; line < 3; line++)
 				{
-					e.Graphics.DrawString(totals[line, 0], line == 2 ? bold : font, Brushes.Black, area.Left + 0.5f * area.Width, y);
-					e.Graphics.DrawString(totals[line, 1], line == 2 ? bold : font, Brushes.Black, area.Left + 0.72f * area.Width, y);
+					e.Graphics.DrawString(totals[line, 0], line == 2 ? bold : font, Brushes.Black, area.Left + 0.44f * area.Width, y);
+					DrawPrintColumn(e, area, 4, y, lineHeight, totals[line, 1], line == 2 ? bold : font);
 					y += lineHeight;
 				}
 			}
 			e.HasMorePages = false;
 			printRow = 0;
 		}
+	}
+
+	// Draws a text of the order's printed page in its column (part number, description, quantity, price, amount,
+	// due date), on one line; the quantity, price and amount stand at their column's right edge.
+	private static void DrawPrintColumn(PrintPageEventArgs e, RectangleF area, int column, float y, float height, string text, Font font)
+	{
+		float[] left = { 0, 0.19f, 0.44f, 0.57f, 0.71f, 0.85f, 1 };
+		StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
+		format.Alignment = column >= 2 && column <= 4 ? StringAlignment.Far : StringAlignment.Near;
+		e.Graphics.DrawString(text, font, Brushes.Black, new RectangleF(area.Left + left[column] * area.Width, y, (left[column + 1] - left[column]) * area.Width - 4, height), format);
 	}
 
 	// "Create delivery note" (a saved order): asks for the stock location its goods leave from; an order with

@@ -192,12 +192,13 @@ public class DataListPrintTests : ProgramTest
             print.PerformClick();
             Assert.Equal(new[] { "There are no rows in the list." }, dialogs.Texts);
         }
-        Execute("INSERT INTO otherAddress (name, code) VALUES ('Printed Name', 'P1')");
+        Execute("INSERT INTO otherAddress (name, code) SELECT CONCAT('Printed Name ', seq), CONCAT('P', seq) FROM seq_1_to_90");
         page.LoadRecords(3);
         DataGridView grid = Find<DataGridView>(page, delegate (DataGridView g) { return true; });
         grid.Columns[3].Width = 222;
         string printed = PrintedText(delegate { print.PerformClick(); });
-        Assert.Contains("Printed Name", printed);
+        // Every row once, each on its line with its rightmost column (the code), on the pages.
+        Assert.Equal(90, System.Text.RegularExpressions.Regex.Matches(printed, @"Printed Name (\d+) .* P\1\s*$", System.Text.RegularExpressions.RegexOptions.Multiline).Count);
         page.LoadRecords(3);
         Assert.Equal(222, grid.Columns[3].Width);
     }

@@ -453,7 +453,9 @@ public class CustomerOrderTests : ProgramTest
         RecordManagerControl editor = Editor(page);
         string printed = PrintedText(delegate { Field<Button>(editor, "printButton").PerformClick(); });
         Assert.Contains("Acme Oy", printed);
-        Assert.Contains("Frame", printed);
+        // Each line with its rightmost column, and the totals, on the page.
+        Assert.Matches(@"A-100 +Frame +2 +120\.00 +240\.00 +01/20/2026", printed);
+        Assert.Matches(@"Total +303\.80", printed);
         Assert.Equal("Acme Oy|Main street 1|00100 Helsinki", string.Join("|", Field<System.Collections.Generic.List<string>>(editor, "printPartner")));
 
         bool previewed = false;
