@@ -241,13 +241,14 @@ public static partial class AppData
         float x = area.Left;
         StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
         format.Trimming = StringTrimming.EllipsisCharacter;
+        StringFormat headerFormat = new StringFormat(StringFormatFlags.LineLimit);
         using (Font font = new Font(grid.Font.FontFamily, grid.Font.Size * scale / 0.75f))
         using (Font bold = new Font(font, FontStyle.Bold))
         {
             lineHeight = font.GetHeight(e.Graphics) + 4;
             foreach (DataGridViewColumn column in columns)
             {
-                e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight * 2), new StringFormat(StringFormatFlags.LineLimit));
+                e.Graphics.DrawString(column.HeaderText, bold, Brushes.Black, new RectangleF(x, y, column.Width * scale, lineHeight * 2), headerFormat);
                 x += column.Width * scale;
             }
             y += lineHeight * 2;

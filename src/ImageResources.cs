@@ -7,6 +7,8 @@ using System.Drawing;
 public static class ImageResources
 {
     private static Dictionary<string, Bitmap> images = new Dictionary<string, Bitmap>();
+    // The sign of a marked row.
+    private static readonly Point[] checkMark = { new Point(3, 8), new Point(6, 12), new Point(13, 3) };
 
     private static Bitmap Blank(string name, int width, int height)
     {
@@ -284,7 +286,7 @@ public static class ImageResources
     // A marked row (grid cell).
     public static Bitmap CheckedImage()
     {
-        return Drawn("CheckedImage", new Point(3, 8), new Point(6, 12), new Point(13, 3));
+        return Drawn("CheckedImage", checkMark);
     }
 
     // An unmarked row (grid cell).
@@ -296,7 +298,7 @@ public static class ImageResources
     // A marked row (grid cell).
     public static Bitmap cut()
     {
-        return Drawn("cut", new Point(3, 8), new Point(6, 12), new Point(13, 3));
+        return Drawn("cut", checkMark);
     }
 
     // An unmarked row (grid cell).

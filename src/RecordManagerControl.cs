@@ -155,7 +155,9 @@ public sealed partial class RecordManagerControl
 	private int copySourceSeq;
 	// The site a new delivery note takes its goods from (a copy: the site of the note it copies).
 	private int despatchSite;
-	// The print: the next line to print, and the customer's name and address.
+	// The print: the next line to print, and the customer's name and address; the left edges of the printed
+	// columns (part number, description, quantity, price, amount, due date) as parts of the page's width.
+	private static readonly float[] printColumnLefts = { 0, 0.19f, 0.44f, 0.57f, 0.71f, 0.85f, 1 };
 	private int printRow;
 	private List<string> printPartner = new List<string>();
 	private AttachmentPanel attachmentPanel;
@@ -1810,7 +1812,7 @@ public sealed partial class RecordManagerControl
 				string[,] totals = { { subtotalCaptionTextBox.Text, subtotalTextBox.Text }, { rateCaptionTextBox.Text + " " + ratePercentTextBox.Text + " " + percentLabel.Text, rateAmountTextBox.Text }, { grandTotalCaptionTextBox.Text, grandTotalTextBox.Text } };
 				for (int line = 0; line < 3; line++)
 				{
-					e.Graphics.DrawString(totals[line, 0], line == 2 ? bold : font, Brushes.Black, area.Left + 0.44f * area.Width, y);
+					e.Graphics.DrawString(totals[line, 0], line == 2 ? bold : font, Brushes.Black, area.Left + printColumnLefts[2] * area.Width, y);
 					DrawPrintColumn(e, area, 4, y, lineHeight, totals[line, 1], line == 2 ? bold : font);
 					y += lineHeight;
 				}
@@ -1820,11 +1822,11 @@ public sealed partial class RecordManagerControl
 		}
 	}
 
-	// Draws a text of the order's printed page in its column (part number, description, quantity, price, amount,
-	// due date), on one line; the quantity, price and amount stand at their column's right edge.
+	// Draws a text of the order's printed page in its column, on one line; the quantity, price and amount stand
+	// at their column's right edge.
 	private static void DrawPrintColumn(PrintPageEventArgs e, RectangleF area, int column, float y, float height, string text, Font font)
 	{
-		float[] left = { 0, 0.19f, 0.44f, 0.57f, 0.71f, 0.85f, 1 };
+		float[] left = printColumnLefts;
 		StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
 		format.Alignment = column >= 2 && column <= 4 ? StringAlignment.Far : StringAlignment.Near;
 		e.Graphics.DrawString(text, font, Brushes.Black, new RectangleF(area.Left + left[column] * area.Width, y, (left[column + 1] - left[column]) * area.Width - 4, height), format);
