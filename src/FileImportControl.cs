@@ -1072,8 +1072,8 @@ public sealed class FileImportControl : UserControl
                     command.CommandText = TextLookup.dbz(-690248038) + this.tableName + TextLookup.dbz(-690280977) + newId.ToString() + TextLookup.dbz(-690247134) + newId.ToString();
                     command.ExecuteNonQuery();
                     this.existingIds.Add(newId);
-                    this.existingNames.Add(name);
-                    this.existingCodes.Add(code);
+                    this.existingNames.Add(name.Trim());
+                    this.existingCodes.Add(code.Trim());
                     this.previewGrid[11, rowIndex].Value = TextLookup.dbz(-690280996);
                     command.Transaction.Commit();
                 }

@@ -7,6 +7,7 @@ using System.Drawing;
 public static class ImageResources
 {
     private static Dictionary<string, Bitmap> images = new Dictionary<string, Bitmap>();
+    private static Icon previewIcon;
     // The sign of a marked row.
     private static readonly Point[] checkMark = { new Point(3, 8), new Point(6, 12), new Point(13, 3) };
 
@@ -40,7 +41,11 @@ public static class ImageResources
     // The print preview's window icon.
     public static Icon PreviewIcon()
     {
-        return Icon.FromHandle(Blank("PreviewIcon", 16, 16).GetHicon());
+        if (previewIcon == null)
+        {
+            previewIcon = Icon.FromHandle(Blank("PreviewIcon", 16, 16).GetHicon());
+        }
+        return previewIcon;
     }
 
     // Forgets the images made so far.

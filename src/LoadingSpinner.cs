@@ -45,7 +45,7 @@ this.Location = this.Parent.PointToClient(this.PointToScreen(origin));
 }
 else
 {
-this.Location = this.PointToClient(Control.MousePosition);
+this.Location = this.Parent.PointToClient(Control.MousePosition);
 this.Left = this.Left - (this.Width / 2);
 this.Top = this.Top - (this.Height / 2);
 }
@@ -55,6 +55,7 @@ private void CloseTimer_Tick(object sender, EventArgs e)
 closeTimer.Enabled = false;
 Application.UseWaitCursor = false;
 this.Parent.Controls.Remove(this);
+this.Dispose();
 }
 private void AlternatePicture_Click(object sender, EventArgs e)
 {

@@ -194,14 +194,11 @@ public sealed class RecordEditorPanel : UserControl
                 {
                     command.CommandText = TextLookup.Get(-690248038) + table + TextLookup.Get(-690248052) + AppData.EscapeSql(this.nameBox.Text) + TextLookup.Get(-690247947) + AppData.EscapeSql(this.addressLine1Box.Text) + TextLookup.Get(-690247965) + AppData.EscapeSql(this.addressLine2Box.Text) + TextLookup.Get(-690247983) + AppData.EscapeSql(this.addressLine3Box.Text) + TextLookup.Get(-690247873) + AppData.EscapeSql(this.addressLine4Box.Text) + TextLookup.Get(-690247891) + AppData.EscapeSql(this.addressLine5Box.Text) + TextLookup.Get(-690247909) + AppData.EscapeSql(this.referenceBox.Text) + TextLookup.Get(-690247928) + AppData.EscapeSql(this.contactBox.Text) + TextLookup.Get(-690247822) + AppData.EscapeSql(this.phoneBox.Text) + TextLookup.Get(-690247840) + AppData.EscapeSql(this.mobileBox.Text) + TextLookup.Get(-690247858) + AppData.EscapeSql(this.faxBox.Text) + TextLookup.Get(-690247748) + AppData.EscapeSql(this.emailBox.Text) + TextLookup.Get(-690247767) + AppData.EscapeSql(this.websiteBox.Text) + TextLookup.Get(-690247784) + AppData.EscapeSql(this.codeBox.Text) + TextLookup.Get(-690247805) + AppData.EscapeSql(this.groupCodeBox.Text) + TextLookup.Get(-690247702) + this.recordId;
                     command.ExecuteNonQuery();
-                    if (this.notesBox.Text.Trim() != string.Empty)
+                    command.CommandText = TextLookup.Get(-690247725) + AppData.EscapeSql(this.notesBox.Text) + TextLookup.Get(-690248669) + noteTable + TextLookup.Get(-690248695) + this.recordId;
+                    if (command.ExecuteNonQuery() < 1 && this.notesBox.Text.Trim() != string.Empty)
                     {
-                        command.CommandText = TextLookup.Get(-690247725) + AppData.EscapeSql(this.notesBox.Text) + TextLookup.Get(-690248669) + noteTable + TextLookup.Get(-690248695) + this.recordId;
-                        if (command.ExecuteNonQuery() < 1)
-                        {
-                            command.CommandText = TextLookup.Get(-690248085) + noteTable + TextLookup.Get(-690248029) + this.recordId + TextLookup.Get(-690242465) + AppData.EscapeSql(this.notesBox.Text) + TextLookup.Get(-690242378);
-                            command.ExecuteNonQuery();
-                        }
+                        command.CommandText = TextLookup.Get(-690248085) + noteTable + TextLookup.Get(-690248029) + this.recordId + TextLookup.Get(-690242465) + AppData.EscapeSql(this.notesBox.Text) + TextLookup.Get(-690242378);
+                        command.ExecuteNonQuery();
                     }
                     if (this.groupCodeBox.Text != this.originalGroupCode)
                     {
@@ -237,7 +234,7 @@ public sealed class RecordEditorPanel : UserControl
             }
             catch { }
 
-            if (this.groupCodeBox.Text != string.Empty && this.groupCodeBox.Items.IndexOf(this.groupCodeBox.Text) < 0)
+            if (this.groupCodesLoaded && this.groupCodeBox.Text != string.Empty && this.groupCodeBox.Items.IndexOf(this.groupCodeBox.Text) < 0)
                 this.groupCodeBox.Items.Add(this.groupCodeBox.Text);
             
             if(noteTable == TextLookup.Get(-690249487))
@@ -404,9 +401,13 @@ public sealed class RecordEditorPanel : UserControl
         if (this.selectedKind == 1 && AppData.GroupCodeEnabled == true)
         {
             this.groupCodePanel.Visible = true;
+            this.contactGroup.Top = this.groupCodePanel.Bottom;
         }
         else
+        {
+            this.groupCodePanel.Visible = false;
             this.contactGroup.Top = this.groupCodePanel.Top;
+        }
     }
 
     private void Field_TextChanged(object sender, EventArgs e)

@@ -100,6 +100,9 @@ public class AddressBookTests : ProgramTest
         Assert.Equal("new note", Scalar("SELECT notes FROM notes WHERE kind='SUP' AND recordId=1"));
         Assert.Equal("1", Scalar("SELECT uses FROM groupCodes WHERE code='AB'"));
         Assert.Equal("1,S9,PN-9", Scalar("SELECT drw_primarySupplier FROM drawings"));
+        Fill(editor, "notesBox", string.Empty);
+        Save(editor);
+        Assert.Equal(string.Empty, Scalar("SELECT notes FROM notes WHERE kind='SUP' AND recordId=1"));
     }
 
     [Fact]
