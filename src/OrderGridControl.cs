@@ -1589,6 +1589,7 @@ public sealed class OrderGridControl : UserControl
         DbCommand command = AppData.dhy(connection);
 
         dataGridView1.Rows.Clear();
+        attachmentsLoaded = false;
         dataGridView1.ColumnCount = 31;
         dataGridView1.Columns[0].HeaderText = TextLookup.dbz(-690248378);
         dataGridView1.Columns[0].Visible = false;

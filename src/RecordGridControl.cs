@@ -512,6 +512,8 @@ public sealed class RecordGridControl: UserControl
         if (lastId >= 999999999)
         {
             grid.Rows.Clear();
+            expandedCount = 0;
+            AppData.SetColumnsSortable(grid, true);
             grid.ColumnCount = 12;
             grid.ReadOnly = true;
             grid.Columns[1].HeaderText = TextLookup.GetText(-690266724);
@@ -886,7 +888,7 @@ public sealed class RecordGridControl: UserControl
             grid.Rows[row].Selected = true;
             contextMenu.Show(MousePosition.X + 15, MousePosition.Y + 15);
         }
-        else if (e.ColumnIndex == 2)
+        else if (e.ColumnIndex == 2 && mode != 5)
         {
             ToggleRowDetails(row);
         }

@@ -459,8 +459,11 @@ public sealed class RecordGridControl2 : UserControl
 		{
 			command.ExecuteNonQuery();
 		}
-		catch
+		catch (Exception ex)
 		{
+			connection.Close();
+			MessageBox.Show("The document could not be deleted: " + ex.Message);
+			return;
 		}
 		connection.Close();
 		AppData.cia(recordId);

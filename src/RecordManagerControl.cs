@@ -1494,6 +1494,7 @@ public sealed partial class RecordManagerControl
 			return false;
 		}
 		mainGrid.EndEdit();
+		Application.DoEvents();
 		if (mode == 5)
 		{
 			return SaveDespatch();

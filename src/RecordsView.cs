@@ -856,10 +856,10 @@ public sealed class RecordsView : UserControl
 			return;
 		}
 		AppData.ToggleProgress(toolPanel, 1, printButton.Location);
-		bool visible = grid.Columns[14].Visible;
-		grid.Columns[14].Visible = false;
+		bool visible = grid.Columns[13].Visible;
+		grid.Columns[13].Visible = false;
 		AppData.PrintGrid(grid, string.Empty, string.Empty);
-		grid.Columns[14].Visible = visible;
+		grid.Columns[13].Visible = visible;
 		AppData.ToggleProgress(toolPanel, 1, printButton.Location);
 	}
 

@@ -222,6 +222,7 @@ public sealed class ReportPanel : UserControl {
       string fromDtQ = AppData.chu(dt);
       dt.Value = thruDt.Value.AddDays(1);
       string thruDtQ = AppData.chu(dt);
+      dt.Dispose();
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
@@ -315,6 +316,7 @@ public sealed class ReportPanel : UserControl {
       string fromDtQ = AppData.chu(dtp);
       dtp.Value = thruDt.Value.AddDays(1);
       string thruDtQ = AppData.chu(dtp);
+      dtp.Dispose();
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
@@ -760,6 +762,7 @@ public sealed class ReportPanel : UserControl {
       string fromDtQ = AppData.chu(dtp);
       dtp.Value = thruDt.Value.AddDays(1);
       string thruDtQ = AppData.chu(dtp);
+      dtp.Dispose();
 
       oCmd.CommandText = TextLookup.dbz(-690291755) + fromDtQ + TextLookup.dbz(-690292421) + thruDtQ + TextLookup.dbz(-690292444) + AppData.cgk + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();

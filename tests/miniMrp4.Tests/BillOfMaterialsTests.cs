@@ -182,6 +182,7 @@ public class BillOfMaterialsTests : ProgramTest
         Assert.True(Grid(bom).Columns[10].Visible);
         Assert.True(Grid(bom).Columns[12].Visible);
 
+        Field<ToolStripMenuItem>(bom, "TsiSingleLevel").PerformClick();
         Assert.IsType<Bitmap>(Grid(bom)[10, 1].Value);
         typeof(OrderGridControl).GetMethod("dataGridView1_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(bom, new object[] { null, new DataGridViewCellEventArgs(10, 1) });
         Pump(300);

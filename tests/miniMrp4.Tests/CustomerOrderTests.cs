@@ -105,8 +105,13 @@ public class CustomerOrderTests : ProgramTest
         Call(page, "Grid_CellClick", null, new DataGridViewCellEventArgs(2, 0));
         Assert.Equal(4, grid.RowCount);
         Assert.Equal("A-100|2|1", string.Join("|", grid[5, 1].Value, grid[7, 1].Value, grid[8, 1].Value));
+        Field<Button>(page, "btnRefresh").PerformClick();
+        Assert.Equal(2, grid.RowCount);
+        Assert.Equal(DataGridViewColumnSortMode.Automatic, grid.Columns[4].SortMode);
+        Call(page, "Grid_CellClick", null, new DataGridViewCellEventArgs(2, 0));
         Call(page, "Grid_CellClick", null, new DataGridViewCellEventArgs(2, 0));
         Assert.Equal(2, grid.RowCount);
+        Assert.False(grid.Columns[5].Visible);
 
         page = OpenList("Closed orders");
         grid = Grid(page);
@@ -159,6 +164,8 @@ public class CustomerOrderTests : ProgramTest
             }
         }
         Assert.Equal("00001|0001|0001-001|Acme Oy|PO-77|0007", string.Join("|", grid[2, row].Value, grid[3, row].Value, grid[4, row].Value, grid[5, row].Value, grid[6, row].Value, grid[8, row].Value));
+        Call(page, "Grid_CellClick", null, new DataGridViewCellEventArgs(2, row));
+        Assert.True(grid.Columns[5].Visible);
     }
 
     [Fact]
