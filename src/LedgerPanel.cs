@@ -353,7 +353,10 @@ public sealed class LedgerPanel : UserControl
                         ordersGrid[8, ir].Value = d;
             }
         }
-        catch { }
+        catch (Exception x)
+        {
+            MessageBox.Show(x.Message);
+        }
         conn.Close();
         if (r < pageSize)
             ordersMoreButton.Visible = false;
@@ -433,7 +436,10 @@ public sealed class LedgerPanel : UserControl
                         jobsGrid[6, ir].Value = d;
             }
         }
-        catch { }
+        catch (Exception x)
+        {
+            MessageBox.Show(x.Message);
+        }
         conn.Close();
         if (r < pageSize)
             jobsMoreButton.Visible = false;
@@ -559,7 +565,10 @@ public sealed class LedgerPanel : UserControl
                 ledgerGrid[9, ir].Value = ledgerCursor;
             }
         }
-        catch { }
+        catch (Exception x)
+        {
+            MessageBox.Show(x.Message);
+        }
         conn.Close();
         if (r < pageSize)
             ledgerMoreButton.Visible = false;
@@ -771,7 +780,7 @@ public sealed class LedgerPanel : UserControl
             renameLabel.Text = TextLookup.Get(-690260869) + ch + TextLookup.Get(-690260890) + ch + TextLookup.Get(-690260819);
             renameRadioButton.Checked = true;
             saveAsNewRadioButton.Checked = false;
-            renameRadioButton.Text += ch + TextLookup.Get(-690260864);
+            renameRadioButton.Text = TextLookup.Get(-690268626) + ch + TextLookup.Get(-690260864);
             renamePanel.Top = 130;
             renamePanel.Left = this.saveButton.Right - renamePanel.Width;
             renamePanel.Visible = true;
@@ -820,7 +829,7 @@ public sealed class LedgerPanel : UserControl
         int iSequence = (int)AppData.ToDouble(sequenceTextBox.Text);
         int iPercent = (int)AppData.ToDouble(percentTextBox.Text);
         if (iTerms == string.Empty)
-            termsComboBox.Text = TextLookup.Get(-690261971);
+            termsComboBox.Text = iTerms = TextLookup.Get(-690261971);
 
         if (iName == string.Empty || iContact == string.Empty)
         {
@@ -1057,8 +1066,9 @@ public sealed class LedgerPanel : UserControl
             {
                 cmd.ExecuteNonQuery();
             }
-            catch
+            catch (Exception x)
             {
+                MessageBox.Show(x.Message);
             }
             conn.Close();
             ledgerGrid.Rows.Clear();

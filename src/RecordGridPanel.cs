@@ -507,6 +507,9 @@ public sealed partial class RecordGridPanel : UserControl {
                 joinFilter = string.Empty;
             }
         }
+        if (viewMode == 4 && insertAt > 0) {
+            searchFilter = searchFilter + " AND pms_masterDrawing=" + orderLineMaster;
+        }
         searchFilter = searchFilter.Replace("'%','%'", "'%'");
         string levelCondition = " AND ospol_Id NOT IN (SELECT pol_Id FROM jobs JOIN productionLines ON jobs.job_productionLine=productionLines.pol_Id)";
         if (levelFilter < 0) {
@@ -872,7 +875,7 @@ public sealed partial class RecordGridPanel : UserControl {
                 attachmentPanel.BringToFront();
             } else {
                 string cellText = string.Concat(grid[e.ColumnIndex, row].Value);
-                if (cellText == "-") {
+                if (cellText == "-" && e.ColumnIndex == 1) {
                     if (string.Concat(grid[13, row].Value) == "-") {
                         CollapseSubparts(row);
                     }
@@ -1194,8 +1197,9 @@ public sealed partial class RecordGridPanel : UserControl {
                 command.ExecuteNonQuery();
             }
 
-        } catch {
-
+        } catch (Exception err) {
+            grid[e.ColumnIndex, row].Value = valueBeforeEdit;
+            MessageBox.Show("The change could not be saved: " + err.Message);
         }
         if (connection.State == ConnectionState.Open) {
             connection.Close();
@@ -1402,7 +1406,7 @@ public sealed partial class RecordGridPanel : UserControl {
                 }
                 if (deleteEverything) {
                     //Parents
-                    command.CommandText = "DELETE FROM subparts WHERE itm_drawing=" + drawingId;
+                    command.CommandText = "DELETE FROM subparts WHERE itm_master=" + drawingId;
                     command.ExecuteNonQuery();
                 } else {
                     command.CommandText = "SELECT itm_id FROM subparts WHERE itm_master=" + drawingId + " AND itm_drawing<>" + companyId;
@@ -1915,6 +1919,7 @@ public sealed partial class RecordGridPanel : UserControl {
             connection.Dispose();
             succeeded = true;
         } catch {
+            connection.Close();
             succeeded = false;
         }
         return succeeded;

@@ -181,7 +181,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
 
-		command.CommandText = "SELECT " + "hinnataulu.asnimi_lah, " + "hinnataulu.asnimi_toim, " + "hinnatauluhinta.tuoteselaus AS selaus, " + "hinnatauluhinta.hinta_alv0 AS hinta, " + "DATE_FORMAT(hinnatauluhinta.hinta_alv_yla, '%Y-%m-%d') AS pvm, " + "hinnatauluhinta.tunnus AS hth, " + "hinnatauluhinta.skomentomuok AS Veroton, " + "hinnatauluhinta.alennus, " + "hinnatauluhinta.hekomm, " + "dtara.kotieralkotunn " + "FROM hinnataulu " + "LEFT JOIN hinnatauluhinta ON hinnatauluhinta.hinnatauluhinta_tunn = " + priceTableId + " " + "LEFT JOIN dtara ON dtara.tunnus = hinnatauluhinta.vientiera_tunn " + "WHERE hinnataulu.tunnus = " + priceTableId + " AND hinnatauluhinta.vientiera_tunn = " + batchId;
+		command.CommandText = "SELECT " + "hinnataulu.asnimi_lah, " + "hinnataulu.asnimi_toim, " + "hinnatauluhinta.tuoteselaus AS selaus, " + "hinnatauluhinta.hinta_alv0 AS hinta, " + "DATE_FORMAT(hinnatauluhinta.hinta_alv_yla, '%Y-%m-%d') AS pvm, " + "hinnatauluhinta.tunnus AS hth, " + "hinnatauluhinta.skomentomuok AS Veroton, " + "hinnatauluhinta.alennus, " + "hinnatauluhinta.hekomm, " + "dtara.kotieralkotunn " + "FROM hinnataulu " + "LEFT JOIN hinnatauluhinta ON hinnatauluhinta.hinnatauluhinta_tunn = " + priceTableId + " AND hinnatauluhinta.vientiera_tunn = " + batchId + " " + "LEFT JOIN dtara ON dtara.tunnus = hinnatauluhinta.vientiera_tunn " + "WHERE hinnataulu.tunnus = " + priceTableId;
 
 		System.Data.Common.DbDataReader reader = command.ExecuteReader();
 
@@ -341,7 +341,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		int column = e.ColumnIndex;
 		int row = e.RowIndex;
 
-		if (column == 1) {
+		if (column == 1 && row >= 0) {
 			if (this.Parent.Name == "bc" | this.Parent.Name == "ReportPanel") {
 				int hth = (int)AppData.ToNumber(priceGrid[0, row].Value + string.Empty);
 				int pageNumber = (int)AppData.ToNumber(priceGrid[4, row].Value + string.Empty);
@@ -376,6 +376,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 			((RecordGridPanel)(object)this.Parent).RefreshAndActivate();
 
 		this.Parent.Controls.Remove(this);
+		this.Dispose();
 	}
 
 

@@ -119,6 +119,7 @@ public class PartsListTests : ProgramTest
         CellClick(page, "GridCellClick", 13, row);
         Assert.Equal(3, Grid(page).RowCount);
         Assert.Equal("+", Grid(page)[13, row].Value);
+        Assert.False(Field<ContextMenuStrip>(page, "rowContextMenu").Visible);
     }
 
     [Fact]
@@ -138,6 +139,13 @@ public class PartsListTests : ProgramTest
         Edit(page, 15, row, "C9");
         Edit(page, 7, row, "R2");
         Assert.Equal("C9|R2|", Scalar("SELECT CONCAT_WS('|', itm_location, itm_revision, itm_attachmentUrl) FROM subParts WHERE itm_drawing=1002"));
+        using (DialogAnswerer dialogs = new DialogAnswerer())
+        {
+            Call(page, "GridCellBeginEdit", null, new DataGridViewCellCancelEventArgs(7, row));
+            Edit(page, 7, row, "R3-longer-than-twenty-characters");
+            Assert.Single(dialogs.Texts);
+        }
+        Assert.Equal("R2", Grid(page)[7, row].Value);
 
         Field<Button>(page, "addLineButton").PerformClick();
         row = Row(page, "A-200");
@@ -165,6 +173,7 @@ public class PartsListTests : ProgramTest
         Execute("INSERT INTO soheaders (so_id) VALUES (1)");
         Execute("INSERT INTO soitems (soi_orderId, soi_drawing) VALUES (1, 1002)");
         Execute("INSERT INTO avls (avl_gDrawing1, avl_drawing1) VALUES (1001, 1003)");
+        Execute("INSERT INTO subParts (itm_drawing, itm_master, itm_location) VALUES (2, 1003, 'East')");
         RecordGridPanel page = Open("Parts (planning)");
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
@@ -183,7 +192,7 @@ public class PartsListTests : ProgramTest
         }
         Pump(600);
         Assert.Equal(-1, Row(page, "B-300"));
-        Assert.Equal("0|0|0", Scalar("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM subParts WHERE itm_drawing=1003), (SELECT COUNT(*) FROM pmStudies WHERE pms_masterDrawing=1003), (SELECT COUNT(*) FROM avls))"));
+        Assert.Equal("0|0|0|0", Scalar("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM subParts WHERE itm_drawing=1003), (SELECT COUNT(*) FROM subParts WHERE itm_master=1003), (SELECT COUNT(*) FROM pmStudies WHERE pms_masterDrawing=1003), (SELECT COUNT(*) FROM avls))"));
     }
 
     [Fact]

@@ -339,13 +339,14 @@ public class ReportTests : ProgramTest
     [Fact]
     public void ThePriceTableOfAnItemListsThisBatchsPricesAndTheOthers()
     {
-        Execute("INSERT INTO hinnataulu (tunnus, asnimi_lah, asnimi_toim) VALUES (1003, 'A-300 prices', 'Assembly Works')");
+        Execute("INSERT INTO hinnataulu (tunnus, asnimi_lah, asnimi_toim) VALUES (1003, 'A-300 prices', 'Assembly Works'), (1004, 'S-400 prices', 'Plate Works')");
         Execute("INSERT INTO dtara (tunnus, vientiera) VALUES (2, 2)");
-        Execute("INSERT INTO hinnatauluhinta (hinnatauluhinta_tunn, vientiera_tunn, tuoteselaus, hinta_alv0, alennus, hekomm, skomentomuok, hinta_alv_yla) VALUES (1003, 1, 'Box', 25, 0, 0, 0, '2024-03-01'), (1003, 1, 'Old stock', 10, 0, 0, 1, '2000-01-01'), (1003, 1, 'Sale', 30, 5, 2, 2, NULL), (1003, 2, 'Branch box', 27, 0, 0, 0, NULL), (1003, 2, 'Branch sale', 40, 6, 4, 2, NULL)");
+        Execute("INSERT INTO hinnatauluhinta (hinnatauluhinta_tunn, vientiera_tunn, tuoteselaus, hinta_alv0, alennus, hekomm, skomentomuok, hinta_alv_yla) VALUES (1003, 1, 'Box', 25, 0, 0, 0, '2024-03-01'), (1003, 1, 'Old stock', 10, 0, 0, 1, '2000-01-01'), (1003, 1, 'Sale', 30, 5, 2, 2, NULL), (1003, 2, 'Branch box', 27, 0, 0, 0, NULL), (1003, 2, 'Branch sale', 40, 6, 4, 2, NULL), (1004, 2, 'Branch plate', 9, 0, 0, 0, NULL)");
         ReportPanel page = Open("Reports: stock requirements");
         Link(page, "lnkInternalWhRequirements");
-        OpenPriceTable(page, 1);
-        TransactionPanel prices = OpenPriceTable(page, 0);
+        TransactionPanel prices = OpenPriceTable(page, 1);
+        Assert.Equal("S-400 prices|Plate Works", Field<TextBox>(prices, "senderTextBox").Text + "|" + Field<TextBox>(prices, "sellerTextBox").Text);
+        prices = OpenPriceTable(page, 0);
         Assert.Single(page.Controls.Find("bf", false));
         Assert.Equal("A-300 prices|Assembly Works", Field<TextBox>(prices, "senderTextBox").Text + "|" + Field<TextBox>(prices, "sellerTextBox").Text);
         DataGridView grid = Field<DataGridView>(prices, "priceGrid");
@@ -403,6 +404,8 @@ public class ReportTests : ProgramTest
         ReportPanel page = Open("Reports: stock requirements");
         Link(page, "lnkInternalWhRequirements");
         TransactionPanel prices = OpenPriceTable(page, 0);
+        typeof(TransactionPanel).GetMethod("PriceGrid_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prices, new object[] { null, new DataGridViewCellEventArgs(1, -1) });
+        Assert.False(prices.IsDisposed);
         typeof(TransactionPanel).GetMethod("PriceGrid_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prices, new object[] { null, new DataGridViewCellEventArgs(1, 0) });
         Pump(500);
         Assert.True(prices.IsDisposed);
