@@ -1198,7 +1198,7 @@ public sealed partial class RecordGridPanel : UserControl {
             }
 
         } catch (Exception err) {
-            grid[e.ColumnIndex, row].Value = valueBeforeEdit;
+            grid[e.ColumnIndex, row].Value = e.ColumnIndex == 16 ? (object)AppData.dgb(valueBeforeEdit) : valueBeforeEdit;
             MessageBox.Show("The change could not be saved: " + err.Message);
         }
         if (connection.State == ConnectionState.Open) {
