@@ -345,7 +345,7 @@ public static partial class AppData
 
     private static void ShowProgress(Control control, byte seconds, Point? location)
     {
-        LoadingSpinner spinner = (LoadingSpinner)control.Controls[TextLookup.dbz(-690317377)];
+        LoadingSpinner spinner = (LoadingSpinner)control.Controls[TextLookup.Get(-690317377)];
         if (spinner == null)
         {
             if (seconds == 0)

@@ -146,11 +146,11 @@ public sealed class FileImportControl : UserControl
         this.mainPanel.Controls.Add(this.mappingPanel);
         this.mainPanel.Controls.Add(this.stepsFrameLabel);
         this.mainPanel.Location = new Point(3, 3);
-        this.mainPanel.Name = TextLookup.dbz(-690275073);
+        this.mainPanel.Name = TextLookup.Get(-690275073);
         this.mainPanel.Size = new Size(0x393, 0x1da);
         this.mainPanel.TabIndex = 0x10;
         this.fileNameTextBox.Location = new Point(0x281, 9);
-        this.fileNameTextBox.Name = TextLookup.dbz(-690275092);
+        this.fileNameTextBox.Name = TextLookup.Get(-690275092);
         this.fileNameTextBox.ReadOnly = true;
         this.fileNameTextBox.Size = new Size(0x10a, 20);
         this.fileNameTextBox.TabIndex = 0x2b;
@@ -161,17 +161,17 @@ public sealed class FileImportControl : UserControl
         this.wizardPanel.Controls.Add(this.wizardContentPanel);
         this.wizardPanel.Controls.Add(this.hideWizardButton);
         this.wizardPanel.Location = new Point(15, 80);
-        this.wizardPanel.Name = TextLookup.dbz(-690245017);
+        this.wizardPanel.Name = TextLookup.Get(-690245017);
         this.wizardPanel.Size = new Size(0x1f0, 0xe0);
         this.wizardPanel.TabIndex = 0x20;
         this.wizardPanel.Visible = false;
         this.wizardTitleLabel.AutoSize = true;
         this.wizardTitleLabel.ForeColor = SystemColors.ActiveCaptionText;
         this.wizardTitleLabel.Location = new Point(3, 4);
-        this.wizardTitleLabel.Name = TextLookup.dbz(-690246585);
+        this.wizardTitleLabel.Name = TextLookup.Get(-690246585);
         this.wizardTitleLabel.Size = new Size(0x5d, 13);
         this.wizardTitleLabel.TabIndex = 10;
-        this.wizardTitleLabel.Text = TextLookup.dbz(-690275109);
+        this.wizardTitleLabel.Text = TextLookup.Get(-690275109);
         this.wizardContentPanel.BackColor = Color.FromArgb(230, 230, 230);
         this.wizardContentPanel.BorderStyle = BorderStyle.FixedSingle;
         this.wizardContentPanel.Controls.Add(this.encodingComboBox);
@@ -179,45 +179,45 @@ public sealed class FileImportControl : UserControl
         this.wizardContentPanel.Controls.Add(this.wizardMessageLabel);
         this.wizardContentPanel.Controls.Add(this.importTypeComboBox);
         this.wizardContentPanel.Location = new Point(3, 20);
-        this.wizardContentPanel.Name = TextLookup.dbz(-690240681);
+        this.wizardContentPanel.Name = TextLookup.Get(-690240681);
         this.wizardContentPanel.Size = new Size(0x1e8, 199);
         this.wizardContentPanel.TabIndex = 9;
         this.encodingComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.encodingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.encodingComboBox.FormattingEnabled = true;
         this.encodingComboBox.Location = new Point(13, 0xa8);
-        this.encodingComboBox.Name = TextLookup.dbz(-690244969);
+        this.encodingComboBox.Name = TextLookup.Get(-690244969);
         this.encodingComboBox.Size = new Size(0x11d, 0x15);
         this.encodingComboBox.TabIndex = 0x1a;
         this.encodingComboBox.Visible = false;
         this.openFileButton.Location = new Point(0x132, 160);
-        this.openFileButton.Name = TextLookup.dbz(-690275135);
+        this.openFileButton.Name = TextLookup.Get(-690275135);
         this.openFileButton.Size = new Size(0xb1, 0x22);
         this.openFileButton.TabIndex = 0x19;
-        this.openFileButton.Text = TextLookup.dbz(-690275026);
+        this.openFileButton.Text = TextLookup.Get(-690275026);
         this.openFileButton.UseVisualStyleBackColor = true;
         this.openFileButton.Visible = false;
         this.openFileButton.Click += new EventHandler(this.openFileButton_Click);
         this.wizardMessageLabel.Location = new Point(10, 10);
-        this.wizardMessageLabel.Name = TextLookup.dbz(-690244895);
+        this.wizardMessageLabel.Name = TextLookup.Get(-690244895);
         this.wizardMessageLabel.Size = new Size(0x1d8, 0x75);
         this.wizardMessageLabel.TabIndex = 8;
-        this.wizardMessageLabel.Text = TextLookup.dbz(-690275048);
+        this.wizardMessageLabel.Text = TextLookup.Get(-690275048);
         this.importTypeComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.importTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.importTypeComboBox.FormattingEnabled = true;
         this.importTypeComboBox.Location = new Point(0x132, 0x85);
-        this.importTypeComboBox.Name = TextLookup.dbz(-690246158);
+        this.importTypeComboBox.Name = TextLookup.Get(-690246158);
         this.importTypeComboBox.Size = new Size(0xb1, 0x15);
         this.importTypeComboBox.TabIndex = 0x10;
         this.importTypeComboBox.DropDown += new EventHandler(this.importTypeComboBox_DropDown);
         this.importTypeComboBox.SelectionChangeCommitted += new EventHandler(this.importTypeComboBox_SelectionChangeCommitted);
         this.hideWizardButton.ForeColor = Color.White;
         this.hideWizardButton.Location = new Point(0x1cb, 0);
-        this.hideWizardButton.Name = TextLookup.dbz(-690244917);
+        this.hideWizardButton.Name = TextLookup.Get(-690244917);
         this.hideWizardButton.Size = new Size(0x20, 20);
         this.hideWizardButton.TabIndex = 5;
-        this.hideWizardButton.Text = TextLookup.dbz(-690244803);
+        this.hideWizardButton.Text = TextLookup.Get(-690244803);
         this.hideWizardButton.TextAlign = ContentAlignment.TopCenter;
         this.hideWizardButton.UseVisualStyleBackColor = false;
         this.hideWizardButton.Visible = false;
@@ -225,53 +225,53 @@ public sealed class FileImportControl : UserControl
         this.stepStartLabel.BackColor = Color.FromArgb(220, 220, 0xff);
         this.stepStartLabel.ForeColor = SystemColors.ControlText;
         this.stepStartLabel.Location = new Point(12, 11);
-        this.stepStartLabel.Name = TextLookup.dbz(-690274942);
+        this.stepStartLabel.Name = TextLookup.Get(-690274942);
         this.stepStartLabel.Size = new Size(110, 0x11);
         this.stepStartLabel.TabIndex = 0x25;
-        this.stepStartLabel.Text = TextLookup.dbz(-690245182);
+        this.stepStartLabel.Text = TextLookup.Get(-690245182);
         this.showWizardButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
         this.showWizardButton.Location = new Point(9, 0x1bc);
-        this.showWizardButton.Name = TextLookup.dbz(-690245120);
+        this.showWizardButton.Name = TextLookup.Get(-690245120);
         this.showWizardButton.Size = new Size(0x33, 0x18);
         this.showWizardButton.TabIndex = 0x2a;
-        this.showWizardButton.Text = TextLookup.dbz(-690245006);
+        this.showWizardButton.Text = TextLookup.Get(-690245006);
         this.showWizardButton.UseVisualStyleBackColor = true;
         this.showWizardButton.Visible = false;
         this.showWizardButton.Click += new EventHandler(this.showWizardButton_Click);
         this.stepFinishedLabel.ForeColor = SystemColors.ControlText;
         this.stepFinishedLabel.Location = new Point(0x228, 11);
-        this.stepFinishedLabel.Name = TextLookup.dbz(-690274836);
+        this.stepFinishedLabel.Name = TextLookup.Get(-690274836);
         this.stepFinishedLabel.Size = new Size(60, 0x11);
         this.stepFinishedLabel.TabIndex = 0x29;
-        this.stepFinishedLabel.Text = TextLookup.dbz(-690245273);
+        this.stepFinishedLabel.Text = TextLookup.Get(-690245273);
         this.previewGrid.AllowUserToAddRows = false;
         this.previewGrid.AllowUserToDeleteRows = false;
         this.previewGrid.AllowUserToResizeRows = false;
         this.previewGrid.Anchor = AnchorStyles.Top | (AnchorStyles.Bottom | (AnchorStyles.Left | AnchorStyles.Right));
         this.previewGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         this.previewGrid.Location = new Point(9, 0x24);
-        this.previewGrid.Name = TextLookup.dbz(-690244838);
+        this.previewGrid.Name = TextLookup.Get(-690244838);
         this.previewGrid.Size = new Size(0x2b5, 0x189);
         this.previewGrid.TabIndex = 0x22;
         this.stepImportLabel.ForeColor = SystemColors.ControlText;
         this.stepImportLabel.Location = new Point(0x194, 11);
-        this.stepImportLabel.Name = TextLookup.dbz(-690274859);
+        this.stepImportLabel.Name = TextLookup.Get(-690274859);
         this.stepImportLabel.Size = new Size(0x97, 0x11);
         this.stepImportLabel.TabIndex = 40;
-        this.stepImportLabel.Text = TextLookup.dbz(-690245304);
+        this.stepImportLabel.Text = TextLookup.Get(-690245304);
         this.stepMappingLabel.ForeColor = SystemColors.ControlText;
         this.stepMappingLabel.Location = new Point(0xf8, 11);
-        this.stepMappingLabel.Name = TextLookup.dbz(-690274880);
+        this.stepMappingLabel.Name = TextLookup.Get(-690274880);
         this.stepMappingLabel.Size = new Size(160, 0x11);
         this.stepMappingLabel.TabIndex = 0x27;
-        this.stepMappingLabel.Text = TextLookup.dbz(-690245220);
+        this.stepMappingLabel.Text = TextLookup.Get(-690245220);
         this.stepFileLabel.BackColor = Color.Transparent;
-        this.stepFileLabel.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        this.stepFileLabel.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         this.stepFileLabel.Location = new Point(0x79, 11);
-        this.stepFileLabel.Name = TextLookup.dbz(-690281945);
+        this.stepFileLabel.Name = TextLookup.Get(-690281945);
         this.stepFileLabel.Size = new Size(0x84, 0x11);
         this.stepFileLabel.TabIndex = 0x26;
-        this.stepFileLabel.Text = TextLookup.dbz(-690245140);
+        this.stepFileLabel.Text = TextLookup.Get(-690245140);
         this.mappingPanel.Anchor = AnchorStyles.Top | (AnchorStyles.Bottom | AnchorStyles.Right);
         this.mappingPanel.BackColor = SystemColors.GradientInactiveCaption;
         this.mappingPanel.Controls.Add(this.helpButton);
@@ -304,222 +304,222 @@ public sealed class FileImportControl : UserControl
         this.mappingPanel.Controls.Add(this.field4Label);
         this.mappingPanel.Enabled = false;
         this.mappingPanel.Location = new Point(0x115, 0x20);
-        this.mappingPanel.Name = TextLookup.dbz(-690281969);
+        this.mappingPanel.Name = TextLookup.Get(-690281969);
         this.mappingPanel.Size = new Size(0x276, 0x1b5);
         this.mappingPanel.TabIndex = 0x21;
         this.mappingPanel.Visible = false;
         this.helpButton.Location = new Point(0x208, 0x33);
-        this.helpButton.Name = TextLookup.dbz(-690281864);
+        this.helpButton.Name = TextLookup.Get(-690281864);
         this.helpButton.Size = new Size(20, 0x17);
         this.helpButton.TabIndex = 0x2f;
-        this.helpButton.Text = TextLookup.dbz(-690244757);
+        this.helpButton.Text = TextLookup.Get(-690244757);
         this.helpButton.UseVisualStyleBackColor = true;
         this.helpButton.Click += new EventHandler(this.helpButton_Click);
         this.updateExistingCheckBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         this.updateExistingCheckBox.Location = new Point(0x12a, 0x18c);
-        this.updateExistingCheckBox.Name = TextLookup.dbz(-690281887);
+        this.updateExistingCheckBox.Name = TextLookup.Get(-690281887);
         this.updateExistingCheckBox.Size = new Size(0x7f, 0x22);
         this.updateExistingCheckBox.TabIndex = 0x2e;
-        this.updateExistingCheckBox.Text = TextLookup.dbz(-690281911);
+        this.updateExistingCheckBox.Text = TextLookup.Get(-690281911);
         this.updateExistingCheckBox.UseVisualStyleBackColor = true;
         this.updateExistingCheckBox.Click += new EventHandler(this.updateExistingCheckBox_Click);
         this.field10ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field10ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field10ComboBox.FormattingEnabled = true;
         this.field10ComboBox.Location = new Point(0x209, 0x14c);
-        this.field10ComboBox.Name = TextLookup.dbz(-690281829);
+        this.field10ComboBox.Name = TextLookup.Get(-690281829);
         this.field10ComboBox.Size = new Size(0x65, 0x15);
         this.field10ComboBox.TabIndex = 0x2d;
         this.field10Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field10Label.AutoSize = true;
         this.field10Label.Location = new Point(480, 0x14f);
-        this.field10Label.Name = TextLookup.dbz(-690246224);
+        this.field10Label.Name = TextLookup.Get(-690246224);
         this.field10Label.Size = new Size(0x23, 13);
         this.field10Label.TabIndex = 0x2c;
-        this.field10Label.Text = TextLookup.dbz(-690281847);
+        this.field10Label.Text = TextLookup.Get(-690281847);
         this.field9ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field9ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field9ComboBox.FormattingEnabled = true;
         this.field9ComboBox.Location = new Point(0x209, 0x130);
-        this.field9ComboBox.Name = TextLookup.dbz(-690281732);
+        this.field9ComboBox.Name = TextLookup.Get(-690281732);
         this.field9ComboBox.Size = new Size(0x65, 0x15);
         this.field9ComboBox.TabIndex = 0x2b;
         this.field9Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field9Label.AutoSize = true;
         this.field9Label.Location = new Point(490, 0x133);
-        this.field9Label.Name = TextLookup.dbz(-690246496);
+        this.field9Label.Name = TextLookup.Get(-690246496);
         this.field9Label.Size = new Size(0x19, 13);
         this.field9Label.TabIndex = 0x2a;
-        this.field9Label.Text = TextLookup.dbz(-690246345);
+        this.field9Label.Text = TextLookup.Get(-690246345);
         this.field8ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field8ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field8ComboBox.FormattingEnabled = true;
         this.field8ComboBox.Location = new Point(0x209, 0x114);
-        this.field8ComboBox.Name = TextLookup.dbz(-690281748);
+        this.field8ComboBox.Name = TextLookup.Get(-690281748);
         this.field8ComboBox.Size = new Size(0x65, 0x15);
         this.field8ComboBox.TabIndex = 0x29;
         this.field8Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field8Label.AutoSize = true;
         this.field8Label.Location = new Point(0x1b3, 0x117);
-        this.field8Label.Name = TextLookup.dbz(-690245684);
+        this.field8Label.Name = TextLookup.Get(-690245684);
         this.field8Label.Size = new Size(80, 13);
         this.field8Label.TabIndex = 40;
-        this.field8Label.Text = TextLookup.dbz(-690281767);
+        this.field8Label.Text = TextLookup.Get(-690281767);
         this.field7Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field7Label.AutoSize = true;
         this.field7Label.Location = new Point(0x1ba, 0xfb);
-        this.field7Label.Name = TextLookup.dbz(-690245641);
+        this.field7Label.Name = TextLookup.Get(-690245641);
         this.field7Label.Size = new Size(0x49, 13);
         this.field7Label.TabIndex = 0x27;
-        this.field7Label.Text = TextLookup.dbz(-690281788);
+        this.field7Label.Text = TextLookup.Get(-690281788);
         this.field7ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field7ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field7ComboBox.FormattingEnabled = true;
         this.field7ComboBox.Location = new Point(0x209, 0xf8);
-        this.field7ComboBox.Name = TextLookup.dbz(-690281679);
+        this.field7ComboBox.Name = TextLookup.Get(-690281679);
         this.field7ComboBox.Size = new Size(0x65, 0x15);
         this.field7ComboBox.TabIndex = 0x26;
         this.field6Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field6Label.AutoSize = true;
         this.field6Label.Location = new Point(0x1cd, 0xdf);
-        this.field6Label.Name = TextLookup.dbz(-690246460);
+        this.field6Label.Name = TextLookup.Get(-690246460);
         this.field6Label.Size = new Size(0x36, 13);
         this.field6Label.TabIndex = 0x25;
-        this.field6Label.Text = TextLookup.dbz(-690281697);
+        this.field6Label.Text = TextLookup.Get(-690281697);
         this.field6ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field6ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field6ComboBox.FormattingEnabled = true;
         this.field6ComboBox.Location = new Point(0x209, 220);
-        this.field6ComboBox.Name = TextLookup.dbz(-690281713);
+        this.field6ComboBox.Name = TextLookup.Get(-690281713);
         this.field6ComboBox.Size = new Size(0x65, 0x15);
         this.field6ComboBox.TabIndex = 0x24;
         this.codeColumnComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.codeColumnComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.codeColumnComboBox.FormattingEnabled = true;
         this.codeColumnComboBox.Location = new Point(0x21e, 0x34);
-        this.codeColumnComboBox.Name = TextLookup.dbz(-690281602);
+        this.codeColumnComboBox.Name = TextLookup.Get(-690281602);
         this.codeColumnComboBox.Size = new Size(80, 0x15);
         this.codeColumnComboBox.TabIndex = 0x23;
         this.codeColumnLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.codeColumnLabel.AutoSize = true;
         this.codeColumnLabel.Location = new Point(0x1c4, 0x37);
-        this.codeColumnLabel.Name = TextLookup.dbz(-690246407);
+        this.codeColumnLabel.Name = TextLookup.Get(-690246407);
         this.codeColumnLabel.Size = new Size(0x3f, 13);
         this.codeColumnLabel.TabIndex = 0x22;
-        this.codeColumnLabel.Text = TextLookup.dbz(-690281622);
+        this.codeColumnLabel.Text = TextLookup.Get(-690281622);
         this.restartButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         this.restartButton.Location = new Point(0x15, 0x194);
-        this.restartButton.Name = TextLookup.dbz(-690244690);
+        this.restartButton.Name = TextLookup.Get(-690244690);
         this.restartButton.Size = new Size(60, 0x19);
         this.restartButton.TabIndex = 0x21;
-        this.restartButton.Text = TextLookup.dbz(-690244704);
+        this.restartButton.Text = TextLookup.Get(-690244704);
         this.restartButton.UseVisualStyleBackColor = true;
         this.restartButton.Click += new EventHandler(this.restartButton_Click);
         this.field2Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field2Label.AutoSize = true;
         this.field2Label.Location = new Point(0x1cd, 0x6f);
-        this.field2Label.Name = TextLookup.dbz(-690281639);
+        this.field2Label.Name = TextLookup.Get(-690281639);
         this.field2Label.Size = new Size(0x36, 13);
         this.field2Label.TabIndex = 0x20;
-        this.field2Label.Text = TextLookup.dbz(-690281655);
+        this.field2Label.Text = TextLookup.Get(-690281655);
         this.field2ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field2ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field2ComboBox.FormattingEnabled = true;
         this.field2ComboBox.Location = new Point(0x209, 0x6c);
-        this.field2ComboBox.Name = TextLookup.dbz(-690281543);
+        this.field2ComboBox.Name = TextLookup.Get(-690281543);
         this.field2ComboBox.Size = new Size(0x65, 0x15);
         this.field2ComboBox.TabIndex = 30;
         this.actionButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         this.actionButton.Location = new Point(0x1dd, 0x194);
-        this.actionButton.Name = TextLookup.dbz(-690281560);
+        this.actionButton.Name = TextLookup.Get(-690281560);
         this.actionButton.Size = new Size(0x91, 0x19);
         this.actionButton.TabIndex = 0x1a;
-        this.actionButton.Text = TextLookup.dbz(-690245481);
+        this.actionButton.Text = TextLookup.Get(-690245481);
         this.actionButton.UseVisualStyleBackColor = true;
         this.actionButton.Click += new EventHandler(this.actionButton_Click);
         this.field3ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field3ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field3ComboBox.FormattingEnabled = true;
         this.field3ComboBox.Location = new Point(0x209, 0x88);
-        this.field3ComboBox.Name = TextLookup.dbz(-690281572);
+        this.field3ComboBox.Name = TextLookup.Get(-690281572);
         this.field3ComboBox.Size = new Size(0x65, 0x15);
         this.field3ComboBox.TabIndex = 0x12;
         this.field5Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field5Label.AutoSize = true;
         this.field5Label.Location = new Point(0x1cd, 0xc3);
-        this.field5Label.Name = TextLookup.dbz(-690281589);
+        this.field5Label.Name = TextLookup.Get(-690281589);
         this.field5Label.Size = new Size(0x36, 13);
         this.field5Label.TabIndex = 0x1d;
-        this.field5Label.Text = TextLookup.dbz(-690281477);
+        this.field5Label.Text = TextLookup.Get(-690281477);
         this.field4ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field4ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field4ComboBox.FormattingEnabled = true;
         this.field4ComboBox.Location = new Point(0x209, 0xa4);
-        this.field4ComboBox.Name = TextLookup.dbz(-690281493);
+        this.field4ComboBox.Name = TextLookup.Get(-690281493);
         this.field4ComboBox.Size = new Size(0x65, 0x15);
         this.field4ComboBox.TabIndex = 0x13;
         this.field5ComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field5ComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.field5ComboBox.FormattingEnabled = true;
         this.field5ComboBox.Location = new Point(0x209, 0xc0);
-        this.field5ComboBox.Name = TextLookup.dbz(-690281510);
+        this.field5ComboBox.Name = TextLookup.Get(-690281510);
         this.field5ComboBox.Size = new Size(0x65, 0x15);
         this.field5ComboBox.TabIndex = 0x1c;
         this.nameColumnComboBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.nameColumnComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.nameColumnComboBox.FormattingEnabled = true;
         this.nameColumnComboBox.Location = new Point(0x209, 80);
-        this.nameColumnComboBox.Name = TextLookup.dbz(-690281527);
+        this.nameColumnComboBox.Name = TextLookup.Get(-690281527);
         this.nameColumnComboBox.Size = new Size(0x65, 0x15);
         this.nameColumnComboBox.TabIndex = 0x11;
         this.nameColumnLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.nameColumnLabel.AutoSize = true;
         this.nameColumnLabel.Location = new Point(0x1b1, 0x53);
-        this.nameColumnLabel.Name = TextLookup.dbz(-690244719);
+        this.nameColumnLabel.Name = TextLookup.Get(-690244719);
         this.nameColumnLabel.Size = new Size(0x52, 13);
         this.nameColumnLabel.TabIndex = 20;
-        this.nameColumnLabel.Text = TextLookup.dbz(-690282442);
+        this.nameColumnLabel.Text = TextLookup.Get(-690282442);
         this.field3Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field3Label.AutoSize = true;
         this.field3Label.Location = new Point(0x1cd, 0x8b);
-        this.field3Label.Name = TextLookup.dbz(-690244765);
+        this.field3Label.Name = TextLookup.Get(-690244765);
         this.field3Label.Size = new Size(0x36, 13);
         this.field3Label.TabIndex = 21;
-        this.field3Label.Text = TextLookup.dbz(-690282461);
+        this.field3Label.Text = TextLookup.Get(-690282461);
         this.importTypeLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-        this.importTypeLabel.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        this.importTypeLabel.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         this.importTypeLabel.Location = new Point(0x19d, 14);
-        this.importTypeLabel.Name = TextLookup.dbz(-690282477);
+        this.importTypeLabel.Name = TextLookup.Get(-690282477);
         this.importTypeLabel.Size = new Size(0xd1, 0x15);
         this.importTypeLabel.TabIndex = 15;
-        this.importTypeLabel.Text = TextLookup.dbz(-690282370);
+        this.importTypeLabel.Text = TextLookup.Get(-690282370);
         this.importTypeLabel.TextAlign = ContentAlignment.MiddleRight;
         this.importTypeLabel.Visible = false;
         this.headerRowCheckBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         this.headerRowCheckBox.Checked = true;
         this.headerRowCheckBox.CheckState = CheckState.Checked;
         this.headerRowCheckBox.Location = new Point(0x95, 0x18c);
-        this.headerRowCheckBox.Name = TextLookup.dbz(-690245603);
+        this.headerRowCheckBox.Name = TextLookup.Get(-690245603);
         this.headerRowCheckBox.Size = new Size(0x81, 0x22);
         this.headerRowCheckBox.TabIndex = 0x17;
-        this.headerRowCheckBox.Text = TextLookup.dbz(-690245626);
+        this.headerRowCheckBox.Text = TextLookup.Get(-690245626);
         this.headerRowCheckBox.UseVisualStyleBackColor = true;
         this.field4Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.field4Label.AutoSize = true;
         this.field4Label.Location = new Point(0x1cd, 0xa7);
-        this.field4Label.Name = TextLookup.dbz(-690245861);
+        this.field4Label.Name = TextLookup.Get(-690245861);
         this.field4Label.Size = new Size(0x36, 13);
         this.field4Label.TabIndex = 0x16;
-        this.field4Label.Text = TextLookup.dbz(-690282383);
+        this.field4Label.Text = TextLookup.Get(-690282383);
         this.stepsFrameLabel.BorderStyle = BorderStyle.FixedSingle;
         this.stepsFrameLabel.Location = new Point(9, 10);
-        this.stepsFrameLabel.Name = TextLookup.dbz(-690244047);
+        this.stepsFrameLabel.Name = TextLookup.Get(-690244047);
         this.stepsFrameLabel.Size = new Size(0x272, 0x13);
         this.stepsFrameLabel.TabIndex = 0x23;
         base.AutoScaleDimensions = new SizeF(6f, 13f);
         base.AutoScaleMode = AutoScaleMode.Font;
         base.Controls.Add(this.mainPanel);
-        base.Name = TextLookup.dbz(-690282399);
+        base.Name = TextLookup.Get(-690282399);
         base.Size = new Size(0x396, 0x1e2);
         base.Load += new EventHandler(this.FileImportControl_Load);
         this.mainPanel.ResumeLayout(false);
@@ -535,7 +535,7 @@ public sealed class FileImportControl : UserControl
 
     private void FileImportControl_Load(object sender, EventArgs e)
     {
-        this.wizardMessageLabel.Text = TextLookup.dbz(-690282423);
+        this.wizardMessageLabel.Text = TextLookup.Get(-690282423);
         this.openFileButton.Visible = false;
         this.wizardPanel.Visible = true;
         this.mappingPanel.Visible = false;
@@ -545,7 +545,7 @@ public sealed class FileImportControl : UserControl
         {
             this.previewGrid.Width -= 0x26;
         }
-        this.actionButton.Text = TextLookup.dbz(-690245481);
+        this.actionButton.Text = TextLookup.Get(-690245481);
         AppData.chu(this.previewGrid, false);
         this.stepFileLabel.BackColor = this.stepFinishedLabel.BackColor;
         this.stepMappingLabel.BackColor = this.stepFinishedLabel.BackColor;
@@ -562,16 +562,16 @@ public sealed class FileImportControl : UserControl
             name = encoding.EncodingName ?? string.Empty;
             if (encoding.CodePage == 0x4e4)
             {
-                prefix = TextLookup.dbz(-690248876);
+                prefix = TextLookup.Get(-690248876);
             }
-            name = TextLookup.dbz(-690248770) + encoding.CodePage.ToString() + TextLookup.dbz(-690248778) + prefix + name.Replace(TextLookup.dbz(-690248792), string.Empty);
+            name = TextLookup.Get(-690248770) + encoding.CodePage.ToString() + TextLookup.Get(-690248778) + prefix + name.Replace(TextLookup.Get(-690248792), string.Empty);
             this.encodingComboBox.Items.Add(name);
         }
         this.encodingComboBox.SelectedIndex = 0;
         this.encodingComboBox.Visible = false;
         this.wizardPanel.Visible = true;
         this.importTypeComboBox.Items.Clear();
-        this.importTypeComboBox.Items.Add(TextLookup.dbz(-690282186));
+        this.importTypeComboBox.Items.Add(TextLookup.Get(-690282186));
         this.importTypeComboBox.SelectedIndex = 0;
         this.importTypeComboBox.Visible = true;
     }
@@ -579,16 +579,16 @@ public sealed class FileImportControl : UserControl
     private void importTypeComboBox_DropDown(object sender, EventArgs e)
     {
         this.importTypeComboBox.Items.Clear();
-        this.importTypeComboBox.Items.Add(TextLookup.dbz(-690282217));
-        this.importTypeComboBox.Items.Add(TextLookup.dbz(-690282233));
-        this.importTypeComboBox.Items.Add(TextLookup.dbz(-690282121));
+        this.importTypeComboBox.Items.Add(TextLookup.Get(-690282217));
+        this.importTypeComboBox.Items.Add(TextLookup.Get(-690282233));
+        this.importTypeComboBox.Items.Add(TextLookup.Get(-690282121));
     }
 
     private void importTypeComboBox_SelectionChangeCommitted(object sender, EventArgs e)
     {
         this.openFileButton.Visible = true;
         this.encodingComboBox.Visible = true;
-        this.importTypeLabel.Text = TextLookup.dbz(-690282138) + this.importTypeComboBox.Text;
+        this.importTypeLabel.Text = TextLookup.Get(-690282138) + this.importTypeComboBox.Text;
         this.importTypeLabel.Visible = true;
     }
 
@@ -599,11 +599,11 @@ public sealed class FileImportControl : UserControl
         int rowIndex = 0;
         int columnIndex = 0;
         string fileName = string.Empty;
-        string path = AppData.cig() + TextLookup.dbz(-690244360);
-        string destFileName = AppData.cig() + TextLookup.dbz(-690244377);
+        string path = AppData.cig() + TextLookup.Get(-690244360);
+        string destFileName = AppData.cig() + TextLookup.Get(-690244377);
         OpenFileDialog dialog = new OpenFileDialog();
-        dialog.Filter = TextLookup.dbz(-690244395);
-        dialog.Title = TextLookup.dbz(-690244329);
+        dialog.Filter = TextLookup.Get(-690244395);
+        dialog.Title = TextLookup.Get(-690244329);
         dialog.ShowDialog();
         if (dialog.FileName == string.Empty)
         {
@@ -612,43 +612,43 @@ public sealed class FileImportControl : UserControl
         fileName = dialog.FileName;
         if (!File.Exists(dialog.FileName))
         {
-            MessageBox.Show(TextLookup.dbz(-690244228) + fileName);
+            MessageBox.Show(TextLookup.Get(-690244228) + fileName);
             return;
         }
         this.wizardPanel.Visible = false;
         char separator = ',';
-        string contents = TextLookup.dbz(-690244258);
+        string contents = TextLookup.Get(-690244258);
         if (dialog.FilterIndex == 2)
         {
             separator = ';';
-            contents = contents + TextLookup.dbz(-690244179);
-            contents = contents + TextLookup.dbz(-690244207);
-            contents = contents + TextLookup.dbz(-690282152);
+            contents = contents + TextLookup.Get(-690244179);
+            contents = contents + TextLookup.Get(-690244207);
+            contents = contents + TextLookup.Get(-690282152);
         }
         else
         {
             separator = ',';
-            contents = contents + TextLookup.dbz(-690244141);
-            contents = contents + TextLookup.dbz(-690243017);
-            contents = contents + TextLookup.dbz(-690282152);
+            contents = contents + TextLookup.Get(-690244141);
+            contents = contents + TextLookup.Get(-690243017);
+            contents = contents + TextLookup.Get(-690282152);
         }
-        File.WriteAllText(AppData.cig() + TextLookup.dbz(-690243043), contents);
+        File.WriteAllText(AppData.cig() + TextLookup.Get(-690243043), contents);
         File.Copy(fileName, path, true);
         File.Copy(path, destFileName, true);
         OleDbConnection connection = new OleDbConnection();
         OleDbCommand command = new OleDbCommand();
-        string connectionString = TextLookup.dbz(-690243060) + Path.GetDirectoryName(path) + TextLookup.dbz(-690242984) + codePage.ToString() + TextLookup.dbz(-690242927);
+        string connectionString = TextLookup.Get(-690243060) + Path.GetDirectoryName(path) + TextLookup.Get(-690242984) + codePage.ToString() + TextLookup.Get(-690242927);
         connection.ConnectionString = connectionString;
         command.Connection = connection;
         connection.Open();
-        command.CommandText = TextLookup.dbz(-690242935) + Path.GetFileName(path) + TextLookup.dbz(-690242835);
+        command.CommandText = TextLookup.Get(-690242935) + Path.GetFileName(path) + TextLookup.Get(-690242835);
         DbDataReader reader = command.ExecuteReader();
         int fieldCount = reader.FieldCount;
         reader.Close();
         connection.Close();
         if (fieldCount < 1)
         {
-            MessageBox.Show(TextLookup.dbz(-690242843));
+            MessageBox.Show(TextLookup.Get(-690242843));
             return;
         }
         string dummyRows = string.Empty;
@@ -656,9 +656,9 @@ public sealed class FileImportControl : UserControl
         {
             for (columnIndex = 0; columnIndex < fieldCount; columnIndex++)
             {
-                dummyRows = dummyRows + TextLookup.dbz(-690282058) + separator.ToString();
+                dummyRows = dummyRows + TextLookup.Get(-690282058) + separator.ToString();
             }
-            dummyRows = dummyRows.Substring(0, dummyRows.Length - 1) + TextLookup.dbz(-690250052);
+            dummyRows = dummyRows.Substring(0, dummyRows.Length - 1) + TextLookup.Get(-690250052);
         }
         try
         {
@@ -674,24 +674,24 @@ public sealed class FileImportControl : UserControl
         }
         catch
         {
-            MessageBox.Show(TextLookup.dbz(-690282066));
+            MessageBox.Show(TextLookup.Get(-690282066));
             return;
         }
         this.fileNameTextBox.Text = dialog.FileName;
         this.textFileName = Path.GetFileName(path);
-        this.textFolder = Path.GetDirectoryName(path) + TextLookup.dbz(-690281987);
-        connectionString = TextLookup.dbz(-690243060) + Path.GetDirectoryName(path) + TextLookup.dbz(-690242984) + codePage.ToString() + TextLookup.dbz(-690242927);
+        this.textFolder = Path.GetDirectoryName(path) + TextLookup.Get(-690281987);
+        connectionString = TextLookup.Get(-690243060) + Path.GetDirectoryName(path) + TextLookup.Get(-690242984) + codePage.ToString() + TextLookup.Get(-690242927);
         connection.ConnectionString = connectionString;
         command.Connection = connection;
         this.previewGrid.Rows.Clear();
         connection.Open();
-        command.CommandText = TextLookup.dbz(-690242811) + Path.GetFileName(path) + TextLookup.dbz(-690242835);
+        command.CommandText = TextLookup.Get(-690242811) + Path.GetFileName(path) + TextLookup.Get(-690242835);
         DbDataReader previewReader = command.ExecuteReader();
         AppData.chu(this, (byte)255);
         this.previewGrid.ColumnCount = fieldCount;
         for (columnIndex = 0; columnIndex < fieldCount; columnIndex++)
         {
-            this.previewGrid.Columns[columnIndex].HeaderText = TextLookup.dbz(-690242796) + (columnIndex + 1).ToString();
+            this.previewGrid.Columns[columnIndex].HeaderText = TextLookup.Get(-690242796) + (columnIndex + 1).ToString();
         }
         int skipped = 0;
         rowIndex = 0;
@@ -741,17 +741,17 @@ public sealed class FileImportControl : UserControl
         this.field10ComboBox.Items.Add(string.Empty);
         for (columnIndex = 0; columnIndex < fieldCount; columnIndex++)
         {
-            this.codeColumnComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.nameColumnComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field2ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field3ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field4ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field5ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field6ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field7ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field8ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field9ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
-            this.field10ComboBox.Items.Add(TextLookup.dbz(-690242796) + (columnIndex + 1).ToString());
+            this.codeColumnComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.nameColumnComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field2ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field3ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field4ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field5ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field6ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field7ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field8ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field9ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
+            this.field10ComboBox.Items.Add(TextLookup.Get(-690242796) + (columnIndex + 1).ToString());
         }
         this.codeColumnComboBox.SelectedIndex = 0;
         this.nameColumnComboBox.SelectedIndex = 0;
@@ -766,7 +766,7 @@ public sealed class FileImportControl : UserControl
         this.field10ComboBox.SelectedIndex = 0;
         this.wizardPanel.Visible = true;
         Application.DoEvents();
-        this.wizardMessageLabel.Text = TextLookup.dbz(-690281995) + fieldCount.ToString() + TextLookup.dbz(-690280738);
+        this.wizardMessageLabel.Text = TextLookup.Get(-690281995) + fieldCount.ToString() + TextLookup.Get(-690280738);
         this.hideWizardButton.Visible = true;
         this.mappingPanel.Enabled = true;
         this.encodingComboBox.Visible = false;
@@ -783,7 +783,7 @@ public sealed class FileImportControl : UserControl
 
     private void actionButton_Click(object sender, EventArgs e)
     {
-        if (this.actionButton.Text != TextLookup.dbz(-690280563))
+        if (this.actionButton.Text != TextLookup.Get(-690280563))
         {
             this.LoadPreview();
             this.headerRowCheckBox.Enabled = false;
@@ -819,32 +819,32 @@ public sealed class FileImportControl : UserControl
         Point point = new Point();
         int rowIndex = 0;
         string text = string.Empty;
-        string headerSetting = TextLookup.dbz(-690280576);
+        string headerSetting = TextLookup.Get(-690280576);
         if (this.headerRowCheckBox.Checked)
         {
-            headerSetting = TextLookup.dbz(-690280457);
+            headerSetting = TextLookup.Get(-690280457);
         }
         string importType = this.importTypeComboBox.Text;
-        if (importType == TextLookup.dbz(-690282233))
+        if (importType == TextLookup.Get(-690282233))
         {
-            this.tableName = TextLookup.dbz(-690249593);
+            this.tableName = TextLookup.Get(-690249593);
         }
-        else if (importType == TextLookup.dbz(-690282217))
+        else if (importType == TextLookup.Get(-690282217))
         {
-            this.tableName = TextLookup.dbz(-690249497);
+            this.tableName = TextLookup.Get(-690249497);
         }
         else
         {
-            this.tableName = TextLookup.dbz(-690249529);
+            this.tableName = TextLookup.Get(-690249529);
         }
-        string connectionString = TextLookup.dbz(-690243060) + this.textFolder + TextLookup.dbz(-690280467) + headerSetting + TextLookup.dbz(-690280505) + this.encodings[this.encodingComboBox.SelectedIndex].CodePage.ToString() + TextLookup.dbz(-690242927);
+        string connectionString = TextLookup.Get(-690243060) + this.textFolder + TextLookup.Get(-690280467) + headerSetting + TextLookup.Get(-690280505) + this.encodings[this.encodingComboBox.SelectedIndex].CodePage.ToString() + TextLookup.Get(-690242927);
         OleDbConnection connection = new OleDbConnection();
         OleDbCommand command = new OleDbCommand();
         connection.ConnectionString = connectionString;
         command.Connection = connection;
         if (nameIndex < 1)
         {
-            text = TextLookup.dbz(-690281439) + this.importTypeComboBox.Text + TextLookup.dbz(-690281361);
+            text = TextLookup.Get(-690281439) + this.importTypeComboBox.Text + TextLookup.Get(-690281361);
         }
         if (text != string.Empty)
         {
@@ -854,13 +854,13 @@ public sealed class FileImportControl : UserControl
         {
             this.previewGrid.Rows.Clear();
             this.previewGrid.ColumnCount = 12;
-            this.previewGrid.Columns[0].HeaderText = TextLookup.dbz(-690281375);
+            this.previewGrid.Columns[0].HeaderText = TextLookup.Get(-690281375);
             if (this.codeColumnComboBox.SelectedIndex < 1)
             {
                 this.previewGrid.Columns[0].Visible = false;
             }
-            this.previewGrid.Columns[1].HeaderText = TextLookup.dbz(-690252968);
-            this.previewGrid.Columns[2].HeaderText = TextLookup.dbz(-690245654);
+            this.previewGrid.Columns[1].HeaderText = TextLookup.Get(-690252968);
+            this.previewGrid.Columns[2].HeaderText = TextLookup.Get(-690245654);
             if (this.field2ComboBox.SelectedIndex < 1)
             {
                 this.previewGrid.Columns[2].Visible = false;
@@ -885,30 +885,30 @@ public sealed class FileImportControl : UserControl
             {
                 this.previewGrid.Columns[6].Visible = false;
             }
-            this.previewGrid.Columns[7].HeaderText = TextLookup.dbz(-690252982);
+            this.previewGrid.Columns[7].HeaderText = TextLookup.Get(-690252982);
             if (this.field7ComboBox.SelectedIndex < 1)
             {
                 this.previewGrid.Columns[7].Visible = false;
             }
-            this.previewGrid.Columns[8].HeaderText = TextLookup.dbz(-690252869);
+            this.previewGrid.Columns[8].HeaderText = TextLookup.Get(-690252869);
             if (this.field8ComboBox.SelectedIndex < 1)
             {
                 this.previewGrid.Columns[8].Visible = false;
             }
-            this.previewGrid.Columns[9].HeaderText = TextLookup.dbz(-690246345);
+            this.previewGrid.Columns[9].HeaderText = TextLookup.Get(-690246345);
             if (this.field9ComboBox.SelectedIndex < 1)
             {
                 this.previewGrid.Columns[9].Visible = false;
             }
-            this.previewGrid.Columns[10].HeaderText = TextLookup.dbz(-690247028);
+            this.previewGrid.Columns[10].HeaderText = TextLookup.Get(-690247028);
             if (this.field10ComboBox.SelectedIndex < 1)
             {
                 this.previewGrid.Columns[10].Visible = false;
             }
-            this.previewGrid.Columns[11].HeaderText = TextLookup.dbz(-690281394);
+            this.previewGrid.Columns[11].HeaderText = TextLookup.Get(-690281394);
             this.previewGrid.Columns[11].Visible = false;
             connection.Open();
-            command.CommandText = TextLookup.dbz(-690242811) + this.textFileName + TextLookup.dbz(-690242835);
+            command.CommandText = TextLookup.Get(-690242811) + this.textFileName + TextLookup.Get(-690242835);
             OleDbDataReader reader = command.ExecuteReader();
             point.X = this.Width / 2;
             point.Y = this.Height / 2;
@@ -977,8 +977,8 @@ public sealed class FileImportControl : UserControl
             this.stepImportLabel.Font = this.stepMappingLabel.Font;
             this.stepMappingLabel.Font = this.stepStartLabel.Font;
             this.stepMappingLabel.BackColor = this.stepStartLabel.BackColor;
-            this.actionButton.Text = TextLookup.dbz(-690280563);
-            this.wizardMessageLabel.Text = TextLookup.dbz(-690281285);
+            this.actionButton.Text = TextLookup.Get(-690280563);
+            this.wizardMessageLabel.Text = TextLookup.Get(-690281285);
             this.wizardPanel.Visible = true;
             this.previewGrid.Width = this.mainPanel.Width - (this.previewGrid.Left * 2);
         }
@@ -1047,39 +1047,39 @@ public sealed class FileImportControl : UserControl
                 {
                     existingId = this.existingIds[existingIndex];
                     command.Transaction = null;
-                    command.CommandText = TextLookup.dbz(-690248038) + this.tableName + TextLookup.dbz(-690248052) + EscapeSqlText(name) + TextLookup.dbz(-690247947) + EscapeSqlText(field2) + TextLookup.dbz(-690247965) + EscapeSqlText(field3) + TextLookup.dbz(-690247983) + EscapeSqlText(field4) + TextLookup.dbz(-690247873) + EscapeSqlText(field5) + TextLookup.dbz(-690247891) + EscapeSqlText(field6) + TextLookup.dbz(-690247909) + EscapeSqlText(field7) + TextLookup.dbz(-690247928) + EscapeSqlText(field8) + TextLookup.dbz(-690247822) + EscapeSqlText(field9) + TextLookup.dbz(-690247748) + EscapeSqlText(field10) + TextLookup.dbz(-690247702) + existingId.ToString();
+                    command.CommandText = TextLookup.Get(-690248038) + this.tableName + TextLookup.Get(-690248052) + EscapeSqlText(name) + TextLookup.Get(-690247947) + EscapeSqlText(field2) + TextLookup.Get(-690247965) + EscapeSqlText(field3) + TextLookup.Get(-690247983) + EscapeSqlText(field4) + TextLookup.Get(-690247873) + EscapeSqlText(field5) + TextLookup.Get(-690247891) + EscapeSqlText(field6) + TextLookup.Get(-690247909) + EscapeSqlText(field7) + TextLookup.Get(-690247928) + EscapeSqlText(field8) + TextLookup.Get(-690247822) + EscapeSqlText(field9) + TextLookup.Get(-690247748) + EscapeSqlText(field10) + TextLookup.Get(-690247702) + existingId.ToString();
                     command.ExecuteNonQuery();
-                    this.previewGrid[11, rowIndex].Value = TextLookup.dbz(-690281203);
+                    this.previewGrid[11, rowIndex].Value = TextLookup.Get(-690281203);
                 }
                 else
                 {
-                    this.previewGrid[11, rowIndex].Value = TextLookup.dbz(-690281089);
+                    this.previewGrid[11, rowIndex].Value = TextLookup.Get(-690281089);
                 }
             }
             else
             {
                 command.Transaction = connection.BeginTransaction();
-                command.CommandText = TextLookup.dbz(-690281118) + this.tableName + TextLookup.dbz(-690281138) + AppData.dgu(name) + TextLookup.dbz(-690249318) + AppData.dgu(field2) + TextLookup.dbz(-690249318) + AppData.dgu(field3) + TextLookup.dbz(-690249318) + AppData.dgu(field4) + TextLookup.dbz(-690249318) + AppData.dgu(field5) + TextLookup.dbz(-690249318) + AppData.dgu(field6) + TextLookup.dbz(-690249318) + AppData.dgu(field7) + TextLookup.dbz(-690249318) + AppData.dgu(field8) + TextLookup.dbz(-690249318) + AppData.dgu(field9) + TextLookup.dbz(-690249318) + AppData.dgu(field10) + TextLookup.dbz(-690249318) + AppData.dgu(code) + TextLookup.dbz(-690242378);
+                command.CommandText = TextLookup.Get(-690281118) + this.tableName + TextLookup.Get(-690281138) + AppData.dgu(name) + TextLookup.Get(-690249318) + AppData.dgu(field2) + TextLookup.Get(-690249318) + AppData.dgu(field3) + TextLookup.Get(-690249318) + AppData.dgu(field4) + TextLookup.Get(-690249318) + AppData.dgu(field5) + TextLookup.Get(-690249318) + AppData.dgu(field6) + TextLookup.Get(-690249318) + AppData.dgu(field7) + TextLookup.Get(-690249318) + AppData.dgu(field8) + TextLookup.Get(-690249318) + AppData.dgu(field9) + TextLookup.Get(-690249318) + AppData.dgu(field10) + TextLookup.Get(-690249318) + AppData.dgu(code) + TextLookup.Get(-690242378);
                 try
                 {
                     command.ExecuteNonQuery();
-                    command.CommandText = TextLookup.dbz(-690249328);
+                    command.CommandText = TextLookup.Get(-690249328);
                     newId = AppData.chu(command.ExecuteScalar());
                     if (newId < 0)
                     {
                         throw new Exception();
                     }
-                    command.CommandText = TextLookup.dbz(-690248038) + this.tableName + TextLookup.dbz(-690280977) + newId.ToString() + TextLookup.dbz(-690247134) + newId.ToString();
+                    command.CommandText = TextLookup.Get(-690248038) + this.tableName + TextLookup.Get(-690280977) + newId.ToString() + TextLookup.Get(-690247134) + newId.ToString();
                     command.ExecuteNonQuery();
                     this.existingIds.Add(newId);
                     this.existingNames.Add(name.Trim());
                     this.existingCodes.Add(code.Trim());
-                    this.previewGrid[11, rowIndex].Value = TextLookup.dbz(-690280996);
+                    this.previewGrid[11, rowIndex].Value = TextLookup.Get(-690280996);
                     command.Transaction.Commit();
                 }
                 catch
                 {
-                    this.previewGrid[11, rowIndex].Value = TextLookup.dbz(-690281014);
+                    this.previewGrid[11, rowIndex].Value = TextLookup.Get(-690281014);
                     command.Transaction.Rollback();
                 }
             }
@@ -1089,7 +1089,7 @@ public sealed class FileImportControl : UserControl
         AppData.chv(this, (byte)1);
         this.stepFinishedLabel.Font = this.stepStartLabel.Font;
         this.stepFinishedLabel.BackColor = this.stepStartLabel.BackColor;
-        this.wizardMessageLabel.Text = TextLookup.dbz(-690279875);
+        this.wizardMessageLabel.Text = TextLookup.Get(-690279875);
     }
 
     private static string EscapeSqlText(string value)
@@ -1118,13 +1118,13 @@ public sealed class FileImportControl : UserControl
         DbConnection connection = AppData.dfy();
         DbCommand command = AppData.dhy(connection);
         connection.Open();
-        command.CommandText = TextLookup.dbz(-690279575) + this.tableName;
+        command.CommandText = TextLookup.Get(-690279575) + this.tableName;
         DbDataReader reader = command.ExecuteReader();
         while (reader.Read())
         {
-            this.existingIds.Add((int)AppData.dgb(reader[TextLookup.dbz(-690252945)].ToString()));
-            this.existingNames.Add(reader[TextLookup.dbz(-690247156)].ToString().Trim());
-            this.existingCodes.Add(reader[TextLookup.dbz(-690246922)].ToString().Trim());
+            this.existingIds.Add((int)AppData.dgb(reader[TextLookup.Get(-690252945)].ToString()));
+            this.existingNames.Add(reader[TextLookup.Get(-690247156)].ToString().Trim());
+            this.existingCodes.Add(reader[TextLookup.Get(-690246922)].ToString().Trim());
         }
         connection.Close();
     }
@@ -1134,17 +1134,17 @@ public sealed class FileImportControl : UserControl
         string text = string.Empty;
         if (this.updateExistingCheckBox.Checked)
         {
-            text = TextLookup.dbz(-690279489);
+            text = TextLookup.Get(-690279489);
         }
         else
         {
-            text = TextLookup.dbz(-690280268);
+            text = TextLookup.Get(-690280268);
         }
-        MessageBox.Show(text + TextLookup.dbz(-690280088), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(text + TextLookup.Get(-690280088), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
 
     private void helpButton_Click(object sender, EventArgs e)
     {
-        MessageBox.Show(TextLookup.dbz(-690278849));
+        MessageBox.Show(TextLookup.Get(-690278849));
     }
 }

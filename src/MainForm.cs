@@ -78,7 +78,7 @@ public class MainForm : Form
         topPanel.Controls.Add(tabStrip);
         topPanel.Controls.Add(closeTabButton);
         pagePanel.Dock = DockStyle.Fill;
-        pagePanel.Name = TextLookup.dbz(-690248252);
+        pagePanel.Name = TextLookup.Get(-690248252);
         Controls.Add(pagePanel);
         Controls.Add(topPanel);
         Controls.Add(navPanel);

@@ -16,43 +16,43 @@ public sealed partial class MainView : UserControl {
             folder = AppData.cif();
         }
         SaveFileDialog dialog = new SaveFileDialog();
-        dialog.Filter = TextLookup.dbz(-690233599);
-        dialog.FileName = TextLookup.dbz(-690233499);
+        dialog.Filter = TextLookup.Get(-690233599);
+        dialog.FileName = TextLookup.Get(-690233499);
         dialog.InitialDirectory = folder;
         if (dialog.ShowDialog() == DialogResult.Cancel) {
             return;
         }
-        if (System.IO.Path.GetFileName(dialog.FileName).ToUpper() == TextLookup.dbz(-690233516)) {
-            MessageBox.Show(TextLookup.dbz(-690233531));
+        if (System.IO.Path.GetFileName(dialog.FileName).ToUpper() == TextLookup.Get(-690233516)) {
+            MessageBox.Show(TextLookup.Get(-690233531));
             return;
         }
-        busyLabel.Text = TextLookup.dbz(-690233448);
+        busyLabel.Text = TextLookup.Get(-690233448);
         busyPanel.Visible = true;
         Application.DoEvents();
         AppData.dgv(System.IO.Path.GetDirectoryName(dialog.FileName));
         try {
             System.IO.File.Copy(AppData.cig() + AppData.cih(), dialog.FileName, true);
             busyPanel.Visible = false;
-            MessageBox.Show(TextLookup.dbz(-690233466));
+            MessageBox.Show(TextLookup.Get(-690233466));
         } catch (Exception ex) {
-            MessageBox.Show(TextLookup.dbz(-690233370) + ex.Message);
+            MessageBox.Show(TextLookup.Get(-690233370) + ex.Message);
         }
         busyPanel.Visible = false;
     }
 
     private void maintenanceButton_Click(object sender, EventArgs args)
     {
-        busyLabel.Text = TextLookup.dbz(-690234313);
+        busyLabel.Text = TextLookup.Get(-690234313);
         busyPanel.Visible = true;
         if (AppData.dho()) {
-            MessageBox.Show(TextLookup.dbz(-690234330));
+            MessageBox.Show(TextLookup.Get(-690234330));
         }
         busyPanel.Visible = false;
     }
 
     private void repairButton_Click(object sender, EventArgs args)
     {
-        if (MessageBox.Show(TextLookup.dbz(-690234363), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
+        if (MessageBox.Show(TextLookup.Get(-690234363), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
             return;
         }
         AppData.chu(true);

@@ -3,11 +3,11 @@ public static class Messages
 {
     public static string MailSent
     {
-        get { return TextLookup.GetText(-690307895); }
+        get { return TextLookup.Get(-690307895); }
     }
 
     public static string MailSendFailed
     {
-        get { return TextLookup.GetText(-690314892); }
+        get { return TextLookup.Get(-690314892); }
     }
 }

@@ -441,7 +441,7 @@ public sealed class OrderGridControl : UserControl
         dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         dataGridView1.EnableHeadersVisualStyles = false;
         dataGridView1.Location = new Point(10, 72);
-        dataGridView1.Name = TextLookup.dbz(-690278602);
+        dataGridView1.Name = TextLookup.Get(-690278602);
         dataGridView1.ReadOnly = true;
         dataGridView1.RowHeadersVisible = false;
         dataGridView1.SelectionMode = DataGridViewSelectionMode.CellSelect;
@@ -459,7 +459,7 @@ public sealed class OrderGridControl : UserControl
         textBox_totalCJ_.BackColor = Color.White;
         textBox_totalCJ_.Enabled = false;
         textBox_totalCJ_.Location = new Point(850, 642);
-        textBox_totalCJ_.Name = TextLookup.dbz(-690278616);
+        textBox_totalCJ_.Name = TextLookup.Get(-690278616);
         textBox_totalCJ_.ReadOnly = true;
         textBox_totalCJ_.Size = new Size(61, 20);
         textBox_totalCJ_.TabIndex = 12;
@@ -468,16 +468,16 @@ public sealed class OrderGridControl : UserControl
         label_totalCJ_.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         label_totalCJ_.AutoSize = true;
         label_totalCJ_.Location = new Point(847, 626);
-        label_totalCJ_.Name = TextLookup.dbz(-690244665);
+        label_totalCJ_.Name = TextLookup.Get(-690244665);
         label_totalCJ_.Size = new Size(55, 13);
         label_totalCJ_.TabIndex = 13;
-        label_totalCJ_.Text = TextLookup.dbz(-690278635);
+        label_totalCJ_.Text = TextLookup.Get(-690278635);
         //textBox2
         textBox2.BackColor = Color.White;
         textBox2.Enabled = false;
         textBox2.ForeColor = Color.Black;
         textBox2.Location = new Point(10, 50);
-        textBox2.Name = TextLookup.dbz(-690278652);
+        textBox2.Name = TextLookup.Get(-690278652);
         textBox2.ReadOnly = true;
         textBox2.Size = new Size(226, 20);
         textBox2.TabIndex = 19;
@@ -487,7 +487,7 @@ public sealed class OrderGridControl : UserControl
         textBox1.Enabled = false;
         textBox1.ForeColor = Color.Black;
         textBox1.Location = new Point(371, 50);
-        textBox1.Name = TextLookup.dbz(-690278545);
+        textBox1.Name = TextLookup.Get(-690278545);
         textBox1.ReadOnly = true;
         textBox1.Size = new Size(476, 20);
         textBox1.TabIndex = 20;
@@ -495,7 +495,7 @@ public sealed class OrderGridControl : UserControl
         textBox4.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         textBox4.BackColor = Color.White;
         textBox4.Location = new Point(853, 50);
-        textBox4.Name = TextLookup.dbz(-690278567);
+        textBox4.Name = TextLookup.Get(-690278567);
         textBox4.Size = new Size(52, 20);
         textBox4.TabIndex = 21;
         textBox4.TextAlign = HorizontalAlignment.Center;
@@ -503,18 +503,18 @@ public sealed class OrderGridControl : UserControl
         label1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         label1.AutoSize = true;
         label1.Location = new Point(850, 34);
-        label1.Name = TextLookup.dbz(-690246585);
+        label1.Name = TextLookup.Get(-690246585);
         label1.Size = new Size(23, 13);
         label1.TabIndex = 24;
-        label1.Text = TextLookup.dbz(-690251934);
+        label1.Text = TextLookup.Get(-690251934);
         //button_lock
         button_lock.Enabled = false;
         button_lock.ForeColor = Color.Black;
         button_lock.Location = new Point(405, 273);
-        button_lock.Name = TextLookup.dbz(-690281560);
+        button_lock.Name = TextLookup.Get(-690281560);
         button_lock.Size = new Size(76, 26);
         button_lock.TabIndex = 2;
-        button_lock.Text = TextLookup.dbz(-690235051);
+        button_lock.Text = TextLookup.Get(-690235051);
         button_lock.UseVisualStyleBackColor = true;
         button_lock.Click += new EventHandler(button_lock_Click);
         //panel_lockThisNote
@@ -524,9 +524,9 @@ public sealed class OrderGridControl : UserControl
         panel_lockThisNote.Controls.Add(panel_conceptWaarschuwing);
         panel_lockThisNote.Controls.Add(label5);
         panel_lockThisNote.Controls.Add(button_close);
-        panel_lockThisNote.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        panel_lockThisNote.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         panel_lockThisNote.Location = new Point(67, 202);
-        panel_lockThisNote.Name = TextLookup.dbz(-690278583);
+        panel_lockThisNote.Name = TextLookup.Get(-690278583);
         panel_lockThisNote.Size = new Size(517, 331);
         panel_lockThisNote.TabIndex = 27;
         panel_lockThisNote.Visible = false;
@@ -545,7 +545,7 @@ public sealed class OrderGridControl : UserControl
         panel_conceptWaarschuwing.Controls.Add(radioButton3);
         panel_conceptWaarschuwing.Controls.Add(radioButton1);
         panel_conceptWaarschuwing.Location = new Point(3, 17);
-        panel_conceptWaarschuwing.Name = TextLookup.dbz(-690248252);
+        panel_conceptWaarschuwing.Name = TextLookup.Get(-690248252);
         panel_conceptWaarschuwing.Size = new Size(508, 309);
         panel_conceptWaarschuwing.TabIndex = 27;
         //panel_quantities
@@ -557,17 +557,17 @@ public sealed class OrderGridControl : UserControl
         panel_quantities.Controls.Add(label_orderQty);
         panel_quantities.Controls.Add(textBox_orderQty);
         panel_quantities.Location = new Point(226, 63);
-        panel_quantities.Name = TextLookup.dbz(-690278475);
+        panel_quantities.Name = TextLookup.Get(-690278475);
         panel_quantities.Size = new Size(197, 215);
         panel_quantities.TabIndex = 121;
         panel_quantities.Visible = false;
         //label_current
         label_current.AutoSize = true;
         label_current.Location = new Point(30, 125);
-        label_current.Name = TextLookup.dbz(-690236219);
+        label_current.Name = TextLookup.Get(-690236219);
         label_current.Size = new Size(46, 13);
         label_current.TabIndex = 12;
-        label_current.Text = TextLookup.dbz(-690278498);
+        label_current.Text = TextLookup.Get(-690278498);
         //panel_current
         panel_current.BorderStyle = BorderStyle.FixedSingle;
         panel_current.Controls.Add(textBox_newOtherQty);
@@ -575,40 +575,40 @@ public sealed class OrderGridControl : UserControl
         panel_current.Controls.Add(label_newProducedQty);
         panel_current.Controls.Add(label_newOtherQty);
         panel_current.Location = new Point(25, 132);
-        panel_current.Name = TextLookup.dbz(-690278511);
+        panel_current.Name = TextLookup.Get(-690278511);
         panel_current.Size = new Size(155, 72);
         panel_current.TabIndex = 11;
         //textBox_newOtherQty
         textBox_newOtherQty.Location = new Point(84, 14);
-        textBox_newOtherQty.Name = TextLookup.dbz(-690278524);
+        textBox_newOtherQty.Name = TextLookup.Get(-690278524);
         textBox_newOtherQty.Size = new Size(60, 20);
         textBox_newOtherQty.TabIndex = 8;
         //textBox_newProducedQty
         textBox_newProducedQty.Location = new Point(84, 38);
-        textBox_newProducedQty.Name = TextLookup.dbz(-690278415);
+        textBox_newProducedQty.Name = TextLookup.Get(-690278415);
         textBox_newProducedQty.Size = new Size(60, 20);
         textBox_newProducedQty.TabIndex = 6;
         //label_newProducedQty
         label_newProducedQty.Location = new Point(3, 38);
-        label_newProducedQty.Name = TextLookup.dbz(-690236309);
+        label_newProducedQty.Name = TextLookup.Get(-690236309);
         label_newProducedQty.Size = new Size(75, 20);
         label_newProducedQty.TabIndex = 7;
-        label_newProducedQty.Text = TextLookup.dbz(-690278434);
+        label_newProducedQty.Text = TextLookup.Get(-690278434);
         label_newProducedQty.TextAlign = ContentAlignment.MiddleRight;
         //label_newOtherQty
         label_newOtherQty.Location = new Point(-22, 14);
-        label_newOtherQty.Name = TextLookup.dbz(-690236228);
+        label_newOtherQty.Name = TextLookup.Get(-690236228);
         label_newOtherQty.Size = new Size(100, 20);
         label_newOtherQty.TabIndex = 9;
-        label_newOtherQty.Text = TextLookup.dbz(-690278453);
+        label_newOtherQty.Text = TextLookup.Get(-690278453);
         label_newOtherQty.TextAlign = ContentAlignment.MiddleRight;
         //label_previous
         label_previous.AutoSize = true;
         label_previous.Location = new Point(30, 36);
-        label_previous.Name = TextLookup.dbz(-690236262);
+        label_previous.Name = TextLookup.Get(-690236262);
         label_previous.Size = new Size(33, 13);
         label_previous.TabIndex = 6;
-        label_previous.Text = TextLookup.dbz(-690251988);
+        label_previous.Text = TextLookup.Get(-690251988);
         //panel_previous
         panel_previous.BorderStyle = BorderStyle.FixedSingle;
         panel_previous.Controls.Add(label_producedQty);
@@ -616,46 +616,46 @@ public sealed class OrderGridControl : UserControl
         panel_previous.Controls.Add(label_otherQty);
         panel_previous.Controls.Add(textBox_otherQty);
         panel_previous.Location = new Point(25, 43);
-        panel_previous.Name = TextLookup.dbz(-690244956);
+        panel_previous.Name = TextLookup.Get(-690244956);
         panel_previous.Size = new Size(155, 71);
         panel_previous.TabIndex = 10;
         //label_producedQty
         label_producedQty.Location = new Point(19, 36);
-        label_producedQty.Name = TextLookup.dbz(-690246496);
+        label_producedQty.Name = TextLookup.Get(-690246496);
         label_producedQty.Size = new Size(59, 20);
         label_producedQty.TabIndex = 3;
-        label_producedQty.Text = TextLookup.dbz(-690245273);
+        label_producedQty.Text = TextLookup.Get(-690245273);
         label_producedQty.TextAlign = ContentAlignment.MiddleRight;
         //textBox_producedQty
         textBox_producedQty.Enabled = false;
         textBox_producedQty.Location = new Point(84, 38);
-        textBox_producedQty.Name = TextLookup.dbz(-690279362);
+        textBox_producedQty.Name = TextLookup.Get(-690279362);
         textBox_producedQty.Size = new Size(60, 20);
         textBox_producedQty.TabIndex = 4;
         //label_otherQty
         label_otherQty.Location = new Point(16, 14);
-        label_otherQty.Name = TextLookup.dbz(-690246224);
+        label_otherQty.Name = TextLookup.Get(-690246224);
         label_otherQty.Size = new Size(62, 20);
         label_otherQty.TabIndex = 5;
-        label_otherQty.Text = TextLookup.dbz(-690250009);
+        label_otherQty.Text = TextLookup.Get(-690250009);
         label_otherQty.TextAlign = ContentAlignment.MiddleRight;
         //textBox_otherQty
         textBox_otherQty.Enabled = false;
         textBox_otherQty.Location = new Point(84, 14);
-        textBox_otherQty.Name = TextLookup.dbz(-690279380);
+        textBox_otherQty.Name = TextLookup.Get(-690279380);
         textBox_otherQty.Size = new Size(60, 20);
         textBox_otherQty.TabIndex = 2;
         //label_orderQty
         label_orderQty.Location = new Point(30, 10);
-        label_orderQty.Name = TextLookup.dbz(-690245684);
+        label_orderQty.Name = TextLookup.Get(-690245684);
         label_orderQty.Size = new Size(74, 20);
         label_orderQty.TabIndex = 1;
-        label_orderQty.Text = TextLookup.dbz(-690279398);
+        label_orderQty.Text = TextLookup.Get(-690279398);
         label_orderQty.TextAlign = ContentAlignment.MiddleRight;
         //textBox_orderQty
         textBox_orderQty.Enabled = false;
         textBox_orderQty.Location = new Point(110, 10);
-        textBox_orderQty.Name = TextLookup.dbz(-690279415);
+        textBox_orderQty.Name = TextLookup.Get(-690279415);
         textBox_orderQty.Size = new Size(60, 20);
         textBox_orderQty.TabIndex = 0;
         //button2
@@ -667,7 +667,7 @@ public sealed class OrderGridControl : UserControl
         button2.Image = (Image)ImageResources.cxy();
         button2.ImageAlign = ContentAlignment.BottomLeft;
         button2.Location = new Point(3, 277);
-        button2.Name = TextLookup.dbz(-690243997);
+        button2.Name = TextLookup.Get(-690243997);
         button2.Size = new Size(88, 31);
         button2.TabIndex = 120;
         button2.TextAlign = ContentAlignment.MiddleRight;
@@ -682,131 +682,131 @@ public sealed class OrderGridControl : UserControl
         panel_bulkActions.Controls.Add(label_BulkActionIndicator);
         panel_bulkActions.Controls.Add(voorraadPlaatsStrook1);
         panel_bulkActions.Location = new Point(131, 230);
-        panel_bulkActions.Name = TextLookup.dbz(-690234923);
+        panel_bulkActions.Name = TextLookup.Get(-690234923);
         panel_bulkActions.Size = new Size(237, 85);
         panel_bulkActions.TabIndex = 119;
         panel_bulkActions.Visible = false;
         //button3
         button3.ForeColor = Color.Black;
         button3.Location = new Point(137, 50);
-        button3.Name = TextLookup.dbz(-690279304);
+        button3.Name = TextLookup.Get(-690279304);
         button3.Size = new Size(55, 24);
         button3.TabIndex = 122;
-        button3.Text = TextLookup.dbz(-690279330);
+        button3.Text = TextLookup.Get(-690279330);
         button3.UseVisualStyleBackColor = true;
         //button4
         button4.ForeColor = Color.Black;
         button4.Location = new Point(196, 50);
-        button4.Name = TextLookup.dbz(-690234943);
+        button4.Name = TextLookup.Get(-690234943);
         button4.Size = new Size(36, 24);
         button4.TabIndex = 121;
-        button4.Text = TextLookup.dbz(-690235051);
+        button4.Text = TextLookup.Get(-690235051);
         button4.UseVisualStyleBackColor = true;
         //label_BulkActionIndicator
         label_BulkActionIndicator.AutoSize = true;
         label_BulkActionIndicator.ForeColor = Color.Black;
         label_BulkActionIndicator.Location = new Point(2, 5);
-        label_BulkActionIndicator.Name = TextLookup.dbz(-690279343);
+        label_BulkActionIndicator.Name = TextLookup.Get(-690279343);
         label_BulkActionIndicator.Size = new Size(86, 13);
         label_BulkActionIndicator.TabIndex = 120;
-        label_BulkActionIndicator.Text = TextLookup.dbz(-690279239);
+        label_BulkActionIndicator.Text = TextLookup.Get(-690279239);
         //voorraadPlaatsStrook1
         voorraadPlaatsStrook1.dp(false);
         voorraadPlaatsStrook1.dq(true);
-        voorraadPlaatsStrook1.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        voorraadPlaatsStrook1.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         voorraadPlaatsStrook1.ForeColor = Color.Black;
         voorraadPlaatsStrook1.dp(-1);
         voorraadPlaatsStrook1.Location = new Point(4, 21);
         voorraadPlaatsStrook1.Margin = new Padding(4);
         voorraadPlaatsStrook1.MaximumSize = new Size(534, 22);
         voorraadPlaatsStrook1.MinimumSize = new Size(54, 22);
-        voorraadPlaatsStrook1.Name = TextLookup.dbz(-690233847);
+        voorraadPlaatsStrook1.Name = TextLookup.Get(-690233847);
         voorraadPlaatsStrook1.Size = new Size(228, 22);
         voorraadPlaatsStrook1.TabIndex = 119;
         //label12
         label12.ForeColor = Color.White;
         label12.Location = new Point(50, 8);
-        label12.Name = TextLookup.dbz(-690279262);
+        label12.Name = TextLookup.Get(-690279262);
         label12.Size = new Size(431, 15);
         label12.TabIndex = 12;
-        label12.Text = TextLookup.dbz(-690244765);
+        label12.Text = TextLookup.Get(-690244765);
         label12.Visible = false;
         //label2
         label2.BorderStyle = BorderStyle.FixedSingle;
         label2.ForeColor = Color.Black;
         label2.Location = new Point(50, 226);
-        label2.Name = TextLookup.dbz(-690279280);
+        label2.Name = TextLookup.Get(-690279280);
         label2.Size = new Size(431, 39);
         label2.TabIndex = 11;
-        label2.Text = TextLookup.dbz(-690279176);
+        label2.Text = TextLookup.Get(-690279176);
         //label3
         label3.BorderStyle = BorderStyle.FixedSingle;
         label3.ForeColor = Color.Black;
         label3.Location = new Point(50, 161);
-        label3.Name = TextLookup.dbz(-690279048);
+        label3.Name = TextLookup.Get(-690279048);
         label3.Size = new Size(431, 40);
         label3.TabIndex = 9;
-        label3.Text = TextLookup.dbz(-690279067);
+        label3.Text = TextLookup.Get(-690279067);
         //label4
         label4.BorderStyle = BorderStyle.FixedSingle;
         label4.ForeColor = Color.Black;
         label4.Location = new Point(50, 46);
-        label4.Name = TextLookup.dbz(-690279032);
+        label4.Name = TextLookup.Get(-690279032);
         label4.Size = new Size(431, 88);
         label4.TabIndex = 8;
-        label4.Text = resources.GetString(TextLookup.dbz(-690278926));
+        label4.Text = resources.GetString(TextLookup.Get(-690278926));
         //radioButton2
         radioButton2.AutoSize = true;
         radioButton2.ForeColor = Color.Black;
         radioButton2.Location = new Point(29, 206);
-        radioButton2.Name = TextLookup.dbz(-690278953);
+        radioButton2.Name = TextLookup.Get(-690278953);
         radioButton2.Size = new Size(269, 17);
         radioButton2.TabIndex = 10;
         radioButton2.TabStop = true;
-        radioButton2.Text = TextLookup.dbz(-690278973);
+        radioButton2.Text = TextLookup.Get(-690278973);
         radioButton2.UseVisualStyleBackColor = true;
         radioButton2.Click += new EventHandler(radioButton_Click);
         //radioButton3
         radioButton3.AutoSize = true;
-        radioButton3.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        radioButton3.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         radioButton3.ForeColor = Color.Black;
         radioButton3.Location = new Point(29, 141);
-        radioButton3.Name = TextLookup.dbz(-690286071);
+        radioButton3.Name = TextLookup.Get(-690286071);
         radioButton3.Size = new Size(150, 17);
         radioButton3.TabIndex = 6;
         radioButton3.TabStop = true;
-        radioButton3.Text = TextLookup.dbz(-690285958);
+        radioButton3.Text = TextLookup.Get(-690285958);
         radioButton3.UseVisualStyleBackColor = true;
         radioButton3.Click += new EventHandler(radioButton_Click);
         //radioButton1
         radioButton1.AutoSize = true;
-        radioButton1.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        radioButton1.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         radioButton1.ForeColor = Color.Black;
         radioButton1.Location = new Point(29, 26);
-        radioButton1.Name = TextLookup.dbz(-690285991);
+        radioButton1.Name = TextLookup.Get(-690285991);
         radioButton1.Size = new Size(165, 17);
         radioButton1.TabIndex = 5;
         radioButton1.TabStop = true;
-        radioButton1.Text = TextLookup.dbz(-690286009);
+        radioButton1.Text = TextLookup.Get(-690286009);
         radioButton1.UseVisualStyleBackColor = true;
         radioButton1.Click += new EventHandler(radioButton_Click);
         //label5
         label5.AutoSize = true;
-        label5.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        label5.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         label5.ForeColor = Color.White;
         label5.Location = new Point(3, 1);
-        label5.Name = TextLookup.dbz(-690244719);
+        label5.Name = TextLookup.Get(-690244719);
         label5.Size = new Size(137, 13);
         label5.TabIndex = 7;
-        label5.Text = TextLookup.dbz(-690285919);
+        label5.Text = TextLookup.Get(-690285919);
         //button_close
-        button_close.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        button_close.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         button_close.ForeColor = Color.White;
         button_close.Location = new Point(467, -11);
-        button_close.Name = TextLookup.dbz(-690285828);
+        button_close.Name = TextLookup.Get(-690285828);
         button_close.Size = new Size(44, 29);
         button_close.TabIndex = 3;
-        button_close.Text = TextLookup.dbz(-690244803);
+        button_close.Text = TextLookup.Get(-690244803);
         button_close.TextAlign = ContentAlignment.BottomCenter;
         button_close.UseVisualStyleBackColor = false;
         button_close.Click += new EventHandler(button_close_Click);
@@ -815,9 +815,9 @@ public sealed class OrderGridControl : UserControl
         panel1.BorderStyle = BorderStyle.FixedSingle;
         panel1.Controls.Add(panel3);
         panel1.Controls.Add(label6);
-        panel1.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        panel1.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         panel1.Location = new Point(604, 34);
-        panel1.Name = TextLookup.dbz(-690285842);
+        panel1.Name = TextLookup.Get(-690285842);
         panel1.Size = new Size(239, 427);
         panel1.TabIndex = 31;
         panel1.Visible = false;
@@ -864,40 +864,40 @@ public sealed class OrderGridControl : UserControl
         panel3.Controls.Add(checkBox9);
         panel3.Controls.Add(checkBox8);
         panel3.Location = new Point(3, 17);
-        panel3.Name = TextLookup.dbz(-690246050);
+        panel3.Name = TextLookup.Get(-690246050);
         panel3.Size = new Size(231, 406);
         panel3.TabIndex = 27;
         //checkBox32
         checkBox32.AutoSize = true;
         checkBox32.Location = new Point(184, 186);
-        checkBox32.Name = TextLookup.dbz(-690285864);
+        checkBox32.Name = TextLookup.Get(-690285864);
         checkBox32.Size = new Size(15, 14);
         checkBox32.TabIndex = 40;
         checkBox32.UseVisualStyleBackColor = true;
         //checkBox33
         checkBox33.AutoSize = true;
         checkBox33.Location = new Point(184, 166);
-        checkBox33.Name = TextLookup.dbz(-690285885);
+        checkBox33.Name = TextLookup.Get(-690285885);
         checkBox33.Size = new Size(15, 14);
         checkBox33.TabIndex = 39;
         checkBox33.UseVisualStyleBackColor = true;
         //checkBox34
         checkBox34.CheckAlign = ContentAlignment.MiddleRight;
         checkBox34.Location = new Point(4, 185);
-        checkBox34.Name = TextLookup.dbz(-690285775);
+        checkBox34.Name = TextLookup.Get(-690285775);
         checkBox34.Size = new Size(150, 17);
         checkBox34.TabIndex = 38;
-        checkBox34.Text = TextLookup.dbz(-690285795);
+        checkBox34.Text = TextLookup.Get(-690285795);
         checkBox34.TextAlign = ContentAlignment.MiddleRight;
         checkBox34.UseVisualStyleBackColor = true;
         checkBox34.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox35
         checkBox35.CheckAlign = ContentAlignment.MiddleRight;
         checkBox35.Location = new Point(51, 165);
-        checkBox35.Name = TextLookup.dbz(-690285697);
+        checkBox35.Name = TextLookup.Get(-690285697);
         checkBox35.Size = new Size(103, 17);
         checkBox35.TabIndex = 37;
-        checkBox35.Text = TextLookup.dbz(-690285714);
+        checkBox35.Text = TextLookup.Get(-690285714);
         checkBox35.TextAlign = ContentAlignment.MiddleRight;
         checkBox35.UseVisualStyleBackColor = true;
         checkBox35.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
@@ -905,50 +905,50 @@ public sealed class OrderGridControl : UserControl
         checkBox30.AutoSize = true;
         checkBox30.Enabled = false;
         checkBox30.Location = new Point(184, 46);
-        checkBox30.Name = TextLookup.dbz(-690285733);
+        checkBox30.Name = TextLookup.Get(-690285733);
         checkBox30.Size = new Size(15, 14);
         checkBox30.TabIndex = 36;
         checkBox30.UseVisualStyleBackColor = true;
         //checkBox31
         checkBox31.CheckAlign = ContentAlignment.MiddleRight;
         checkBox31.Location = new Point(64, 45);
-        checkBox31.Name = TextLookup.dbz(-690285753);
+        checkBox31.Name = TextLookup.Get(-690285753);
         checkBox31.Size = new Size(90, 17);
         checkBox31.TabIndex = 35;
-        checkBox31.Text = TextLookup.dbz(-690285644);
+        checkBox31.Text = TextLookup.Get(-690285644);
         checkBox31.TextAlign = ContentAlignment.MiddleRight;
         checkBox31.UseVisualStyleBackColor = true;
         checkBox31.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox28
         checkBox28.AutoSize = true;
         checkBox28.Location = new Point(184, 226);
-        checkBox28.Name = TextLookup.dbz(-690285656);
+        checkBox28.Name = TextLookup.Get(-690285656);
         checkBox28.Size = new Size(15, 14);
         checkBox28.TabIndex = 34;
         checkBox28.UseVisualStyleBackColor = true;
         //checkBox29
         checkBox29.CheckAlign = ContentAlignment.MiddleRight;
         checkBox29.Location = new Point(33, 225);
-        checkBox29.Name = TextLookup.dbz(-690285681);
+        checkBox29.Name = TextLookup.Get(-690285681);
         checkBox29.Size = new Size(121, 17);
         checkBox29.TabIndex = 33;
-        checkBox29.Text = TextLookup.dbz(-690285577);
+        checkBox29.Text = TextLookup.Get(-690285577);
         checkBox29.TextAlign = ContentAlignment.MiddleRight;
         checkBox29.UseVisualStyleBackColor = true;
         //button8
         button8.Location = new Point(64, 364);
-        button8.Name = TextLookup.dbz(-690244651);
+        button8.Name = TextLookup.Get(-690244651);
         button8.Size = new Size(43, 25);
         button8.TabIndex = 28;
-        button8.Text = TextLookup.dbz(-690245006);
+        button8.Text = TextLookup.Get(-690245006);
         button8.UseVisualStyleBackColor = false;
         button8.Click += new EventHandler(button8_Click);
         //button1
         button1.Location = new Point(118, 364);
-        button1.Name = TextLookup.dbz(-690285596);
+        button1.Name = TextLookup.Get(-690285596);
         button1.Size = new Size(60, 25);
         button1.TabIndex = 32;
-        button1.Text = TextLookup.dbz(-690279330);
+        button1.Text = TextLookup.Get(-690279330);
         button1.UseVisualStyleBackColor = false;
         button1.Click += new EventHandler(button1_Click);
         //checkBox26
@@ -956,7 +956,7 @@ public sealed class OrderGridControl : UserControl
         checkBox26.Checked = true;
         checkBox26.CheckState = CheckState.Checked;
         checkBox26.Location = new Point(184, 266);
-        checkBox26.Name = TextLookup.dbz(-690285620);
+        checkBox26.Name = TextLookup.Get(-690285620);
         checkBox26.Size = new Size(15, 14);
         checkBox26.TabIndex = 31;
         checkBox26.UseVisualStyleBackColor = true;
@@ -965,37 +965,37 @@ public sealed class OrderGridControl : UserControl
         checkBox27.Checked = true;
         checkBox27.CheckState = CheckState.Checked;
         checkBox27.Location = new Point(33, 265);
-        checkBox27.Name = TextLookup.dbz(-690286534);
+        checkBox27.Name = TextLookup.Get(-690286534);
         checkBox27.Size = new Size(121, 17);
         checkBox27.TabIndex = 30;
-        checkBox27.Text = TextLookup.dbz(-690286551);
+        checkBox27.Text = TextLookup.Get(-690286551);
         checkBox27.TextAlign = ContentAlignment.MiddleRight;
         checkBox27.UseVisualStyleBackColor = true;
         checkBox27.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox16
         checkBox16.AutoSize = true;
         checkBox16.Location = new Point(139, 390);
-        checkBox16.Name = TextLookup.dbz(-690286566);
+        checkBox16.Name = TextLookup.Get(-690286566);
         checkBox16.Size = new Size(15, 14);
         checkBox16.TabIndex = 29;
         checkBox16.UseVisualStyleBackColor = true;
         checkBox16.Visible = false;
         //button_ListOfColumns
         button_ListOfColumns.Location = new Point(184, 364);
-        button_ListOfColumns.Name = TextLookup.dbz(-690286589);
+        button_ListOfColumns.Name = TextLookup.Get(-690286589);
         button_ListOfColumns.Size = new Size(35, 25);
         button_ListOfColumns.TabIndex = 3;
-        button_ListOfColumns.Text = TextLookup.dbz(-690235051);
+        button_ListOfColumns.Text = TextLookup.Get(-690235051);
         button_ListOfColumns.UseVisualStyleBackColor = false;
         button_ListOfColumns.Click += new EventHandler(button_ListOfColumns_Click);
         //checkBox17
         checkBox17.AutoSize = true;
         checkBox17.CheckAlign = ContentAlignment.MiddleRight;
         checkBox17.Location = new Point(33, 391);
-        checkBox17.Name = TextLookup.dbz(-690286484);
+        checkBox17.Name = TextLookup.Get(-690286484);
         checkBox17.Size = new Size(88, 17);
         checkBox17.TabIndex = 28;
-        checkBox17.Text = TextLookup.dbz(-690286506);
+        checkBox17.Text = TextLookup.Get(-690286506);
         checkBox17.UseVisualStyleBackColor = true;
         checkBox17.Visible = false;
         checkBox17.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
@@ -1004,15 +1004,15 @@ public sealed class OrderGridControl : UserControl
         checkBox11.Checked = true;
         checkBox11.CheckState = CheckState.Checked;
         checkBox11.Location = new Point(184, 25);
-        checkBox11.Name = TextLookup.dbz(-690286526);
+        checkBox11.Name = TextLookup.Get(-690286526);
         checkBox11.Size = new Size(29, 17);
         checkBox11.TabIndex = 27;
-        checkBox11.Text = TextLookup.dbz(-690231713);
+        checkBox11.Text = TextLookup.Get(-690231713);
         checkBox11.UseVisualStyleBackColor = true;
         //checkBox13
         checkBox13.AutoSize = true;
         checkBox13.Location = new Point(184, 66);
-        checkBox13.Name = TextLookup.dbz(-690286421);
+        checkBox13.Name = TextLookup.Get(-690286421);
         checkBox13.Size = new Size(15, 14);
         checkBox13.TabIndex = 26;
         checkBox13.UseVisualStyleBackColor = true;
@@ -1021,14 +1021,14 @@ public sealed class OrderGridControl : UserControl
         checkBox15.Checked = true;
         checkBox15.CheckState = CheckState.Checked;
         checkBox15.Location = new Point(184, 106);
-        checkBox15.Name = TextLookup.dbz(-690286444);
+        checkBox15.Name = TextLookup.Get(-690286444);
         checkBox15.Size = new Size(15, 14);
         checkBox15.TabIndex = 25;
         checkBox15.UseVisualStyleBackColor = true;
         //checkBox18
         checkBox18.AutoSize = true;
         checkBox18.Location = new Point(184, 326);
-        checkBox18.Name = TextLookup.dbz(-690286462);
+        checkBox18.Name = TextLookup.Get(-690286462);
         checkBox18.Size = new Size(15, 14);
         checkBox18.TabIndex = 24;
         checkBox18.UseVisualStyleBackColor = true;
@@ -1037,35 +1037,35 @@ public sealed class OrderGridControl : UserControl
         checkBox19.Checked = true;
         checkBox19.CheckState = CheckState.Checked;
         checkBox19.Location = new Point(184, 246);
-        checkBox19.Name = TextLookup.dbz(-690286355);
+        checkBox19.Name = TextLookup.Get(-690286355);
         checkBox19.Size = new Size(15, 14);
         checkBox19.TabIndex = 23;
         checkBox19.UseVisualStyleBackColor = true;
         //checkBox20
         checkBox20.AutoSize = true;
         checkBox20.Location = new Point(184, 306);
-        checkBox20.Name = TextLookup.dbz(-690286374);
+        checkBox20.Name = TextLookup.Get(-690286374);
         checkBox20.Size = new Size(15, 14);
         checkBox20.TabIndex = 22;
         checkBox20.UseVisualStyleBackColor = true;
         //checkBox21
         checkBox21.AutoSize = true;
         checkBox21.Location = new Point(184, 286);
-        checkBox21.Name = TextLookup.dbz(-690286395);
+        checkBox21.Name = TextLookup.Get(-690286395);
         checkBox21.Size = new Size(15, 14);
         checkBox21.TabIndex = 21;
         checkBox21.UseVisualStyleBackColor = true;
         //checkBox22
         checkBox22.AutoSize = true;
         checkBox22.Location = new Point(184, 146);
-        checkBox22.Name = TextLookup.dbz(-690286288);
+        checkBox22.Name = TextLookup.Get(-690286288);
         checkBox22.Size = new Size(15, 14);
         checkBox22.TabIndex = 20;
         checkBox22.UseVisualStyleBackColor = true;
         //checkBox23
         checkBox23.AutoSize = true;
         checkBox23.Location = new Point(184, 126);
-        checkBox23.Name = TextLookup.dbz(-690286307);
+        checkBox23.Name = TextLookup.Get(-690286307);
         checkBox23.Size = new Size(15, 14);
         checkBox23.TabIndex = 19;
         checkBox23.UseVisualStyleBackColor = true;
@@ -1074,91 +1074,91 @@ public sealed class OrderGridControl : UserControl
         checkBox24.Checked = true;
         checkBox24.CheckState = CheckState.Checked;
         checkBox24.Location = new Point(184, 86);
-        checkBox24.Name = TextLookup.dbz(-690286328);
+        checkBox24.Name = TextLookup.Get(-690286328);
         checkBox24.Size = new Size(15, 14);
         checkBox24.TabIndex = 18;
         checkBox24.UseVisualStyleBackColor = true;
         //checkBox25
         checkBox25.AutoSize = true;
         checkBox25.Location = new Point(184, 206);
-        checkBox25.Name = TextLookup.dbz(-690286218);
+        checkBox25.Name = TextLookup.Get(-690286218);
         checkBox25.Size = new Size(15, 14);
         checkBox25.TabIndex = 17;
         checkBox25.UseVisualStyleBackColor = true;
         //label11
         label11.AutoSize = true;
         label11.Location = new Point(182, 4);
-        label11.Name = TextLookup.dbz(-690245641);
+        label11.Name = TextLookup.Get(-690245641);
         label11.Size = new Size(28, 13);
         label11.TabIndex = 16;
-        label11.Text = TextLookup.dbz(-690234536);
+        label11.Text = TextLookup.Get(-690234536);
         label11.TextAlign = ContentAlignment.TopRight;
         //label13
         label13.AutoSize = true;
         label13.Location = new Point(124, 4);
-        label13.Name = TextLookup.dbz(-690246460);
+        label13.Name = TextLookup.Get(-690246460);
         label13.Size = new Size(30, 13);
         label13.TabIndex = 15;
-        label13.Text = TextLookup.dbz(-690253721);
+        label13.Text = TextLookup.Get(-690253721);
         label13.TextAlign = ContentAlignment.TopRight;
         //checkBox12
         checkBox12.CheckAlign = ContentAlignment.MiddleRight;
         checkBox12.ImageAlign = ContentAlignment.MiddleRight;
         checkBox12.Location = new Point(33, 205);
-        checkBox12.Name = TextLookup.dbz(-690286242);
+        checkBox12.Name = TextLookup.Get(-690286242);
         checkBox12.Size = new Size(121, 17);
         checkBox12.TabIndex = 14;
-        checkBox12.Text = TextLookup.dbz(-690286265);
+        checkBox12.Text = TextLookup.Get(-690286265);
         checkBox12.TextAlign = ContentAlignment.MiddleRight;
         checkBox12.UseVisualStyleBackColor = true;
         checkBox12.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox3
         checkBox3.CheckAlign = ContentAlignment.MiddleRight;
         checkBox3.Location = new Point(33, 325);
-        checkBox3.Name = TextLookup.dbz(-690286155);
+        checkBox3.Name = TextLookup.Get(-690286155);
         checkBox3.Size = new Size(121, 17);
         checkBox3.TabIndex = 13;
-        checkBox3.Text = TextLookup.dbz(-690286175);
+        checkBox3.Text = TextLookup.Get(-690286175);
         checkBox3.TextAlign = ContentAlignment.MiddleRight;
         checkBox3.UseVisualStyleBackColor = true;
         checkBox3.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox1
         checkBox1.CheckAlign = ContentAlignment.MiddleRight;
         checkBox1.Location = new Point(33, 305);
-        checkBox1.Name = TextLookup.dbz(-690286197);
+        checkBox1.Name = TextLookup.Get(-690286197);
         checkBox1.Size = new Size(121, 17);
         checkBox1.TabIndex = 12;
-        checkBox1.Text = TextLookup.dbz(-690286089);
+        checkBox1.Text = TextLookup.Get(-690286089);
         checkBox1.TextAlign = ContentAlignment.MiddleRight;
         checkBox1.UseVisualStyleBackColor = true;
         checkBox1.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox2
         checkBox2.CheckAlign = ContentAlignment.MiddleRight;
         checkBox2.Location = new Point(33, 285);
-        checkBox2.Name = TextLookup.dbz(-690286111);
+        checkBox2.Name = TextLookup.Get(-690286111);
         checkBox2.Size = new Size(121, 17);
         checkBox2.TabIndex = 11;
-        checkBox2.Text = TextLookup.dbz(-690286131);
+        checkBox2.Text = TextLookup.Get(-690286131);
         checkBox2.TextAlign = ContentAlignment.MiddleRight;
         checkBox2.UseVisualStyleBackColor = true;
         checkBox2.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox5
         checkBox5.CheckAlign = ContentAlignment.MiddleRight;
         checkBox5.Location = new Point(33, 125);
-        checkBox5.Name = TextLookup.dbz(-690285001);
+        checkBox5.Name = TextLookup.Get(-690285001);
         checkBox5.Size = new Size(121, 17);
         checkBox5.TabIndex = 10;
-        checkBox5.Text = TextLookup.dbz(-690248210);
+        checkBox5.Text = TextLookup.Get(-690248210);
         checkBox5.TextAlign = ContentAlignment.MiddleRight;
         checkBox5.UseVisualStyleBackColor = true;
         checkBox5.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox4
         checkBox4.CheckAlign = ContentAlignment.MiddleRight;
         checkBox4.Location = new Point(33, 145);
-        checkBox4.Name = TextLookup.dbz(-690285021);
+        checkBox4.Name = TextLookup.Get(-690285021);
         checkBox4.Size = new Size(121, 17);
         checkBox4.TabIndex = 9;
-        checkBox4.Text = TextLookup.dbz(-690285039);
+        checkBox4.Text = TextLookup.Get(-690285039);
         checkBox4.TextAlign = ContentAlignment.MiddleRight;
         checkBox4.UseVisualStyleBackColor = true;
         checkBox4.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
@@ -1167,10 +1167,10 @@ public sealed class OrderGridControl : UserControl
         checkBox6.Checked = true;
         checkBox6.CheckState = CheckState.Checked;
         checkBox6.Location = new Point(33, 105);
-        checkBox6.Name = TextLookup.dbz(-690284937);
+        checkBox6.Name = TextLookup.Get(-690284937);
         checkBox6.Size = new Size(121, 17);
         checkBox6.TabIndex = 8;
-        checkBox6.Text = TextLookup.dbz(-690237665);
+        checkBox6.Text = TextLookup.Get(-690237665);
         checkBox6.TextAlign = ContentAlignment.MiddleRight;
         checkBox6.UseVisualStyleBackColor = true;
         checkBox6.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
@@ -1179,10 +1179,10 @@ public sealed class OrderGridControl : UserControl
         checkBox7.Checked = true;
         checkBox7.CheckState = CheckState.Checked;
         checkBox7.Location = new Point(64, 25);
-        checkBox7.Name = TextLookup.dbz(-690284954);
+        checkBox7.Name = TextLookup.Get(-690284954);
         checkBox7.Size = new Size(90, 17);
         checkBox7.TabIndex = 7;
-        checkBox7.Text = TextLookup.dbz(-690251879);
+        checkBox7.Text = TextLookup.Get(-690251879);
         checkBox7.TextAlign = ContentAlignment.TopRight;
         checkBox7.UseVisualStyleBackColor = true;
         checkBox7.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
@@ -1191,10 +1191,10 @@ public sealed class OrderGridControl : UserControl
         checkBox10.Checked = true;
         checkBox10.CheckState = CheckState.Checked;
         checkBox10.Location = new Point(33, 245);
-        checkBox10.Name = TextLookup.dbz(-690284976);
+        checkBox10.Name = TextLookup.Get(-690284976);
         checkBox10.Size = new Size(121, 17);
         checkBox10.TabIndex = 6;
-        checkBox10.Text = TextLookup.dbz(-690251894);
+        checkBox10.Text = TextLookup.Get(-690251894);
         checkBox10.TextAlign = ContentAlignment.MiddleRight;
         checkBox10.UseVisualStyleBackColor = true;
         checkBox10.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
@@ -1203,70 +1203,70 @@ public sealed class OrderGridControl : UserControl
         checkBox9.Checked = true;
         checkBox9.CheckState = CheckState.Checked;
         checkBox9.Location = new Point(51, 85);
-        checkBox9.Name = TextLookup.dbz(-690284866);
+        checkBox9.Name = TextLookup.Get(-690284866);
         checkBox9.Size = new Size(103, 17);
         checkBox9.TabIndex = 5;
-        checkBox9.Text = TextLookup.dbz(-690284883);
+        checkBox9.Text = TextLookup.Get(-690284883);
         checkBox9.TextAlign = ContentAlignment.MiddleRight;
         checkBox9.UseVisualStyleBackColor = true;
         checkBox9.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //checkBox8
         checkBox8.CheckAlign = ContentAlignment.MiddleRight;
         checkBox8.Location = new Point(33, 65);
-        checkBox8.Name = TextLookup.dbz(-690284904);
+        checkBox8.Name = TextLookup.Get(-690284904);
         checkBox8.Size = new Size(121, 17);
         checkBox8.TabIndex = 4;
-        checkBox8.Text = TextLookup.dbz(-690250954);
+        checkBox8.Text = TextLookup.Get(-690250954);
         checkBox8.TextAlign = ContentAlignment.MiddleRight;
         checkBox8.UseVisualStyleBackColor = true;
         checkBox8.CheckedChanged += new EventHandler(columnCheckBox_CheckedChanged);
         //label6
         label6.AutoSize = true;
-        label6.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        label6.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         label6.ForeColor = Color.White;
         label6.Location = new Point(3, 1);
-        label6.Name = TextLookup.dbz(-690246407);
+        label6.Name = TextLookup.Get(-690246407);
         label6.Size = new Size(110, 13);
         label6.TabIndex = 7;
-        label6.Text = TextLookup.dbz(-690284926);
+        label6.Text = TextLookup.Get(-690284926);
         //textBox8
         textBox8.BackColor = Color.White;
         textBox8.Enabled = false;
         textBox8.ForeColor = Color.Black;
         textBox8.Location = new Point(248, 50);
-        textBox8.Name = TextLookup.dbz(-690284824);
+        textBox8.Name = TextLookup.Get(-690284824);
         textBox8.ReadOnly = true;
         textBox8.Size = new Size(113, 20);
         textBox8.TabIndex = 32;
         //label7
         label7.AutoSize = true;
         label7.Location = new Point(7, 34);
-        label7.Name = TextLookup.dbz(-690244765);
+        label7.Name = TextLookup.Get(-690244765);
         label7.Size = new Size(113, 13);
         label7.TabIndex = 33;
-        label7.Text = TextLookup.dbz(-690284845);
+        label7.Text = TextLookup.Get(-690284845);
         //label8
         label8.AutoSize = true;
         label8.Location = new Point(245, 34);
-        label8.Name = TextLookup.dbz(-690245861);
+        label8.Name = TextLookup.Get(-690245861);
         label8.Size = new Size(48, 13);
         label8.TabIndex = 34;
-        label8.Text = TextLookup.dbz(-690251879);
+        label8.Text = TextLookup.Get(-690251879);
         //label9
         label9.AutoSize = true;
         label9.Location = new Point(368, 34);
-        label9.Name = TextLookup.dbz(-690244047);
+        label9.Name = TextLookup.Get(-690244047);
         label9.Size = new Size(60, 13);
         label9.TabIndex = 35;
-        label9.Text = TextLookup.dbz(-690244778);
+        label9.Text = TextLookup.Get(-690244778);
         //label10
         label10.AutoSize = true;
         label10.BackColor = Color.FromArgb(72, 138, 199);
         label10.BorderStyle = BorderStyle.FixedSingle;
-        label10.Font = new Font(TextLookup.dbz(-690244811), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        label10.Font = new Font(TextLookup.Get(-690244811), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         label10.ForeColor = Color.White;
         label10.Location = new Point(94, 3);
-        label10.Name = TextLookup.dbz(-690244060);
+        label10.Name = TextLookup.Get(-690244060);
         label10.Padding = new Padding(5);
         label10.Size = new Size(12, 27);
         label10.TabIndex = 84;
@@ -1277,16 +1277,16 @@ public sealed class OrderGridControl : UserControl
             toolStripMenuItem3,
             toolStripMenuItem4
         });
-        contextMenuStrip1.Name = TextLookup.dbz(-690253271);
+        contextMenuStrip1.Name = TextLookup.Get(-690253271);
         contextMenuStrip1.Size = new Size(224, 48);
         //toolStripMenuItem3
-        toolStripMenuItem3.Name = TextLookup.dbz(-690284744);
+        toolStripMenuItem3.Name = TextLookup.Get(-690284744);
         toolStripMenuItem3.Size = new Size(223, 22);
-        toolStripMenuItem3.Text = TextLookup.dbz(-690284765);
+        toolStripMenuItem3.Text = TextLookup.Get(-690284765);
         //toolStripMenuItem4
-        toolStripMenuItem4.Name = TextLookup.dbz(-690284799);
+        toolStripMenuItem4.Name = TextLookup.Get(-690284799);
         toolStripMenuItem4.Size = new Size(223, 22);
-        toolStripMenuItem4.Text = TextLookup.dbz(-690284696);
+        toolStripMenuItem4.Text = TextLookup.Get(-690284696);
         //printContext
         printContext.Items.AddRange(new ToolStripItem[]
         {
@@ -1302,67 +1302,67 @@ public sealed class OrderGridControl : UserControl
             TssPrintList3,
             TsiColumns
         });
-        printContext.Name = TextLookup.dbz(-690253271);
+        printContext.Name = TextLookup.Get(-690253271);
         printContext.Size = new Size(233, 198);
         //TsiPrintPlus
-        TsiPrintPlus.Name = TextLookup.dbz(-690284728);
+        TsiPrintPlus.Name = TextLookup.Get(-690284728);
         TsiPrintPlus.Size = new Size(232, 22);
-        TsiPrintPlus.Text = TextLookup.dbz(-690284634);
+        TsiPrintPlus.Text = TextLookup.Get(-690284634);
         TsiPrintPlus.Click += new EventHandler(TsiPrintPlus_Click);
         //TsiRecordsView
-        TsiRecordsView.Name = TextLookup.dbz(-690235584);
+        TsiRecordsView.Name = TextLookup.Get(-690235584);
         TsiRecordsView.Size = new Size(232, 22);
-        TsiRecordsView.Text = TextLookup.dbz(-690284671);
+        TsiRecordsView.Text = TextLookup.Get(-690284671);
         TsiRecordsView.Click += new EventHandler(TsiRecordsView_Click);
         //TssPrintList1
-        TssPrintList1.Name = TextLookup.dbz(-690234621);
+        TssPrintList1.Name = TextLookup.Get(-690234621);
         TssPrintList1.Size = new Size(229, 6);
         //TsiSave2Excel
-        TsiSave2Excel.Name = TextLookup.dbz(-690234521);
+        TsiSave2Excel.Name = TextLookup.Get(-690234521);
         TsiSave2Excel.Size = new Size(232, 22);
-        TsiSave2Excel.Text = TextLookup.dbz(-690234536);
+        TsiSave2Excel.Text = TextLookup.Get(-690234536);
         TsiSave2Excel.Click += new EventHandler(TsiSave2Excel_Click);
         //TsiSend2Mail
-        TsiSend2Mail.Name = TextLookup.dbz(-690234548);
+        TsiSend2Mail.Name = TextLookup.Get(-690234548);
         TsiSend2Mail.Size = new Size(232, 22);
-        TsiSend2Mail.Text = TextLookup.dbz(-690234442);
+        TsiSend2Mail.Text = TextLookup.Get(-690234442);
         TsiSend2Mail.Click += new EventHandler(TsiSend2Mail_Click);
         //TsiPrintOption
-        TsiPrintOption.Name = TextLookup.dbz(-690284564);
+        TsiPrintOption.Name = TextLookup.Get(-690284564);
         TsiPrintOption.Size = new Size(232, 22);
-        TsiPrintOption.Text = TextLookup.dbz(-690284594);
+        TsiPrintOption.Text = TextLookup.Get(-690284594);
         TsiPrintOption.Click += new EventHandler(TsiPrintOption_Click);
         //TssPrintList2
-        TssPrintList2.Name = TextLookup.dbz(-690234407);
+        TssPrintList2.Name = TextLookup.Get(-690234407);
         TssPrintList2.Size = new Size(229, 6);
         //TsiSingleLevel
-        TsiSingleLevel.Name = TextLookup.dbz(-690285519);
+        TsiSingleLevel.Name = TextLookup.Get(-690285519);
         TsiSingleLevel.Size = new Size(232, 22);
-        TsiSingleLevel.Text = TextLookup.dbz(-690285543);
+        TsiSingleLevel.Text = TextLookup.Get(-690285543);
         TsiSingleLevel.Click += new EventHandler(TsiSingleLevel_Click);
         //TsiMultiLevel
         TsiMultiLevel.Checked = true;
         TsiMultiLevel.CheckState = CheckState.Checked;
-        TsiMultiLevel.Name = TextLookup.dbz(-690285566);
+        TsiMultiLevel.Name = TextLookup.Get(-690285566);
         TsiMultiLevel.Size = new Size(232, 22);
-        TsiMultiLevel.Text = TextLookup.dbz(-690285461);
+        TsiMultiLevel.Text = TextLookup.Get(-690285461);
         TsiMultiLevel.Click += new EventHandler(TsiMultiLevel_Click);
         //TssPrintList3
-        TssPrintList3.Name = TextLookup.dbz(-690285483);
+        TssPrintList3.Name = TextLookup.Get(-690285483);
         TssPrintList3.Size = new Size(229, 6);
         //TsiColumns
-        TsiColumns.Name = TextLookup.dbz(-690285381);
+        TsiColumns.Name = TextLookup.Get(-690285381);
         TsiColumns.Size = new Size(232, 22);
-        TsiColumns.Text = TextLookup.dbz(-690285399);
+        TsiColumns.Text = TextLookup.Get(-690285399);
         TsiColumns.Click += new EventHandler(TsiColumns_Click);
         //textBoxNaam
         textBoxNaam.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         textBoxNaam.BackColor = Color.White;
-        textBoxNaam.Font = new Font(TextLookup.dbz(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        textBoxNaam.Font = new Font(TextLookup.Get(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         textBoxNaam.ForeColor = Color.Black;
         textBoxNaam.Location = new Point(507, 10);
         textBoxNaam.Multiline = true;
-        textBoxNaam.Name = TextLookup.dbz(-690285423);
+        textBoxNaam.Name = TextLookup.Get(-690285423);
         textBoxNaam.ReadOnly = true;
         textBoxNaam.Size = new Size(340, 23);
         textBoxNaam.TabIndex = 85;
@@ -1370,40 +1370,40 @@ public sealed class OrderGridControl : UserControl
         button_refresh.BackColor = Color.White;
         button_refresh.Image = (Image)ImageResources.cxj();
         button_refresh.Location = new Point(9, 3);
-        button_refresh.Name = TextLookup.dbz(-690252994);
+        button_refresh.Name = TextLookup.Get(-690252994);
         button_refresh.Size = new Size(44, 44);
         button_refresh.TabIndex = 11;
-        toolTip1.SetToolTip(button_refresh, TextLookup.dbz(-690285437));
+        toolTip1.SetToolTip(button_refresh, TextLookup.Get(-690285437));
         button_refresh.UseVisualStyleBackColor = false;
         button_refresh.Click += new EventHandler(button_refresh_Click);
         //button_print
         button_print.BackColor = Color.White;
         button_print.Image = (Image)ImageResources.cvm();
         button_print.Location = new Point(9, 48);
-        button_print.Name = TextLookup.dbz(-690235317);
+        button_print.Name = TextLookup.Get(-690235317);
         button_print.Size = new Size(44, 44);
         button_print.TabIndex = 14;
-        toolTip1.SetToolTip(button_print, TextLookup.dbz(-690235202));
+        toolTip1.SetToolTip(button_print, TextLookup.Get(-690235202));
         button_print.UseVisualStyleBackColor = false;
         button_print.Click += new EventHandler(button_print_Click);
         //button_verstuur
         button_verstuur.BackColor = Color.White;
         button_verstuur.Image = (Image)ImageResources.cxe();
         button_verstuur.Location = new Point(9, 138);
-        button_verstuur.Name = TextLookup.dbz(-690235257);
+        button_verstuur.Name = TextLookup.Get(-690235257);
         button_verstuur.Size = new Size(44, 44);
         button_verstuur.TabIndex = 19;
-        toolTip1.SetToolTip(button_verstuur, TextLookup.dbz(-690234442));
+        toolTip1.SetToolTip(button_verstuur, TextLookup.Get(-690234442));
         button_verstuur.UseVisualStyleBackColor = false;
         button_verstuur.Click += new EventHandler(button_apply_Click);
         //button_notBulk
         button_notBulk.BackColor = Color.White;
         button_notBulk.Image = (Image)ImageResources.cvo();
         button_notBulk.Location = new Point(9, 183);
-        button_notBulk.Name = TextLookup.dbz(-690285323);
+        button_notBulk.Name = TextLookup.Get(-690285323);
         button_notBulk.Size = new Size(44, 44);
         button_notBulk.TabIndex = 26;
-        toolTip1.SetToolTip(button_notBulk, TextLookup.dbz(-690285337));
+        toolTip1.SetToolTip(button_notBulk, TextLookup.Get(-690285337));
         button_notBulk.UseVisualStyleBackColor = false;
         button_notBulk.Visible = false;
         button_notBulk.Click += new EventHandler(button_notBulk_Click);
@@ -1411,22 +1411,22 @@ public sealed class OrderGridControl : UserControl
         button_apply.BackColor = Color.White;
         button_apply.Image = (Image)ImageResources.cxf();
         button_apply.Location = new Point(9, 93);
-        button_apply.Name = TextLookup.dbz(-690235222);
+        button_apply.Name = TextLookup.Get(-690235222);
         button_apply.Size = new Size(44, 44);
         button_apply.TabIndex = 10;
-        toolTip1.SetToolTip(button_apply, TextLookup.dbz(-690234536));
+        toolTip1.SetToolTip(button_apply, TextLookup.Get(-690234536));
         button_apply.UseVisualStyleBackColor = false;
         button_apply.Click += new EventHandler(button_apply_Click);
         //button_cancel
         button_cancel.BackColor = Color.White;
-        button_cancel.Font = new Font(TextLookup.dbz(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+        button_cancel.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
         button_cancel.ForeColor = Color.White;
         button_cancel.Image = (Image)ImageResources.cxs();
         button_cancel.Location = new Point(10, 2);
-        button_cancel.Name = TextLookup.dbz(-690243982);
+        button_cancel.Name = TextLookup.Get(-690243982);
         button_cancel.Size = new Size(36, 29);
         button_cancel.TabIndex = 9;
-        toolTip1.SetToolTip(button_cancel, TextLookup.dbz(-690235371));
+        toolTip1.SetToolTip(button_cancel, TextLookup.Get(-690235371));
         button_cancel.UseVisualStyleBackColor = false;
         button_cancel.Click += new EventHandler(button_cancel_Click);
         //title_panel1
@@ -1437,14 +1437,14 @@ public sealed class OrderGridControl : UserControl
         title_panel1.Controls.Add(button_notBulk);
         title_panel1.Controls.Add(button_apply);
         title_panel1.Location = new Point(849, 74);
-        title_panel1.Name = TextLookup.dbz(-690240681);
+        title_panel1.Name = TextLookup.Get(-690240681);
         title_panel1.Size = new Size(63, 241);
         title_panel1.TabIndex = 86;
         //button9
         button9.BackColor = Color.White;
         button9.Image = (Image)ImageResources.cxw();
         button9.Location = new Point(47, 2);
-        button9.Name = TextLookup.dbz(-690253295);
+        button9.Name = TextLookup.Get(-690253295);
         button9.Size = new Size(42, 29);
         button9.TabIndex = 30;
         button9.UseVisualStyleBackColor = false;
@@ -1453,7 +1453,7 @@ public sealed class OrderGridControl : UserControl
         pictureBox1.BackColor = Color.White;
         pictureBox1.Image = (Image)ImageResources.cuz();
         pictureBox1.Location = new Point(87, 3);
-        pictureBox1.Name = TextLookup.dbz(-690285360);
+        pictureBox1.Name = TextLookup.Get(-690285360);
         pictureBox1.Size = new Size(201, 67);
         pictureBox1.SizeMode = PictureBoxSizeMode.CenterImage;
         pictureBox1.TabIndex = 87;
@@ -1484,7 +1484,7 @@ public sealed class OrderGridControl : UserControl
         this.Controls.Add(this.dataGridView1);
         this.Controls.Add(this.textBox2);
         this.Controls.Add(this.textBoxNaam);
-        this.Name = TextLookup.dbz(-690285370);
+        this.Name = TextLookup.Get(-690285370);
         this.Size = new Size(912, 666);
         this.Load += new EventHandler(OrderGridControl_Load);
         ((ISupportInitialize)dataGridView1).EndInit();
@@ -1581,7 +1581,7 @@ public sealed class OrderGridControl : UserControl
         string[] dimensionParts;
         string status = string.Empty;
         string remark = string.Empty;
-        string orderBy = TextLookup.dbz(-690285263);
+        string orderBy = TextLookup.Get(-690285263);
         bool isSubAssembly = false;
         int unitIndex = 0;
         double unitFactor = 0d;
@@ -1591,90 +1591,90 @@ public sealed class OrderGridControl : UserControl
         dataGridView1.Rows.Clear();
         attachmentsLoaded = false;
         dataGridView1.ColumnCount = 31;
-        dataGridView1.Columns[0].HeaderText = TextLookup.dbz(-690248378);
+        dataGridView1.Columns[0].HeaderText = TextLookup.Get(-690248378);
         dataGridView1.Columns[0].Visible = false;
-        dataGridView1.Columns[1].HeaderText = TextLookup.dbz(-690232304);
+        dataGridView1.Columns[1].HeaderText = TextLookup.Get(-690232304);
         dataGridView1.Columns[1].Width = 30;
-        dataGridView1.Columns[2].HeaderText = TextLookup.dbz(-690285299);
+        dataGridView1.Columns[2].HeaderText = TextLookup.Get(-690285299);
         dataGridView1.Columns[2].Width = 60;
         dataGridView1.Columns[3].Visible = false;
-        dataGridView1.Columns[4].HeaderText = TextLookup.dbz(-690285311);
+        dataGridView1.Columns[4].HeaderText = TextLookup.Get(-690285311);
         dataGridView1.Columns[4].Visible = false;
         dataGridView1.Columns[5].Visible = false;
-        dataGridView1.Columns[6].HeaderText = TextLookup.dbz(-690252070);
+        dataGridView1.Columns[6].HeaderText = TextLookup.Get(-690252070);
         dataGridView1.Columns[6].Width = 150;
-        dataGridView1.Columns[7].HeaderText = TextLookup.dbz(-690251879);
+        dataGridView1.Columns[7].HeaderText = TextLookup.Get(-690251879);
         dataGridView1.Columns[7].Width = 60;
-        dataGridView1.Columns[8].HeaderText = TextLookup.dbz(-690286131);
+        dataGridView1.Columns[8].HeaderText = TextLookup.Get(-690286131);
         dataGridView1.Columns[8].Width = 50;
         dataGridView1.Columns[8].Visible = false;
-        dataGridView1.Columns[9].HeaderText = TextLookup.dbz(-690244778);
+        dataGridView1.Columns[9].HeaderText = TextLookup.Get(-690244778);
         dataGridView1.Columns[9].Width = 250;
         dataGridView1.Columns[10].HeaderText = string.Empty;
         dataGridView1.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
         dataGridView1.Columns[10].Width = 30;
         dataGridView1.Columns[10].Visible = false;
-        dataGridView1.Columns[11].HeaderText = TextLookup.dbz(-690252046);
+        dataGridView1.Columns[11].HeaderText = TextLookup.Get(-690252046);
         dataGridView1.Columns[11].Width = 50;
-        dataGridView1.Columns[12].HeaderText = TextLookup.dbz(-690250954);
+        dataGridView1.Columns[12].HeaderText = TextLookup.Get(-690250954);
         dataGridView1.Columns[12].Width = 50;
-        dataGridView1.Columns[14].HeaderText = TextLookup.dbz(-690237665);
+        dataGridView1.Columns[14].HeaderText = TextLookup.Get(-690237665);
         dataGridView1.Columns[14].Width = 50;
-        dataGridView1.Columns[13].HeaderText = TextLookup.dbz(-690285196);
+        dataGridView1.Columns[13].HeaderText = TextLookup.Get(-690285196);
         dataGridView1.Columns[13].Width = 50;
-        dataGridView1.Columns[15].HeaderText = TextLookup.dbz(-690248210);
+        dataGridView1.Columns[15].HeaderText = TextLookup.Get(-690248210);
         dataGridView1.Columns[15].Width = 70;
-        dataGridView1.Columns[16].HeaderText = TextLookup.dbz(-690285206);
+        dataGridView1.Columns[16].HeaderText = TextLookup.Get(-690285206);
         dataGridView1.Columns[16].Width = 70;
-        dataGridView1.Columns[17].HeaderText = TextLookup.dbz(-690285714);
+        dataGridView1.Columns[17].HeaderText = TextLookup.Get(-690285714);
         dataGridView1.Columns[17].Width = 70;
-        dataGridView1.Columns[18].HeaderText = TextLookup.dbz(-690285229);
+        dataGridView1.Columns[18].HeaderText = TextLookup.Get(-690285229);
         dataGridView1.Columns[18].Width = 70;
-        dataGridView1.Columns[19].HeaderText = TextLookup.dbz(-690286089);
+        dataGridView1.Columns[19].HeaderText = TextLookup.Get(-690286089);
         dataGridView1.Columns[19].Width = 50;
         dataGridView1.Columns[19].Visible = false;
-        dataGridView1.Columns[20].HeaderText = TextLookup.dbz(-690286175);
+        dataGridView1.Columns[20].HeaderText = TextLookup.Get(-690286175);
         dataGridView1.Columns[20].Width = 50;
         dataGridView1.Columns[20].Visible = false;
-        dataGridView1.Columns[21].HeaderText = TextLookup.dbz(-690285128);
+        dataGridView1.Columns[21].HeaderText = TextLookup.Get(-690285128);
         dataGridView1.Columns[21].Width = 50;
         dataGridView1.Columns[21].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[21].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dataGridView1.Columns[23].HeaderText = TextLookup.dbz(-690251911);
+        dataGridView1.Columns[23].HeaderText = TextLookup.Get(-690251911);
         dataGridView1.Columns[23].Width = 50;
         dataGridView1.Columns[23].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[23].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dataGridView1.Columns[30].HeaderText = TextLookup.dbz(-690286551);
+        dataGridView1.Columns[30].HeaderText = TextLookup.Get(-690286551);
         dataGridView1.Columns[30].Width = 200;
-        dataGridView1.Columns[24].HeaderText = TextLookup.dbz(-690251934);
+        dataGridView1.Columns[24].HeaderText = TextLookup.Get(-690251934);
         dataGridView1.Columns[24].Width = 60;
         dataGridView1.Columns[24].Visible = false;
         dataGridView1.Columns[24].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[24].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dataGridView1.Columns[22].HeaderText = TextLookup.dbz(-690285142);
+        dataGridView1.Columns[22].HeaderText = TextLookup.Get(-690285142);
         dataGridView1.Columns[22].Width = 60;
         dataGridView1.Columns[22].Visible = false;
         dataGridView1.Columns[22].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[22].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dataGridView1.Columns[25].HeaderText = TextLookup.dbz(-690285158);
+        dataGridView1.Columns[25].HeaderText = TextLookup.Get(-690285158);
         dataGridView1.Columns[25].Width = 50;
         dataGridView1.Columns[25].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[25].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dataGridView1.Columns[26].HeaderText = TextLookup.dbz(-690251777);
+        dataGridView1.Columns[26].HeaderText = TextLookup.Get(-690251777);
         dataGridView1.Columns[26].Width = 50;
         dataGridView1.Columns[26].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[26].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[26].Visible = true;
-        dataGridView1.Columns[27].HeaderText = TextLookup.dbz(-690285171);
+        dataGridView1.Columns[27].HeaderText = TextLookup.Get(-690285171);
         dataGridView1.Columns[27].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[27].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[27].Visible = false;
-        dataGridView1.Columns[28].HeaderText = TextLookup.dbz(-690285058);
+        dataGridView1.Columns[28].HeaderText = TextLookup.Get(-690285058);
         dataGridView1.Columns[28].Width = 50;
         dataGridView1.Columns[28].DefaultCellStyle.Format = AppData.cgz;
         dataGridView1.Columns[28].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[28].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-        dataGridView1.Columns[29].HeaderText = TextLookup.dbz(-690251894);
+        dataGridView1.Columns[29].HeaderText = TextLookup.Get(-690251894);
         dataGridView1.Columns[29].Width = 60;
         dataGridView1.Columns[29].Visible = false;
         dataGridView1.Columns[29].DefaultCellStyle.Format = AppData.cgz;
@@ -1683,13 +1683,13 @@ public sealed class OrderGridControl : UserControl
 
         LoadColumnSettings();
         connection.Open();
-        command.CommandText = TextLookup.dbz(-690285074);
+        command.CommandText = TextLookup.Get(-690285074);
         DbDataReader reader = command.ExecuteReader();
         if (reader.Read())
         {
             string caption = string.Empty;
-            caption = string.Concat(reader[TextLookup.dbz(-690284006)]);
-            if (caption == TextLookup.dbz(-690244757))
+            caption = string.Concat(reader[TextLookup.Get(-690284006)]);
+            if (caption == TextLookup.Get(-690244757))
             {
                 checkBox2.Checked = false;
                 checkBox2.Enabled = false;
@@ -1703,8 +1703,8 @@ public sealed class OrderGridControl : UserControl
                 checkBox2.Text = caption;
                 checkBox2.Enabled = true;
             }
-            caption = string.Concat(reader[TextLookup.dbz(-690284019)]);
-            if (caption == TextLookup.dbz(-690244757))
+            caption = string.Concat(reader[TextLookup.Get(-690284019)]);
+            if (caption == TextLookup.Get(-690244757))
             {
                 checkBox1.Checked = false;
                 checkBox1.Enabled = false;
@@ -1718,8 +1718,8 @@ public sealed class OrderGridControl : UserControl
                 checkBox1.Text = caption;
                 checkBox1.Enabled = true;
             }
-            caption = string.Concat(reader[TextLookup.dbz(-690284032)]);
-            if (caption == TextLookup.dbz(-690244757))
+            caption = string.Concat(reader[TextLookup.Get(-690284032)]);
+            if (caption == TextLookup.Get(-690244757))
             {
                 checkBox3.Checked = false;
                 checkBox3.Enabled = false;
@@ -1737,28 +1737,28 @@ public sealed class OrderGridControl : UserControl
         }
         reader.Close();
 
-        command.CommandText = string.Concat((object)TextLookup.dbz(-690283917), (object)_mOrderId);
+        command.CommandText = string.Concat((object)TextLookup.Get(-690283917), (object)_mOrderId);
         reader = command.ExecuteReader();
         if (reader.Read())
         {
             dataGridView1.Rows.Add();
-            dataGridView1[0, 0].Value = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690248378)]));
-            dataGridView1[3, 0].Value = TextLookup.dbz(-690283883);
+            dataGridView1[0, 0].Value = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690248378)]));
+            dataGridView1[3, 0].Value = TextLookup.Get(-690283883);
             dataGridView1[2, row].Value = string.Empty;
-            dataGridView1[5, row].Value = TextLookup.dbz(-690283891);
-            textBox2.Text = string.Concat(reader[TextLookup.dbz(-690243853)]);
+            dataGridView1[5, row].Value = TextLookup.Get(-690283891);
+            textBox2.Text = string.Concat(reader[TextLookup.Get(-690243853)]);
             dataGridView1[6, 0].Value = textBox2.Text;
-            textBox8.Text = string.Concat(reader[TextLookup.dbz(-690251093)]);
+            textBox8.Text = string.Concat(reader[TextLookup.Get(-690251093)]);
             dataGridView1[7, 0].Value = textBox8.Text;
-            textBox1.Text = string.Concat(reader[TextLookup.dbz(-690243869)]);
+            textBox1.Text = string.Concat(reader[TextLookup.Get(-690243869)]);
             dataGridView1[9, 0].Value = textBox1.Text;
-            if (string.Concat(reader[TextLookup.dbz(-690251157)]) == TextLookup.dbz(-690283903))
+            if (string.Concat(reader[TextLookup.Get(-690251157)]) == TextLookup.Get(-690283903))
             {
-                dataGridView1[11, 0].Value = TextLookup.dbz(-690283903);
+                dataGridView1[11, 0].Value = TextLookup.Get(-690283903);
             }
             else
             {
-                dataGridView1[11, 0].Value = TextLookup.dbz(-690251199);
+                dataGridView1[11, 0].Value = TextLookup.Get(-690251199);
             }
             dataGridView1[21, row].Value = 1d;
             dataGridView1[23, row].Value = (double)printOrder;
@@ -1777,7 +1777,7 @@ public sealed class OrderGridControl : UserControl
             expanded = false;
             for (row = 0; row < dataGridView1.RowCount; row++)
             {
-                if (string.Concat(dataGridView1[3, row].Value) != TextLookup.dbz(-690283883))
+                if (string.Concat(dataGridView1[3, row].Value) != TextLookup.Get(-690283883))
                 {
                     continue;
                 }
@@ -1785,14 +1785,14 @@ public sealed class OrderGridControl : UserControl
                 expanded = true;
                 parentCode = string.Concat(dataGridView1[6, row].Value);
                 parentQuantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
-                dataGridView1[3, row].Value = TextLookup.dbz(-690257168);
+                dataGridView1[3, row].Value = TextLookup.Get(-690257168);
                 parentItemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
                 reader.Close();
-                command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690283786), orderNr, TextLookup.dbz(-690284358), parentItemId, orderBy });
+                command.CommandText = string.Concat(new object[] { TextLookup.Get(-690283786), orderNr, TextLookup.Get(-690284358), parentItemId, orderBy });
                 reader = command.ExecuteReader();
                 while (reader.Read())
                 {
-                    lineId = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690252057)]));
+                    lineId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690252057)]));
                     if (lineId == lastLineId)
                     {
                         continue;
@@ -1800,15 +1800,15 @@ public sealed class OrderGridControl : UserControl
                     lastLineId = lineId;
                     row++;
                     dataGridView1.Rows.Insert(row, 1);
-                    dataGridView1[0, row].Value = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690284132)]));
-                    if (string.Concat(reader[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251168) && string.Concat(reader[TextLookup.dbz(-690251157)]) != TextLookup.dbz(-690283903))
+                    dataGridView1[0, row].Value = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690284132)]));
+                    if (string.Concat(reader[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168) && string.Concat(reader[TextLookup.Get(-690251157)]) != TextLookup.Get(-690283903))
                     {
                         isSubAssembly = true;
                         hasSubAssemblies = true;
                         if (explode)
                         {
-                            dataGridView1[3, row].Value = TextLookup.dbz(-690283883);
-                            dataGridView1[5, row].Value = TextLookup.dbz(-690283891);
+                            dataGridView1[3, row].Value = TextLookup.Get(-690283883);
+                            dataGridView1[5, row].Value = TextLookup.Get(-690283891);
                             hasPendingExpansion = true;
                         }
                     }
@@ -1819,21 +1819,21 @@ public sealed class OrderGridControl : UserControl
                     }
                     dataGridView1[2, row].Value = string.Concat((object)levelPrefix, (object)level);
                     dataGridView1[4, row].Value = parentCode;
-                    dataGridView1[6, row].Value = string.Concat(reader[TextLookup.dbz(-690243853)]);
-                    dataGridView1[7, row].Value = string.Concat(reader[TextLookup.dbz(-690251093)]);
-                    dataGridView1[9, row].Value = string.Concat(reader[TextLookup.dbz(-690243869)]);
-                    remark = string.Concat(reader[TextLookup.dbz(-690250954)]);
+                    dataGridView1[6, row].Value = string.Concat(reader[TextLookup.Get(-690243853)]);
+                    dataGridView1[7, row].Value = string.Concat(reader[TextLookup.Get(-690251093)]);
+                    dataGridView1[9, row].Value = string.Concat(reader[TextLookup.Get(-690243869)]);
+                    remark = string.Concat(reader[TextLookup.Get(-690250954)]);
                     dataGridView1[12, row].Value = remark;
-                    status = string.Concat(reader[TextLookup.dbz(-690251157)]);
-                    if (status != TextLookup.dbz(-690251199) && status != TextLookup.dbz(-690283903))
+                    status = string.Concat(reader[TextLookup.Get(-690251157)]);
+                    if (status != TextLookup.Get(-690251199) && status != TextLookup.Get(-690283903))
                     {
-                        if (status == TextLookup.dbz(-690251082))
+                        if (status == TextLookup.Get(-690251082))
                         {
                             status = string.Empty;
                         }
-                        else if (string.Concat(reader[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251168))
+                        else if (string.Concat(reader[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168))
                         {
-                            status = TextLookup.dbz(-690251199);
+                            status = TextLookup.Get(-690251199);
                         }
                         else
                         {
@@ -1841,19 +1841,19 @@ public sealed class OrderGridControl : UserControl
                         }
                     }
                     dataGridView1[11, row].Value = status;
-                    dataGridView1[14, row].Value = string.Concat(reader[TextLookup.dbz(-690284146)]);
-                    dataGridView1[13, row].Value = string.Concat(reader[TextLookup.dbz(-690238067)]);
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.dbz(-690251103)]));
+                    dataGridView1[14, row].Value = string.Concat(reader[TextLookup.Get(-690284146)]);
+                    dataGridView1[13, row].Value = string.Concat(reader[TextLookup.Get(-690238067)]);
+                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690251103)]));
                     dataGridView1[25, row].Value = quantity;
-                    quantity -= AppData.dgb(string.Concat(reader[TextLookup.dbz(-690251122)]));
+                    quantity -= AppData.dgb(string.Concat(reader[TextLookup.Get(-690251122)]));
                     dataGridView1[26, row].Value = quantity;
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.dbz(-690284157)]));
-                    dataGridView1[21, row].Value = AppData.dgb(AppData.chu((object)string.Concat(quantity), TextLookup.dbz(-690257793)));
+                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690284157)]));
+                    dataGridView1[21, row].Value = AppData.dgb(AppData.chu((object)string.Concat(quantity), TextLookup.Get(-690257793)));
                     quantity = parentQuantity * quantity;
                     if (AppData.cfw)
                     {
                         dropQuantity = 0;
-                        dropPercent = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690284042)]));
+                        dropPercent = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690284042)]));
                         if (dropPercent > 0)
                         {
                             hasDropRate = true;
@@ -1866,11 +1866,11 @@ public sealed class OrderGridControl : UserControl
                             quantity += dropQuantity;
                         }
                     }
-                    dataGridView1[23, row].Value = AppData.dgb(AppData.chu((object)string.Concat(quantity), TextLookup.dbz(-690257793)));
+                    dataGridView1[23, row].Value = AppData.dgb(AppData.chu((object)string.Concat(quantity), TextLookup.Get(-690257793)));
                     if (!isSubAssembly || !explode)
                     {
-                        unitCost = AppData.dgb(string.Concat(reader[TextLookup.dbz(-690284056)]));
-                        unitIndex = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690284068)]));
+                        unitCost = AppData.dgb(string.Concat(reader[TextLookup.Get(-690284056)]));
+                        unitIndex = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690284068)]));
                         if (status == string.Empty && unitIndex > 0 && unitIndex < AppData.chs.Count)
                         {
                             unitFactor = AppData.chs[unitIndex];
@@ -1882,23 +1882,23 @@ public sealed class OrderGridControl : UserControl
                         dataGridView1[28, row].Value = unitCost;
                         totalCost += quantity * unitCost;
                     }
-                    dataGridView1[15, row].Value = string.Concat(reader[TextLookup.dbz(-690246922)]);
-                    dataGridView1[16, row].Value = string.Concat(reader[TextLookup.dbz(-690240023)]);
-                    dimensions = string.Concat(reader[TextLookup.dbz(-690248263)]).Trim();
+                    dataGridView1[15, row].Value = string.Concat(reader[TextLookup.Get(-690246922)]);
+                    dataGridView1[16, row].Value = string.Concat(reader[TextLookup.Get(-690240023)]);
+                    dimensions = string.Concat(reader[TextLookup.Get(-690248263)]).Trim();
                     dimensionParts = dimensions.Split(',');
                     if (dimensionParts.Length == 3)
                     {
                         dataGridView1[17, row].Value = dimensionParts[1];
                         dataGridView1[18, row].Value = dimensionParts[2];
                     }
-                    dataGridView1[8, row].Value = string.Concat(reader[TextLookup.dbz(-690284085)]);
-                    dataGridView1[19, row].Value = string.Concat(reader[TextLookup.dbz(-690282948)]);
-                    dataGridView1[20, row].Value = string.Concat(reader[TextLookup.dbz(-690282960)]);
-                    dataGridView1[30, row].Value = string.Concat(reader[TextLookup.dbz(-690282972)]);
-                    dataGridView1[27, row].Value = AppData.chu((object)(AppData.dgb(string.Concat(reader[TextLookup.dbz(-690251012)])) + AppData.dgb(string.Concat(reader[TextLookup.dbz(-690251032)]))), TextLookup.dbz(-690257793));
+                    dataGridView1[8, row].Value = string.Concat(reader[TextLookup.Get(-690284085)]);
+                    dataGridView1[19, row].Value = string.Concat(reader[TextLookup.Get(-690282948)]);
+                    dataGridView1[20, row].Value = string.Concat(reader[TextLookup.Get(-690282960)]);
+                    dataGridView1[30, row].Value = string.Concat(reader[TextLookup.Get(-690282972)]);
+                    dataGridView1[27, row].Value = AppData.chu((object)(AppData.dgb(string.Concat(reader[TextLookup.Get(-690251012)])) + AppData.dgb(string.Concat(reader[TextLookup.Get(-690251032)]))), TextLookup.Get(-690257793));
                 }
             }
-            levelPrefix += TextLookup.dbz(-690282987);
+            levelPrefix += TextLookup.Get(-690282987);
         }
         while (expanded && level < 20 && explode);
 
@@ -1915,17 +1915,17 @@ public sealed class OrderGridControl : UserControl
         }
         else
         {
-            textBox_totalCJ_.Text = AppData.chu((object)totalCost, TextLookup.dbz(-690251844));
+            textBox_totalCJ_.Text = AppData.chu((object)totalCost, TextLookup.Get(-690251844));
         }
         if (!bneedsRefreshMoveStatus)
         {
             if (ThisCustomer != string.Empty)
             {
-                label10.Text = TextLookup.dbz(-690282998) + ThisCustomer;
+                label10.Text = TextLookup.Get(-690282998) + ThisCustomer;
             }
             else
             {
-                label10.Text = TextLookup.dbz(-690282895) + textBox2.Text;
+                label10.Text = TextLookup.Get(-690282895) + textBox2.Text;
             }
         }
         AppData.chx(false);
@@ -1933,7 +1933,7 @@ public sealed class OrderGridControl : UserControl
         {
             button_notBulk.Visible = false;
             panel_lockThisNote.Visible = false;
-            MessageBox.Show(TextLookup.dbz(-690282912));
+            MessageBox.Show(TextLookup.Get(-690282912));
         }
         if (level > 2)
         {
@@ -1975,11 +1975,11 @@ public sealed class OrderGridControl : UserControl
             DbConnection connection = AppData.dfy();
             DbCommand command = AppData.dhy(connection);
             connection.Open();
-            command.CommandText = TextLookup.dbz(-690282603);
+            command.CommandText = TextLookup.Get(-690282603);
             DbDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
-                ListprintedOperation.Add((int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690282519)])));
+                ListprintedOperation.Add((int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690282519)])));
             }
             connection.Close();
             for (int row = 0; row < dataGridView1.RowCount; row++)
@@ -2005,18 +2005,18 @@ public sealed class OrderGridControl : UserControl
         {
             if (expandSubAssemblies)
             {
-                label10.Text = TextLookup.dbz(-690282537) + textBox2.Text;
+                label10.Text = TextLookup.Get(-690282537) + textBox2.Text;
             }
             else
             {
-                label10.Text = TextLookup.dbz(-690283467) + textBox2.Text;
+                label10.Text = TextLookup.Get(-690283467) + textBox2.Text;
             }
         }
         else
         {
-            label10.Text = TextLookup.dbz(-690283503) + textBox2.Text;
+            label10.Text = TextLookup.Get(-690283503) + textBox2.Text;
         }
-        textBoxNaam.Text = TextLookup.dbz(-690283398) + ThisCustomer;
+        textBoxNaam.Text = TextLookup.Get(-690283398) + ThisCustomer;
         if (ThisCustomer != string.Empty)
         {
             textBoxNaam.Visible = true;
@@ -2076,8 +2076,8 @@ public sealed class OrderGridControl : UserControl
         }
         string printSetting = string.Empty;
         string unusedSetting = string.Empty;
-        AppData.chu(TextLookup.dbz(-690283424), out printSetting, out unusedSetting);
-        TsiPrintOption.Checked = printSetting == TextLookup.dbz(-690251374);
+        AppData.chu(TextLookup.Get(-690283424), out printSetting, out unusedSetting);
+        TsiPrintOption.Checked = printSetting == TextLookup.Get(-690251374);
         AppData.chv((Control)this, (byte)0);
         AnimateLogo();
     }
@@ -2104,15 +2104,15 @@ public sealed class OrderGridControl : UserControl
             case 1:
                 panel_lockThisNote.Visible = true;
                 radioButton1.Enabled = false;
-                label4.Text = TextLookup.dbz(-690283443);
+                label4.Text = TextLookup.Get(-690283443);
                 break;
             case 2:
                 panel_lockThisNote.Visible = true;
                 radioButton1.Enabled = false;
                 radioButton3.Enabled = false;
-                label4.Text = TextLookup.dbz(-690251988);
-                label3.Text = TextLookup.dbz(-690251988);
-                label2.Text = TextLookup.dbz(-690283252);
+                label4.Text = TextLookup.Get(-690251988);
+                label3.Text = TextLookup.Get(-690251988);
+                label2.Text = TextLookup.Get(-690283252);
                 break;
             case 3:
                 panel_lockThisNote.Visible = false;
@@ -2125,34 +2125,34 @@ public sealed class OrderGridControl : UserControl
         DbConnection connection = AppData.dfy();
         DbCommand command = AppData.dhy(connection);
         connection.Open();
-        command.CommandText = string.Concat((object)TextLookup.dbz(-690283094), (object)ooNr);
+        command.CommandText = string.Concat((object)TextLookup.Get(-690283094), (object)ooNr);
         DbDataReader reader = command.ExecuteReader();
         if (reader.Read())
         {
-            ThisCustomer = string.Concat(reader[TextLookup.dbz(-690249890)]);
-            AppData.chy(TextLookup.dbz(-690290132) + ThisCustomer);
-            holdPoints = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690250040)]));
+            ThisCustomer = string.Concat(reader[TextLookup.Get(-690249890)]);
+            AppData.chy(TextLookup.Get(-690290132) + ThisCustomer);
+            holdPoints = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690250040)]));
             if (holdPoints > 0)
             {
                 TsiMultiLevel.Enabled = false;
                 TsiSingleLevel.Enabled = false;
             }
-            printOrder = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690249906)]));
+            printOrder = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690249906)]));
             expandSubAssemblies = false;
             try
             {
-                expandSubAssemblies = (bool)reader[TextLookup.dbz(-690290151)];
+                expandSubAssemblies = (bool)reader[TextLookup.Get(-690290151)];
             }
             catch
             {
             }
-            orderNr = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690290167)]));
+            orderNr = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690290167)]));
             if (orderNr < 1 || orderNr > 6)
             {
                 orderNr = 1;
             }
-            int producedQuantity = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690249793)]));
-            int otherQuantity = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690249810)]));
+            int producedQuantity = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690249793)]));
+            int otherQuantity = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690249810)]));
             textBox_producedQty.Text = string.Concat(producedQuantity);
             textBox_otherQty.Text = string.Concat(otherQuantity);
             textBox_newProducedQty.Text = string.Empty;
@@ -2169,7 +2169,7 @@ public sealed class OrderGridControl : UserControl
             else
             {
                 textBox_newProducedQty.Text = string.Concat(printOrder - producedQuantity - otherQuantity);
-                textBox_newOtherQty.Text = TextLookup.dbz(-690251191);
+                textBox_newOtherQty.Text = TextLookup.Get(-690251191);
             }
         }
         connection.Close();
@@ -2220,16 +2220,16 @@ public sealed class OrderGridControl : UserControl
             TsiPrintPlus_Click(null, null);
             return;
         }
-        if (this.Parent.Name == TextLookup.dbz(-690248252))
+        if (this.Parent.Name == TextLookup.Get(-690248252))
         {
             AppData.cge.bzz();
             return;
         }
-        if (this.Parent.Name == TextLookup.dbz(-690230788))
+        if (this.Parent.Name == TextLookup.Get(-690230788))
         {
             ((OrderListControl)this.Parent).ActivateView();
         }
-        else if (this.Parent.Name == TextLookup.dbz(-690230804))
+        else if (this.Parent.Name == TextLookup.Get(-690230804))
         {
             ((RecordGridPanel)this.Parent).RefreshAndActivate();
         }
@@ -2245,7 +2245,7 @@ public sealed class OrderGridControl : UserControl
         if (printOrder < 1)
         {
             printOrder = 1;
-            textBox4.Text = TextLookup.dbz(-690251366);
+            textBox4.Text = TextLookup.Get(-690251366);
         }
         attachmentsLoaded = false;
         fillForm(true);
@@ -2274,7 +2274,7 @@ public sealed class OrderGridControl : UserControl
     private void button_apply_Click(object sender, EventArgs e)
     {
         ExportForm exportForm = new ExportForm();
-        string reference = TextLookup.dbz(-690290061);
+        string reference = TextLookup.Get(-690290061);
         if (textBox8.Text.Trim() != string.Empty)
         {
             reference += textBox8.Text.Trim();
@@ -2291,13 +2291,13 @@ public sealed class OrderGridControl : UserControl
         {
             header = string.Concat(new string[]
             {
-                TextLookup.dbz(-690290078),
+                TextLookup.Get(-690290078),
                 ThisCustomer,
-                TextLookup.dbz(-690290096),
+                TextLookup.Get(-690290096),
                 DateTime.Now.ToShortDateString(),
-                TextLookup.dbz(-690231713),
+                TextLookup.Get(-690231713),
                 DateTime.Now.ToShortTimeString(),
-                TextLookup.dbz(-690250052)
+                TextLookup.Get(-690250052)
             });
         }
         exportForm.Visible = false;
@@ -2306,14 +2306,14 @@ public sealed class OrderGridControl : UserControl
         {
             header,
             textBox2.Text,
-            TextLookup.dbz(-690290003),
+            TextLookup.Get(-690290003),
             textBox1.Text,
-            TextLookup.dbz(-690290016),
+            TextLookup.Get(-690290016),
             reference,
-            TextLookup.dbz(-690290028),
+            TextLookup.Get(-690290028),
             printOrder
         });
-        bool sendByMail = ((Button)sender).Name == TextLookup.dbz(-690235257);
+        bool sendByMail = ((Button)sender).Name == TextLookup.Get(-690235257);
         exportForm.acb(dataGridView1, title, string.Empty, true, sendByMail, TsiPrintOption.Checked);
         ApplyColumnVisibility(false);
     }
@@ -2386,11 +2386,11 @@ public sealed class OrderGridControl : UserControl
             {
                 if (holdPoints == 0)
                 {
-                    question = string.Concat((object)TextLookup.dbz(-690289928), (object)AppData.dgb(textBox_newProducedQty.Text), (object)TextLookup.dbz(-690289885));
+                    question = string.Concat((object)TextLookup.Get(-690289928), (object)AppData.dgb(textBox_newProducedQty.Text), (object)TextLookup.Get(-690289885));
                 }
                 if (holdPoints == 1)
                 {
-                    question = string.Concat((object)TextLookup.dbz(-690289760), (object)AppData.dgb(textBox_newProducedQty.Text), (object)TextLookup.dbz(-690290646));
+                    question = string.Concat((object)TextLookup.Get(-690289760), (object)AppData.dgb(textBox_newProducedQty.Text), (object)TextLookup.Get(-690290646));
                 }
                 if (MessageBox.Show(question, string.Empty, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
                 {
@@ -2399,17 +2399,17 @@ public sealed class OrderGridControl : UserControl
             }
             if (AppData.dgb(textBox_newOtherQty.Text) < 0d || AppData.dgb(textBox_newProducedQty.Text) < 0d)
             {
-                MessageBox.Show(TextLookup.dbz(-690290540));
+                MessageBox.Show(TextLookup.Get(-690290540));
                 return;
             }
             if (AppData.dgb(textBox_newOtherQty.Text) == 0d && AppData.dgb(textBox_newProducedQty.Text) == 0d)
             {
-                MessageBox.Show(TextLookup.dbz(-690290456));
+                MessageBox.Show(TextLookup.Get(-690290456));
                 return;
             }
             if (AppData.dgb(textBox_otherQty.Text) + AppData.dgb(textBox_producedQty.Text) + AppData.dgb(textBox_newOtherQty.Text) + AppData.dgb(textBox_newProducedQty.Text) > AppData.dgb(textBox_orderQty.Text))
             {
-                MessageBox.Show(TextLookup.dbz(-690290369));
+                MessageBox.Show(TextLookup.Get(-690290369));
                 return;
             }
             int newStatus = BookProduction();
@@ -2452,15 +2452,15 @@ public sealed class OrderGridControl : UserControl
                 {
                     itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
                     quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
-                    command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690290319), ooNr, TextLookup.dbz(-690242252), itemId, TextLookup.dbz(-690242252), AppData.chu(quantity), TextLookup.dbz(-690255593) });
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290319), ooNr, TextLookup.Get(-690242252), itemId, TextLookup.Get(-690242252), AppData.chu(quantity), TextLookup.Get(-690255593) });
                     command.ExecuteNonQuery();
-                    command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690290264), AppData.chu(quantity), TextLookup.dbz(-690226508), itemId, TextLookup.dbz(-690226672), orderNr });
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290264), AppData.chu(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
                     if (command.ExecuteNonQuery() < 1)
                     {
-                        command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690225795), itemId, TextLookup.dbz(-690242252), orderNr, TextLookup.dbz(-690290199), AppData.chu(quantity), TextLookup.dbz(-690290212) });
+                        command.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690290199), AppData.chu(quantity), TextLookup.Get(-690290212) });
                         command.ExecuteNonQuery();
                     }
-                    command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690290222), AppData.chu(quantity), TextLookup.dbz(-690226451), itemId });
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290222), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
                     command.ExecuteNonQuery();
                 }
             }
@@ -2469,7 +2469,7 @@ public sealed class OrderGridControl : UserControl
             {
                 allLevels = 1;
             }
-            command.CommandText = string.Concat(new object[] { TextLookup.dbz(-690289125), allLevels, TextLookup.dbz(-690227358), ooNr });
+            command.CommandText = string.Concat(new object[] { TextLookup.Get(-690289125), allLevels, TextLookup.Get(-690227358), ooNr });
             command.ExecuteNonQuery();
             command.Transaction.Commit();
             success = true;
@@ -2477,7 +2477,7 @@ public sealed class OrderGridControl : UserControl
         catch (Exception ex)
         {
             command.Transaction.Rollback();
-            error = TextLookup.dbz(-690289048) + ex.Message;
+            error = TextLookup.Get(-690289048) + ex.Message;
             success = false;
         }
         connection.Close();
@@ -2497,7 +2497,7 @@ public sealed class OrderGridControl : UserControl
         int itemId = 0;
         double quantity = 0d;
         string error = string.Empty;
-        string description = TextLookup.dbz(-690288901) + textBox2.Text;
+        string description = TextLookup.Get(-690288901) + textBox2.Text;
         if (description.Length > 50)
         {
             description = description.Substring(0, 50);
@@ -2511,28 +2511,28 @@ public sealed class OrderGridControl : UserControl
         writeCommand.Transaction = writeConnection.BeginTransaction();
         try
         {
-            readCommand.CommandText = string.Concat((object)TextLookup.dbz(-690288924), (object)ooNr);
+            readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288924), (object)ooNr);
             DbDataReader reader = readCommand.ExecuteReader();
             if (reader.Read())
             {
-                holdPoints = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690250040)]));
-                ThisCustomer = string.Concat(reader[TextLookup.dbz(-690249890)]);
+                holdPoints = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690250040)]));
+                ThisCustomer = string.Concat(reader[TextLookup.Get(-690249890)]);
             }
             reader.Close();
             if (holdPoints == 1)
             {
-                readCommand.CommandText = string.Concat((object)TextLookup.dbz(-690288858), (object)ooNr);
+                readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288858), (object)ooNr);
                 reader = readCommand.ExecuteReader();
                 while (reader.Read())
                 {
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.dbz(-690249906)]));
-                    itemId = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690257021)]));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690288798), AppData.chu(quantity), TextLookup.dbz(-690226508), itemId, TextLookup.dbz(-690226672), orderNr });
+                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690249906)]));
+                    itemId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690257021)]));
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.chu(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
                     writeCommand.ExecuteNonQuery();
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690288732), AppData.chu(quantity), TextLookup.dbz(-690226451), itemId });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
                 }
-                writeCommand.CommandText = string.Concat((object)TextLookup.dbz(-690288658), (object)ooNr);
+                writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690288658), (object)ooNr);
                 writeCommand.ExecuteNonQuery();
             }
             reader.Close();
@@ -2542,34 +2542,34 @@ public sealed class OrderGridControl : UserControl
                 {
                     itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
                     quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690227757), itemId, TextLookup.dbz(-690226672), orderNr });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), itemId, TextLookup.Get(-690226672), orderNr });
                     stock = AppData.dgb(string.Concat(writeCommand.ExecuteScalar()));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690289602), AppData.chu(stock - quantity), TextLookup.dbz(-690226508), itemId, TextLookup.dbz(-690226672), orderNr });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.chu(stock - quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
                     affected = writeCommand.ExecuteNonQuery();
                     if (affected < 1)
                     {
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690225795), itemId, TextLookup.dbz(-690242252), orderNr, TextLookup.dbz(-690225787), AppData.chu(0d - quantity), TextLookup.dbz(-690275460) });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.chu(0d - quantity), TextLookup.Get(-690275460) });
                         writeCommand.ExecuteNonQuery();
                     }
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690289652), AppData.chu(quantity), TextLookup.dbz(-690226451), itemId });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
                     writeCommand.CommandText = string.Concat(new object[]
                     {
-                        TextLookup.dbz(-690289569), itemId,
-                        TextLookup.dbz(-690242252), AppData.chu(DateTime.Today),
-                        TextLookup.dbz(-690289443), AppData.dgu(ThisCustomer),
-                        TextLookup.dbz(-690248029), AppData.chu(quantity),
-                        TextLookup.dbz(-690242465), AppData.dgu(description),
-                        TextLookup.dbz(-690248029), ooNr,
-                        TextLookup.dbz(-690242252), AppData.chu(stock),
-                        TextLookup.dbz(-690242252), orderNr,
-                        TextLookup.dbz(-690255593)
+                        TextLookup.Get(-690289569), itemId,
+                        TextLookup.Get(-690242252), AppData.chu(DateTime.Today),
+                        TextLookup.Get(-690289443), AppData.dgu(ThisCustomer),
+                        TextLookup.Get(-690248029), AppData.chu(quantity),
+                        TextLookup.Get(-690242465), AppData.dgu(description),
+                        TextLookup.Get(-690248029), ooNr,
+                        TextLookup.Get(-690242252), AppData.chu(stock),
+                        TextLookup.Get(-690242252), orderNr,
+                        TextLookup.Get(-690255593)
                     });
                     writeCommand.ExecuteNonQuery();
                     AppData.cge.bzw(itemId);
                 }
             }
-            writeCommand.CommandText = string.Concat((object)TextLookup.dbz(-690289460), (object)ooNr);
+            writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690289460), (object)ooNr);
             writeCommand.ExecuteNonQuery();
             writeCommand.Transaction.Commit();
             success = true;
@@ -2577,7 +2577,7 @@ public sealed class OrderGridControl : UserControl
         catch (Exception ex)
         {
             writeCommand.Transaction.Rollback();
-            error = TextLookup.dbz(-690289386) + ex.Message;
+            error = TextLookup.Get(-690289386) + ex.Message;
             success = false;
         }
         readConnection.Close();
@@ -2606,7 +2606,7 @@ public sealed class OrderGridControl : UserControl
         int itemId = 0;
         double quantity = 0d;
         string error = string.Empty;
-        string description = TextLookup.dbz(-690288901) + textBox2.Text;
+        string description = TextLookup.Get(-690288901) + textBox2.Text;
         if (description.Length > 50)
         {
             description = description.Substring(0, 50);
@@ -2622,19 +2622,19 @@ public sealed class OrderGridControl : UserControl
         {
             if (holdPoints == 1)
             {
-                readCommand.CommandText = string.Concat((object)TextLookup.dbz(-690288858), (object)ooNr);
+                readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288858), (object)ooNr);
                 DbDataReader reader = readCommand.ExecuteReader();
                 while (reader.Read())
                 {
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.dbz(-690249906)]));
-                    itemId = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690257021)]));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690288732), AppData.chu(quantity), TextLookup.dbz(-690226451), itemId });
+                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690249906)]));
+                    itemId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690257021)]));
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690288798), AppData.chu(quantity), TextLookup.dbz(-690225893), orderNr, TextLookup.dbz(-690289234), itemId });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.chu(quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690289234), itemId });
                     writeCommand.ExecuteNonQuery();
                 }
                 reader.Close();
-                writeCommand.CommandText = string.Concat((object)TextLookup.dbz(-690288658), (object)ooNr);
+                writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690288658), (object)ooNr);
                 writeCommand.ExecuteNonQuery();
             }
             if (holdPoints < 2)
@@ -2645,61 +2645,61 @@ public sealed class OrderGridControl : UserControl
                     {
                         itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
                         quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690226004), orderNr, TextLookup.dbz(-690289234), itemId });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690226004), orderNr, TextLookup.Get(-690289234), itemId });
                         stock = AppData.dgb(string.Concat(writeCommand.ExecuteScalar()));
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690289602), AppData.chu(stock - quantity), TextLookup.dbz(-690225893), orderNr, TextLookup.dbz(-690225946), itemId });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.chu(stock - quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690225946), itemId });
                         if (writeCommand.ExecuteNonQuery() < 1)
                         {
-                            writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690225795), itemId, TextLookup.dbz(-690242252), orderNr, TextLookup.dbz(-690225787), AppData.chu(0d - quantity), TextLookup.dbz(-690275460) });
+                            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.chu(0d - quantity), TextLookup.Get(-690275460) });
                             writeCommand.ExecuteNonQuery();
                         }
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690289652), AppData.chu(quantity), TextLookup.dbz(-690226451), itemId });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
                         writeCommand.ExecuteNonQuery();
                         writeCommand.CommandText = string.Concat(new object[]
                         {
-                            TextLookup.dbz(-690289259), itemId,
-                            TextLookup.dbz(-690242252), AppData.chu(DateTime.Today),
-                            TextLookup.dbz(-690289443), AppData.dgu(ThisCustomer),
-                            TextLookup.dbz(-690248029), AppData.chu(quantity),
-                            TextLookup.dbz(-690242465), AppData.dgu(description),
-                            TextLookup.dbz(-690248029), ooNr,
-                            TextLookup.dbz(-690242252), AppData.chu(stock),
-                            TextLookup.dbz(-690242252), orderNr,
-                            TextLookup.dbz(-690255593)
+                            TextLookup.Get(-690289259), itemId,
+                            TextLookup.Get(-690242252), AppData.chu(DateTime.Today),
+                            TextLookup.Get(-690289443), AppData.dgu(ThisCustomer),
+                            TextLookup.Get(-690248029), AppData.chu(quantity),
+                            TextLookup.Get(-690242465), AppData.dgu(description),
+                            TextLookup.Get(-690248029), ooNr,
+                            TextLookup.Get(-690242252), AppData.chu(stock),
+                            TextLookup.Get(-690242252), orderNr,
+                            TextLookup.Get(-690255593)
                         });
                         writeCommand.ExecuteNonQuery();
                         AppData.cge.bzw(itemId);
                     }
                 }
             }
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690227757), _mOrderId, TextLookup.dbz(-690226672), orderNr });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), _mOrderId, TextLookup.Get(-690226672), orderNr });
             stock = AppData.dgb(string.Concat(writeCommand.ExecuteScalar()));
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690288108), AppData.chu((double)newProduced), TextLookup.dbz(-690226451), _mOrderId });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288108), AppData.chu((double)newProduced), TextLookup.Get(-690226451), _mOrderId });
             writeCommand.ExecuteNonQuery();
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690289602), AppData.chu(stock + newProduced), TextLookup.dbz(-690226508), _mOrderId, TextLookup.dbz(-690226672), orderNr });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.chu(stock + newProduced), TextLookup.Get(-690226508), _mOrderId, TextLookup.Get(-690226672), orderNr });
             if (writeCommand.ExecuteNonQuery() < 1)
             {
-                writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690225795), _mOrderId, TextLookup.dbz(-690242252), orderNr, TextLookup.dbz(-690225787), AppData.chu((double)newProduced), TextLookup.dbz(-690275460) });
+                writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), _mOrderId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.chu((double)newProduced), TextLookup.Get(-690275460) });
                 writeCommand.ExecuteNonQuery();
             }
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.dbz(-690288025), newStatus, TextLookup.dbz(-690288061), producedQuantity + newProduced, TextLookup.dbz(-690287955), otherQuantity + newOther, TextLookup.dbz(-690227358), ooNr });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288025), newStatus, TextLookup.Get(-690288061), producedQuantity + newProduced, TextLookup.Get(-690287955), otherQuantity + newOther, TextLookup.Get(-690227358), ooNr });
             writeCommand.ExecuteNonQuery();
-            description = TextLookup.dbz(-690282895) + textBox2.Text;
+            description = TextLookup.Get(-690282895) + textBox2.Text;
             if (description.Length > 50)
             {
                 description = description.Substring(0, 50);
             }
             writeCommand.CommandText = string.Concat(new object[]
             {
-                TextLookup.dbz(-690289259), _mOrderId,
-                TextLookup.dbz(-690242252), AppData.chu(DateTime.Today),
-                TextLookup.dbz(-690287979), AppData.dgu(ThisCustomer),
-                TextLookup.dbz(-690248029), AppData.chu((double)newProduced),
-                TextLookup.dbz(-690242465), AppData.dgu(description),
-                TextLookup.dbz(-690248029), ooNr,
-                TextLookup.dbz(-690242252), AppData.chu(stock),
-                TextLookup.dbz(-690242252), orderNr,
-                TextLookup.dbz(-690255593)
+                TextLookup.Get(-690289259), _mOrderId,
+                TextLookup.Get(-690242252), AppData.chu(DateTime.Today),
+                TextLookup.Get(-690287979), AppData.dgu(ThisCustomer),
+                TextLookup.Get(-690248029), AppData.chu((double)newProduced),
+                TextLookup.Get(-690242465), AppData.dgu(description),
+                TextLookup.Get(-690248029), ooNr,
+                TextLookup.Get(-690242252), AppData.chu(stock),
+                TextLookup.Get(-690242252), orderNr,
+                TextLookup.Get(-690255593)
             });
             writeCommand.ExecuteNonQuery();
             writeCommand.Transaction.Commit();
@@ -2709,7 +2709,7 @@ public sealed class OrderGridControl : UserControl
         catch (Exception ex)
         {
             writeCommand.Transaction.Rollback();
-            error = TextLookup.dbz(-690287873) + ex.Message;
+            error = TextLookup.Get(-690287873) + ex.Message;
             result = -1;
         }
         readConnection.Close();
@@ -2724,7 +2724,7 @@ public sealed class OrderGridControl : UserControl
     private void radioButton_Click(object sender, EventArgs e)
     {
         button_lock.Enabled = true;
-        if (((RadioButton)sender).Name == TextLookup.dbz(-690278953))
+        if (((RadioButton)sender).Name == TextLookup.Get(-690278953))
         {
             panel_quantities.Visible = true;
             return;
@@ -2789,28 +2789,28 @@ public sealed class OrderGridControl : UserControl
                 printed[i] = (columnBoxes[i].Checked && printBoxes[i].Checked) ? 'Y' : 'N';
             }
         }
-        AppData.chu(TextLookup.dbz(-690287849), new string(shown), new string(printed));
+        AppData.chu(TextLookup.Get(-690287849), new string(shown), new string(printed));
     }
 
     private void LoadColumnSettings()
     {
         string shown = string.Empty;
         string printed = string.Empty;
-        AppData.chu(TextLookup.dbz(-690287849), out shown, out printed);
-        shown += TextLookup.dbz(-690287870);
-        printed += TextLookup.dbz(-690287870);
+        AppData.chu(TextLookup.Get(-690287849), out shown, out printed);
+        shown += TextLookup.Get(-690287870);
+        printed += TextLookup.Get(-690287870);
         CheckBox[] columnBoxes = ColumnCheckBoxes();
         CheckBox[] printBoxes = PrintCheckBoxes();
         for (int i = 0; i < columnBoxes.Length; i++)
         {
-            columnBoxes[i].Checked = shown.Substring(i, 1) == TextLookup.dbz(-690251374);
+            columnBoxes[i].Checked = shown.Substring(i, 1) == TextLookup.Get(-690251374);
             if (i == 14)
             {
                 printBoxes[i].Checked = false;
             }
             else
             {
-                printBoxes[i].Checked = printed.Substring(i, 1) == TextLookup.dbz(-690251374);
+                printBoxes[i].Checked = printed.Substring(i, 1) == TextLookup.Get(-690251374);
             }
             printBoxes[i].Visible = columnBoxes[i].Checked;
         }
@@ -2910,7 +2910,7 @@ public sealed class OrderGridControl : UserControl
             }
             else
             {
-                dataGridView1[24, row - 1].Value = AppData.dgb(AppData.chu((object)totalQuantity, TextLookup.dbz(-690251961)));
+                dataGridView1[24, row - 1].Value = AppData.dgb(AppData.chu((object)totalQuantity, TextLookup.Get(-690251961)));
                 dataGridView1[29, row - 1].Value = AppData.dgb(AppData.chu((object)totalCost, AppData.cgz));
                 quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
                 totalCost = AppData.dgb(string.Concat(dataGridView1[28, row].Value)) * quantity;
@@ -2918,7 +2918,7 @@ public sealed class OrderGridControl : UserControl
             }
             previousItemId = itemId;
         }
-        dataGridView1[24, row - 1].Value = AppData.dgb(AppData.chu((object)totalQuantity, TextLookup.dbz(-690251961)));
+        dataGridView1[24, row - 1].Value = AppData.dgb(AppData.chu((object)totalQuantity, TextLookup.Get(-690251961)));
         dataGridView1[29, row - 1].Value = AppData.dgb(AppData.chu((object)totalCost, AppData.cgz));
         for (row = 0; row < dataGridView1.RowCount; row++)
         {
@@ -2926,12 +2926,12 @@ public sealed class OrderGridControl : UserControl
             {
                 dataGridView1.Rows[row].Visible = false;
             }
-            if (string.Concat(dataGridView1[11, row].Value) == TextLookup.dbz(-690251199))
+            if (string.Concat(dataGridView1[11, row].Value) == TextLookup.Get(-690251199))
             {
                 dataGridView1.Rows[row].Visible = false;
             }
         }
-        label10.Text = TextLookup.dbz(-690287768) + textBox2.Text;
+        label10.Text = TextLookup.Get(-690287768) + textBox2.Text;
     }
 
     private void TsiColumns_Click(object sender, EventArgs e)
@@ -2957,7 +2957,7 @@ public sealed class OrderGridControl : UserControl
         TsiMultiLevel.Checked = false;
         expandSubAssemblies = false;
         fillForm(false);
-        label10.Text = TextLookup.dbz(-690287799);
+        label10.Text = TextLookup.Get(-690287799);
     }
 
     private void TsiMultiLevel_Click(object sender, EventArgs e)
@@ -2966,7 +2966,7 @@ public sealed class OrderGridControl : UserControl
         TsiMultiLevel.Checked = true;
         expandSubAssemblies = true;
         fillForm(true);
-        label10.Text = TextLookup.dbz(-690287708);
+        label10.Text = TextLookup.Get(-690287708);
     }
 
     private void TsiPrintPlus_Click(object sender, EventArgs e)
@@ -3003,7 +3003,7 @@ public sealed class OrderGridControl : UserControl
 
     private void button8_Click(object sender, EventArgs e)
     {
-        MessageBox.Show(TextLookup.dbz(-690287740), TextLookup.dbz(-690285399));
+        MessageBox.Show(TextLookup.Get(-690287740), TextLookup.Get(-690285399));
     }
 
     private void columnCheckBox_CheckedChanged(object sender, EventArgs e)
@@ -3011,7 +3011,7 @@ public sealed class OrderGridControl : UserControl
         if (sender is CheckBox)
         {
             string partnerName = ((CheckBox)sender).Name;
-            partnerName = partnerName.Replace(TextLookup.dbz(-690287072), TextLookup.dbz(-690234536));
+            partnerName = partnerName.Replace(TextLookup.Get(-690287072), TextLookup.Get(-690234536));
             try
             {
                 panel3.Controls[partnerName].Visible = ((CheckBox)sender).Checked;
@@ -3041,18 +3041,18 @@ public sealed class OrderGridControl : UserControl
 
     private void TsiPrintOption_Click(object sender, EventArgs e)
     {
-        string setting = TextLookup.dbz(-690251374);
+        string setting = TextLookup.Get(-690251374);
         if (TsiPrintOption.Checked)
         {
             TsiPrintOption.Checked = false;
-            setting = TextLookup.dbz(-690238518);
+            setting = TextLookup.Get(-690238518);
         }
         else
         {
             TsiPrintOption.Checked = true;
-            setting = TextLookup.dbz(-690251374);
+            setting = TextLookup.Get(-690251374);
         }
-        AppData.chu(TextLookup.dbz(-690283424), setting, TextLookup.dbz(-690244803));
+        AppData.chu(TextLookup.Get(-690283424), setting, TextLookup.Get(-690244803));
     }
 
     private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -264,19 +264,19 @@ public sealed class RecordBrowser : UserControl {
 	private void LoadCriteria() {
 		string caption = string.Empty;
 		this.criteriaSelector.dda();
-		this.criteriaSelector.dp(TextLookup.dbz(-690271621), 0);
+		this.criteriaSelector.dp(TextLookup.Get(-690271621), 0);
 		DbConnection connection = AppData.dfy();
 		DbCommand command = AppData.dhy(connection);
 		connection.Open();
-		command.CommandText = TextLookup.dbz(-690271641);
+		command.CommandText = TextLookup.Get(-690271641);
 		int criteriaId = -1;
 		int selectedIndex = -1;
 		DbDataReader reader = command.ExecuteReader();
 		while (reader.Read()) {
-			criteriaId = (int)AppData.dgb(Convert.ToString(reader[TextLookup.dbz(-690229862)]));
-			caption = Convert.ToString(reader[TextLookup.dbz(-690246922)]).Trim();
+			criteriaId = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690229862)]));
+			caption = Convert.ToString(reader[TextLookup.Get(-690246922)]).Trim();
 			if (caption == string.Empty) {
-				caption = Convert.ToString(reader[TextLookup.dbz(-690247156)]).Trim();
+				caption = Convert.ToString(reader[TextLookup.Get(-690247156)]).Trim();
 			}
 			this.criteriaSelector.dp(caption, criteriaId);
 			if (criteriaId == 1 || criteriaId == this.selectedCriteriaId) {
@@ -313,48 +313,48 @@ public sealed class RecordBrowser : UserControl {
 			this.grid.Columns[0].Width = 20;
 			this.grid.Columns[1].Visible = false;
 			this.grid.Columns[1].Width = 30;
-			this.grid.Columns[2].HeaderText = TextLookup.dbz(-690239150);
+			this.grid.Columns[2].HeaderText = TextLookup.Get(-690239150);
 			this.grid.Columns[2].Width = 120;
-			this.grid.Columns[3].HeaderText = TextLookup.dbz(-690271588);
+			this.grid.Columns[3].HeaderText = TextLookup.Get(-690271588);
 			this.grid.Columns[3].Width = 120;
-			this.grid.Columns[4].HeaderText = TextLookup.dbz(-690237675);
+			this.grid.Columns[4].HeaderText = TextLookup.Get(-690237675);
 			this.grid.Columns[4].Width = 100;
-			this.grid.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
-			this.grid.Columns[5].HeaderText = TextLookup.dbz(-690237961);
+			this.grid.Columns[4].DefaultCellStyle.Format = TextLookup.Get(-690252031);
+			this.grid.Columns[5].HeaderText = TextLookup.Get(-690237961);
 			this.grid.Columns[5].Width = 100;
-			this.grid.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+			this.grid.Columns[5].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 			this.grid.Columns[6].Visible = false;
 			this.grid.Columns[6].Width = 40;
-			this.grid.Columns[7].HeaderText = TextLookup.dbz(-690248210);
+			this.grid.Columns[7].HeaderText = TextLookup.Get(-690248210);
 			this.grid.Columns[7].Width = 180;
-			this.grid.Columns[8].HeaderText = TextLookup.dbz(-690271601);
+			this.grid.Columns[8].HeaderText = TextLookup.Get(-690271601);
 			this.grid.Columns[8].Width = 120;
 			this.grid.Columns[9].Visible = false;
 			this.grid.Columns[9].Width = 30;
-			this.grid.Columns[9].HeaderText = TextLookup.dbz(-690271490);
+			this.grid.Columns[9].HeaderText = TextLookup.Get(-690271490);
 			this.grid.Columns[10].Visible = false;
 			this.grid.Columns[10].Width = 30;
-			this.grid.Columns[10].HeaderText = TextLookup.dbz(-690229862);
+			this.grid.Columns[10].HeaderText = TextLookup.Get(-690229862);
 			this.grid.Columns[11].Visible = false;
 			this.grid.Columns[11].Width = 60;
 		}
 		connection.Open();
 		string criteriaFilter = string.Empty;
 		if (criteriaId > 0) {
-			criteriaFilter = TextLookup.dbz(-690271508) + criteriaId;
+			criteriaFilter = TextLookup.Get(-690271508) + criteriaId;
 		}
 		if (!AppData.cgw) {
 			criteriaFilter = string.Empty;
 		}
-		string statusFilter = TextLookup.dbz(-690271539);
+		string statusFilter = TextLookup.Get(-690271539);
 		if (allRecords) {
-			statusFilter = TextLookup.dbz(-690271446);
+			statusFilter = TextLookup.Get(-690271446);
 		}
 		if (!AppData.cfx) {
 			statusFilter = string.Empty;
 		}
-		command.CommandText = TextLookup.dbz(-690286825) + this.pageSize + TextLookup.dbz(-690271482) + this.lastLoadedId
-			+ statusFilter + criteriaFilter + TextLookup.dbz(-690272231);
+		command.CommandText = TextLookup.Get(-690286825) + this.pageSize + TextLookup.Get(-690271482) + this.lastLoadedId
+			+ statusFilter + criteriaFilter + TextLookup.Get(-690272231);
 		DbDataReader reader = command.ExecuteReader();
 		while (reader.Read()) {
 			rowIndex--;
@@ -363,39 +363,39 @@ public sealed class RecordBrowser : UserControl {
 				rowIndex = 19;
 			}
 			readCount++;
-			int recordId = (int)AppData.dgb(Convert.ToString(reader[TextLookup.dbz(-690272138)]));
+			int recordId = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690272138)]));
 			this.lastLoadedId = recordId;
 			this.grid.Rows[rowIndex].Cells[0] = new DataGridViewButtonCell();
 			this.grid[1, rowIndex].Value = recordId;
-			this.grid[0, rowIndex].Value = TextLookup.dbz(-690253701);
-			this.grid[2, rowIndex].Value = Convert.ToString(reader[TextLookup.dbz(-690277671)]);
+			this.grid[0, rowIndex].Value = TextLookup.Get(-690253701);
+			this.grid[2, rowIndex].Value = Convert.ToString(reader[TextLookup.Get(-690277671)]);
 			if (Convert.ToString(this.grid[2, rowIndex].Value) != string.Empty) {
 				DataGridViewCell titleCell = this.grid[2, rowIndex];
-				titleCell.Value = Convert.ToString(titleCell.Value) + TextLookup.dbz(-690231713);
+				titleCell.Value = Convert.ToString(titleCell.Value) + TextLookup.Get(-690231713);
 			}
-			int sequence = (int)AppData.dgb(Convert.ToString(reader[TextLookup.dbz(-690277685)]));
+			int sequence = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690277685)]));
 			if (sequence > 0) {
 				DataGridViewCell titleCell = this.grid[2, rowIndex];
 				titleCell.Value = Convert.ToString(titleCell.Value) + sequence.ToString().PadLeft(4, '0');
 			}
-			string number = Convert.ToString(reader[TextLookup.dbz(-690238469)]);
+			string number = Convert.ToString(reader[TextLookup.Get(-690238469)]);
 			if (AppData.dgj(number)) {
 				this.grid[3, rowIndex].Value = number.PadLeft(5, '0');
 			} else {
 				this.grid[3, rowIndex].Value = number;
 			}
-			if (DateTime.TryParse(Convert.ToString(reader[TextLookup.dbz(-690238187)]), out parsedDate) && parsedDate.Year > 2000 && parsedDate.Year < 2099) {
+			if (DateTime.TryParse(Convert.ToString(reader[TextLookup.Get(-690238187)]), out parsedDate) && parsedDate.Year > 2000 && parsedDate.Year < 2099) {
 				this.grid[4, rowIndex].Value = parsedDate;
 			}
-			if (DateTime.TryParse(Convert.ToString(reader[TextLookup.dbz(-690277570)]), out parsedDate) && parsedDate.Year > 2000 && parsedDate.Year < 2099) {
+			if (DateTime.TryParse(Convert.ToString(reader[TextLookup.Get(-690277570)]), out parsedDate) && parsedDate.Year > 2000 && parsedDate.Year < 2099) {
 				this.grid[5, rowIndex].Value = parsedDate;
 			}
-			this.grid[6, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.dbz(-690272151)]));
-			this.grid[7, rowIndex].Value = Convert.ToString(reader[TextLookup.dbz(-690247156)]);
-			this.grid[8, rowIndex].Value = Convert.ToString(reader[TextLookup.dbz(-690277652)]);
-			this.grid[10, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.dbz(-690277585)]));
-			this.grid[11, rowIndex].Value = TextLookup.dbz(-690272166);
-			this.grid[9, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.dbz(-690272180)]));
+			this.grid[6, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690272151)]));
+			this.grid[7, rowIndex].Value = Convert.ToString(reader[TextLookup.Get(-690247156)]);
+			this.grid[8, rowIndex].Value = Convert.ToString(reader[TextLookup.Get(-690277652)]);
+			this.grid[10, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690277585)]));
+			this.grid[11, rowIndex].Value = TextLookup.Get(-690272166);
+			this.grid[9, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690272180)]));
 		}
 		reader.Close();
 		connection.Close();
@@ -421,12 +421,12 @@ public sealed class RecordBrowser : UserControl {
 		int row = this.grid.CurrentRow.Index;
 		int kind = (int)AppData.dgb(Convert.ToString(this.grid[6, row].Value));
 		string number = Convert.ToString(this.grid[3, row].Value);
-		string tabCaption = TextLookup.dbz(-690238586) + number;
+		string tabCaption = TextLookup.Get(-690238586) + number;
 		int recordId = (int)AppData.dgb(Convert.ToString(this.grid[1, row].Value));
 		string description = Convert.ToString(this.grid[7, row].Value);
 		foreach (Label tab in AppData.cge.byh) {
 			if (tab != null && tab.Text == tabCaption) {
-				MessageBox.Show(TextLookup.dbz(-690272071) + tabCaption + TextLookup.dbz(-690272094));
+				MessageBox.Show(TextLookup.Get(-690272071) + tabCaption + TextLookup.Get(-690272094));
 				return;
 			}
 		}
@@ -446,12 +446,12 @@ public sealed class RecordBrowser : UserControl {
 		if (column < 0 || row < 0) {
 			return;
 		}
-		if (Convert.ToString(this.grid[column, row].Value) == TextLookup.dbz(-690253701)) {
+		if (Convert.ToString(this.grid[column, row].Value) == TextLookup.Get(-690253701)) {
 			this.grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.grid.Rows[row].Selected = true;
 			this.rowMenu.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
 			if (AppData.cga.czi < 2) {
-				this.openMenuItem.Text = TextLookup.dbz(-690253721);
+				this.openMenuItem.Text = TextLookup.Get(-690253721);
 				this.removeMenuItem.Enabled = false;
 				this.deleteMenuItem.Enabled = false;
 			}
@@ -465,7 +465,7 @@ public sealed class RecordBrowser : UserControl {
 	}
 
 	private void Delete_Click(object sender, EventArgs e) {
-		if (MessageBox.Show(TextLookup.dbz(-690272018), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
+		if (MessageBox.Show(TextLookup.Get(-690272018), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
 			return;
 		}
 		int recordId = (int)AppData.dgb(Convert.ToString(this.grid[1, this.grid.CurrentRow.Index].Value));
@@ -473,20 +473,20 @@ public sealed class RecordBrowser : UserControl {
 		DbConnection connection = AppData.dfy();
 		DbCommand command = AppData.dhy(connection);
 		connection.Open();
-		command.CommandText = TextLookup.dbz(-690270675) + recordId;
+		command.CommandText = TextLookup.Get(-690270675) + recordId;
 		command.ExecuteNonQuery();
 		AppData.cia(recordId);
 		command.Transaction = connection.BeginTransaction();
 		try {
-			command.CommandText = TextLookup.dbz(-690271987) + recordId;
+			command.CommandText = TextLookup.Get(-690271987) + recordId;
 			command.ExecuteNonQuery();
-			command.CommandText = TextLookup.dbz(-690277119) + recordId;
+			command.CommandText = TextLookup.Get(-690277119) + recordId;
 			command.ExecuteNonQuery();
 			command.Transaction.Commit();
 			this.grid.Rows.RemoveAt(this.grid.CurrentRow.Index);
 		} catch (Exception ex) {
 			command.Transaction.Rollback();
-			error = TextLookup.dbz(-690271900) + ex.Message;
+			error = TextLookup.Get(-690271900) + ex.Message;
 		}
 		connection.Close();
 		if (error != string.Empty) {
@@ -495,7 +495,7 @@ public sealed class RecordBrowser : UserControl {
 	}
 
 	private void Remove_Click(object sender, EventArgs e) {
-		if (MessageBox.Show(TextLookup.dbz(-690271935), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
+		if (MessageBox.Show(TextLookup.Get(-690271935), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
 			return;
 		}
 		int recordId = (int)AppData.dgb(Convert.ToString(this.grid[1, this.grid.CurrentRow.Index].Value));
@@ -504,12 +504,12 @@ public sealed class RecordBrowser : UserControl {
 		DbCommand command = AppData.dhy(connection);
 		connection.Open();
 		try {
-			command.CommandText = TextLookup.dbz(-690270675) + recordId;
+			command.CommandText = TextLookup.Get(-690270675) + recordId;
 			command.ExecuteNonQuery();
 			AppData.cia(recordId);
 			this.grid.Rows.RemoveAt(this.grid.CurrentRow.Index);
 		} catch (Exception ex) {
-			error = TextLookup.dbz(-690270604) + ex.Message;
+			error = TextLookup.Get(-690270604) + ex.Message;
 		}
 		connection.Close();
 		if (error != string.Empty) {

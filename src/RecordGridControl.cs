@@ -80,7 +80,7 @@ public sealed class RecordGridControl: UserControl
         grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         grid.EnableHeadersVisualStyles = false;
         grid.Location = new Point(6, 25);
-        grid.Name = TextLookup.GetText(-690267666);
+        grid.Name = TextLookup.Get(-690267666);
         grid.RowHeadersVisible = false;
         grid.Size = new Size(775, 407);
         grid.TabIndex = 0;
@@ -95,46 +95,46 @@ public sealed class RecordGridControl: UserControl
             menuHistory,
             menuSeparator2
         });
-        contextMenu.Name = TextLookup.GetText(-690253271);
+        contextMenu.Name = TextLookup.Get(-690253271);
         contextMenu.Size = new Size(131, 104);
-        menuOpen.Name = TextLookup.GetText(-690253218);
+        menuOpen.Name = TextLookup.Get(-690253218);
         menuOpen.Size = new Size(130, 22);
-        menuOpen.Text = TextLookup.GetText(-690253122);
+        menuOpen.Text = TextLookup.Get(-690253122);
         menuOpen.Click += MenuOpen_Click;
-        menuEdit.Name = TextLookup.GetText(-690267688);
+        menuEdit.Name = TextLookup.Get(-690267688);
         menuEdit.Size = new Size(130, 22);
-        menuEdit.Text = TextLookup.GetText(-690266568);
+        menuEdit.Text = TextLookup.Get(-690266568);
         menuEdit.Click += MenuEdit_Click;
-        menuSeparator1.Name = TextLookup.GetText(-690253140);
+        menuSeparator1.Name = TextLookup.Get(-690253140);
         menuSeparator1.Size = new Size(127, 6);
-        menuDelete.Name = TextLookup.GetText(-690266582);
+        menuDelete.Name = TextLookup.Get(-690266582);
         menuDelete.Size = new Size(130, 22);
-        menuDelete.Text = TextLookup.GetText(-690266616);
+        menuDelete.Text = TextLookup.Get(-690266616);
         menuDelete.Click += MenuDelete_Click;
-        menuHistory.Name = TextLookup.GetText(-690266500);
+        menuHistory.Name = TextLookup.Get(-690266500);
         menuHistory.Size = new Size(130, 22);
-        menuHistory.Text = TextLookup.GetText(-690253068);
+        menuHistory.Text = TextLookup.Get(-690253068);
         menuHistory.Click += MenuHistory_Click;
-        menuSeparator2.Name = TextLookup.GetText(-690234462);
+        menuSeparator2.Name = TextLookup.Get(-690234462);
         menuSeparator2.Size = new Size(127, 6);
         loadTimer.Tick += LoadTimer_Tick;
         filterCheckBox.AutoSize = true;
         filterCheckBox.Checked = true;
         filterCheckBox.CheckState = CheckState.Checked;
         filterCheckBox.Location = new Point(6, 8);
-        filterCheckBox.Name = TextLookup.GetText(-690266535);
+        filterCheckBox.Name = TextLookup.Get(-690266535);
         filterCheckBox.Size = new Size(258, 17);
         filterCheckBox.TabIndex = 1;
-        filterCheckBox.Text = TextLookup.GetText(-690266448);
+        filterCheckBox.Text = TextLookup.Get(-690266448);
         filterCheckBox.UseVisualStyleBackColor = true;
         filterCheckBox.Visible = false;
         filterCheckBox.Click += FilterCheckBox_Click;
         btnMore.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
         btnMore.Location = new Point(783, 394);
-        btnMore.Name = TextLookup.GetText(-690269458);
+        btnMore.Name = TextLookup.Get(-690269458);
         btnMore.Size = new Size(42, 39);
         btnMore.TabIndex = 49;
-        btnMore.Text = TextLookup.GetText(-690262627);
+        btnMore.Text = TextLookup.Get(-690262627);
         btnMore.UseVisualStyleBackColor = true;
         btnMore.Visible = false;
         btnMore.Click += BtnMore_Click;
@@ -144,7 +144,7 @@ public sealed class RecordGridControl: UserControl
         btnSite.Image = ImageResources.GetSiteIcon();
         btnSite.ImageAlign = ContentAlignment.BottomLeft;
         btnSite.Location = new Point(19, 429);
-        btnSite.Name = TextLookup.GetText(-690243997);
+        btnSite.Name = TextLookup.Get(-690243997);
         btnSite.Size = new Size(88, 31);
         btnSite.TabIndex = 116;
         btnSite.TextAlign = ContentAlignment.MiddleRight;
@@ -152,10 +152,10 @@ public sealed class RecordGridControl: UserControl
         btnSite.Click += BtnSite_Click;
         cboSite.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
         cboSite.DropDownStyle = ComboBoxStyle.DropDownList;
-        cboSite.Font = new Font(TextLookup.GetText(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        cboSite.Font = new Font(TextLookup.Get(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
         cboSite.FormattingEnabled = true;
         cboSite.Location = new Point(113, 432);
-        cboSite.Name = TextLookup.GetText(-690266375);
+        cboSite.Name = TextLookup.Get(-690266375);
         cboSite.Size = new Size(125, 24);
         cboSite.TabIndex = 123;
         cboSite.Visible = false;
@@ -165,7 +165,7 @@ public sealed class RecordGridControl: UserControl
         txtCount.BackColor = System.Drawing.Color.White;
         txtCount.Enabled = false;
         txtCount.Location = new Point(783, 434);
-        txtCount.Name = TextLookup.GetText(-690266394);
+        txtCount.Name = TextLookup.Get(-690266394);
         txtCount.Size = new Size(42, 20);
         txtCount.TabIndex = 125;
         txtCount.TextAlign = HorizontalAlignment.Center;
@@ -173,7 +173,7 @@ public sealed class RecordGridControl: UserControl
         btnPrint.BackColor = System.Drawing.Color.White;
         btnPrint.Image = ImageResources.cvm();
         btnPrint.Location = new Point(783, 75);
-        btnPrint.Name = TextLookup.GetText(-690253036);
+        btnPrint.Name = TextLookup.Get(-690253036);
         btnPrint.Size = new Size(44, 44);
         btnPrint.TabIndex = 126;
         btnPrint.UseVisualStyleBackColor = false;
@@ -182,7 +182,7 @@ public sealed class RecordGridControl: UserControl
         btnRefresh.BackColor = System.Drawing.Color.White;
         btnRefresh.Image = ImageResources.cxj();
         btnRefresh.Location = new Point(783, 25);
-        btnRefresh.Name = TextLookup.GetText(-690252994);
+        btnRefresh.Name = TextLookup.Get(-690252994);
         btnRefresh.Size = new Size(44, 44);
         btnRefresh.TabIndex = 127;
         btnRefresh.UseVisualStyleBackColor = false;
@@ -197,7 +197,7 @@ public sealed class RecordGridControl: UserControl
         this.Controls.Add(this.btnMore);
         this.Controls.Add(this.filterCheckBox);
         this.Controls.Add(this.grid);
-        this.Name = TextLookup.GetText(-690251708);
+        this.Name = TextLookup.Get(-690251708);
         this.Size = new Size(826, 456);
         this.Load += RecordGridControl_Load;
         ((System.ComponentModel.ISupportInitialize)(grid)).EndInit();
@@ -299,18 +299,18 @@ public sealed class RecordGridControl: UserControl
         System.Data.Common.DbConnection connection = AppData.CreateConnection();
         System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
         System.Data.Common.DbDataReader reader;
-        string statusFilter = TextLookup.GetText(-690261441);
+        string statusFilter = TextLookup.Get(-690261441);
         if (mode == 3)
         {
-            statusFilter = TextLookup.GetText(-690266411);
+            statusFilter = TextLookup.Get(-690266411);
         }
-        string siteFilter = TextLookup.GetText(-690287124) + this.siteId;
+        string siteFilter = TextLookup.Get(-690287124) + this.siteId;
         connection.Open();
         index = 0;
         while (index < pendingInserts.Count)
         {
             id = (int)(pendingInserts[index]);
-            command.CommandText = TextLookup.GetText(-690266310) + id + statusFilter + siteFilter;
+            command.CommandText = TextLookup.Get(-690266310) + id + statusFilter + siteFilter;
             reader = command.ExecuteReader();
             if (reader.Read())
             {
@@ -318,14 +318,14 @@ public sealed class RecordGridControl: UserControl
                 row = grid.RowCount - 1;
                 grid[1, row].Value = id.ToString().PadLeft(4, '0');
                 grid.Rows[row].Cells[2] = new DataGridViewButtonCell();
-                grid[2, row].Value = TextLookup.GetText(-690283883);
+                grid[2, row].Value = TextLookup.Get(-690283883);
                 grid.Rows[row].Cells[3] = new DataGridViewButtonCell();
-                grid[3, row].Value = TextLookup.GetText(-690253701);
-                grid[9, row].Value = string.Concat(reader[TextLookup.GetText(-690266129)]);
-                grid[4, row].Value = string.Concat(reader[TextLookup.GetText(-690266143)]);
-                DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257204)]), out date);
+                grid[3, row].Value = TextLookup.Get(-690253701);
+                grid[9, row].Value = string.Concat(reader[TextLookup.Get(-690266129)]);
+                grid[4, row].Value = string.Concat(reader[TextLookup.Get(-690266143)]);
+                DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257204)]), out date);
                 grid[10, row].Value = date;
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690256994)]), out date))
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690256994)]), out date))
                 {
                     if (date.Year > 2000 & date.Year < 2049)
                     {
@@ -364,21 +364,21 @@ public sealed class RecordGridControl: UserControl
         connection.Open();
         System.Data.Common.DbDataReader reader;
         int id = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
-        command.CommandText = TextLookup.GetText(-690266158) + id;
+        command.CommandText = TextLookup.Get(-690266158) + id;
         reader = command.ExecuteReader();
         if (reader.Read())
         {
-            if (mode == 3 && (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690267019)])) != 0)
+            if (mode == 3 && (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690267019)])) != 0)
             {
                 grid.Rows.RemoveAt(row);
             }
             else
             {
-                grid[4, row].Value = string.Concat(reader[TextLookup.GetText(-690257189)]);
+                grid[4, row].Value = string.Concat(reader[TextLookup.Get(-690257189)]);
                 DateTime date;
-                DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257204)]), out date);
+                DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257204)]), out date);
                 grid[10, row].Value = date;
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690256994)]), out date))
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690256994)]), out date))
                 {
                     if (date.Year > 2000 & date.Year < 2049)
                     {
@@ -411,34 +411,34 @@ public sealed class RecordGridControl: UserControl
         System.Data.Common.DbConnection connection = AppData.CreateConnection();
         System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
         System.Data.Common.DbDataReader reader;
-        string siteFilter = TextLookup.GetText(-690267036) + this.siteId;
+        string siteFilter = TextLookup.Get(-690267036) + this.siteId;
         connection.Open();
         index = 0;
         while (index < pendingAdds.Count)
         {
             recordId = (int)(pendingAdds[index]);
-            command.CommandText = TextLookup.GetText(-690267065) + recordId + siteFilter;
+            command.CommandText = TextLookup.Get(-690267065) + recordId + siteFilter;
             reader = command.ExecuteReader();
             if (reader.Read())
             {
                 grid.Rows.Add();
                 row = grid.RowCount - 1;
                 grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
-                orderId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690261497)]));
+                orderId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261497)]));
                 grid[0, row].Value = orderId;
                 grid[3, row].Value = orderId.ToString().PadLeft(4, '0');
                 grid[2, row].Value = recordId;
-                grid[1, row].Value = TextLookup.GetText(-690253701);
-                grid[4, row].Value = orderId.ToString().PadLeft(4, '0') + TextLookup.GetText(-690257168) + string.Concat(reader[TextLookup.GetText(-690257326)]).PadLeft(3, '0');
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257093)]), out date))
+                grid[1, row].Value = TextLookup.Get(-690253701);
+                grid[4, row].Value = orderId.ToString().PadLeft(4, '0') + TextLookup.Get(-690257168) + string.Concat(reader[TextLookup.Get(-690257326)]).PadLeft(3, '0');
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257093)]), out date))
                 {
                     if (date.Year > 2000 & date.Year < 2049)
                     {
                         grid[7, row].Value = date;
                     }
                 }
-                grid[5, row].Value = string.Concat(reader[TextLookup.GetText(-690247156)]);
-                grid[6, row].Value = string.Concat(reader[TextLookup.GetText(-690266143)]);
+                grid[5, row].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
+                grid[6, row].Value = string.Concat(reader[TextLookup.Get(-690266143)]);
             }
             reader.Close();
             index = index + 1;
@@ -471,24 +471,24 @@ public sealed class RecordGridControl: UserControl
         connection.Open();
         System.Data.Common.DbDataReader reader;
         int id = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
-        command.CommandText = TextLookup.GetText(-690266776) + id;
+        command.CommandText = TextLookup.Get(-690266776) + id;
         reader = command.ExecuteReader();
         if (reader.Read())
         {
             DateTime date;
-            if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257093)]), out date))
+            if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257093)]), out date))
             {
                 if (date.Year > 2000 & date.Year < 2049)
                 {
                     grid[7, row].Value = date;
                 }
             }
-            if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257072)]), out date))
+            if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257072)]), out date))
             {
                 if (date.Year > 2000 & date.Year < 2049)
                 {
                     grid[9, row].Value = date;
-                    grid[8, row].Value = string.Concat(reader[TextLookup.GetText(-690257056)]).PadLeft(4, '0');
+                    grid[8, row].Value = string.Concat(reader[TextLookup.Get(-690257056)]).PadLeft(4, '0');
                 }
             }
         }
@@ -516,11 +516,11 @@ public sealed class RecordGridControl: UserControl
             AppData.SetColumnsSortable(grid, true);
             grid.ColumnCount = 12;
             grid.ReadOnly = true;
-            grid.Columns[1].HeaderText = TextLookup.GetText(-690266724);
+            grid.Columns[1].HeaderText = TextLookup.Get(-690266724);
             grid.Columns[1].Width = 100;
             if (mode == 2)
             {
-                grid.Columns[2].HeaderText = TextLookup.GetText(-690283883);
+                grid.Columns[2].HeaderText = TextLookup.Get(-690283883);
             }
             else
             {
@@ -530,37 +530,37 @@ public sealed class RecordGridControl: UserControl
             grid.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
             grid.Columns[3].HeaderText = string.Empty;
             grid.Columns[3].Width = 20;
-            grid.Columns[9].HeaderText = TextLookup.GetText(-690248225);
+            grid.Columns[9].HeaderText = TextLookup.Get(-690248225);
             grid.Columns[9].Width = 250;
-            grid.Columns[4].HeaderText = TextLookup.GetText(-690287481);
+            grid.Columns[4].HeaderText = TextLookup.Get(-690287481);
             grid.Columns[4].Width = 150;
-            grid.Columns[5].HeaderText = TextLookup.GetText(-690252070);
+            grid.Columns[5].HeaderText = TextLookup.Get(-690252070);
             grid.Columns[5].Width = 150;
             grid.Columns[5].Visible = false;
-            grid.Columns[6].HeaderText = TextLookup.GetText(-690244778);
+            grid.Columns[6].HeaderText = TextLookup.Get(-690244778);
             grid.Columns[6].Width = 150;
             grid.Columns[6].Visible = false;
-            grid.Columns[7].HeaderText = TextLookup.GetText(-690252088);
+            grid.Columns[7].HeaderText = TextLookup.Get(-690252088);
             grid.Columns[7].Width = 80;
             grid.Columns[7].Visible = false;
             grid.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            grid.Columns[8].HeaderText = TextLookup.GetText(-690266738);
+            grid.Columns[8].HeaderText = TextLookup.Get(-690266738);
             grid.Columns[8].Width = 80;
             grid.Columns[8].Visible = false;
             grid.Columns[8].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            grid.Columns[10].HeaderText = TextLookup.GetText(-690231496);
+            grid.Columns[10].HeaderText = TextLookup.Get(-690231496);
             grid.Columns[10].Width = 100;
-            grid.Columns[10].DefaultCellStyle.Format = TextLookup.GetText(-690252031);
+            grid.Columns[10].DefaultCellStyle.Format = TextLookup.Get(-690252031);
             grid.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            grid.Columns[11].HeaderText = TextLookup.GetText(-690266752);
+            grid.Columns[11].HeaderText = TextLookup.Get(-690266752);
             grid.Columns[11].Width = 100;
-            grid.Columns[11].DefaultCellStyle.Format = TextLookup.GetText(-690252031);
+            grid.Columns[11].DefaultCellStyle.Format = TextLookup.Get(-690252031);
             grid.Columns[11].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[11].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            grid.Columns[0].HeaderText = TextLookup.GetText(-690261414);
+            grid.Columns[0].HeaderText = TextLookup.Get(-690261414);
             grid.Columns[0].Width = 100;
             grid.Columns[0].Visible = false;
             grid.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -571,22 +571,22 @@ public sealed class RecordGridControl: UserControl
             }
         }
         connection.Open();
-        string siteFilter = TextLookup.GetText(-690287124) + this.siteId;
+        string siteFilter = TextLookup.Get(-690287124) + this.siteId;
         bool highlightDue = false;
         if (mode == 2)
         {
             highlightDue = true;
-            filter = TextLookup.GetText(-690266639) + this.lastId + TextLookup.GetText(-690261441) + siteFilter;
+            filter = TextLookup.Get(-690266639) + this.lastId + TextLookup.Get(-690261441) + siteFilter;
             menuEdit.Visible = true;
             menuDelete.Visible = true;
         }
         else
         {
-            filter = TextLookup.GetText(-690266639) + this.lastId + TextLookup.GetText(-690266411) + siteFilter;
+            filter = TextLookup.Get(-690266639) + this.lastId + TextLookup.Get(-690266411) + siteFilter;
             menuEdit.Visible = false;
             menuDelete.Visible = false;
         }
-        command.CommandText = TextLookup.GetText(-690286825) + this.pageSize + TextLookup.GetText(-690266678) + filter + TextLookup.GetText(-690261467);
+        command.CommandText = TextLookup.Get(-690286825) + this.pageSize + TextLookup.Get(-690266678) + filter + TextLookup.Get(-690261467);
         System.Data.Common.DbDataReader reader = command.ExecuteReader();
         row = 0;
         while (reader.Read())
@@ -598,18 +598,18 @@ public sealed class RecordGridControl: UserControl
                 row = 19;
             }
             count = count + 1;
-            id = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690261497)]));
+            id = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261497)]));
             this.lastId = id;
             grid[1, row].Value = id.ToString().PadLeft(4, '0');
             grid.Rows[row].Cells[2] = new DataGridViewButtonCell();
-            grid[2, row].Value = TextLookup.GetText(-690283883);
+            grid[2, row].Value = TextLookup.Get(-690283883);
             grid.Rows[row].Cells[3] = new DataGridViewButtonCell();
-            grid[3, row].Value = TextLookup.GetText(-690253701);
-            grid[9, row].Value = string.Concat(reader[TextLookup.GetText(-690266129)]);
-            grid[4, row].Value = string.Concat(reader[TextLookup.GetText(-690266143)]);
-            DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257204)]), out date);
+            grid[3, row].Value = TextLookup.Get(-690253701);
+            grid[9, row].Value = string.Concat(reader[TextLookup.Get(-690266129)]);
+            grid[4, row].Value = string.Concat(reader[TextLookup.Get(-690266143)]);
+            DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257204)]), out date);
             grid[10, row].Value = date;
-            if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690256994)]), out date))
+            if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690256994)]), out date))
             {
                 if (date.Year > 2000 & date.Year < 2049)
                 {
@@ -662,7 +662,7 @@ public sealed class RecordGridControl: UserControl
         if (filterCheckBox.Checked)
         {
             showLinked = false;
-            extraFilter = TextLookup.GetText(-690273640);
+            extraFilter = TextLookup.Get(-690273640);
         }
         System.Data.Common.DbConnection connection = AppData.CreateConnection();
         System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
@@ -674,7 +674,7 @@ public sealed class RecordGridControl: UserControl
             grid.Columns[0].Visible = false;
             grid.Columns[1].HeaderText = string.Empty;
             grid.Columns[1].Width = 20;
-            grid.Columns[2].HeaderText = TextLookup.GetText(-690273537);
+            grid.Columns[2].HeaderText = TextLookup.Get(-690273537);
             grid.Columns[2].Width = 80;
             if (GetMode() == 5)
             {
@@ -684,34 +684,34 @@ public sealed class RecordGridControl: UserControl
             {
                 grid.Columns[2].Visible = false;
             }
-            grid.Columns[3].HeaderText = TextLookup.GetText(-690266724);
+            grid.Columns[3].HeaderText = TextLookup.Get(-690266724);
             grid.Columns[3].Width = 80;
-            grid.Columns[4].HeaderText = TextLookup.GetText(-690273554);
+            grid.Columns[4].HeaderText = TextLookup.Get(-690273554);
             grid.Columns[4].Width = 100;
-            grid.Columns[7].HeaderText = TextLookup.GetText(-690273570);
+            grid.Columns[7].HeaderText = TextLookup.Get(-690273570);
             grid.Columns[7].Width = 80;
-            grid.Columns[7].DefaultCellStyle.Format = TextLookup.GetText(-690252031);
+            grid.Columns[7].DefaultCellStyle.Format = TextLookup.Get(-690252031);
             grid.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            grid.Columns[5].HeaderText = TextLookup.GetText(-690248225);
+            grid.Columns[5].HeaderText = TextLookup.Get(-690248225);
             grid.Columns[5].Width = 200;
-            grid.Columns[6].HeaderText = TextLookup.GetText(-690273590);
+            grid.Columns[6].HeaderText = TextLookup.Get(-690273590);
             grid.Columns[6].Width = 150;
-            grid.Columns[8].HeaderText = TextLookup.GetText(-690231737);
+            grid.Columns[8].HeaderText = TextLookup.Get(-690231737);
             grid.Columns[8].Width = 100;
             grid.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[8].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[8].Visible = showLinked;
-            grid.Columns[9].HeaderText = TextLookup.GetText(-690236105);
+            grid.Columns[9].HeaderText = TextLookup.Get(-690236105);
             grid.Columns[9].Width = 100;
             grid.Columns[9].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[9].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[9].Visible = showLinked;
-            grid.Columns[9].DefaultCellStyle.Format = TextLookup.GetText(-690252031);
+            grid.Columns[9].DefaultCellStyle.Format = TextLookup.Get(-690252031);
         }
         connection.Open();
-        string siteFilter = TextLookup.GetText(-690267036) + this.siteId;
-        command.CommandText = TextLookup.GetText(-690273490) + this.pageSize + TextLookup.GetText(-690273508) + this.lastId + extraFilter + siteFilter + TextLookup.GetText(-690261467);
+        string siteFilter = TextLookup.Get(-690267036) + this.siteId;
+        command.CommandText = TextLookup.Get(-690273490) + this.pageSize + TextLookup.Get(-690273508) + this.lastId + extraFilter + siteFilter + TextLookup.Get(-690261467);
         System.Data.Common.DbDataReader reader = command.ExecuteReader();
         row = 0;
         while (reader.Read())
@@ -724,26 +724,26 @@ public sealed class RecordGridControl: UserControl
             }
             count = count + 1;
             grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
-            id = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690261497)]));
-            this.lastId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257176)]));
+            id = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261497)]));
+            this.lastId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257176)]));
             grid[0, row].Value = id;
             grid[3, row].Value = id.ToString().PadLeft(4, '0');
-            documentId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257176)]));
+            documentId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257176)]));
             grid[2, row].Value = documentId.ToString().PadLeft(5, '0');
-            grid[1, row].Value = TextLookup.GetText(-690253701);
-            grid[4, row].Value = id.ToString().PadLeft(4, '0') + TextLookup.GetText(-690257168) + string.Concat(reader[TextLookup.GetText(-690257326)]).PadLeft(3, '0');
-            if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257093)]), out date))
+            grid[1, row].Value = TextLookup.Get(-690253701);
+            grid[4, row].Value = id.ToString().PadLeft(4, '0') + TextLookup.Get(-690257168) + string.Concat(reader[TextLookup.Get(-690257326)]).PadLeft(3, '0');
+            if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257093)]), out date))
             {
                 if (date.Year > 2000 & date.Year < 2049)
                 {
                     grid[7, row].Value = date;
                 }
             }
-            linkedId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257056)]));
+            linkedId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257056)]));
             if (linkedId > 0)
             {
                 grid[8, row].Value = linkedId.ToString().PadLeft(4, '0');
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257072)]), out date))
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257072)]), out date))
                 {
                     if ((date.Year > 2000 & date.Year < 2049))
                     {
@@ -751,8 +751,8 @@ public sealed class RecordGridControl: UserControl
                     }
                 }
             }
-            grid[5, row].Value = string.Concat(reader[TextLookup.GetText(-690247156)]);
-            grid[6, row].Value = string.Concat(reader[TextLookup.GetText(-690266143)]);
+            grid[5, row].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
+            grid[6, row].Value = string.Concat(reader[TextLookup.Get(-690266143)]);
         }
         reader.Close();
         connection.Close();
@@ -849,14 +849,14 @@ public sealed class RecordGridControl: UserControl
             default:
             return;
         }
-        tabTitle = TextLookup.GetText(-690250909) + id.ToString().PadLeft(4, '0');
+        tabTitle = TextLookup.Get(-690250909) + id.ToString().PadLeft(4, '0');
         foreach (Label tabLabel in AppData.MainWindow.TabLabels)
         {
             if (tabLabel != null)
             {
                 if (tabLabel.Text == tabTitle)
                 {
-                    MessageBox.Show(TextLookup.GetText(-690273341) + AppData.FormatValue(id, TextLookup.GetText(-690256583)) + TextLookup.GetText(-690274271));
+                    MessageBox.Show(TextLookup.Get(-690273341) + AppData.FormatValue(id, TextLookup.Get(-690256583)) + TextLookup.Get(-690274271));
                     return;
                 }
             }
@@ -878,9 +878,9 @@ public sealed class RecordGridControl: UserControl
         {
             return;
         }
-        if (string.Concat(grid[e.ColumnIndex, row].Value) == TextLookup.GetText(-690253701))
+        if (string.Concat(grid[e.ColumnIndex, row].Value) == TextLookup.Get(-690253701))
         {
-            if (string.Concat(grid[2, row].Value) == TextLookup.GetText(-690257168))
+            if (string.Concat(grid[2, row].Value) == TextLookup.Get(-690257168))
             {
                 ToggleRowDetails(row);
             }
@@ -896,7 +896,7 @@ public sealed class RecordGridControl: UserControl
         {
             if (AppData.CurrentUser.EditLevel < 2)
             {
-                menuOpen.Text = TextLookup.GetText(-690253721);
+                menuOpen.Text = TextLookup.Get(-690253721);
                 menuHistory.Enabled = false;
                 menuDelete.Enabled = false;
                 menuEdit.Enabled = false;
@@ -907,7 +907,7 @@ public sealed class RecordGridControl: UserControl
         {
             if (AppData.CurrentUser.ManageLevel < 2)
             {
-                menuOpen.Text = TextLookup.GetText(-690253721);
+                menuOpen.Text = TextLookup.Get(-690253721);
                 menuHistory.Enabled = false;
                 menuDelete.Enabled = false;
             }
@@ -929,7 +929,7 @@ public sealed class RecordGridControl: UserControl
         DateTime date;
         System.Data.Common.DbDataReader reader;
         int nextRow;
-        if (string.Concat(grid[2, row].Value) == TextLookup.GetText(-690283883))
+        if (string.Concat(grid[2, row].Value) == TextLookup.Get(-690283883))
         {
             orderId = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
             quantity = 0;
@@ -939,26 +939,26 @@ public sealed class RecordGridControl: UserControl
             command = AppData.CreateCommand(connection);
             date = DateTime.Now;
             connection.Open();
-            command.CommandText = TextLookup.GetText(-690274195) + orderId;
+            command.CommandText = TextLookup.Get(-690274195) + orderId;
             reader = command.ExecuteReader();
             detailRow = row;
             while (reader.Read())
             {
                 detailRow = detailRow + 1;
                 grid.Rows.Insert(detailRow, 1);
-                grid[5, detailRow].Value = string.Concat(reader[TextLookup.GetText(-690243853)]);
+                grid[5, detailRow].Value = string.Concat(reader[TextLookup.Get(-690243853)]);
                 grid[5, detailRow].Style.BackColor = Color.Beige;
-                grid[6, detailRow].Value = string.Concat(reader[TextLookup.GetText(-690243869)]);
+                grid[6, detailRow].Value = string.Concat(reader[TextLookup.Get(-690243869)]);
                 grid[6, detailRow].Style.BackColor = Color.Beige;
-                quantity = AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257873)]));
+                quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257873)]));
                 grid[7, detailRow].Value = quantity;
                 grid[7, detailRow].Style.BackColor = Color.Beige;
-                remaining = quantity - AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257890)]));
+                remaining = quantity - AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257890)]));
                 grid[8, detailRow].Value = remaining;
                 grid[8, detailRow].Style.BackColor = Color.Beige;
                 grid[9, detailRow].Style.BackColor = Color.Beige;
                 grid[10, detailRow].Style.BackColor = Color.Beige;
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.GetText(-690257807)]), out date))
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257807)]), out date))
                 {
                     if (date.Year > 2000 & date.Year < 2049)
                     {
@@ -980,11 +980,11 @@ public sealed class RecordGridControl: UserControl
             if (detailRow > row)
             {
                 expandedCount = expandedCount + 1;
-                grid[2, row].Value = TextLookup.GetText(-690257168);
+                grid[2, row].Value = TextLookup.Get(-690257168);
             }
             connection.Close();
         }
-        else if (string.Concat(grid[2, row].Value) == TextLookup.GetText(-690257168))
+        else if (string.Concat(grid[2, row].Value) == TextLookup.Get(-690257168))
         {
             nextRow = row + 1;
             while (nextRow < grid.Rows.Count)
@@ -995,13 +995,13 @@ public sealed class RecordGridControl: UserControl
                 }
                 grid.Rows.RemoveAt(nextRow);
             }
-            grid[2, row].Value = TextLookup.GetText(-690283883);
+            grid[2, row].Value = TextLookup.Get(-690283883);
             expandedCount = expandedCount - 1;
         }
         if ((expandedCount == 0))
         {
             AppData.SetColumnsSortable(grid, true);
-            grid.Columns[2].HeaderText = TextLookup.GetText(-690283883);
+            grid.Columns[2].HeaderText = TextLookup.Get(-690283883);
             grid.Columns[5].Visible = false;
             grid.Columns[6].Visible = false;
             grid.Columns[7].Visible = false;
@@ -1009,7 +1009,7 @@ public sealed class RecordGridControl: UserControl
         }
         else
         {
-            grid.Columns[2].HeaderText = TextLookup.GetText(-690257168);
+            grid.Columns[2].HeaderText = TextLookup.Get(-690257168);
             AppData.SetColumnsSortable(grid, false);
             grid.Columns[5].Visible = true;
             grid.Columns[6].Visible = true;
@@ -1021,14 +1021,14 @@ public sealed class RecordGridControl: UserControl
     private void MenuEdit_Click(System.Object sender, EventArgs e)
     {
         int id = (int)AppData.ToNumber(string.Concat(grid[1, grid.CurrentRow.Index].Value));
-        string tabTitle = TextLookup.GetText(-690250909) + id.ToString().PadLeft(4, '0');
+        string tabTitle = TextLookup.Get(-690250909) + id.ToString().PadLeft(4, '0');
         foreach (Label tabLabel in AppData.MainWindow.TabLabels)
         {
             if (tabLabel != null)
             {
                 if (tabLabel.Text == tabTitle)
                 {
-                    MessageBox.Show(TextLookup.GetText(-690273341) + AppData.FormatValue(id, TextLookup.GetText(-690256583)) + TextLookup.GetText(-690274271));
+                    MessageBox.Show(TextLookup.Get(-690273341) + AppData.FormatValue(id, TextLookup.Get(-690256583)) + TextLookup.Get(-690274271));
                     return;
                 }
             }
@@ -1059,17 +1059,17 @@ public sealed class RecordGridControl: UserControl
             System.Data.Common.DbConnection connection = AppData.CreateConnection();
             System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
             connection.Open();
-            command.CommandText = TextLookup.GetText(-690274017) + orderId + TextLookup.GetText(-690273947) + lineId;
+            command.CommandText = TextLookup.Get(-690274017) + orderId + TextLookup.Get(-690273947) + lineId;
             if (AppData.ScalarToInt(command.ExecuteScalar()) > -1)
             {
-                MessageBox.Show(TextLookup.GetText(-690273971));
+                MessageBox.Show(TextLookup.Get(-690273971));
                 connection.Close();
                 return;
             }
             MenuOpen_Click(null, null);
             foreach (Control control in this.Controls)
             {
-                if (control.Name == TextLookup.GetText(-690233580))
+                if (control.Name == TextLookup.Get(-690233580))
                 {
                     ((RecordManagerControl)(control)).IsCopy = true;
                     ((RecordManagerControl)(control)).SourceCode = code;
@@ -1085,23 +1085,23 @@ public sealed class RecordGridControl: UserControl
         tabTitle = string.Concat(grid[4, row].Value);
         if (tabTitle != string.Empty)
         {
-            tabTitle = TextLookup.GetText(-690273850) + tabTitle;
+            tabTitle = TextLookup.Get(-690273850) + tabTitle;
         }
         else
         {
-            tabTitle = TextLookup.GetText(-690250909) + AppData.FormatValue(id, TextLookup.GetText(-690256583));
+            tabTitle = TextLookup.Get(-690250909) + AppData.FormatValue(id, TextLookup.Get(-690256583));
         }
         index = 1;
         while (index < tabCount + 1)
         {
             if (mainForm.TabLabels[index].Text == tabTitle)
             {
-                MessageBox.Show(TextLookup.GetText(-690272713) + tabTitle + TextLookup.GetText(-690227540));
+                MessageBox.Show(TextLookup.Get(-690272713) + tabTitle + TextLookup.Get(-690227540));
                 return;
             }
             index = index + 1;
         }
-        if (MessageBox.Show(TextLookup.GetText(-690272735), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+        if (MessageBox.Show(TextLookup.Get(-690272735), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
         {
             return;
         }
@@ -1112,27 +1112,27 @@ public sealed class RecordGridControl: UserControl
     private void DeleteOrder(int orderId, bool fullDelete)
     {
         bool deleted = false;
-        string kind = TextLookup.GetText(-690272678);
+        string kind = TextLookup.Get(-690272678);
         if (fullDelete == true)
         {
-            kind = TextLookup.GetText(-690272690);
+            kind = TextLookup.Get(-690272690);
         }
         System.Data.Common.DbConnection connection = AppData.CreateConnection();
         System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
-        command.CommandText = TextLookup.GetText(-690272703) + orderId + TextLookup.GetText(-690272628);
+        command.CommandText = TextLookup.Get(-690272703) + orderId + TextLookup.Get(-690272628);
         if ((command.ExecuteScalar() != null))
         {
-            MessageBox.Show(TextLookup.GetText(-690272522) + kind + TextLookup.GetText(-690272560) + kind + TextLookup.GetText(-690272415));
+            MessageBox.Show(TextLookup.Get(-690272522) + kind + TextLookup.Get(-690272560) + kind + TextLookup.Get(-690272415));
             connection.Close();
             return;
         }
         System.Collections.Generic.List<int> itemIds = new System.Collections.Generic.List<int>();
-        command.CommandText = TextLookup.GetText(-690272272) + orderId;
+        command.CommandText = TextLookup.Get(-690272272) + orderId;
         System.Data.Common.DbDataReader reader = command.ExecuteReader();
         while (reader.Read())
         {
-            itemIds.Add((int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257021)])));
+            itemIds.Add((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257021)])));
         }
         reader.Close();
         command.Transaction = connection.BeginTransaction();
@@ -1140,34 +1140,34 @@ public sealed class RecordGridControl: UserControl
         {
             if (fullDelete == false)
             {
-                command.CommandText = TextLookup.GetText(-690232421) + orderId;
+                command.CommandText = TextLookup.Get(-690232421) + orderId;
                 command.ExecuteNonQuery();
             }
             else
             {
                 System.Collections.Generic.List<int> documentIds = new System.Collections.Generic.List<int>();
-                command.CommandText = TextLookup.GetText(-690273244) + orderId;
+                command.CommandText = TextLookup.Get(-690273244) + orderId;
                 command.ExecuteNonQuery();
-                command.CommandText = TextLookup.GetText(-690273166) + orderId;
+                command.CommandText = TextLookup.Get(-690273166) + orderId;
                 command.ExecuteNonQuery();
-                command.CommandText = TextLookup.GetText(-690273098) + orderId;
+                command.CommandText = TextLookup.Get(-690273098) + orderId;
                 command.ExecuteNonQuery();
-                command.CommandText = TextLookup.GetText(-690274017) + orderId;
+                command.CommandText = TextLookup.Get(-690274017) + orderId;
                 reader = command.ExecuteReader();
                 while (reader.Read())
                 {
-                    documentIds.Add((int)AppData.ToNumber(string.Concat(reader[TextLookup.GetText(-690257176)])));
+                    documentIds.Add((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257176)])));
                 }
                 reader.Close();
-                command.CommandText = TextLookup.GetText(-690273143) + orderId;
+                command.CommandText = TextLookup.Get(-690273143) + orderId;
                 command.ExecuteNonQuery();
                 foreach (int documentId in documentIds)
                 {
-                    command.CommandText = TextLookup.GetText(-690227088) + documentId;
+                    command.CommandText = TextLookup.Get(-690227088) + documentId;
                     command.ExecuteNonQuery();
                 }
             }
-            command.CommandText = TextLookup.GetText(-690232357) + orderId;
+            command.CommandText = TextLookup.Get(-690232357) + orderId;
             command.ExecuteNonQuery();
             command.Transaction.Commit();
             deleted = true;
@@ -1195,7 +1195,7 @@ public sealed class RecordGridControl: UserControl
         }
         else
         {
-            MessageBox.Show(TextLookup.GetText(-690273066));
+            MessageBox.Show(TextLookup.Get(-690273066));
         }
     }
 
@@ -1217,18 +1217,18 @@ public sealed class RecordGridControl: UserControl
         string tabTitle = string.Concat(grid[4, row].Value);
         if (tabTitle != string.Empty)
         {
-            tabTitle = TextLookup.GetText(-690273850) + tabTitle;
+            tabTitle = TextLookup.Get(-690273850) + tabTitle;
         }
         else
         {
-            tabTitle = TextLookup.GetText(-690250909) + AppData.FormatValue(id, TextLookup.GetText(-690256583));
+            tabTitle = TextLookup.Get(-690250909) + AppData.FormatValue(id, TextLookup.Get(-690256583));
         }
         index = 1;
         while (index < tabCount)
         {
             if (mainForm.TabLabels[index].Text == tabTitle)
             {
-                MessageBox.Show(TextLookup.GetText(-690272994) + tabTitle + TextLookup.GetText(-690227540));
+                MessageBox.Show(TextLookup.Get(-690272994) + tabTitle + TextLookup.Get(-690227540));
                 return;
             }
             index = index + 1;
@@ -1257,16 +1257,16 @@ public sealed class RecordGridControl: UserControl
             return;
         }
         string header = grid.Columns[2].HeaderText;
-        if (header != TextLookup.GetText(-690257168) & header != TextLookup.GetText(-690283883))
+        if (header != TextLookup.Get(-690257168) & header != TextLookup.Get(-690283883))
         {
             return;
         }
         int row = 0;
         int rowCount = grid.Rows.Count;
-        if (grid.Columns[2].HeaderText == TextLookup.GetText(-690283883) & rowCount > 50 & expandAllAsked == false)
+        if (grid.Columns[2].HeaderText == TextLookup.Get(-690283883) & rowCount > 50 & expandAllAsked == false)
         {
             expandAllAsked = true;
-            if (MessageBox.Show(TextLookup.GetText(-690273015), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (MessageBox.Show(TextLookup.Get(-690273015), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;
             }
@@ -1281,13 +1281,13 @@ public sealed class RecordGridControl: UserControl
             row = row - 1;
         }
         grid.Visible = true;
-        if (header == TextLookup.GetText(-690283883))
+        if (header == TextLookup.Get(-690283883))
         {
-            grid.Columns[2].HeaderText = TextLookup.GetText(-690257168);
+            grid.Columns[2].HeaderText = TextLookup.Get(-690257168);
         }
         else
         {
-            grid.Columns[2].HeaderText = TextLookup.GetText(-690283883);
+            grid.Columns[2].HeaderText = TextLookup.Get(-690283883);
         }
     }
 
@@ -1340,7 +1340,7 @@ public sealed class RecordGridControl: UserControl
     {
         if (grid.RowCount < 1)
         {
-            MessageBox.Show(TextLookup.GetText(-690252125));
+            MessageBox.Show(TextLookup.Get(-690252125));
             return;
         }
         AppData.ToggleProgressIndicator(this, 1, btnPrint.Location);

@@ -99,7 +99,7 @@ public sealed class RecordGridControl2 : UserControl
 		grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 		grid.EnableHeadersVisualStyles = false;
 		grid.Location = new Point(10, 10);
-		grid.Name = TextLookup.dbz(-690270638);
+		grid.Name = TextLookup.Get(-690270638);
 		grid.RowHeadersVisible = false;
 		grid.Size = new Size(771, 399);
 		grid.TabIndex = 0;
@@ -116,46 +116,46 @@ public sealed class RecordGridControl2 : UserControl
 			deleteAllMenuItem,
 			separator3
 		});
-		rowMenu.Name = TextLookup.dbz(-690253271);
+		rowMenu.Name = TextLookup.Get(-690253271);
 		rowMenu.Size = new Size(131, 110);
 		rowMenu.Opening += new CancelEventHandler(OnRowMenuOpening);
-		openMenuItem.Name = TextLookup.dbz(-690253218);
+		openMenuItem.Name = TextLookup.Get(-690253218);
 		openMenuItem.Size = new Size(130, 22);
-		openMenuItem.Text = TextLookup.dbz(-690253122);
+		openMenuItem.Text = TextLookup.Get(-690253122);
 		openMenuItem.Click += new EventHandler(OnOpenClick);
-		separator1.Name = TextLookup.dbz(-690253140);
+		separator1.Name = TextLookup.Get(-690253140);
 		separator1.Size = new Size(127, 6);
-		editMenuItem.Name = TextLookup.dbz(-690270529);
+		editMenuItem.Name = TextLookup.Get(-690270529);
 		editMenuItem.Size = new Size(130, 22);
-		editMenuItem.Text = TextLookup.dbz(-690270566);
+		editMenuItem.Text = TextLookup.Get(-690270566);
 		editMenuItem.Click += new EventHandler(OnEditClick);
-		separator2.Name = TextLookup.dbz(-690285483);
+		separator2.Name = TextLookup.Get(-690285483);
 		separator2.Size = new Size(127, 6);
-		deleteMenuItem.Name = TextLookup.dbz(-690270581);
+		deleteMenuItem.Name = TextLookup.Get(-690270581);
 		deleteMenuItem.Size = new Size(130, 22);
-		deleteMenuItem.Text = TextLookup.dbz(-690266616);
+		deleteMenuItem.Text = TextLookup.Get(-690266616);
 		deleteMenuItem.Click += new EventHandler(OnDeleteClick);
-		deleteAllMenuItem.Name = TextLookup.dbz(-690270488);
+		deleteAllMenuItem.Name = TextLookup.Get(-690270488);
 		deleteAllMenuItem.Size = new Size(130, 22);
-		deleteAllMenuItem.Text = TextLookup.dbz(-690253068);
+		deleteAllMenuItem.Text = TextLookup.Get(-690253068);
 		deleteAllMenuItem.Click += new EventHandler(OnDeleteAllClick);
-		separator3.Name = TextLookup.dbz(-690234462);
+		separator3.Name = TextLookup.Get(-690234462);
 		separator3.Size = new Size(127, 6);
 		moreButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		moreButton.Location = new Point(782, 370);
-		moreButton.Name = TextLookup.dbz(-690269458);
+		moreButton.Name = TextLookup.Get(-690269458);
 		moreButton.Size = new Size(42, 39);
 		moreButton.TabIndex = 119;
-		moreButton.Text = TextLookup.dbz(-690262627);
+		moreButton.Text = TextLookup.Get(-690262627);
 		moreButton.UseVisualStyleBackColor = true;
 		moreButton.Visible = false;
 		moreButton.Click += new EventHandler(OnMoreClick);
 		sourceComboBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 		sourceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-		sourceComboBox.Font = new Font(TextLookup.dbz(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		sourceComboBox.Font = new Font(TextLookup.Get(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 		sourceComboBox.FormattingEnabled = true;
 		sourceComboBox.Location = new Point(109, 407);
-		sourceComboBox.Name = TextLookup.dbz(-690266375);
+		sourceComboBox.Name = TextLookup.Get(-690266375);
 		sourceComboBox.Size = new Size(125, 24);
 		sourceComboBox.TabIndex = 124;
 		sourceComboBox.Visible = false;
@@ -165,7 +165,7 @@ public sealed class RecordGridControl2 : UserControl
 		rowCountTextBox.BackColor = Color.White;
 		rowCountTextBox.Enabled = false;
 		rowCountTextBox.Location = new Point(782, 410);
-		rowCountTextBox.Name = TextLookup.dbz(-690266394);
+		rowCountTextBox.Name = TextLookup.Get(-690266394);
 		rowCountTextBox.Size = new Size(42, 20);
 		rowCountTextBox.TabIndex = 125;
 		rowCountTextBox.TextAlign = HorizontalAlignment.Center;
@@ -173,7 +173,7 @@ public sealed class RecordGridControl2 : UserControl
 		refreshButton.BackColor = Color.White;
 		refreshButton.Image = ImageResources.cxj();
 		refreshButton.Location = new Point(782, 10);
-		refreshButton.Name = TextLookup.dbz(-690252994);
+		refreshButton.Name = TextLookup.Get(-690252994);
 		refreshButton.Size = new Size(44, 44);
 		refreshButton.TabIndex = 120;
 		refreshButton.UseVisualStyleBackColor = false;
@@ -184,7 +184,7 @@ public sealed class RecordGridControl2 : UserControl
 		sourceButton.Image = ImageResources.cxy();
 		sourceButton.ImageAlign = ContentAlignment.BottomLeft;
 		sourceButton.Location = new Point(15, 406);
-		sourceButton.Name = TextLookup.dbz(-690243997);
+		sourceButton.Name = TextLookup.Get(-690243997);
 		sourceButton.Size = new Size(88, 31);
 		sourceButton.TabIndex = 118;
 		sourceButton.TextAlign = ContentAlignment.MiddleRight;
@@ -194,7 +194,7 @@ public sealed class RecordGridControl2 : UserControl
 		exportButton.BackColor = Color.White;
 		exportButton.Image = ImageResources.cvm();
 		exportButton.Location = new Point(782, 60);
-		exportButton.Name = TextLookup.dbz(-690253036);
+		exportButton.Name = TextLookup.Get(-690253036);
 		exportButton.Size = new Size(44, 44);
 		exportButton.TabIndex = 127;
 		exportButton.UseVisualStyleBackColor = false;
@@ -208,7 +208,7 @@ public sealed class RecordGridControl2 : UserControl
 		Controls.Add(moreButton);
 		Controls.Add(sourceButton);
 		Controls.Add(grid);
-		Name = TextLookup.dbz(-690270520);
+		Name = TextLookup.Get(-690270520);
 		Size = new Size(826, 431);
 		Load += new EventHandler(OnControlLoad);
 		((ISupportInitialize)grid).EndInit();
@@ -263,43 +263,43 @@ public sealed class RecordGridControl2 : UserControl
 			grid.Columns[1].HeaderText = string.Empty;
 			grid.Columns[1].Width = 20;
 			grid.Columns[2].Visible = false;
-			grid.Columns[0].HeaderText = TextLookup.dbz(-690261414);
+			grid.Columns[0].HeaderText = TextLookup.Get(-690261414);
 			grid.Columns[0].Width = 60;
 			grid.Columns[0].Visible = false;
-			grid.Columns[3].HeaderText = TextLookup.dbz(-690287481);
+			grid.Columns[3].HeaderText = TextLookup.Get(-690287481);
 			grid.Columns[3].Width = 100;
-			grid.Columns[4].HeaderText = TextLookup.dbz(-690231496);
+			grid.Columns[4].HeaderText = TextLookup.Get(-690231496);
 			grid.Columns[4].Width = 80;
-			grid.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
-			grid.Columns[5].HeaderText = TextLookup.dbz(-690237069);
+			grid.Columns[4].DefaultCellStyle.Format = TextLookup.Get(-690252031);
+			grid.Columns[5].HeaderText = TextLookup.Get(-690237069);
 			grid.Columns[5].Width = 80;
-			grid.Columns[5].Name = TextLookup.dbz(-690270413);
-			grid.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
-			grid.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+			grid.Columns[5].Name = TextLookup.Get(-690270413);
+			grid.Columns[5].DefaultCellStyle.Format = TextLookup.Get(-690252031);
+			grid.Columns[6].HeaderText = TextLookup.Get(-690248210);
 			grid.Columns[6].Width = 200;
-			grid.Columns[7].HeaderText = TextLookup.dbz(-690270426);
+			grid.Columns[7].HeaderText = TextLookup.Get(-690270426);
 			grid.Columns[7].Width = 100;
-			grid.Columns[8].HeaderText = TextLookup.dbz(-690246345);
+			grid.Columns[8].HeaderText = TextLookup.Get(-690246345);
 			grid.Columns[8].Width = 150;
-			grid.Columns[9].HeaderText = TextLookup.dbz(-690246470);
+			grid.Columns[9].HeaderText = TextLookup.Get(-690246470);
 			grid.Columns[9].Width = 200;
 		}
 		connection.Open();
-		string sourceFilter = TextLookup.dbz(-690287595) + sourceId;
+		string sourceFilter = TextLookup.Get(-690287595) + sourceId;
 		bool openOnly = false;
 		string statusFilter = string.Empty;
 		if (viewMode == 2)
 		{
-			statusFilter = TextLookup.dbz(-690270440);
+			statusFilter = TextLookup.Get(-690270440);
 		}
 		else
 		{
 			openOnly = true;
-			statusFilter = TextLookup.dbz(-690270463);
+			statusFilter = TextLookup.Get(-690270463);
 			editMenuItem.Enabled = false;
 			deleteMenuItem.Enabled = false;
 		}
-		command.CommandText = TextLookup.dbz(-690286825) + pageSize + TextLookup.dbz(-690270359) + statusFilter + sourceFilter + TextLookup.dbz(-690271129) + lastRecordId + TextLookup.dbz(-690271161);
+		command.CommandText = TextLookup.Get(-690286825) + pageSize + TextLookup.Get(-690270359) + statusFilter + sourceFilter + TextLookup.Get(-690271129) + lastRecordId + TextLookup.Get(-690271161);
 		DbDataReader reader = command.ExecuteReader();
 		row = 0;
 		while (reader.Read())
@@ -311,18 +311,18 @@ public sealed class RecordGridControl2 : UserControl
 				row = 19;
 			}
 			count++;
-			recordId = (int)AppData.dgb(string.Concat(reader[TextLookup.dbz(-690252057)]));
+			recordId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690252057)]));
 			lastRecordId = recordId;
 			grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
 			grid[2, row].Value = recordId;
-			grid[1, row].Value = TextLookup.dbz(-690253701);
-			label = string.Concat(reader[TextLookup.dbz(-690246922)]);
+			grid[1, row].Value = TextLookup.Get(-690253701);
+			label = string.Concat(reader[TextLookup.Get(-690246922)]);
 			if (label == string.Empty)
 			{
-				label = string.Concat(reader[TextLookup.dbz(-690247156)]);
+				label = string.Concat(reader[TextLookup.Get(-690247156)]);
 			}
 			grid[0, row].Value = label;
-			number = string.Concat(reader[TextLookup.dbz(-690238469)]);
+			number = string.Concat(reader[TextLookup.Get(-690238469)]);
 			if (AppData.dgj(number))
 			{
 				grid[3, row].Value = number.PadLeft(4, '0');
@@ -331,9 +331,9 @@ public sealed class RecordGridControl2 : UserControl
 			{
 				grid[3, row].Value = number;
 			}
-			DateTime.TryParse(string.Concat(reader[TextLookup.dbz(-690238187)]), out date);
+			DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690238187)]), out date);
 			grid[4, row].Value = date;
-			if (DateTime.TryParse(string.Concat(reader[TextLookup.dbz(-690271072)]), out date) && date.Year > 2000 && date.Year < 2099)
+			if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690271072)]), out date) && date.Year > 2000 && date.Year < 2099)
 			{
 				grid[5, row].Value = date;
 				if (!openOnly && DateTime.Now.AddDays(1d) > date)
@@ -341,10 +341,10 @@ public sealed class RecordGridControl2 : UserControl
 					grid[5, row].Style.BackColor = Color.Tomato;
 				}
 			}
-			grid[6, row].Value = string.Concat(reader[TextLookup.dbz(-690247156)]);
-			grid[7, row].Value = string.Concat(reader[TextLookup.dbz(-690246980)]);
-			grid[8, row].Value = string.Concat(reader[TextLookup.dbz(-690246995)]);
-			grid[9, row].Value = string.Concat(reader[TextLookup.dbz(-690247028)]);
+			grid[6, row].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
+			grid[7, row].Value = string.Concat(reader[TextLookup.Get(-690246980)]);
+			grid[8, row].Value = string.Concat(reader[TextLookup.Get(-690246995)]);
+			grid[9, row].Value = string.Concat(reader[TextLookup.Get(-690247028)]);
 		}
 		reader.Close();
 		connection.Close();
@@ -382,7 +382,7 @@ public sealed class RecordGridControl2 : UserControl
 		{
 			return;
 		}
-		if (string.Concat(grid[args.ColumnIndex, rowIndex].Value) == TextLookup.dbz(-690253701))
+		if (string.Concat(grid[args.ColumnIndex, rowIndex].Value) == TextLookup.Get(-690253701))
 		{
 			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			grid.Rows[rowIndex].Selected = true;
@@ -393,7 +393,7 @@ public sealed class RecordGridControl2 : UserControl
 			}
 			if (AppData.cga.czh < 2)
 			{
-				openMenuItem.Text = TextLookup.dbz(-690253721);
+				openMenuItem.Text = TextLookup.Get(-690253721);
 				deleteAllMenuItem.Enabled = false;
 				deleteMenuItem.Enabled = false;
 			}
@@ -406,9 +406,9 @@ public sealed class RecordGridControl2 : UserControl
 		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
 		foreach (Label tab in AppData.cge.byh)
 		{
-			if (tab != null && tab.Text == TextLookup.dbz(-690238586) + number)
+			if (tab != null && tab.Text == TextLookup.Get(-690238586) + number)
 			{
-				MessageBox.Show(TextLookup.dbz(-690271087) + number + TextLookup.dbz(-690274271));
+				MessageBox.Show(TextLookup.Get(-690271087) + number + TextLookup.Get(-690274271));
 				return;
 			}
 		}
@@ -424,17 +424,17 @@ public sealed class RecordGridControl2 : UserControl
 	{
 		int tabCount = mainForm.byh.Length;
 		string number = string.Concat(grid[3, grid.CurrentRow.Index].Value);
-		string tabText = TextLookup.dbz(-690238586) + number;
+		string tabText = TextLookup.Get(-690238586) + number;
 		for (int index = 1; index < tabCount; index++)
 		{
 			if (mainForm.byh[index].Text == tabText)
 			{
-				MessageBox.Show(TextLookup.dbz(-690272994) + tabText + TextLookup.dbz(-690227540));
+				MessageBox.Show(TextLookup.Get(-690272994) + tabText + TextLookup.Get(-690227540));
 				return;
 			}
 		}
 		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
-		if (MessageBox.Show(TextLookup.dbz(-690270981), TextLookup.dbz(-690310606) + number + TextLookup.dbz(-690310625), MessageBoxButtons.YesNo) != DialogResult.Yes)
+		if (MessageBox.Show(TextLookup.Get(-690270981), TextLookup.Get(-690310606) + number + TextLookup.Get(-690310625), MessageBoxButtons.YesNo) != DialogResult.Yes)
 		{
 			return;
 		}
@@ -454,7 +454,7 @@ public sealed class RecordGridControl2 : UserControl
 		DbConnection connection = AppData.dfy();
 		DbCommand command = AppData.dhy(connection);
 		connection.Open();
-		command.CommandText = TextLookup.dbz(-690310635) + recordId;
+		command.CommandText = TextLookup.Get(-690310635) + recordId;
 		try
 		{
 			command.ExecuteNonQuery();
@@ -473,11 +473,11 @@ public sealed class RecordGridControl2 : UserControl
 			return;
 		}
 		connection.Open();
-		command.CommandText = TextLookup.dbz(-690310566) + recordId;
+		command.CommandText = TextLookup.Get(-690310566) + recordId;
 		DbDataReader reader = command.ExecuteReader();
 		if (reader.Read())
 		{
-			string number = string.Concat(reader[TextLookup.dbz(-690238469)]).Replace("'", "''");
+			string number = string.Concat(reader[TextLookup.Get(-690238469)]).Replace("'", "''");
 			reader.Close();
 			command.CommandText = "UPDATE purchaseOrders SET po_closed=1 WHERE po_number='" + number + "'";
 			command.ExecuteNonQuery();
@@ -485,9 +485,9 @@ public sealed class RecordGridControl2 : UserControl
 			{
 				AppData.cia(documentId);
 			}
-			command.CommandText = TextLookup.dbz(-690310492) + number + TextLookup.dbz(-690241974);
+			command.CommandText = TextLookup.Get(-690310492) + number + TextLookup.Get(-690241974);
 			command.ExecuteNonQuery();
-			command.CommandText = TextLookup.dbz(-690310412) + number + TextLookup.dbz(-690241974);
+			command.CommandText = TextLookup.Get(-690310412) + number + TextLookup.Get(-690241974);
 			command.ExecuteNonQuery();
 		}
 		else
@@ -503,16 +503,16 @@ public sealed class RecordGridControl2 : UserControl
 	{
 		int tabCount = mainForm.byb;
 		int rowIndex = grid.CurrentRow.Index;
-		string tabText = TextLookup.dbz(-690238586) + grid[3, rowIndex].Value;
+		string tabText = TextLookup.Get(-690238586) + grid[3, rowIndex].Value;
 		for (int index = 1; index < tabCount + 1; index++)
 		{
 			if (mainForm.byh[index].Text == tabText)
 			{
-				MessageBox.Show(TextLookup.dbz(-690272713) + tabText + TextLookup.dbz(-690227540));
+				MessageBox.Show(TextLookup.Get(-690272713) + tabText + TextLookup.Get(-690227540));
 				return;
 			}
 		}
-		if (MessageBox.Show(TextLookup.dbz(-690310457), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+		if (MessageBox.Show(TextLookup.Get(-690310457), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
 		{
 			return;
 		}
@@ -527,12 +527,12 @@ public sealed class RecordGridControl2 : UserControl
 	private void OnEditClick(object sender, EventArgs args)
 	{
 		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
-		string tabText = TextLookup.dbz(-690238586) + grid[3, grid.CurrentRow.Index].Value;
+		string tabText = TextLookup.Get(-690238586) + grid[3, grid.CurrentRow.Index].Value;
 		foreach (Label tab in AppData.cge.byh)
 		{
 			if (tab != null && tab.Text == tabText)
 			{
-				MessageBox.Show(TextLookup.dbz(-690310400) + tabText + TextLookup.dbz(-690272094));
+				MessageBox.Show(TextLookup.Get(-690310400) + tabText + TextLookup.Get(-690272094));
 				return;
 			}
 		}
@@ -591,7 +591,7 @@ public sealed class RecordGridControl2 : UserControl
 	{
 		if (grid.RowCount < 1)
 		{
-			MessageBox.Show(TextLookup.dbz(-690252125));
+			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
 		AppData.chv(this, 1, exportButton.Location);

@@ -320,7 +320,7 @@ public sealed partial class RecordManagerControl
 		}
 		else if (mode != 5 && recordId > 0)
 		{
-			ratePercentTextBox.Text = AppData.FormatValue(percent, TextLookup.GetText(-690257793));
+			ratePercentTextBox.Text = AppData.FormatValue(percent, TextLookup.Get(-690257793));
 			Totals_TextChanged(summaryTextBox, EventArgs.Empty);
 		}
 		editable = found && !closedOrder && AccessLevel() >= 2;
@@ -338,7 +338,7 @@ public sealed partial class RecordManagerControl
 		exportButton.Enabled = editable && mode != 5 && recordId > 0;
 		if (!found)
 		{
-			MessageBox.Show(TextLookup.GetText(-690250909) + recordId.ToString().PadLeft(4, '0') + " was not found.");
+			MessageBox.Show(TextLookup.Get(-690250909) + recordId.ToString().PadLeft(4, '0') + " was not found.");
 		}
 	}
 
@@ -372,7 +372,7 @@ public sealed partial class RecordManagerControl
 		{
 			return "New order";
 		}
-		return TextLookup.GetText(-690250909) + OrderNumber();
+		return TextLookup.Get(-690250909) + OrderNumber();
 	}
 
 	// Columns: 0 line id, 1 part id, 2 the line's menu, 3 part number, 4 description, 5 quantity, 6 price,
@@ -385,9 +385,9 @@ public sealed partial class RecordManagerControl
 		mainGrid.Columns[1].Visible = false;
 		mainGrid.Columns[2].HeaderText = string.Empty;
 		mainGrid.Columns[2].Width = 20;
-		mainGrid.Columns[3].HeaderText = TextLookup.GetText(-690252070);
+		mainGrid.Columns[3].HeaderText = TextLookup.Get(-690252070);
 		mainGrid.Columns[3].Width = 120;
-		mainGrid.Columns[4].HeaderText = TextLookup.GetText(-690244778);
+		mainGrid.Columns[4].HeaderText = TextLookup.Get(-690244778);
 		mainGrid.Columns[4].Width = 260;
 		mainGrid.Columns[5].HeaderText = "Quantity";
 		mainGrid.Columns[6].HeaderText = "Price";
@@ -399,9 +399,9 @@ public sealed partial class RecordManagerControl
 			mainGrid.Columns[column].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 			mainGrid.Columns[column].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 		}
-		mainGrid.Columns[8].HeaderText = TextLookup.GetText(-690237069);
+		mainGrid.Columns[8].HeaderText = TextLookup.Get(-690237069);
 		mainGrid.Columns[8].Width = 90;
-		mainGrid.Columns[8].DefaultCellStyle.Format = TextLookup.GetText(-690252031);
+		mainGrid.Columns[8].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 		mainGrid.Columns[8].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 		mainGrid.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 		foreach (DataGridViewColumn column in mainGrid.Columns)
@@ -502,7 +502,7 @@ public sealed partial class RecordManagerControl
 		mainGrid.Rows.Add();
 		int row = mainGrid.RowCount - 1;
 		mainGrid.Rows[row].Cells[2] = new DataGridViewButtonCell();
-		mainGrid[2, row].Value = TextLookup.GetText(-690253701);
+		mainGrid[2, row].Value = TextLookup.Get(-690253701);
 		mainGrid[0, row].Value = lineId;
 		mainGrid[1, row].Value = itemId;
 		mainGrid[3, row].Value = number;
@@ -524,7 +524,7 @@ public sealed partial class RecordManagerControl
 		mainGrid.Rows.Add();
 		int row = mainGrid.RowCount - 1;
 		mainGrid.Rows[row].Cells[2] = new DataGridViewButtonCell();
-		mainGrid[2, row].Value = TextLookup.GetText(-690253701);
+		mainGrid[2, row].Value = TextLookup.Get(-690253701);
 		mainGrid[0, row].Value = 0;
 		mainGrid[1, row].Value = 0;
 	}
@@ -562,7 +562,7 @@ public sealed partial class RecordManagerControl
 	{
 		computingTotals = true;
 		subtotalTextBox.Text = AppData.FormatValue(subtotal, AppData.CurrencyFormat);
-		ratePercentTextBox.Text = AppData.FormatValue(percent, TextLookup.GetText(-690257793));
+		ratePercentTextBox.Text = AppData.FormatValue(percent, TextLookup.Get(-690257793));
 		rateAmountTextBox.Text = AppData.FormatValue(amount, AppData.CurrencyFormat);
 		grandTotalTextBox.Text = AppData.FormatValue(subtotal + amount, AppData.CurrencyFormat);
 		computingTotals = false;
@@ -630,7 +630,7 @@ public sealed partial class RecordManagerControl
 		{
 			return;
 		}
-		if (Parent.Name == TextLookup.dbz(-690248252))
+		if (Parent.Name == TextLookup.Get(-690248252))
 		{
 			AppData.MainWindow.CloseActivePage();
 			return;
@@ -764,7 +764,7 @@ public sealed partial class RecordManagerControl
 	{
 		if (LineCount() < 1)
 		{
-			MessageBox.Show(TextLookup.GetText(-690252125));
+			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
 		AppData.ToggleProgressIndicator(this, 1, saveButton.Location);
@@ -887,11 +887,11 @@ public sealed partial class RecordManagerControl
 		searchResultGrid.ColumnCount = 6;
 		searchResultGrid.ReadOnly = true;
 		searchResultGrid.Columns[0].Visible = false;
-		searchResultGrid.Columns[1].HeaderText = TextLookup.GetText(-690252070);
+		searchResultGrid.Columns[1].HeaderText = TextLookup.Get(-690252070);
 		searchResultGrid.Columns[1].Width = 120;
-		searchResultGrid.Columns[2].HeaderText = TextLookup.GetText(-690244778);
+		searchResultGrid.Columns[2].HeaderText = TextLookup.Get(-690244778);
 		searchResultGrid.Columns[2].Width = 220;
-		searchResultGrid.Columns[3].HeaderText = TextLookup.GetText(-690250954);
+		searchResultGrid.Columns[3].HeaderText = TextLookup.Get(-690250954);
 		searchResultGrid.Columns[3].Width = 100;
 		searchResultGrid.Columns[4].HeaderText = "Price";
 		searchResultGrid.Columns[4].Width = 80;
@@ -1152,7 +1152,7 @@ public sealed partial class RecordManagerControl
 			return;
 		}
 		LoadLinks();
-		linkTitleLabel.Text = TextLookup.GetText(-690235815) + ": " + mainGrid[3, linkRow].Value;
+		linkTitleLabel.Text = TextLookup.Get(-690235815) + ": " + mainGrid[3, linkRow].Value;
 		linkConfirmButton.Enabled = editable;
 		linkDeleteButton.Visible = false;
 		linkPanel.Visible = true;
@@ -1168,9 +1168,9 @@ public sealed partial class RecordManagerControl
 		linkGrid.ColumnCount = 8;
 		linkGrid.Columns[0].Visible = false;
 		linkGrid.Columns[1].HeaderText = string.Empty;
-		linkGrid.Columns[2].HeaderText = TextLookup.GetText(-690290132).Trim();
+		linkGrid.Columns[2].HeaderText = TextLookup.Get(-690290132).Trim();
 		linkGrid.Columns[3].HeaderText = "Date";
-		linkGrid.Columns[3].DefaultCellStyle.Format = TextLookup.GetText(-690252031);
+		linkGrid.Columns[3].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 		linkGrid.Columns[4].HeaderText = "Quantity";
 		linkGrid.Columns[5].HeaderText = "Produced";
 		linkGrid.Columns[6].HeaderText = "Status";
@@ -1193,14 +1193,14 @@ public sealed partial class RecordManagerControl
 		connection.Open();
 		command.CommandText = "SELECT job_id, job_label, job_date, job_qty, job_produced, job_status FROM jobs WHERE job_deleted=0 AND job_orderId=" + recordId + " AND job_drawing=" + ItemOf(linkRow) + " ORDER BY job_id";
 		DbDataReader reader = command.ExecuteReader();
-		string[] statuses = { "New", TextLookup.GetText(-690249730), TextLookup.GetText(-690249999), TextLookup.GetText(-690245273) };
+		string[] statuses = { "New", TextLookup.Get(-690249730), TextLookup.Get(-690249999), TextLookup.Get(-690245273) };
 		while (reader.Read())
 		{
 			linkGrid.Rows.Add();
 			int row = linkGrid.RowCount - 1;
 			int status = AppData.ToInt(reader["job_status"]);
 			linkGrid.Rows[row].Cells[1] = new DataGridViewButtonCell();
-			linkGrid[1, row].Value = TextLookup.GetText(-690253701);
+			linkGrid[1, row].Value = TextLookup.Get(-690253701);
 			linkGrid[0, row].Value = AppData.ToInt(reader["job_id"]);
 			linkGrid[2, row].Value = string.Concat(reader["job_label"]);
 			DateTime date;
@@ -1272,7 +1272,7 @@ public sealed partial class RecordManagerControl
 		if (!int.TryParse(e.FormattedValue.ToString(), out quantity) || quantity < 1)
 		{
 			e.Cancel = true;
-			MessageBox.Show(TextLookup.GetText(-690351736));
+			MessageBox.Show(TextLookup.Get(-690351736));
 		}
 		else if (e.FormattedValue.ToString() != string.Concat(linkGrid[4, e.RowIndex].Value))
 		{
@@ -1358,12 +1358,12 @@ public sealed partial class RecordManagerControl
 	private void LinkOpenMenuItem_Click(object sender, EventArgs e)
 	{
 		int row = linkGrid.CurrentCell.RowIndex;
-		string name = TextLookup.GetText(-690290132) + linkGrid[2, row].Value;
+		string name = TextLookup.Get(-690290132) + linkGrid[2, row].Value;
 		foreach (Label tab in AppData.MainWindow.TabLabels)
 		{
 			if (tab != null && tab.Text == name)
 			{
-				MessageBox.Show(TextLookup.GetText(-690350467) + name + TextLookup.GetText(-690350487));
+				MessageBox.Show(TextLookup.Get(-690350467) + name + TextLookup.Get(-690350487));
 				return;
 			}
 		}
@@ -1751,9 +1751,9 @@ public sealed partial class RecordManagerControl
 	{
 		RectangleF area = AppData.PrintArea(e);
 		bool prices = gridToggleMenuItem.Checked && mode != 5;
-		using (Font font = new Font(TextLookup.GetText(-690244811), 8f))
+		using (Font font = new Font(TextLookup.Get(-690244811), 8f))
 		using (Font bold = new Font(font, FontStyle.Bold))
-		using (Font large = new Font(TextLookup.GetText(-690244811), 14f, FontStyle.Bold))
+		using (Font large = new Font(TextLookup.Get(-690244811), 14f, FontStyle.Bold))
 		{
 			float lineHeight = font.GetHeight(e.Graphics) + 4;
 			float y = area.Top;

@@ -128,11 +128,11 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.dhy(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690294139) + AppData.cgk;
+      oCmd.CommandText = TextLookup.Get(-690294139) + AppData.cgk;
       DbDataReader r = oCmd.ExecuteReader();
 
       if (r.Read()) {
-        string cn = string.Concat(r[TextLookup.dbz(-690246922)]).Trim();
+        string cn = string.Concat(r[TextLookup.Get(-690246922)]).Trim();
         AppData.chu(customerButton, cn);
         customerButton.Visible = true;
       }
@@ -204,11 +204,11 @@ public sealed class ReportPanel : UserControl {
 
       gv.ColumnCount = 2;
 
-      gv.Columns[0].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[0].HeaderText = TextLookup.Get(-690248210);
       gv.Columns[0].Width = 150;
       gv.Columns[0].Visible = true;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690294073);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690294073);
       gv.Columns[1].Width = 150;
       gv.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[1].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -226,12 +226,12 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
-      oCmd.CommandText = TextLookup.dbz(-690293989) + extraWhere + TextLookup.dbz(-690294734) + fromDtQ +
-                         TextLookup.dbz(-690294601) + thruDtQ + TextLookup.dbz(-690294640);
+      oCmd.CommandText = TextLookup.Get(-690293989) + extraWhere + TextLookup.Get(-690294734) + fromDtQ +
+                         TextLookup.Get(-690294601) + thruDtQ + TextLookup.Get(-690294640);
 
       DbDataReader r = oCmd.ExecuteReader();
       int rn = -1;
@@ -240,11 +240,11 @@ public sealed class ReportPanel : UserControl {
 
         gv.Rows.Add();
 
-        gv[0, rn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
-        gv[1, rn].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690294535)]));
+        gv[0, rn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[1, rn].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690294535)]));
       }
 
-      totalLbl.Text = TextLookup.dbz(-690294550);
+      totalLbl.Text = TextLookup.Get(-690294550);
       tb1.Text = string.Empty;
 
       AppData.chu(this, gv);
@@ -259,46 +259,46 @@ public sealed class ReportPanel : UserControl {
 
       gv.ColumnCount = 11;
 
-      gv.Columns[0].HeaderText = TextLookup.dbz(-690294496);
+      gv.Columns[0].HeaderText = TextLookup.Get(-690294496);
       gv.Columns[0].Width = 80;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690248210);
       gv.Columns[1].Width = 150;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690294513);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690294513);
       gv.Columns[2].Width = 100;
-      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690294527);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690294527);
       gv.Columns[3].Width = 100;
-      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690294414);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690294414);
       gv.Columns[4].Width = 100;
-      gv.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[4].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690232304);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690232304);
       gv.Columns[5].Width = 100;
 
-      gv.Columns[6].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[6].HeaderText = TextLookup.Get(-690244778);
       gv.Columns[6].Width = 250;
 
-      gv.Columns[7].HeaderText = TextLookup.dbz(-690251976);
+      gv.Columns[7].HeaderText = TextLookup.Get(-690251976);
       gv.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[7].DefaultCellStyle.Format = AppData.cgz;
       gv.Columns[7].Width = 50;
 
-      gv.Columns[8].HeaderText = TextLookup.dbz(-690294430);
+      gv.Columns[8].HeaderText = TextLookup.Get(-690294430);
       gv.Columns[8].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[8].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[8].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[8].Width = 50;
 
-      gv.Columns[9].HeaderText = TextLookup.dbz(-690310079);
+      gv.Columns[9].HeaderText = TextLookup.Get(-690310079);
       gv.Columns[9].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[9].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[9].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[9].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[9].Width = 50;
 
       gv.Columns[10].Width = 15;
@@ -320,12 +320,12 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
-      oCmd.CommandText = TextLookup.dbz(-690294448) + extraWhere + TextLookup.dbz(-690293029) + fromDtQ +
-                         TextLookup.dbz(-690294601) + thruDtQ + TextLookup.dbz(-690292896);
+      oCmd.CommandText = TextLookup.Get(-690294448) + extraWhere + TextLookup.Get(-690293029) + fromDtQ +
+                         TextLookup.Get(-690294601) + thruDtQ + TextLookup.Get(-690292896);
 
       DbDataReader r = oCmd.ExecuteReader();
 
@@ -339,28 +339,28 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[0, rrn].Value = string.Concat(r[TextLookup.dbz(-690238469)]);
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[0, rrn].Value = string.Concat(r[TextLookup.Get(-690238469)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[2, rrn].Value = tempdDT;
         }
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[3, rrn].Value = tempdDT;
         }
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690261135)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690261135)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[4, rrn].Value = tempdDT;
         }
 
-        gv[5, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
-        gv[6, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[6, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        qty = AppData.dgb(string.Concat(r[TextLookup.dbz(-690287453)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
-        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
+        qty = AppData.dgb(string.Concat(r[TextLookup.Get(-690287453)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690252945)]));
+        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
           tableFactor = AppData.CustomerRates[remTableID];
           if (tableFactor > 0 && tableFactor != 1) {
-            gv[10, rrn].Value = TextLookup.dbz(-690292921);
+            gv[10, rrn].Value = TextLookup.Get(-690292921);
             gv[10, rrn].Style.Font = a;
             qty = qty / tableFactor;
             thereIsInnerSale = true;
@@ -368,22 +368,22 @@ public sealed class ReportPanel : UserControl {
         }
         gv[7, rrn].Value = qty;
 
-        price = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238542)]));
+        price = AppData.dgb(string.Concat(r[TextLookup.Get(-690238542)]));
         gv[8, rrn].Value = price;
         total = total + price * qty;
 
-        gv[9, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238554)]));
+        gv[9, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.Get(-690238554)]));
 
         rrn++;
       }
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)total, TextLookup.dbz(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)total, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[10].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
       AppData.chu(this, gv);
       AppData.chx(false);
@@ -397,42 +397,42 @@ public sealed class ReportPanel : UserControl {
 
       gv.ColumnCount = 10;
 
-      gv.Columns[0].HeaderText = TextLookup.dbz(-690294496);
+      gv.Columns[0].HeaderText = TextLookup.Get(-690294496);
       gv.Columns[0].Width = 80;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690248210);
       gv.Columns[1].Width = 150;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690294513);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690294513);
       gv.Columns[2].Width = 100;
-      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690294527);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690294527);
       gv.Columns[3].Width = 100;
-      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690252070);
       gv.Columns[4].Width = 100;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690244778);
       gv.Columns[5].Width = 250;
 
-      gv.Columns[6].HeaderText = TextLookup.dbz(-690251976);
+      gv.Columns[6].HeaderText = TextLookup.Get(-690251976);
       gv.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[6].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[6].DefaultCellStyle.Format = AppData.cgz;
       gv.Columns[6].Width = 50;
 
-      gv.Columns[7].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[7].HeaderText = TextLookup.Get(-690251934);
       gv.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[7].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[7].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[7].Width = 50;
 
-      gv.Columns[8].HeaderText = TextLookup.dbz(-690237961);
+      gv.Columns[8].HeaderText = TextLookup.Get(-690237961);
       gv.Columns[8].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[8].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[8].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[8].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[8].Width = 55;
 
       gv.Columns[9].Width = 20;
@@ -444,15 +444,15 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       DbConnection oConn = AppData.dfy();
       DbCommand oCmd = AppData.dhy(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690293733) + extraWhere + TextLookup.dbz(-690293420) +
-                         AppData.chu(DateTime.Now) + TextLookup.dbz(-690293375);
+      oCmd.CommandText = TextLookup.Get(-690293733) + extraWhere + TextLookup.Get(-690293420) +
+                         AppData.chu(DateTime.Now) + TextLookup.Get(-690293375);
 
       DbDataReader r = oCmd.ExecuteReader();
 
@@ -466,25 +466,25 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[0, rrn].Value = string.Concat(r[TextLookup.dbz(-690238469)]);
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[0, rrn].Value = string.Concat(r[TextLookup.Get(-690238469)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[2, rrn].Value = tempdDT;
         }
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[3, rrn].Value = tempdDT;
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
-        gv[5, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690287453)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
-        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
+        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690287453)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690252945)]));
+        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
           tablenr = AppData.CustomerRates[remTableID];
           if (tablenr > 0 && tablenr != 1) {
-            gv[9, rrn].Value = TextLookup.dbz(-690292921);
+            gv[9, rrn].Value = TextLookup.Get(-690292921);
             gv[9, rrn].Style.Font = a;
             rem = rem / tablenr;
             thereIsInnerSale = true;
@@ -492,25 +492,25 @@ public sealed class ReportPanel : UserControl {
         }
         gv[6, rrn].Value = rem;
 
-        price = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238542)]));
+        price = AppData.dgb(string.Concat(r[TextLookup.Get(-690238542)]));
         gv[7, rrn].Value = price;
         total = total + price * rem;
 
-        gv[8, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690238554)]));
+        gv[8, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.Get(-690238554)]));
         rrn++;
       }
 
-      tb1.Text = TextLookup.dbz(-690293283) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)total, TextLookup.dbz(-690251844));
+      tb1.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)total, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[9].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
       AppData.chu(this, gv);
       AppData.chx(false);
 
-      totalLbl.Text = TextLookup.dbz(-690293311);
+      totalLbl.Text = TextLookup.Get(-690293311);
       oConn.Close();
     }
 
@@ -520,20 +520,20 @@ public sealed class ReportPanel : UserControl {
 
       gv.ColumnCount = 22;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690248378);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690248378);
       gv.Columns[1].Visible = false;
 
       gv.Columns[0].HeaderText = string.Empty;
       gv.Columns[0].Width = 20;
       gv.Columns[0].Visible = true;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690252070);
       gv.Columns[2].Width = 150;
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690244778);
       gv.Columns[3].Width = 250;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690250954);
       gv.Columns[5].Width = 50;
       gv.Columns[5].Visible = false;
 
@@ -543,29 +543,29 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[14].Visible = false;
       gv.Columns[15].Visible = false;
 
-      gv.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[6].HeaderText = TextLookup.Get(-690248210);
       gv.Columns[6].Width = 50;
       gv.Columns[6].Visible = false;
 
-      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].HeaderText = TextLookup.Get(-690285196);
       gv.Columns[8].Width = 50;
 
-      gv.Columns[10].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[10].HeaderText = TextLookup.Get(-690251934);
       gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[10].Width = 50;
 
-      gv.Columns[16].HeaderText = TextLookup.dbz(-690285058);
+      gv.Columns[16].HeaderText = TextLookup.Get(-690285058);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
       gv.Columns[16].Width = 50;
 
-      gv.Columns[17].HeaderText = TextLookup.dbz(-690251911);
+      gv.Columns[17].HeaderText = TextLookup.Get(-690251911);
       gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.Get(-690292201);
       gv.Columns[17].Width = 50;
 
       gv.Columns[18].HeaderText = string.Empty;
@@ -584,7 +584,7 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.dhy(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690292216) + AppData.cgk + TextLookup.dbz(-690291778);
+      oCmd.CommandText = TextLookup.Get(-690292216) + AppData.cgk + TextLookup.Get(-690291778);
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -603,12 +603,12 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        group = string.Concat(r[TextLookup.dbz(-690250954)], TextLookup.dbz(-690231713));
+        group = string.Concat(r[TextLookup.Get(-690250954)], TextLookup.Get(-690231713));
         if (group != lastGroup) {
           gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
           gv[17, groupRow].Value = subTotal;
 
-          gv[0, rrows].Value = TextLookup.dbz(-690257168);
+          gv[0, rrows].Value = TextLookup.Get(-690257168);
           gv.Rows[rrows].DefaultCellStyle.BackColor = Color.Beige;
           gv[2, rrows].Value = group;
           gv[5, rrows].Value = group;
@@ -621,30 +621,30 @@ public sealed class ReportPanel : UserControl {
           rrows++;
         }
 
-        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690248378)]));
-        gv[2, rrows].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
         if (rem2 != string.Empty) {
-          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrows].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[3, rrows].Value = string.Concat(r[TextLookup.Get(-690243869)]);
         gv[5, rrows].Value = group;
-        gv[8, rrows].Value = string.Concat(r[TextLookup.dbz(-690238067)]);
+        gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251103)]));
+        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251103)]));
         gv[10, rrows].Value = source;
 
-        gv[9, rrows].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+        gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
+        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
 
-        if (string.Concat(r[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251179) && remTableID > 0 && remTableID < AppData.chs.Count) {
+        if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251179) && remTableID > 0 && remTableID < AppData.chs.Count) {
           tablenumber = AppData.chs[remTableID];
           if (tablenumber > 0 && tablenumber != 1) {
-            gv[18, rrows].Value = TextLookup.dbz(-690292921);
+            gv[18, rrows].Value = TextLookup.Get(-690292921);
             gv[18, rrows].Style.Font = a;
             rem = rem / tablenumber;
             remainingPlaceOrder = true;
@@ -671,14 +671,14 @@ public sealed class ReportPanel : UserControl {
       } catch {
       }
 
-      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
 
       if (HaveMinus > 0) {
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292857) + HaveMinus + TextLookup.dbz(-690292746);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + HaveMinus + TextLookup.Get(-690292746);
       }
       if (remainingPlaceOrder) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
       AppData.chu(this, gv);
@@ -705,39 +705,39 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[6].Visible = false;
       gv.Columns[4].Visible = false;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690252070);
       gv.Columns[2].Width = 150;
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690244778);
       gv.Columns[3].Width = 300;
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690252046);
       gv.Columns[4].Width = 50;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690250954);
       gv.Columns[5].Width = 80;
 
-      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].HeaderText = TextLookup.Get(-690285196);
       gv.Columns[8].Width = 80;
 
       gv.Columns[9].Visible = false;
 
-      gv.Columns[10].HeaderText = TextLookup.dbz(-690291828);
+      gv.Columns[10].HeaderText = TextLookup.Get(-690291828);
       gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[10].Width = 80;
 
-      gv.Columns[16].HeaderText = TextLookup.dbz(-690291719);
+      gv.Columns[16].HeaderText = TextLookup.Get(-690291719);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
       gv.Columns[16].Width = 80;
 
-      gv.Columns[17].HeaderText = TextLookup.dbz(-690291736);
+      gv.Columns[17].HeaderText = TextLookup.Get(-690291736);
       gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.Get(-690292201);
       gv.Columns[17].Width = 80;
 
       gv.Columns[18].HeaderText = string.Empty;
@@ -764,7 +764,7 @@ public sealed class ReportPanel : UserControl {
       string thruDtQ = AppData.chu(dtp);
       dtp.Dispose();
 
-      oCmd.CommandText = TextLookup.dbz(-690291755) + fromDtQ + TextLookup.dbz(-690292421) + thruDtQ + TextLookup.dbz(-690292444) + AppData.cgk + " ORDER BY drw_number, drw_revision";
+      oCmd.CommandText = TextLookup.Get(-690291755) + fromDtQ + TextLookup.Get(-690292421) + thruDtQ + TextLookup.Get(-690292444) + AppData.cgk + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -779,40 +779,40 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690248378)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690248378)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
         if (rem2 != string.Empty) {
-          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        status = string.Concat(r[TextLookup.Get(-690250954)]);
         gv[5, rrn].Value = status;
 
-        orderType = string.Concat(r[TextLookup.dbz(-690251157)]);
-        if (orderType != TextLookup.dbz(-690251199) && orderType != TextLookup.dbz(-690283903) && orderType != TextLookup.dbz(-690251082)) {
-          if (status == TextLookup.dbz(-690260530)) {
-            orderType = TextLookup.dbz(-690251199);
+        orderType = string.Concat(r[TextLookup.Get(-690251157)]);
+        if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
+          if (status == TextLookup.Get(-690260530)) {
+            orderType = TextLookup.Get(-690251199);
           } else {
-            orderType = TextLookup.dbz(-690251082);
+            orderType = TextLookup.Get(-690251082);
           }
         }
         gv[4, rrn].Value = orderType;
 
-        gv[8, rrn].Value = string.Concat(r[TextLookup.dbz(-690261414)]);
+        gv[8, rrn].Value = string.Concat(r[TextLookup.Get(-690261414)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251934)]));
+        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251934)]));
         gv[10, rrn].Value = source;
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
-        if (orderType == TextLookup.dbz(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
+        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
+        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
           tablenr = AppData.chs[remTableID];
           if (tablenr > 0 && tablenr != 1) {
-            gv[18, rrn].Value = TextLookup.dbz(-690292921);
+            gv[18, rrn].Value = TextLookup.Get(-690292921);
             gv[18, rrn].Style.Font = a;
             rem = rem / tablenr;
             thereIsInnerSale = true;
@@ -829,14 +829,14 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292298) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
-      totalLbl.Text = TextLookup.dbz(-690292330);
+      totalLbl.Text = TextLookup.Get(-690292330);
 
       AppData.chu(this, gv);
       AppData.chx(false);
@@ -858,41 +858,41 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[13].Visible = false;
       gv.Columns[0].Visible = false;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690252070);
       gv.Columns[2].Width = 150;
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690244778);
       gv.Columns[3].Width = 300;
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690252046);
       gv.Columns[4].Width = 50;
       gv.Columns[4].Visible = false;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690250954);
       gv.Columns[5].Width = 80;
 
-      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].HeaderText = TextLookup.Get(-690285196);
       gv.Columns[8].Width = 80;
 
-      gv.Columns[9].HeaderText = TextLookup.dbz(-690237665);
+      gv.Columns[9].HeaderText = TextLookup.Get(-690237665);
       gv.Columns[9].Width = 50;
 
-      gv.Columns[10].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[10].HeaderText = TextLookup.Get(-690251934);
       gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[10].Width = 50;
 
-      gv.Columns[16].HeaderText = TextLookup.dbz(-690291719);
+      gv.Columns[16].HeaderText = TextLookup.Get(-690291719);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
       gv.Columns[16].Width = 80;
 
-      gv.Columns[17].HeaderText = TextLookup.dbz(-690291736);
+      gv.Columns[17].HeaderText = TextLookup.Get(-690291736);
       gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.Get(-690292201);
       gv.Columns[17].Width = 80;
 
       gv.Columns[18].HeaderText = string.Empty;
@@ -912,7 +912,7 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.dhy(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690292239) + AppData.cgk + " ORDER BY drw_number, drw_revision";
+      oCmd.CommandText = TextLookup.Get(-690292239) + AppData.cgk + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -926,31 +926,31 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690248378)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690248378)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
         if (rem2 != string.Empty) {
-          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        status = string.Concat(r[TextLookup.Get(-690250954)]);
         gv[5, rrn].Value = status;
 
-        gv[8, rrn].Value = string.Concat(r[TextLookup.dbz(-690261414)]);
-        gv[9, rrn].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+        gv[8, rrn].Value = string.Concat(r[TextLookup.Get(-690261414)]);
+        gv[9, rrn].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251934)]));
+        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251934)]));
         gv[10, rrn].Value = source;
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
+        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
         if (remTableID > 0 && remTableID < AppData.chs.Count) {
           tablenr = AppData.chs[remTableID];
           if (tablenr > 0 && tablenr != 1) {
-            gv[18, rrn].Value = TextLookup.dbz(-690292921);
+            gv[18, rrn].Value = TextLookup.Get(-690292921);
             gv[18, rrn].Style.Font = a;
             rem = rem / tablenr;
             thereIsInnerSale = true;
@@ -967,14 +967,14 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292298) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
-      totalLbl.Text = TextLookup.dbz(-690290912);
+      totalLbl.Text = TextLookup.Get(-690290912);
 
       AppData.chu(this, gv);
       AppData.chx(false);
@@ -988,48 +988,48 @@ public sealed class ReportPanel : UserControl {
 
       gv.ColumnCount = 22;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690248378);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690248378);
       gv.Columns[1].Visible = false;
 
       gv.Columns[0].HeaderText = string.Empty;
       gv.Columns[0].Width = 20;
       gv.Columns[0].Visible = false;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690252070);
       gv.Columns[2].Width = 150;
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690244778);
       gv.Columns[3].Width = 250;
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690252046);
       gv.Columns[4].Width = 50;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690250954);
       gv.Columns[5].Width = 50;
 
-      gv.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[6].HeaderText = TextLookup.Get(-690248210);
       gv.Columns[6].Width = 50;
       gv.Columns[6].Visible = false;
 
-      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].HeaderText = TextLookup.Get(-690285196);
       gv.Columns[8].Width = 50;
 
-      gv.Columns[10].HeaderText = TextLookup.dbz(-690251934);
+      gv.Columns[10].HeaderText = TextLookup.Get(-690251934);
       gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.Get(-690257793);
       gv.Columns[10].Width = 50;
 
-      gv.Columns[16].HeaderText = TextLookup.dbz(-690285058);
+      gv.Columns[16].HeaderText = TextLookup.Get(-690285058);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
       gv.Columns[16].Width = 50;
 
-      gv.Columns[17].HeaderText = TextLookup.dbz(-690251911);
+      gv.Columns[17].HeaderText = TextLookup.Get(-690251911);
       gv.Columns[17].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[17].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[17].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[17].DefaultCellStyle.Format = TextLookup.Get(-690292201);
       gv.Columns[17].Width = 50;
 
       gv.Columns[18].HeaderText = string.Empty;
@@ -1054,7 +1054,7 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.dhy(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690290821) + AppData.cgk + TextLookup.dbz(-690291778);
+      oCmd.CommandText = TextLookup.Get(-690290821) + AppData.cgk + TextLookup.Get(-690291778);
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -1071,43 +1071,43 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690248378)]));
-        gv[2, rrows].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
         if (rem2 != string.Empty) {
-          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrows].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[3, rrows].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        status = string.Concat(r[TextLookup.Get(-690250954)]);
         gv[5, rrows].Value = status;
 
-        orderType = string.Concat(r[TextLookup.dbz(-690251157)]);
-        if (orderType != TextLookup.dbz(-690251199) && orderType != TextLookup.dbz(-690283903) && orderType != TextLookup.dbz(-690251082)) {
-          if (string.Concat(r[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251168)) {
-            orderType = TextLookup.dbz(-690251199);
+        orderType = string.Concat(r[TextLookup.Get(-690251157)]);
+        if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
+          if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168)) {
+            orderType = TextLookup.Get(-690251199);
           } else {
-            orderType = TextLookup.dbz(-690251082);
+            orderType = TextLookup.Get(-690251082);
           }
         }
         gv[4, rrows].Value = orderType;
 
-        gv[8, rrows].Value = string.Concat(r[TextLookup.dbz(-690238067)]);
+        gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251103)]));
+        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251103)]));
         gv[10, rrows].Value = source;
 
-        gv[9, rrows].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+        gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.dbz(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690284068)]));
+        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
 
-        if (orderType == TextLookup.dbz(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
+        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
           tablenumber = AppData.chs[remTableID];
           if (tablenumber > 0 && tablenumber != 1) {
-            gv[18, rrows].Value = TextLookup.dbz(-690292921);
+            gv[18, rrows].Value = TextLookup.Get(-690292921);
             gv[18, rrows].Style.Font = a;
             rem = rem / tablenumber;
             remainingPlaceOrder = true;
@@ -1128,14 +1128,14 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690292801) + gv.RowCount + TextLookup.dbz(-690292825) + AppData.chu((object)theValue, TextLookup.dbz(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
 
       if (HaveMinus > 0) {
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292857) + HaveMinus + TextLookup.dbz(-690292746);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + HaveMinus + TextLookup.Get(-690292746);
       }
       if (remainingPlaceOrder) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.dbz(-690292785);
+        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
       AppData.chu(this, gv);
@@ -1155,67 +1155,67 @@ public sealed class ReportPanel : UserControl {
       gv.ColumnCount = 22;
       gv.ReadOnly = false;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690248378);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690248378);
       gv.Columns[1].Visible = false;
 
       gv.Columns[0].HeaderText = string.Empty;
       gv.Columns[0].Width = 20;
       gv.Columns[0].Visible = false;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690252070);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690252070);
       gv.Columns[2].Width = 150;
       gv.Columns[2].ReadOnly = true;
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690244778);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690244778);
       gv.Columns[3].Width = 250;
       gv.Columns[3].ReadOnly = true;
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690252046);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690252046);
       gv.Columns[4].Width = 50;
       gv.Columns[4].ReadOnly = true;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690250954);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690250954);
       gv.Columns[5].Width = 50;
       gv.Columns[5].ReadOnly = true;
 
-      gv.Columns[6].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[6].HeaderText = TextLookup.Get(-690248210);
       gv.Columns[6].Width = 50;
       gv.Columns[6].ReadOnly = true;
 
-      gv.Columns[7].HeaderText = TextLookup.dbz(-690291535);
+      gv.Columns[7].HeaderText = TextLookup.Get(-690291535);
       gv.Columns[7].Width = 50;
       gv.Columns[7].ReadOnly = true;
 
       gv.Columns[9].Visible = false;
 
-      gv.Columns[8].HeaderText = TextLookup.dbz(-690285196);
+      gv.Columns[8].HeaderText = TextLookup.Get(-690285196);
       gv.Columns[8].Width = 50;
       gv.Columns[8].ReadOnly = true;
 
-      gv.Columns[10].HeaderText = TextLookup.dbz(-690291828);
+      gv.Columns[10].HeaderText = TextLookup.Get(-690291828);
       gv.Columns[10].Width = 50;
       gv.Columns[10].ReadOnly = true;
       gv.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[10].SortMode = DataGridViewColumnSortMode.NotSortable;
-      gv.Columns[10].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[10].DefaultCellStyle.Format = TextLookup.Get(-690257793);
 
-      gv.Columns[11].HeaderText = TextLookup.dbz(-690249730);
+      gv.Columns[11].HeaderText = TextLookup.Get(-690249730);
       gv.Columns[11].Width = 50;
       gv.Columns[11].ReadOnly = true;
       gv.Columns[11].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[11].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[11].SortMode = DataGridViewColumnSortMode.NotSortable;
-      gv.Columns[11].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[11].DefaultCellStyle.Format = TextLookup.Get(-690257793);
 
-      gv.Columns[12].HeaderText = TextLookup.dbz(-690291559);
+      gv.Columns[12].HeaderText = TextLookup.Get(-690291559);
       gv.Columns[12].Width = 50;
       gv.Columns[12].ReadOnly = true;
       gv.Columns[12].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[12].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[12].SortMode = DataGridViewColumnSortMode.NotSortable;
 
-      gv.Columns[13].HeaderText = TextLookup.dbz(-690251777);
+      gv.Columns[13].HeaderText = TextLookup.Get(-690251777);
       gv.Columns[13].Width = 50;
       gv.Columns[13].ReadOnly = true;
       gv.Columns[13].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -1223,22 +1223,22 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[13].SortMode = DataGridViewColumnSortMode.NotSortable;
       gv.Columns[13].Visible = false;
 
-      gv.Columns[14].HeaderText = TextLookup.dbz(-690291575);
+      gv.Columns[14].HeaderText = TextLookup.Get(-690291575);
       gv.Columns[14].Width = 50;
       gv.Columns[14].ReadOnly = true;
       gv.Columns[14].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[14].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[14].SortMode = DataGridViewColumnSortMode.NotSortable;
-      gv.Columns[14].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[14].DefaultCellStyle.Format = TextLookup.Get(-690257793);
 
-      gv.Columns[15].HeaderText = TextLookup.dbz(-690291461);
+      gv.Columns[15].HeaderText = TextLookup.Get(-690291461);
       gv.Columns[15].Width = 50;
       gv.Columns[15].ReadOnly = true;
       gv.Columns[15].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[15].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[15].DefaultCellStyle.Format = TextLookup.dbz(-690257793);
+      gv.Columns[15].DefaultCellStyle.Format = TextLookup.Get(-690257793);
 
-      gv.Columns[16].HeaderText = TextLookup.dbz(-690291719);
+      gv.Columns[16].HeaderText = TextLookup.Get(-690291719);
       gv.Columns[16].Width = 50;
       gv.Columns[16].Visible = false;
       gv.Columns[16].ReadOnly = true;
@@ -1253,14 +1253,14 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[17].ReadOnly = true;
 
       gv.Columns[19].Visible = true;
-      gv.Columns[19].HeaderText = TextLookup.dbz(-690291473);
+      gv.Columns[19].HeaderText = TextLookup.Get(-690291473);
       gv.Columns[19].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gv.Columns[19].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gv.Columns[19].Width = 20;
       gv.Columns[19].SortMode = DataGridViewColumnSortMode.NotSortable;
       gv.Columns[20].Visible = false;
 
-      gv.Columns[21].HeaderText = TextLookup.dbz(-690283891);
+      gv.Columns[21].HeaderText = TextLookup.Get(-690283891);
       gv.Columns[21].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gv.Columns[21].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gv.Columns[21].Width = 40;
@@ -1272,34 +1272,34 @@ public sealed class ReportPanel : UserControl {
       switch (rTypeMo) {
         case 1:
           gv.Columns[11].Visible = true;
-          gv.Columns[11].HeaderText = TextLookup.dbz(-690249730);
-          totalLbl.Text = TextLookup.dbz(-690291483);
+          gv.Columns[11].HeaderText = TextLookup.Get(-690249730);
+          totalLbl.Text = TextLookup.Get(-690291483);
 
-          whatIdOrder = TextLookup.dbz(-690291510) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690291510) + AppData.cgk;
           break;
         case 2:
           gv.Columns[19].Visible = false;
           gv.Columns[21].Visible = true;
           gv.Columns[11].Visible = true;
-          gv.Columns[11].HeaderText = TextLookup.dbz(-690266752);
+          gv.Columns[11].HeaderText = TextLookup.Get(-690266752);
           thereIsInnerSale = true;
-          totalLbl.Text = TextLookup.dbz(-690291269);
+          totalLbl.Text = TextLookup.Get(-690291269);
 
-          whatIdOrder = TextLookup.dbz(-690291294) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690291294) + AppData.cgk;
           break;
         case 3:
           gv.Columns[19].Visible = false;
           gv.Columns[11].Visible = false;
           thereIsInnerSale = true;
-          totalLbl.Text = TextLookup.dbz(-690298350);
+          totalLbl.Text = TextLookup.Get(-690298350);
 
-          whatIdOrder = TextLookup.dbz(-690298255) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690298255) + AppData.cgk;
           break;
         default:
           gv.Columns[11].Visible = false;
-          totalLbl.Text = TextLookup.dbz(-690298064);
+          totalLbl.Text = TextLookup.Get(-690298064);
 
-          whatIdOrder = TextLookup.dbz(-690298100) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690298100) + AppData.cgk;
           break;
       }
 
@@ -1316,7 +1316,7 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.dhy(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690297962) + whatIdOrder + TextLookup.dbz(-690298614);
+      oCmd.CommandText = TextLookup.Get(-690297962) + whatIdOrder + TextLookup.Get(-690298614);
       DbDataReader r = oCmd.ExecuteReader();
 
       double required = 0;
@@ -1332,73 +1332,73 @@ public sealed class ReportPanel : UserControl {
         gv.Rows.Add();
 
         gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
-        gv[0, rrows].Value = TextLookup.dbz(-690253701);
-        gv[0, rrows].ToolTipText = TextLookup.dbz(-690298523);
+        gv[0, rrows].Value = TextLookup.Get(-690253701);
+        gv[0, rrows].ToolTipText = TextLookup.Get(-690298523);
 
-        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690248378)]));
-        gv[2, rrows].Value = string.Concat(r[TextLookup.dbz(-690243853)]);
+        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.dbz(-690251093)]).Trim();
+        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
         if (rem2 != string.Empty) {
-          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.dbz(-690256946), rem2, TextLookup.dbz(-690242835));
+          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrows].Value = string.Concat(r[TextLookup.dbz(-690243869)]);
+        gv[3, rrows].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.dbz(-690250954)]);
+        status = string.Concat(r[TextLookup.Get(-690250954)]);
         gv[5, rrows].Value = status;
 
-        orderType = string.Concat(r[TextLookup.dbz(-690251157)]);
-        if (orderType != TextLookup.dbz(-690251199) && orderType != TextLookup.dbz(-690283903) && orderType != TextLookup.dbz(-690251082)) {
-          if (string.Concat(r[TextLookup.dbz(-690251923)]).ToUpper() == TextLookup.dbz(-690251168)) {
-            orderType = TextLookup.dbz(-690251199);
+        orderType = string.Concat(r[TextLookup.Get(-690251157)]);
+        if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
+          if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168)) {
+            orderType = TextLookup.Get(-690251199);
           } else {
-            orderType = TextLookup.dbz(-690251082);
+            orderType = TextLookup.Get(-690251082);
           }
         }
         gv[4, rrows].Value = orderType;
 
-        gv[8, rrows].Value = string.Concat(r[TextLookup.dbz(-690238067)]);
+        gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        required = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251103)]));
-        gv[10, rrows].Value = AppData.dgb(AppData.chu((object)required, TextLookup.dbz(-690323272)));
+        required = AppData.dgb(string.Concat(r[TextLookup.Get(-690251103)]));
+        gv[10, rrows].Value = AppData.dgb(AppData.chu((object)required, TextLookup.Get(-690323272)));
 
-        onHand = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690260225)]));
+        onHand = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690260225)]));
 
-        gv[9, rrows].Value = string.Concat(r[TextLookup.dbz(-690284146)]);
+        gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        supplied = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251122)]));
-        gv[11, rrows].Value = AppData.dgb(AppData.chu((object)supplied, TextLookup.dbz(-690298547)));
+        supplied = AppData.dgb(string.Concat(r[TextLookup.Get(-690251122)]));
+        gv[11, rrows].Value = AppData.dgb(AppData.chu((object)supplied, TextLookup.Get(-690298547)));
 
         gv[14, rrows].Value = onHand;
 
-        claimed = AppData.dgb(string.Concat(r[TextLookup.dbz(-690251012)]));
-        claimed = claimed + AppData.dgb(string.Concat(r[TextLookup.dbz(-690251032)]));
-        gv[12, rrows].Value = AppData.dgb(AppData.chu((object)claimed, TextLookup.dbz(-690298547)));
+        claimed = AppData.dgb(string.Concat(r[TextLookup.Get(-690251012)]));
+        claimed = claimed + AppData.dgb(string.Concat(r[TextLookup.Get(-690251032)]));
+        gv[12, rrows].Value = AppData.dgb(AppData.chu((object)claimed, TextLookup.Get(-690298547)));
 
         if (!gridCheck.Checked) {
           claimed = 0;
         }
 
-        gv[13, rrows].Value = AppData.dgb(AppData.chu((object)(required - supplied + claimed), TextLookup.dbz(-690298547)));
+        gv[13, rrows].Value = AppData.dgb(AppData.chu((object)(required - supplied + claimed), TextLookup.Get(-690298547)));
 
-        gv[6, rrows].Value = string.Concat(r[TextLookup.dbz(-690246922)]);
-        gv[7, rrows].Value = string.Concat(r[TextLookup.dbz(-690240023)]);
+        gv[6, rrows].Value = string.Concat(r[TextLookup.Get(-690246922)]);
+        gv[7, rrows].Value = string.Concat(r[TextLookup.Get(-690240023)]);
 
         if (rTypeMo == 1 || rTypeMo == 2) {
-          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand + supplied - (required + claimed)), TextLookup.dbz(-690298547)));
+          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand + supplied - (required + claimed)), TextLookup.Get(-690298547)));
         } else {
-          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand - (required + claimed)), TextLookup.dbz(-690298547)));
+          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand - (required + claimed)), TextLookup.Get(-690298547)));
         }
 
         if (gv.Columns[19].Visible) {
           gv[19, rrows] = new DataGridViewImageCell();
-          if ((int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690238933)])) > 0) {
+          if ((int)AppData.dgb(string.Concat(r[TextLookup.Get(-690238933)])) > 0) {
             gv[19, rrows].Value = ImageResources.cut();
-            gv[20, rrows].Value = TextLookup.dbz(-690251374);
+            gv[20, rrows].Value = TextLookup.Get(-690251374);
           } else {
             gv[19, rrows].Value = ImageResources.cuu();
-            gv[20, rrows].Value = TextLookup.dbz(-690238518);
+            gv[20, rrows].Value = TextLookup.Get(-690238518);
           }
         }
 
@@ -1420,7 +1420,7 @@ public sealed class ReportPanel : UserControl {
       justDelete.Visible = false;
 
       if (thereIsInnerSale) {
-        tb1.Text = TextLookup.dbz(-690298559);
+        tb1.Text = TextLookup.Get(-690298559);
       }
       pnlHeader.Visible = true;
     }
@@ -1448,21 +1448,21 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[0].Width = 25;
       gv.Columns[0].Visible = false;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690239164);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690239164);
       gv.Columns[1].Width = 110;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690231496);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690231496);
       gv.Columns[2].Width = 120;
-      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690248210);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690248210);
       gv.Columns[3].Width = 300;
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690298384);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690298384);
       gv.Columns[4].Width = 100;
       gv.Columns[4].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[4].DefaultCellStyle.Format = TextLookup.Get(-690292201);
 
       gv.Columns[5].HeaderText = string.Empty;
       gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
@@ -1480,7 +1480,7 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690293962) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       DbConnection oConn = AppData.dfy();
@@ -1495,8 +1495,8 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690298402) + extraWhere + TextLookup.dbz(-690297025) + fromDtQ +
-                         TextLookup.dbz(-690297052) + thruDtQ + TextLookup.dbz(-690292896);
+      oCmd.CommandText = TextLookup.Get(-690298402) + extraWhere + TextLookup.Get(-690297025) + fromDtQ +
+                         TextLookup.Get(-690297052) + thruDtQ + TextLookup.Get(-690292896);
 
       DbDataReader r = oCmd.ExecuteReader();
       DateTime tempdDT = DateTime.Now;
@@ -1505,23 +1505,23 @@ public sealed class ReportPanel : UserControl {
         gv.Rows.Add();
 
         gv[0, rrn] = new DataGridViewButtonCell();
-        gv[0, rrn].Value = TextLookup.dbz(-690253701);
+        gv[0, rrn].Value = TextLookup.Get(-690253701);
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690238469)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690238469)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[2, rrn].Value = tempdDT;
         }
 
-        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
 
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.dbz(-690252945)]));
-        if (string.Concat(r[TextLookup.dbz(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
+        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690252945)]));
+        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
           tablenumber = AppData.CustomerRates[remTableID];
           if (tablenumber > 0 && tablenumber != 1) {
-            gv[5, rrn].Value = TextLookup.dbz(-690292921);
+            gv[5, rrn].Value = TextLookup.Get(-690292921);
             gv[5, rrn].Style.Font = a;
             value = value / tablenumber;
             thereIsInnerSale = true;
@@ -1535,10 +1535,10 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690296967) + AppData.chu((object)total, TextLookup.dbz(-690251844));
+      tb1.Text = TextLookup.Get(-690296967) + AppData.chu((object)total, TextLookup.Get(-690251844));
       if (thereIsInnerSale) {
         gv.Columns[5].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.dbz(-690297017);
+        tb1.Text = tb1.Text + TextLookup.Get(-690297017);
       }
 
       customerButton.Visible = false;
@@ -1557,27 +1557,27 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[0].Width = 25;
       gv.Columns[0].Visible = false;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690287481);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690287481);
       gv.Columns[1].Width = 110;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690231496);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690231496);
       gv.Columns[2].Width = 120;
-      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690237069);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690237069);
       gv.Columns[3].Width = 120;
-      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690248225);
       gv.Columns[4].Width = 300;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690298384);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690298384);
       gv.Columns[5].Width = 100;
       gv.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[5].DefaultCellStyle.Format = TextLookup.Get(-690292201);
 
-      gv.Columns[6].HeaderText = TextLookup.dbz(-690296958);
+      gv.Columns[6].HeaderText = TextLookup.Get(-690296958);
       gv.Columns[6].Width = 100;
       gv.Columns[6].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -1598,13 +1598,13 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690296845) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690296845) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690296875) + extraWhere + TextLookup.dbz(-690297570) + fromDtQ +
-                         TextLookup.dbz(-690297477) + thruDtQ + TextLookup.dbz(-690297516);
+      oCmd.CommandText = TextLookup.Get(-690296875) + extraWhere + TextLookup.Get(-690297570) + fromDtQ +
+                         TextLookup.Get(-690297477) + thruDtQ + TextLookup.Get(-690297516);
 
       DbDataReader r = oCmd.ExecuteReader();
       DateTime tempdDT = DateTime.Now;
@@ -1612,25 +1612,25 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
 
-        if (string.Concat(r[TextLookup.dbz(-690267019)]).ToUpper() == TextLookup.dbz(-690251179)) {
+        if (string.Concat(r[TextLookup.Get(-690267019)]).ToUpper() == TextLookup.Get(-690251179)) {
           gv[6, rrn].Value = string.Empty;
         } else {
-          gv[6, rrn].Value = TextLookup.dbz(-690250024);
+          gv[6, rrn].Value = TextLookup.Get(-690250024);
         }
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[2, rrn].Value = tempdDT.ToShortDateString();
         }
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690256994)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690256994)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[3, rrn].Value = tempdDT.ToShortDateString();
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[5, rrn].Value = value;
         total = total + value;
 
@@ -1639,7 +1639,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690296967) + AppData.chu((object)total, TextLookup.dbz(-690292201));
+      tb1.Text = TextLookup.Get(-690296967) + AppData.chu((object)total, TextLookup.Get(-690292201));
 
       AppData.chu(this, gv);
       AppData.chx(false);
@@ -1657,25 +1657,25 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[0].Width = 25;
       gv.Columns[0].Visible = false;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690287481);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690287481);
       gv.Columns[1].Width = 110;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690231496);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690231496);
       gv.Columns[2].Width = 120;
-      gv.Columns[2].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[2].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690237069);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690237069);
       gv.Columns[3].Width = 120;
-      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690248225);
       gv.Columns[4].Width = 300;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690297429);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690297429);
       gv.Columns[5].Width = 100;
       gv.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[5].DefaultCellStyle.Format = TextLookup.Get(-690292201);
 
       gv.Columns[6].Visible = false;
 
@@ -1691,21 +1691,21 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690296845) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690296845) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690297441) + extraWhere + TextLookup.dbz(-690296086) + fromDtQ +
-                         TextLookup.dbz(-690296012) + thruDtQ + TextLookup.dbz(-690296049) +
-                         AppData.dhn(TextLookup.dbz(-690295992)) + TextLookup.dbz(-690295881) +
-                         AppData.dhn(TextLookup.dbz(-690295917)) + TextLookup.dbz(-690295934);
+      oCmd.CommandText = TextLookup.Get(-690297441) + extraWhere + TextLookup.Get(-690296086) + fromDtQ +
+                         TextLookup.Get(-690296012) + thruDtQ + TextLookup.Get(-690296049) +
+                         AppData.dhn(TextLookup.Get(-690295992)) + TextLookup.Get(-690295881) +
+                         AppData.dhn(TextLookup.Get(-690295917)) + TextLookup.Get(-690295934);
 
       DbDataReader r = oCmd.ExecuteReader();
       DateTime tempdDT = DateTime.Now;
 
       while (r.Read()) {
-        DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690256994)]), out tempdDT);
+        DateTime.TryParse(string.Concat(r[TextLookup.Get(-690256994)]), out tempdDT);
         if (tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv.Rows.Insert(0, 1);
           rrn = 0;
@@ -1715,22 +1715,22 @@ public sealed class ReportPanel : UserControl {
           rrn = gv.Rows.Count - 1;
         }
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[2, rrn].Value = tempdDT;
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[5, rrn].Value = value;
         total = total + value;
       }
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690296773) + AppData.chu((object)total, TextLookup.dbz(-690292201)) + TextLookup.dbz(-690296807);
+      tb1.Text = TextLookup.Get(-690296773) + AppData.chu((object)total, TextLookup.Get(-690292201)) + TextLookup.Get(-690296807);
       tb1.TextAlign = HorizontalAlignment.Right;
     }
 
@@ -1745,24 +1745,24 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[0].HeaderText = string.Empty;
       gv.Columns[0].Width = 25;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690296673);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690296673);
       gv.Columns[1].Width = 110;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690296697);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690296697);
       gv.Columns[2].Width = 110;
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690231630);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690231630);
       gv.Columns[3].Width = 120;
-      gv.Columns[3].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[3].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690248225);
       gv.Columns[4].Width = 300;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690297429);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690297429);
       gv.Columns[5].Width = 100;
       gv.Columns[5].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[5].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[5].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[5].DefaultCellStyle.Format = TextLookup.Get(-690292201);
 
       gv.ReadOnly = true;
 
@@ -1770,7 +1770,7 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690296588) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690296588) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       DbConnection oConn = AppData.dfy();
@@ -1781,8 +1781,8 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690296623) + extraWhere + TextLookup.dbz(-690295190) + fromDtQ +
-                         TextLookup.dbz(-690295221) + thruDtQ;
+      oCmd.CommandText = TextLookup.Get(-690296623) + extraWhere + TextLookup.Get(-690295190) + fromDtQ +
+                         TextLookup.Get(-690295221) + thruDtQ;
 
       DbDataReader r = oCmd.ExecuteReader();
       DateTime tempdDT = DateTime.Now;
@@ -1791,19 +1791,19 @@ public sealed class ReportPanel : UserControl {
         gv.Rows.Add();
 
         gv[0, rrn] = new DataGridViewButtonCell();
-        gv[0, rrn].Value = TextLookup.dbz(-690253701);
+        gv[0, rrn].Value = TextLookup.Get(-690253701);
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690295129)]).PadLeft(4, '0') + TextLookup.dbz(-690257168) +
-                           string.Concat(r[TextLookup.dbz(-690257326)]).PadLeft(3, '0');
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690295129)]).PadLeft(4, '0') + TextLookup.Get(-690257168) +
+                           string.Concat(r[TextLookup.Get(-690257326)]).PadLeft(3, '0');
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257093)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257093)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[3, rrn].Value = tempdDT;
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[5, rrn].Value = value;
         total = total + value;
 
@@ -1812,7 +1812,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690295147) + AppData.chu((object)total, TextLookup.dbz(-690292201));
+      tb1.Text = TextLookup.Get(-690295147) + AppData.chu((object)total, TextLookup.Get(-690292201));
     }
 
     private void LoadReferencedDocuments() {
@@ -1826,27 +1826,27 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[0].HeaderText = string.Empty;
       gv.Columns[0].Width = 25;
 
-      gv.Columns[1].HeaderText = TextLookup.dbz(-690296673);
+      gv.Columns[1].HeaderText = TextLookup.Get(-690296673);
       gv.Columns[1].Width = 110;
 
-      gv.Columns[2].HeaderText = TextLookup.dbz(-690296697);
+      gv.Columns[2].HeaderText = TextLookup.Get(-690296697);
       gv.Columns[2].Width = 110;
 
-      gv.Columns[4].HeaderText = TextLookup.dbz(-690236105);
+      gv.Columns[4].HeaderText = TextLookup.Get(-690236105);
       gv.Columns[4].Width = 120;
-      gv.Columns[4].DefaultCellStyle.Format = TextLookup.dbz(-690252031);
+      gv.Columns[4].DefaultCellStyle.Format = TextLookup.Get(-690252031);
 
-      gv.Columns[3].HeaderText = TextLookup.dbz(-690295086);
+      gv.Columns[3].HeaderText = TextLookup.Get(-690295086);
       gv.Columns[3].Width = 110;
 
-      gv.Columns[5].HeaderText = TextLookup.dbz(-690248225);
+      gv.Columns[5].HeaderText = TextLookup.Get(-690248225);
       gv.Columns[5].Width = 300;
 
-      gv.Columns[6].HeaderText = TextLookup.dbz(-690297429);
+      gv.Columns[6].HeaderText = TextLookup.Get(-690297429);
       gv.Columns[6].Width = 100;
       gv.Columns[6].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[6].DefaultCellStyle.Format = TextLookup.dbz(-690292201);
+      gv.Columns[6].DefaultCellStyle.Format = TextLookup.Get(-690292201);
 
       gv.ReadOnly = true;
 
@@ -1854,7 +1854,7 @@ public sealed class ReportPanel : UserControl {
 
       string extraWhere = string.Empty;
       if (AppData.cgw) {
-        extraWhere = TextLookup.dbz(-690296588) + AppData.cgk + TextLookup.dbz(-690241044);
+        extraWhere = TextLookup.Get(-690296588) + AppData.cgk + TextLookup.Get(-690241044);
       }
 
       DbConnection oConn = AppData.dfy();
@@ -1865,8 +1865,8 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.dbz(-690295104) + extraWhere + TextLookup.dbz(-690295736) + fromDtQ +
-                         TextLookup.dbz(-690295669) + thruDtQ;
+      oCmd.CommandText = TextLookup.Get(-690295104) + extraWhere + TextLookup.Get(-690295736) + fromDtQ +
+                         TextLookup.Get(-690295669) + thruDtQ;
 
       DbDataReader r = oCmd.ExecuteReader();
       DateTime tempdDT = DateTime.Now;
@@ -1875,20 +1875,20 @@ public sealed class ReportPanel : UserControl {
         gv.Rows.Add();
 
         gv[0, rrn] = new DataGridViewButtonCell();
-        gv[0, rrn].Value = TextLookup.dbz(-690253701);
+        gv[0, rrn].Value = TextLookup.Get(-690253701);
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.dbz(-690257189)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.dbz(-690295129)]).PadLeft(4, '0') + TextLookup.dbz(-690257168) +
-                           string.Concat(r[TextLookup.dbz(-690257326)]).PadLeft(3, '0');
-        gv[3, rrn].Value = string.Concat(r[TextLookup.dbz(-690257056)]).PadLeft(4, '0');
+        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
+        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690295129)]).PadLeft(4, '0') + TextLookup.Get(-690257168) +
+                           string.Concat(r[TextLookup.Get(-690257326)]).PadLeft(3, '0');
+        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690257056)]).PadLeft(4, '0');
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.dbz(-690257072)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257072)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
           gv[4, rrn].Value = tempdDT;
         }
 
-        gv[5, rrn].Value = string.Concat(r[TextLookup.dbz(-690247156)]);
+        gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.dbz(-690297084)]));
+        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[6, rrn].Value = value;
         total = total + value;
 
@@ -1897,7 +1897,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.dbz(-690295577) + AppData.chu((object)total, TextLookup.dbz(-690292201));
+      tb1.Text = TextLookup.Get(-690295577) + AppData.chu((object)total, TextLookup.Get(-690292201));
     }
 
     #endregion
@@ -1906,7 +1906,7 @@ public sealed class ReportPanel : UserControl {
 
     private void SalesRequirements_Click(object sender, EventArgs e) {
       pnlSide.Visible = false;
-      if (((Label)sender).Name.IndexOf(TextLookup.dbz(-690251923)) > -1) {
+      if (((Label)sender).Name.IndexOf(TextLookup.Get(-690251923)) > -1) {
         rTypeMo = 3;
       } else {
         rTypeMo = 0;
@@ -1919,7 +1919,7 @@ public sealed class ReportPanel : UserControl {
 
     private void WhRequirements_Click(object sender, EventArgs e) {
       pnlSide.Visible = false;
-      if (((Label)sender).Name.IndexOf(TextLookup.dbz(-690251923)) > -1) {
+      if (((Label)sender).Name.IndexOf(TextLookup.Get(-690251923)) > -1) {
         rTypeMo = 2;
       } else {
         rTypeMo = 1;
@@ -1983,7 +1983,7 @@ public sealed class ReportPanel : UserControl {
       gridToggle.Visible = false;
       pnlSide.Visible = false;
       LoadRemainingOrders();
-      totalLbl.Text = TextLookup.dbz(-690295501);
+      totalLbl.Text = TextLookup.Get(-690295501);
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
     }
@@ -1992,7 +1992,7 @@ public sealed class ReportPanel : UserControl {
       gridToggle.Visible = true;
       pnlSide.Visible = false;
       LoadRemainingByDate();
-      totalLbl.Text = TextLookup.dbz(-690295529);
+      totalLbl.Text = TextLookup.Get(-690295529);
       backButton.Visible = true;
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
@@ -2012,9 +2012,9 @@ public sealed class ReportPanel : UserControl {
           break;
         case 1:
           if (ColumnClicked == 0) {
-            if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.dbz(-690283883)) {
+            if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.Get(-690283883)) {
               ToggleGroup(RowClicked, true);
-            } else if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.dbz(-690257168)) {
+            } else if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.Get(-690257168)) {
               ToggleGroup(RowClicked, false);
             }
           }
@@ -2028,15 +2028,15 @@ public sealed class ReportPanel : UserControl {
           int x = 0;
           Bitmap img;
 
-          string tagVal = TextLookup.dbz(-690238518);
+          string tagVal = TextLookup.Get(-690238518);
           if (!imgOnOff) {
             img = ImageResources.cut();
-            tagVal = TextLookup.dbz(-690251374);
+            tagVal = TextLookup.Get(-690251374);
 
             imgOnOff = true;
           } else {
             img = ImageResources.cuu();
-            tagVal = TextLookup.dbz(-690238518);
+            tagVal = TextLookup.Get(-690238518);
 
             imgOnOff = false;
           }
@@ -2048,12 +2048,12 @@ public sealed class ReportPanel : UserControl {
               gv[20, x].Value = tagVal;
             }
           }
-        } else if (string.Concat(gv[20, RowClicked].Value) == TextLookup.dbz(-690251374)) {
+        } else if (string.Concat(gv[20, RowClicked].Value) == TextLookup.Get(-690251374)) {
           gv[19, RowClicked].Value = ImageResources.cuu();
-          gv[20, RowClicked].Value = TextLookup.dbz(-690238518);
+          gv[20, RowClicked].Value = TextLookup.Get(-690238518);
         } else {
           gv[19, RowClicked].Value = ImageResources.cut();
-          gv[20, RowClicked].Value = TextLookup.dbz(-690251374);
+          gv[20, RowClicked].Value = TextLookup.Get(-690251374);
         }
 
         justDelete.Visible = true;
@@ -2062,7 +2062,7 @@ public sealed class ReportPanel : UserControl {
 
       if (ColumnClicked == 21) {
         foreach (Control c in this.Controls) {
-          if (c.Name == TextLookup.dbz(-690310136)) {
+          if (c.Name == TextLookup.Get(-690310136)) {
             c.Dispose();
           }
         }
@@ -2095,32 +2095,32 @@ public sealed class ReportPanel : UserControl {
       }
 
       if (yesNo) {
-        gv[0, startAt].Value = TextLookup.dbz(-690257168);
+        gv[0, startAt].Value = TextLookup.Get(-690257168);
       } else {
-        gv[0, startAt].Value = TextLookup.dbz(-690283883);
+        gv[0, startAt].Value = TextLookup.Get(-690283883);
       }
     }
 
     private void GroupToggle_Click(object sender, EventArgs e) {
       AppData.chu(true);
       int x = 0;
-      if (gridToggle.Text == TextLookup.dbz(-690295443)) {
+      if (gridToggle.Text == TextLookup.Get(-690295443)) {
         x = 0;
         for (x = 0; x < gv.RowCount; x++) {
-          if (string.Concat(gv[0, x].Value) == TextLookup.dbz(-690283883)) {
+          if (string.Concat(gv[0, x].Value) == TextLookup.Get(-690283883)) {
             ToggleGroup(x, true);
           }
         }
 
-        gridToggle.Text = TextLookup.dbz(-690295465);
+        gridToggle.Text = TextLookup.Get(-690295465);
       } else {
         x = 0;
         for (x = 0; x < gv.RowCount; x++) {
-          if (string.Concat(gv[0, x].Value) == TextLookup.dbz(-690257168)) {
+          if (string.Concat(gv[0, x].Value) == TextLookup.Get(-690257168)) {
             ToggleGroup(x, false);
           }
         }
-        gridToggle.Text = TextLookup.dbz(-690295443);
+        gridToggle.Text = TextLookup.Get(-690295443);
       }
 
       AppData.chu(false);
@@ -2144,10 +2144,10 @@ public sealed class ReportPanel : UserControl {
         gv.Columns[19].Visible = false;
       }
 
-      if (((Button)sender).Name == TextLookup.dbz(-690235257)) {
-        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.dbz(-690295361), true, true);
+      if (((Button)sender).Name == TextLookup.Get(-690235257)) {
+        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, true);
       } else {
-        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.dbz(-690295361), true, false);
+        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, false);
       }
 
       if (gv.ColumnCount >= 19) {
@@ -2161,7 +2161,7 @@ public sealed class ReportPanel : UserControl {
 
       LoadAllOpenOrders();
 
-      totalLbl.Text = TextLookup.dbz(-690295386);
+      totalLbl.Text = TextLookup.Get(-690295386);
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
     }
@@ -2177,7 +2177,7 @@ public sealed class ReportPanel : UserControl {
 
       LoadDespatchedHistory();
 
-      totalLbl.Text = TextLookup.dbz(-690295300);
+      totalLbl.Text = TextLookup.Get(-690295300);
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
     }
@@ -2189,7 +2189,7 @@ public sealed class ReportPanel : UserControl {
 
       LoadOpenSalesOrders();
 
-      totalLbl.Text = TextLookup.dbz(-690295337);
+      totalLbl.Text = TextLookup.Get(-690295337);
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
     }
@@ -2203,7 +2203,7 @@ public sealed class ReportPanel : UserControl {
 
       LoadSalesDespatch();
 
-      totalLbl.Text = TextLookup.dbz(-690302423);
+      totalLbl.Text = TextLookup.Get(-690302423);
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
     }
@@ -2217,7 +2217,7 @@ public sealed class ReportPanel : UserControl {
 
       LoadCustomerSales();
 
-      totalLbl.Text = TextLookup.dbz(-690302345);
+      totalLbl.Text = TextLookup.Get(-690302345);
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
     }
@@ -2257,7 +2257,7 @@ public sealed class ReportPanel : UserControl {
 
       int RecNo = 0; int x = 0; string rem = string.Empty;
 
-      oCmd.CommandText = TextLookup.dbz(-690302382) + LimiterNo + TextLookup.dbz(-690226672) + AppData.cgk;
+      oCmd.CommandText = TextLookup.Get(-690302382) + LimiterNo + TextLookup.Get(-690226672) + AppData.cgk;
 
       oCmd.ExecuteNonQuery();
       x = 0;
@@ -2265,11 +2265,11 @@ public sealed class ReportPanel : UserControl {
       for (x = 0; x < gv.RowCount; x++) {
         rem = string.Concat(gv[20, x].Value);
 
-        if (rem == TextLookup.dbz(-690251374)) {
+        if (rem == TextLookup.Get(-690251374)) {
           RecNo = (int)AppData.dgb(string.Concat(gv[1, x].Value));
 
-          oCmd.CommandText = TextLookup.dbz(-690302320) + LimiterNo + TextLookup.dbz(-690302239) + RecNo +
-                             TextLookup.dbz(-690226672) + AppData.cgk;
+          oCmd.CommandText = TextLookup.Get(-690302320) + LimiterNo + TextLookup.Get(-690302239) + RecNo +
+                             TextLookup.Get(-690226672) + AppData.cgk;
           oCmd.ExecuteNonQuery();
         }
       }
@@ -2305,14 +2305,14 @@ public sealed class ReportPanel : UserControl {
 
       LoadSalesOrderValues();
 
-      totalLbl.Text = TextLookup.dbz(-690302265);
+      totalLbl.Text = TextLookup.Get(-690302265);
       pnlHeader.Visible = true;
       pnlTools.Visible = true;
     }
 
     private void GridSpreadSheet_Click(object sender, EventArgs e) {
       if (gv.RowCount < 1) {
-        MessageBox.Show(TextLookup.dbz(-690302179));
+        MessageBox.Show(TextLookup.Get(-690302179));
         return;
       }
 
@@ -2362,7 +2362,7 @@ public sealed class ReportPanel : UserControl {
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
       runReport.Visible = true;
-      totalLbl.Text = TextLookup.dbz(-690302090);
+      totalLbl.Text = TextLookup.Get(-690302090);
 
       RunReport_Click(null, null);
       pnlHeader.Visible = true;
@@ -2375,7 +2375,7 @@ public sealed class ReportPanel : UserControl {
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
       runReport.Visible = true;
-      totalLbl.Text = TextLookup.dbz(-690302128);
+      totalLbl.Text = TextLookup.Get(-690302128);
 
       fromDt.Value = DateTime.Now.AddYears(-1);
       fromDt.Value = fromDt.Value.AddMonths(-(DateTime.Now.Month - 1));
@@ -2397,7 +2397,7 @@ public sealed class ReportPanel : UserControl {
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
       runReport.Visible = true;
-      totalLbl.Text = TextLookup.dbz(-690302040);
+      totalLbl.Text = TextLookup.Get(-690302040);
 
       fromDt.Value = DateTime.Now.Date;
       fromDt.Value = fromDt.Value.AddDays(-(DateTime.Now.Day - 1));
@@ -2418,7 +2418,7 @@ public sealed class ReportPanel : UserControl {
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
       runReport.Visible = true;
-      totalLbl.Text = TextLookup.dbz(-690301960);
+      totalLbl.Text = TextLookup.Get(-690301960);
 
       fromDt.Value = DateTime.Now.Date;
       fromDt.Value = fromDt.Value.AddDays(-(DateTime.Now.Day - 1));
@@ -2442,7 +2442,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void CustomerFilter_Click(object sender, EventArgs e) {
-      MessageBox.Show(TextLookup.dbz(-690301991));
+      MessageBox.Show(TextLookup.Get(-690301991));
     }
 
     private void OpenRecords_Click(object sender, EventArgs e) {
@@ -2552,7 +2552,7 @@ public sealed class ReportPanel : UserControl {
       gv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
       gv.EnableHeadersVisualStyles = false;
       gv.Location = new Point(10, 74);
-      gv.Name = TextLookup.dbz(-690244838);
+      gv.Name = TextLookup.Get(-690244838);
       gv.ReadOnly = true;
       gv.RowHeadersVisible = false;
       gv.Size = new Size(1158, 321);
@@ -2576,7 +2576,7 @@ public sealed class ReportPanel : UserControl {
       pnlSide.Controls.Add(pnlM4Select);
       pnlSide.Controls.Add(lblSideTitle);
       pnlSide.Location = new Point(20, 94);
-      pnlSide.Name = TextLookup.dbz(-690302930);
+      pnlSide.Name = TextLookup.Get(-690302930);
       pnlSide.Size = new Size(1115, 265);
       pnlSide.TabIndex = 24;
       // 
@@ -2588,7 +2588,7 @@ public sealed class ReportPanel : UserControl {
       pnlHistoricalShowBy.Controls.Add(lblHistoricalTitle);
       pnlHistoricalShowBy.Controls.Add(lnkShowHeaderB);
       pnlHistoricalShowBy.Location = new Point(1035, 18);
-      pnlHistoricalShowBy.Name = TextLookup.dbz(-690235764);
+      pnlHistoricalShowBy.Name = TextLookup.Get(-690235764);
       pnlHistoricalShowBy.Size = new Size(248, 242);
       pnlHistoricalShowBy.TabIndex = 30;
       pnlHistoricalShowBy.Visible = false;
@@ -2597,35 +2597,35 @@ public sealed class ReportPanel : UserControl {
       // 
       lnkShowHeaderA.AutoSize = true;
       lnkShowHeaderA.Cursor = Cursors.Hand;
-      lnkShowHeaderA.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkShowHeaderA.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkShowHeaderA.ForeColor = Color.Blue;
       lnkShowHeaderA.Location = new Point(18, 62);
-      lnkShowHeaderA.Name = TextLookup.dbz(-690302944);
+      lnkShowHeaderA.Name = TextLookup.Get(-690302944);
       lnkShowHeaderA.Size = new Size(105, 13);
       lnkShowHeaderA.TabIndex = 10;
-      lnkShowHeaderA.Text = TextLookup.dbz(-690302958);
+      lnkShowHeaderA.Text = TextLookup.Get(-690302958);
       lnkShowHeaderA.Click += new EventHandler(ShowHeaderA_Click);
       // 
       // lblHistoricalTitle
       // 
       lblHistoricalTitle.AutoSize = true;
       lblHistoricalTitle.Location = new Point(3, 28);
-      lblHistoricalTitle.Name = TextLookup.dbz(-690269356);
+      lblHistoricalTitle.Name = TextLookup.Get(-690269356);
       lblHistoricalTitle.Size = new Size(72, 13);
       lblHistoricalTitle.TabIndex = 6;
-      lblHistoricalTitle.Text = TextLookup.dbz(-690270080);
+      lblHistoricalTitle.Text = TextLookup.Get(-690270080);
       // 
       // lnkShowHeaderB
       // 
       lnkShowHeaderB.AutoSize = true;
       lnkShowHeaderB.Cursor = Cursors.Hand;
-      lnkShowHeaderB.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkShowHeaderB.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkShowHeaderB.ForeColor = Color.Blue;
       lnkShowHeaderB.Location = new Point(18, 103);
-      lnkShowHeaderB.Name = TextLookup.dbz(-690269333);
+      lnkShowHeaderB.Name = TextLookup.Get(-690269333);
       lnkShowHeaderB.Size = new Size(99, 13);
       lnkShowHeaderB.TabIndex = 7;
-      lnkShowHeaderB.Text = TextLookup.dbz(-690302857);
+      lnkShowHeaderB.Text = TextLookup.Get(-690302857);
       lnkShowHeaderB.Click += new EventHandler(ShowHeaderB_Click);
       // 
       // pnlSalesOrderDisplayBy
@@ -2638,7 +2638,7 @@ public sealed class ReportPanel : UserControl {
       pnlSalesOrderDisplayBy.Controls.Add(lblFinanceTitle);
       pnlSalesOrderDisplayBy.Controls.Add(lnkDocuments);
       pnlSalesOrderDisplayBy.Location = new Point(778, 18);
-      pnlSalesOrderDisplayBy.Name = TextLookup.dbz(-690302883);
+      pnlSalesOrderDisplayBy.Name = TextLookup.Get(-690302883);
       pnlSalesOrderDisplayBy.Size = new Size(248, 242);
       pnlSalesOrderDisplayBy.TabIndex = 29;
       pnlSalesOrderDisplayBy.Visible = false;
@@ -2647,61 +2647,61 @@ public sealed class ReportPanel : UserControl {
       // 
       lnkReferencedDocuments.AutoSize = true;
       lnkReferencedDocuments.Cursor = Cursors.Hand;
-      lnkReferencedDocuments.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkReferencedDocuments.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkReferencedDocuments.ForeColor = Color.Blue;
       lnkReferencedDocuments.Location = new Point(19, 182);
-      lnkReferencedDocuments.Name = TextLookup.dbz(-690302901);
+      lnkReferencedDocuments.Name = TextLookup.Get(-690302901);
       lnkReferencedDocuments.Size = new Size(120, 13);
       lnkReferencedDocuments.TabIndex = 12;
-      lnkReferencedDocuments.Text = TextLookup.dbz(-690301960);
+      lnkReferencedDocuments.Text = TextLookup.Get(-690301960);
       lnkReferencedDocuments.Click += new EventHandler(ReferencedDocuments_Click);
       // 
       // lnkDueDates
       // 
       lnkDueDates.AutoSize = true;
       lnkDueDates.Cursor = Cursors.Hand;
-      lnkDueDates.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkDueDates.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkDueDates.ForeColor = Color.Blue;
       lnkDueDates.Location = new Point(19, 102);
-      lnkDueDates.Name = TextLookup.dbz(-690302794);
+      lnkDueDates.Name = TextLookup.Get(-690302794);
       lnkDueDates.Size = new Size(141, 13);
       lnkDueDates.TabIndex = 11;
-      lnkDueDates.Text = TextLookup.dbz(-690302811);
+      lnkDueDates.Text = TextLookup.Get(-690302811);
       lnkDueDates.Click += new EventHandler(DueDates_Click);
       // 
       // lnkInvoices
       // 
       lnkInvoices.AutoSize = true;
       lnkInvoices.Cursor = Cursors.Hand;
-      lnkInvoices.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkInvoices.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkInvoices.ForeColor = Color.Blue;
       lnkInvoices.Location = new Point(19, 62);
-      lnkInvoices.Name = TextLookup.dbz(-690302846);
+      lnkInvoices.Name = TextLookup.Get(-690302846);
       lnkInvoices.Size = new Size(110, 13);
       lnkInvoices.TabIndex = 10;
-      lnkInvoices.Text = TextLookup.dbz(-690302735);
+      lnkInvoices.Text = TextLookup.Get(-690302735);
       lnkInvoices.Click += new EventHandler(Invoices_Click);
       // 
       // lblFinanceTitle
       // 
       lblFinanceTitle.AutoSize = true;
       lblFinanceTitle.Location = new Point(3, 28);
-      lblFinanceTitle.Name = TextLookup.dbz(-690246585);
+      lblFinanceTitle.Name = TextLookup.Get(-690246585);
       lblFinanceTitle.Size = new Size(85, 13);
       lblFinanceTitle.TabIndex = 6;
-      lblFinanceTitle.Text = TextLookup.dbz(-690253529);
+      lblFinanceTitle.Text = TextLookup.Get(-690253529);
       // 
       // lnkDocuments
       // 
       lnkDocuments.AutoSize = true;
       lnkDocuments.Cursor = Cursors.Hand;
-      lnkDocuments.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkDocuments.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkDocuments.ForeColor = Color.Blue;
       lnkDocuments.Location = new Point(19, 142);
-      lnkDocuments.Name = TextLookup.dbz(-690302764);
+      lnkDocuments.Name = TextLookup.Get(-690302764);
       lnkDocuments.Size = new Size(152, 13);
       lnkDocuments.TabIndex = 7;
-      lnkDocuments.Text = TextLookup.dbz(-690302782);
+      lnkDocuments.Text = TextLookup.Get(-690302782);
       lnkDocuments.Click += new EventHandler(Documents_Click);
       // 
       // pnlWhRequirements
@@ -2716,7 +2716,7 @@ public sealed class ReportPanel : UserControl {
       pnlWhRequirements.Controls.Add(lblRemainingTitle);
       pnlWhRequirements.Cursor = Cursors.Default;
       pnlWhRequirements.Location = new Point(266, 18);
-      pnlWhRequirements.Name = TextLookup.dbz(-690302692);
+      pnlWhRequirements.Name = TextLookup.Get(-690302692);
       pnlWhRequirements.Size = new Size(248, 242);
       pnlWhRequirements.TabIndex = 9;
       pnlWhRequirements.Visible = false;
@@ -2725,71 +2725,71 @@ public sealed class ReportPanel : UserControl {
       // 
       lnkDespatchedHistory.AutoSize = true;
       lnkDespatchedHistory.Cursor = Cursors.Hand;
-      lnkDespatchedHistory.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkDespatchedHistory.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkDespatchedHistory.ForeColor = Color.Blue;
       lnkDespatchedHistory.Location = new Point(19, 193);
-      lnkDespatchedHistory.Name = TextLookup.dbz(-690302711);
+      lnkDespatchedHistory.Name = TextLookup.Get(-690302711);
       lnkDespatchedHistory.Size = new Size(147, 13);
       lnkDespatchedHistory.TabIndex = 14;
-      lnkDespatchedHistory.Text = TextLookup.dbz(-690295300);
+      lnkDespatchedHistory.Text = TextLookup.Get(-690295300);
       lnkDespatchedHistory.Click += new EventHandler(DespatchedHistory_Click);
       // 
       // lnkAllOpenOrders
       // 
       lnkAllOpenOrders.AutoSize = true;
       lnkAllOpenOrders.Cursor = Cursors.Hand;
-      lnkAllOpenOrders.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkAllOpenOrders.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkAllOpenOrders.ForeColor = Color.Blue;
       lnkAllOpenOrders.Location = new Point(19, 159);
-      lnkAllOpenOrders.Name = TextLookup.dbz(-690302604);
+      lnkAllOpenOrders.Name = TextLookup.Get(-690302604);
       lnkAllOpenOrders.Size = new Size(181, 13);
       lnkAllOpenOrders.TabIndex = 13;
-      lnkAllOpenOrders.Text = TextLookup.dbz(-690295386);
+      lnkAllOpenOrders.Text = TextLookup.Get(-690295386);
       lnkAllOpenOrders.Click += new EventHandler(AllOpenOrders_Click);
       // 
       // lblRemainingHistory
       // 
       lblRemainingHistory.AutoSize = true;
       lblRemainingHistory.Location = new Point(2, 122);
-      lblRemainingHistory.Name = TextLookup.dbz(-690244719);
+      lblRemainingHistory.Name = TextLookup.Get(-690244719);
       lblRemainingHistory.Size = new Size(185, 13);
       lblRemainingHistory.TabIndex = 12;
-      lblRemainingHistory.Text = TextLookup.dbz(-690302627);
+      lblRemainingHistory.Text = TextLookup.Get(-690302627);
       // 
       // lnkRemainingByDate
       // 
       lnkRemainingByDate.AutoSize = true;
       lnkRemainingByDate.Cursor = Cursors.Hand;
-      lnkRemainingByDate.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkRemainingByDate.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkRemainingByDate.ForeColor = Color.Blue;
       lnkRemainingByDate.Location = new Point(19, 83);
-      lnkRemainingByDate.Name = TextLookup.dbz(-690302543);
+      lnkRemainingByDate.Name = TextLookup.Get(-690302543);
       lnkRemainingByDate.Size = new Size(211, 13);
       lnkRemainingByDate.TabIndex = 11;
-      lnkRemainingByDate.Text = TextLookup.dbz(-690302566);
+      lnkRemainingByDate.Text = TextLookup.Get(-690302566);
       lnkRemainingByDate.Click += new EventHandler(RemainingByDate_Click);
       // 
       // lnkRemainingOrders
       // 
       lnkRemainingOrders.AutoSize = true;
       lnkRemainingOrders.Cursor = Cursors.Hand;
-      lnkRemainingOrders.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkRemainingOrders.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkRemainingOrders.ForeColor = Color.Blue;
       lnkRemainingOrders.Location = new Point(19, 55);
-      lnkRemainingOrders.Name = TextLookup.dbz(-690302487);
+      lnkRemainingOrders.Name = TextLookup.Get(-690302487);
       lnkRemainingOrders.Size = new Size(202, 13);
       lnkRemainingOrders.TabIndex = 10;
-      lnkRemainingOrders.Text = TextLookup.dbz(-690302510);
+      lnkRemainingOrders.Text = TextLookup.Get(-690302510);
       lnkRemainingOrders.Click += new EventHandler(RemainingOrders_Click);
       // 
       // lblRemainingTitle
       // 
       lblRemainingTitle.AutoSize = true;
       lblRemainingTitle.Location = new Point(2, 21);
-      lblRemainingTitle.Name = TextLookup.dbz(-690244047);
+      lblRemainingTitle.Name = TextLookup.Get(-690244047);
       lblRemainingTitle.Size = new Size(97, 13);
       lblRemainingTitle.TabIndex = 6;
-      lblRemainingTitle.Text = TextLookup.dbz(-690301405);
+      lblRemainingTitle.Text = TextLookup.Get(-690301405);
       // 
       // pnlSalesOrderFilter
       // 
@@ -2802,7 +2802,7 @@ public sealed class ReportPanel : UserControl {
       pnlSalesOrderFilter.Controls.Add(lblSalesHistory);
       pnlSalesOrderFilter.Controls.Add(lnkCustomerSales);
       pnlSalesOrderFilter.Location = new Point(3, 18);
-      pnlSalesOrderFilter.Name = TextLookup.dbz(-690301429);
+      pnlSalesOrderFilter.Name = TextLookup.Get(-690301429);
       pnlSalesOrderFilter.Size = new Size(248, 242);
       pnlSalesOrderFilter.TabIndex = 25;
       pnlSalesOrderFilter.Visible = false;
@@ -2811,70 +2811,70 @@ public sealed class ReportPanel : UserControl {
       // 
       lnkSalesOrderValues.AutoSize = true;
       lnkSalesOrderValues.Cursor = Cursors.Hand;
-      lnkSalesOrderValues.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkSalesOrderValues.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkSalesOrderValues.ForeColor = Color.Blue;
       lnkSalesOrderValues.Location = new Point(26, 55);
-      lnkSalesOrderValues.Name = TextLookup.dbz(-690301317);
+      lnkSalesOrderValues.Name = TextLookup.Get(-690301317);
       lnkSalesOrderValues.Size = new Size(132, 13);
       lnkSalesOrderValues.TabIndex = 13;
-      lnkSalesOrderValues.Text = TextLookup.dbz(-690301337);
+      lnkSalesOrderValues.Text = TextLookup.Get(-690301337);
       lnkSalesOrderValues.Click += new EventHandler(SalesOrderValues_Click);
       // 
       // lblSalesTitle
       // 
       lblSalesTitle.AutoSize = true;
       lblSalesTitle.Location = new Point(9, 21);
-      lblSalesTitle.Name = TextLookup.dbz(-690244665);
+      lblSalesTitle.Name = TextLookup.Get(-690244665);
       lblSalesTitle.Size = new Size(60, 13);
       lblSalesTitle.TabIndex = 12;
-      lblSalesTitle.Text = TextLookup.dbz(-690301370);
+      lblSalesTitle.Text = TextLookup.Get(-690301370);
       // 
       // lnkSalesDespatch
       // 
       lnkSalesDespatch.AutoSize = true;
       lnkSalesDespatch.Cursor = Cursors.Hand;
-      lnkSalesDespatch.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkSalesDespatch.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkSalesDespatch.ForeColor = Color.Blue;
       lnkSalesDespatch.Location = new Point(26, 168);
-      lnkSalesDespatch.Name = TextLookup.dbz(-690301259);
+      lnkSalesDespatch.Name = TextLookup.Get(-690301259);
       lnkSalesDespatch.Size = new Size(157, 13);
       lnkSalesDespatch.TabIndex = 11;
-      lnkSalesDespatch.Text = TextLookup.dbz(-690301281);
+      lnkSalesDespatch.Text = TextLookup.Get(-690301281);
       lnkSalesDespatch.Click += new EventHandler(SalesDespatch_Click);
       // 
       // lnkOpenSalesOrders
       // 
       lnkOpenSalesOrders.AutoSize = true;
       lnkOpenSalesOrders.Cursor = Cursors.Hand;
-      lnkOpenSalesOrders.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkOpenSalesOrders.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkOpenSalesOrders.ForeColor = Color.Blue;
       lnkOpenSalesOrders.Location = new Point(26, 137);
-      lnkOpenSalesOrders.Name = TextLookup.dbz(-690301195);
+      lnkOpenSalesOrders.Name = TextLookup.Get(-690301195);
       lnkOpenSalesOrders.Size = new Size(166, 13);
       lnkOpenSalesOrders.TabIndex = 10;
-      lnkOpenSalesOrders.Text = TextLookup.dbz(-690301218);
+      lnkOpenSalesOrders.Text = TextLookup.Get(-690301218);
       lnkOpenSalesOrders.Click += new EventHandler(OpenSalesOrders_Click);
       // 
       // lblSalesHistory
       // 
       lblSalesHistory.AutoSize = true;
       lblSalesHistory.Location = new Point(9, 103);
-      lblSalesHistory.Name = TextLookup.dbz(-690236228);
+      lblSalesHistory.Name = TextLookup.Get(-690236228);
       lblSalesHistory.Size = new Size(104, 13);
       lblSalesHistory.TabIndex = 6;
-      lblSalesHistory.Text = TextLookup.dbz(-690301131);
+      lblSalesHistory.Text = TextLookup.Get(-690301131);
       // 
       // lnkCustomerSales
       // 
       lnkCustomerSales.AutoSize = true;
       lnkCustomerSales.Cursor = Cursors.Hand;
-      lnkCustomerSales.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkCustomerSales.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkCustomerSales.ForeColor = Color.Blue;
       lnkCustomerSales.Location = new Point(26, 197);
-      lnkCustomerSales.Name = TextLookup.dbz(-690301156);
+      lnkCustomerSales.Name = TextLookup.Get(-690301156);
       lnkCustomerSales.Size = new Size(147, 13);
       lnkCustomerSales.TabIndex = 7;
-      lnkCustomerSales.Text = TextLookup.dbz(-690301179);
+      lnkCustomerSales.Text = TextLookup.Get(-690301179);
       lnkCustomerSales.Click += new EventHandler(CustomerSales_Click);
       // 
       // pnlM4Select
@@ -2890,7 +2890,7 @@ public sealed class ReportPanel : UserControl {
       pnlM4Select.Controls.Add(lblStockTitle);
       pnlM4Select.Controls.Add(lnkSalesRequirements);
       pnlM4Select.Location = new Point(520, 18);
-      pnlM4Select.Name = TextLookup.dbz(-690301084);
+      pnlM4Select.Name = TextLookup.Get(-690301084);
       pnlM4Select.Size = new Size(248, 242);
       pnlM4Select.TabIndex = 28;
       pnlM4Select.Visible = false;
@@ -2899,92 +2899,92 @@ public sealed class ReportPanel : UserControl {
       // 
       lnkRecords.AutoSize = true;
       lnkRecords.Cursor = Cursors.Hand;
-      lnkRecords.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkRecords.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkRecords.ForeColor = Color.Blue;
       lnkRecords.Location = new Point(53, 98);
-      lnkRecords.Name = TextLookup.dbz(-690301103);
+      lnkRecords.Name = TextLookup.Get(-690301103);
       lnkRecords.Size = new Size(94, 13);
       lnkRecords.TabIndex = 15;
-      lnkRecords.Text = TextLookup.dbz(-690300993);
+      lnkRecords.Text = TextLookup.Get(-690300993);
       lnkRecords.Click += new EventHandler(OpenRecords_Click);
       // 
       // lnkInternalSalesRequirements
       // 
       lnkInternalSalesRequirements.AutoSize = true;
       lnkInternalSalesRequirements.Cursor = Cursors.Hand;
-      lnkInternalSalesRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkInternalSalesRequirements.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkInternalSalesRequirements.ForeColor = Color.Blue;
       lnkInternalSalesRequirements.Location = new Point(53, 191);
-      lnkInternalSalesRequirements.Name = TextLookup.dbz(-690301017);
+      lnkInternalSalesRequirements.Name = TextLookup.Get(-690301017);
       lnkInternalSalesRequirements.Size = new Size(92, 13);
       lnkInternalSalesRequirements.TabIndex = 14;
-      lnkInternalSalesRequirements.Text = TextLookup.dbz(-690301043);
+      lnkInternalSalesRequirements.Text = TextLookup.Get(-690301043);
       lnkInternalSalesRequirements.Click += new EventHandler(SalesRequirements_Click);
       // 
       // lnkInternalWhRequirements
       // 
       lnkInternalWhRequirements.AutoSize = true;
       lnkInternalWhRequirements.Cursor = Cursors.Hand;
-      lnkInternalWhRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkInternalWhRequirements.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkInternalWhRequirements.ForeColor = Color.Blue;
       lnkInternalWhRequirements.Location = new Point(53, 168);
-      lnkInternalWhRequirements.Name = TextLookup.dbz(-690300939);
+      lnkInternalWhRequirements.Name = TextLookup.Get(-690300939);
       lnkInternalWhRequirements.Size = new Size(100, 13);
       lnkInternalWhRequirements.TabIndex = 13;
-      lnkInternalWhRequirements.Text = TextLookup.dbz(-690300962);
+      lnkInternalWhRequirements.Text = TextLookup.Get(-690300962);
       lnkInternalWhRequirements.Click += new EventHandler(WhRequirements_Click);
       // 
       // lblInternal
       // 
       lblInternal.AutoSize = true;
       lblInternal.Location = new Point(37, 149);
-      lblInternal.Name = TextLookup.dbz(-690246460);
+      lblInternal.Name = TextLookup.Get(-690246460);
       lblInternal.Size = new Size(59, 13);
       lblInternal.TabIndex = 12;
-      lblInternal.Text = TextLookup.dbz(-690300988);
+      lblInternal.Text = TextLookup.Get(-690300988);
       // 
       // lblTrade
       // 
       lblTrade.AutoSize = true;
       lblTrade.Location = new Point(37, 55);
-      lblTrade.Name = TextLookup.dbz(-690244765);
+      lblTrade.Name = TextLookup.Get(-690244765);
       lblTrade.Size = new Size(66, 13);
       lblTrade.TabIndex = 11;
-      lblTrade.Text = TextLookup.dbz(-690301901);
+      lblTrade.Text = TextLookup.Get(-690301901);
       // 
       // lnkWhRequirements
       // 
       lnkWhRequirements.AutoSize = true;
       lnkWhRequirements.Cursor = Cursors.Hand;
-      lnkWhRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkWhRequirements.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkWhRequirements.ForeColor = Color.Blue;
       lnkWhRequirements.Location = new Point(53, 75);
-      lnkWhRequirements.Name = TextLookup.dbz(-690301918);
+      lnkWhRequirements.Name = TextLookup.Get(-690301918);
       lnkWhRequirements.Size = new Size(123, 13);
       lnkWhRequirements.TabIndex = 10;
-      lnkWhRequirements.Text = TextLookup.dbz(-690301946);
+      lnkWhRequirements.Text = TextLookup.Get(-690301946);
       lnkWhRequirements.Click += new EventHandler(WhRequirements_Click);
       // 
       // lblStockTitle
       // 
       lblStockTitle.AutoSize = true;
       lblStockTitle.Location = new Point(3, 21);
-      lblStockTitle.Name = TextLookup.dbz(-690301849);
+      lblStockTitle.Name = TextLookup.Get(-690301849);
       lblStockTitle.Size = new Size(55, 13);
       lblStockTitle.TabIndex = 6;
-      lblStockTitle.Text = TextLookup.dbz(-690301863);
+      lblStockTitle.Text = TextLookup.Get(-690301863);
       // 
       // lnkSalesRequirements
       // 
       lnkSalesRequirements.AutoSize = true;
       lnkSalesRequirements.Cursor = Cursors.Hand;
-      lnkSalesRequirements.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
+      lnkSalesRequirements.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Underline, GraphicsUnit.Point, 0);
       lnkSalesRequirements.ForeColor = Color.Blue;
       lnkSalesRequirements.Location = new Point(53, 121);
-      lnkSalesRequirements.Name = TextLookup.dbz(-690301879);
+      lnkSalesRequirements.Name = TextLookup.Get(-690301879);
       lnkSalesRequirements.Size = new Size(92, 13);
       lnkSalesRequirements.TabIndex = 7;
-      lnkSalesRequirements.Text = TextLookup.dbz(-690301043);
+      lnkSalesRequirements.Text = TextLookup.Get(-690301043);
       lnkSalesRequirements.Click += new EventHandler(SalesRequirements_Click);
       // 
       // lblSideTitle
@@ -2992,17 +2992,17 @@ public sealed class ReportPanel : UserControl {
       lblSideTitle.AutoSize = true;
       lblSideTitle.ForeColor = Color.White;
       lblSideTitle.Location = new Point(3, 4);
-      lblSideTitle.Name = TextLookup.dbz(-690245861);
+      lblSideTitle.Name = TextLookup.Get(-690245861);
       lblSideTitle.Size = new Size(44, 13);
       lblSideTitle.TabIndex = 10;
-      lblSideTitle.Text = TextLookup.dbz(-690301776);
+      lblSideTitle.Text = TextLookup.Get(-690301776);
       // 
       // pnlFromDate
       // 
       pnlFromDate.Controls.Add(fromLbl);
       pnlFromDate.Controls.Add(fromDt);
       pnlFromDate.Location = new Point(3, 37);
-      pnlFromDate.Name = TextLookup.dbz(-690301790);
+      pnlFromDate.Name = TextLookup.Get(-690301790);
       pnlFromDate.Size = new Size(246, 34);
       pnlFromDate.TabIndex = 25;
       // 
@@ -3010,15 +3010,15 @@ public sealed class ReportPanel : UserControl {
       // 
       fromLbl.AutoSize = true;
       fromLbl.Location = new Point(3, 0);
-      fromLbl.Name = TextLookup.dbz(-690246496);
+      fromLbl.Name = TextLookup.Get(-690246496);
       fromLbl.Size = new Size(55, 13);
       fromLbl.TabIndex = 1;
-      fromLbl.Text = TextLookup.dbz(-690301809);
+      fromLbl.Text = TextLookup.Get(-690301809);
       // 
       // fromDt
       // 
       fromDt.Location = new Point(6, 14);
-      fromDt.Name = TextLookup.dbz(-690301698);
+      fromDt.Name = TextLookup.Get(-690301698);
       fromDt.Size = new Size(237, 20);
       fromDt.TabIndex = 0;
       // 
@@ -3027,7 +3027,7 @@ public sealed class ReportPanel : UserControl {
       pnlThruDate.Controls.Add(thruLbl);
       pnlThruDate.Controls.Add(thruDt);
       pnlThruDate.Location = new Point(256, 37);
-      pnlThruDate.Name = TextLookup.dbz(-690240564);
+      pnlThruDate.Name = TextLookup.Get(-690240564);
       pnlThruDate.Size = new Size(246, 34);
       pnlThruDate.TabIndex = 26;
       // 
@@ -3035,25 +3035,25 @@ public sealed class ReportPanel : UserControl {
       // 
       thruLbl.AutoSize = true;
       thruLbl.Location = new Point(3, 0);
-      thruLbl.Name = TextLookup.dbz(-690236219);
+      thruLbl.Name = TextLookup.Get(-690236219);
       thruLbl.Size = new Size(52, 13);
       thruLbl.TabIndex = 1;
-      thruLbl.Text = TextLookup.dbz(-690301717);
+      thruLbl.Text = TextLookup.Get(-690301717);
       // 
       // thruDt
       // 
       thruDt.Location = new Point(6, 14);
-      thruDt.Name = TextLookup.dbz(-690241533);
+      thruDt.Name = TextLookup.Get(-690241533);
       thruDt.Size = new Size(237, 20);
       thruDt.TabIndex = 0;
       // 
       // runReport
       // 
       runReport.Location = new Point(505, 46);
-      runReport.Name = TextLookup.dbz(-690301732);
+      runReport.Name = TextLookup.Get(-690301732);
       runReport.Size = new Size(129, 27);
       runReport.TabIndex = 27;
-      runReport.Text = TextLookup.dbz(-690301750);
+      runReport.Text = TextLookup.Get(-690301750);
       runReport.UseVisualStyleBackColor = true;
       runReport.Click += new EventHandler(RunReport_Click);
       // 
@@ -3062,10 +3062,10 @@ public sealed class ReportPanel : UserControl {
       gridCheck.Checked = true;
       gridCheck.CheckState = CheckState.Checked;
       gridCheck.Location = new Point(640, 51);
-      gridCheck.Name = TextLookup.dbz(-690301644);
+      gridCheck.Name = TextLookup.Get(-690301644);
       gridCheck.Size = new Size(190, 21);
       gridCheck.TabIndex = 28;
-      gridCheck.Text = TextLookup.dbz(-690301669);
+      gridCheck.Text = TextLookup.Get(-690301669);
       gridCheck.UseVisualStyleBackColor = true;
       gridCheck.CheckedChanged += new EventHandler(GridCheck_CheckedChanged);
       // 
@@ -3074,18 +3074,18 @@ public sealed class ReportPanel : UserControl {
       tb1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
       tb1.Location = new Point(10, 396);
       tb1.Multiline = true;
-      tb1.Name = TextLookup.dbz(-690301582);
+      tb1.Name = TextLookup.Get(-690301582);
       tb1.Size = new Size(300, 88);
       tb1.TabIndex = 29;
       // 
       // gridToggle
       // 
-      gridToggle.Font = new Font(TextLookup.dbz(-690244811), 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
+      gridToggle.Font = new Font(TextLookup.Get(-690244811), 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
       gridToggle.Location = new Point(858, 42);
-      gridToggle.Name = TextLookup.dbz(-690301596);
+      gridToggle.Name = TextLookup.Get(-690301596);
       gridToggle.Size = new Size(21, 30);
       gridToggle.TabIndex = 30;
-      gridToggle.Text = TextLookup.dbz(-690257168);
+      gridToggle.Text = TextLookup.Get(-690257168);
       gridToggle.UseVisualStyleBackColor = true;
       gridToggle.Visible = false;
       gridToggle.Click += new EventHandler(GroupToggle_Click);
@@ -3095,7 +3095,7 @@ public sealed class ReportPanel : UserControl {
       justDelete.BackColor = Color.White;
       justDelete.Image = ImageResources.cxp();
       justDelete.Location = new Point(2, 149);
-      justDelete.Name = TextLookup.dbz(-690240544);
+      justDelete.Name = TextLookup.Get(-690240544);
       justDelete.Size = new Size(44, 44);
       justDelete.TabIndex = 32;
       justDelete.UseVisualStyleBackColor = false;
@@ -3108,7 +3108,7 @@ public sealed class ReportPanel : UserControl {
       excelToolxSelect.Enabled = false;
       excelToolxSelect.Image = ImageResources.cxe();
       excelToolxSelect.Location = new Point(2, 101);
-      excelToolxSelect.Name = TextLookup.dbz(-690235257);
+      excelToolxSelect.Name = TextLookup.Get(-690235257);
       excelToolxSelect.Size = new Size(44, 44);
       excelToolxSelect.TabIndex = 22;
       excelToolxSelect.UseVisualStyleBackColor = false;
@@ -3120,7 +3120,7 @@ public sealed class ReportPanel : UserControl {
       excelToolx.Enabled = false;
       excelToolx.Image = ImageResources.cxf();
       excelToolx.Location = new Point(2, 53);
-      excelToolx.Name = TextLookup.dbz(-690235222);
+      excelToolx.Name = TextLookup.Get(-690235222);
       excelToolx.Size = new Size(44, 44);
       excelToolx.TabIndex = 20;
       excelToolx.UseVisualStyleBackColor = false;
@@ -3131,7 +3131,7 @@ public sealed class ReportPanel : UserControl {
       gridSpreadSheet.BackColor = Color.White;
       gridSpreadSheet.Image = ImageResources.cvm();
       gridSpreadSheet.Location = new Point(2, 5);
-      gridSpreadSheet.Name = TextLookup.dbz(-690235317);
+      gridSpreadSheet.Name = TextLookup.Get(-690235317);
       gridSpreadSheet.Size = new Size(44, 44);
       gridSpreadSheet.TabIndex = 21;
       gridSpreadSheet.UseVisualStyleBackColor = false;
@@ -3140,11 +3140,11 @@ public sealed class ReportPanel : UserControl {
       // backButton
       // 
       backButton.BackColor = Color.White;
-      backButton.Font = new Font(TextLookup.dbz(-690244811), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+      backButton.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
       backButton.ForeColor = Color.White;
       backButton.Image = ImageResources.cxz();
       backButton.Location = new Point(10, 3);
-      backButton.Name = TextLookup.dbz(-690243982);
+      backButton.Name = TextLookup.Get(-690243982);
       backButton.Size = new Size(36, 29);
       backButton.TabIndex = 80;
       backButton.TextAlign = ContentAlignment.MiddleLeft;
@@ -3157,10 +3157,10 @@ public sealed class ReportPanel : UserControl {
       totalLbl.AutoSize = true;
       totalLbl.BackColor = Color.FromArgb(72, 138, 199);
       totalLbl.BorderStyle = BorderStyle.FixedSingle;
-      totalLbl.Font = new Font(TextLookup.dbz(-690244811), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+      totalLbl.Font = new Font(TextLookup.Get(-690244811), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
       totalLbl.ForeColor = Color.White;
       totalLbl.Location = new Point(93, 4);
-      totalLbl.Name = TextLookup.dbz(-690240523);
+      totalLbl.Name = TextLookup.Get(-690240523);
       totalLbl.Padding = new Padding(5);
       totalLbl.Size = new Size(12, 27);
       totalLbl.TabIndex = 84;
@@ -3171,7 +3171,7 @@ public sealed class ReportPanel : UserControl {
       sourceType.BackColor = Color.White;
       sourceType.Image = ImageResources.cxw();
       sourceType.Location = new Point(48, 3);
-      sourceType.Name = TextLookup.dbz(-690253295);
+      sourceType.Name = TextLookup.Get(-690253295);
       sourceType.Size = new Size(42, 29);
       sourceType.TabIndex = 103;
       sourceType.UseVisualStyleBackColor = false;
@@ -3180,28 +3180,28 @@ public sealed class ReportPanel : UserControl {
       // ContextMenuButton
       // 
       ContextMenuButton.Items.AddRange(new ToolStripItem[] { toolStripSeparator1, toExcelToolStripMenuItem, toExcelOnlySelectedToolStripMenuItem });
-      ContextMenuButton.Name = TextLookup.dbz(-690253271);
+      ContextMenuButton.Name = TextLookup.Get(-690253271);
       ContextMenuButton.Size = new Size(144, 54);
       // 
       // toolStripSeparator1
       // 
-      toolStripSeparator1.Name = TextLookup.dbz(-690234621);
+      toolStripSeparator1.Name = TextLookup.Get(-690234621);
       toolStripSeparator1.Size = new Size(140, 6);
       // 
       // toExcelToolStripMenuItem
       // 
       toExcelToolStripMenuItem.Enabled = false;
-      toExcelToolStripMenuItem.Name = TextLookup.dbz(-690234521);
+      toExcelToolStripMenuItem.Name = TextLookup.Get(-690234521);
       toExcelToolStripMenuItem.Size = new Size(143, 22);
-      toExcelToolStripMenuItem.Text = TextLookup.dbz(-690234536);
+      toExcelToolStripMenuItem.Text = TextLookup.Get(-690234536);
       toExcelToolStripMenuItem.Click += new EventHandler(ToExcel_Click);
       // 
       // toExcelOnlySelectedToolStripMenuItem
       // 
       toExcelOnlySelectedToolStripMenuItem.Enabled = false;
-      toExcelOnlySelectedToolStripMenuItem.Name = TextLookup.dbz(-690234548);
+      toExcelOnlySelectedToolStripMenuItem.Name = TextLookup.Get(-690234548);
       toExcelOnlySelectedToolStripMenuItem.Size = new Size(143, 22);
-      toExcelOnlySelectedToolStripMenuItem.Text = TextLookup.dbz(-690234442);
+      toExcelOnlySelectedToolStripMenuItem.Text = TextLookup.Get(-690234442);
       toExcelOnlySelectedToolStripMenuItem.Click += new EventHandler(ToExcelSelected_Click);
       // 
       // pnlHeader
@@ -3215,7 +3215,7 @@ public sealed class ReportPanel : UserControl {
       pnlHeader.Controls.Add(totalLbl);
       pnlHeader.Controls.Add(gridToggle);
       pnlHeader.Location = new Point(0, 0);
-      pnlHeader.Name = TextLookup.dbz(-690301612);
+      pnlHeader.Name = TextLookup.Get(-690301612);
       pnlHeader.Size = new Size(977, 73);
       pnlHeader.TabIndex = 104;
       pnlHeader.Visible = false;
@@ -3228,7 +3228,7 @@ public sealed class ReportPanel : UserControl {
       pnlTools.Controls.Add(excelToolxSelect);
       pnlTools.Controls.Add(justDelete);
       pnlTools.Location = new Point(1169, 67);
-      pnlTools.Name = TextLookup.dbz(-690234979);
+      pnlTools.Name = TextLookup.Get(-690234979);
       pnlTools.Size = new Size(47, 226);
       pnlTools.TabIndex = 105;
       pnlTools.Visible = false;
@@ -3241,7 +3241,7 @@ public sealed class ReportPanel : UserControl {
       customerButton.Image = ImageResources.cxy();
       customerButton.ImageAlign = ContentAlignment.BottomLeft;
       customerButton.Location = new Point(330, 450);
-      customerButton.Name = TextLookup.dbz(-690243997);
+      customerButton.Name = TextLookup.Get(-690243997);
       customerButton.Size = new Size(88, 31);
       customerButton.TabIndex = 117;
       customerButton.TextAlign = ContentAlignment.MiddleRight;
@@ -3252,14 +3252,14 @@ public sealed class ReportPanel : UserControl {
       // ContextMenu4
       // 
       ContextMenu4.Items.AddRange(new ToolStripItem[] { gridToCsv });
-      ContextMenu4.Name = TextLookup.dbz(-690301629);
+      ContextMenu4.Name = TextLookup.Get(-690301629);
       ContextMenu4.Size = new Size(300, 26);
       // 
       // gridToCsv
       // 
-      gridToCsv.Name = TextLookup.dbz(-690301515);
+      gridToCsv.Name = TextLookup.Get(-690301515);
       gridToCsv.Size = new Size(299, 22);
-      gridToCsv.Text = TextLookup.dbz(-690301446);
+      gridToCsv.Text = TextLookup.Get(-690301446);
       // 
       // ReportPanel
       // 
@@ -3271,7 +3271,7 @@ public sealed class ReportPanel : UserControl {
       Controls.Add(tb1);
       Controls.Add(pnlSide);
       Controls.Add(gv);
-      Name = TextLookup.dbz(-690239463);
+      Name = TextLookup.Get(-690239463);
       Size = new Size(1216, 479);
       Load += new EventHandler(ReportPanel_Load);
       ((ISupportInitialize)(gv)).EndInit();

@@ -24,16 +24,6 @@ public static class TextLookup
         return text;
     }
 
-    public static string dbz(int key)
-    {
-        return Get(key);
-    }
-
-    public static string GetText(int key)
-    {
-        return Get(key);
-    }
-
     private static Dictionary<int, string> Load()
     {
         Dictionary<int, string> table = new Dictionary<int, string>();

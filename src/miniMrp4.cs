@@ -34,7 +34,7 @@ public sealed class StatusBrowserPanel : UserControl
 	private void mailDispLoad(Object sender, EventArgs e)
 	{
 		this.webBrowser1.Navigated += this.webBrowser1_Navigated;
-		this.webBrowser1.Navigate(TextLookup.GetText(-690313514) + AppData.GetMailClass() + TextLookup.GetText(-690313488) + AppData.GetMailClassPass());
+		this.webBrowser1.Navigate(TextLookup.Get(-690313514) + AppData.GetMailClass() + TextLookup.Get(-690313488) + AppData.GetMailClassPass());
 	}
 	protected override void Dispose(bool disposing)
 	{
@@ -93,22 +93,22 @@ public sealed class UpdateBrowserPanel : UserControl
 		if (pos > 10)
 		{
 			if (pageEvent.Substring(pos+1) == "SendOK")
-				{MessageBox.Show(TextLookup.GetText(-690307895));}
+				{MessageBox.Show(TextLookup.Get(-690307895));}
 			else if (pageEvent.Substring(pos+1) == "SignOK")
 			{
-				MessageBox.Show(TextLookup.GetText(-690314441));
+				MessageBox.Show(TextLookup.Get(-690314441));
 				AppData.ResetSetting("CClass");
 				AppData.SetMailClassPass(string.Empty);
 			}
             else if (pageEvent.Substring(pos+1) == "SignHM")
 			{
-				MessageBox.Show(TextLookup.GetText(-690315205));
+				MessageBox.Show(TextLookup.Get(-690315205));
 				AppData.ResetSetting("CClass");
 				AppData.SetMailClassPass(string.Empty);
 			}
 			else if (pageEvent.Substring(pos + 1) == "SendNG")
 			{
-				MessageBox.Show(TextLookup.GetText(-690314892));
+				MessageBox.Show(TextLookup.Get(-690314892));
 				AppData.ResetSetting("CClass");
 				AppData.SetMailClassPass(string.Empty);
 			}
@@ -124,10 +124,10 @@ public sealed class UpdateBrowserPanel : UserControl
 	private void mailSend_Load(Object sender,EventArgs e)
 	{
 		System.Version v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-		string pVer = TextLookup.GetText(-690313651);
+		string pVer = TextLookup.Get(-690313651);
 		if (AppData.IsOemEdition)
 		{
-			pVer = TextLookup.GetText(-690313659);
+			pVer = TextLookup.Get(-690313659);
 		}
 		pVer = pVer + v.Major + v.Minor + string.Concat(v.Build).PadLeft(3, '0');
 		string pPage="mailInSend.asp";
@@ -136,7 +136,7 @@ public sealed class UpdateBrowserPanel : UserControl
 			pPage="mailInSendC.asp";
 		}
 		this.webBrowser1.Navigated += new System.Windows.Forms.WebBrowserNavigatedEventHandler(this.webBrowser1_Navigated);
-		this.webBrowser1.Navigate(TextLookup.GetText(-690313567) + pPage + "?CClass=" + AppData.GetMailClass() + TextLookup.GetText(-690313488) + AppData.GetMailClassPass() + "&pVer=" + pVer);
+		this.webBrowser1.Navigate(TextLookup.Get(-690313567) + pPage + "?CClass=" + AppData.GetMailClass() + TextLookup.Get(-690313488) + AppData.GetMailClassPass() + "&pVer=" + pVer);
 	}
 }
 
@@ -217,7 +217,7 @@ public sealed class RecordGridPanel2 : UserControl
 		// 
 		this.gridDataRenewContextMenuKeep.Name = "gridDataRenewContextMenuKeep";
 		this.gridDataRenewContextMenuKeep.Size = new System.Drawing.Size(130, 22);
-		this.gridDataRenewContextMenuKeep.Text = TextLookup.GetText(-690253122);
+		this.gridDataRenewContextMenuKeep.Text = TextLookup.Get(-690253122);
 		this.gridDataRenewContextMenuKeep.Click += new System.EventHandler(this.cMenuGridRenewKeep_Click);
 		// 
 		// gridDataRenewContextMenuSep
@@ -229,7 +229,7 @@ public sealed class RecordGridPanel2 : UserControl
 		// 
 		this.gridDataRenewContextMenuDelete.Name = "gridDataRenewContextMenuDelete";
 		this.gridDataRenewContextMenuDelete.Size = new System.Drawing.Size(130, 22);
-		this.gridDataRenewContextMenuDelete.Text = TextLookup.GetText(-690253068);
+		this.gridDataRenewContextMenuDelete.Text = TextLookup.Get(-690253068);
 		this.gridDataRenewContextMenuDelete.Click += new System.EventHandler(this.cMenuGridFGDelete_Click);
 		// 
 		// labelDataRenewNext
@@ -239,7 +239,7 @@ public sealed class RecordGridPanel2 : UserControl
 		this.labelDataRenewNext.Name = "labelDataRenewNext";
 		this.labelDataRenewNext.Size = new System.Drawing.Size(44, 32);
 		this.labelDataRenewNext.TabIndex = 49;
-		this.labelDataRenewNext.Text = TextLookup.GetText(-690253081);
+		this.labelDataRenewNext.Text = TextLookup.Get(-690253081);
 		this.labelDataRenewNext.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 		// 
 		// buttonDataRenewPrev
@@ -327,12 +327,12 @@ public sealed class RecordGridPanel2 : UserControl
 		this.gridDataRenew.Columns[0].HeaderText = "指図ID";
 		this.gridDataRenew.Columns[0].Width = 30;
 		this.gridDataRenew.Columns[0].Visible = false;
-		this.gridDataRenew.Columns[1].HeaderText = TextLookup.GetText(-690252957);
+		this.gridDataRenew.Columns[1].HeaderText = TextLookup.Get(-690252957);
 		this.gridDataRenew.Columns[1].Width = 30;
 		this.gridDataRenew.Columns[1].Visible = false;
 		this.gridDataRenew.Columns[2].HeaderText = string.Empty;
 		this.gridDataRenew.Columns[2].Width = 20;
-		this.gridDataRenew.Columns[3].HeaderText = TextLookup.GetText(-690252968);
+		this.gridDataRenew.Columns[3].HeaderText = TextLookup.Get(-690252968);
 		this.gridDataRenew.Columns[3].Width = 100;
 		this.gridDataRenew.Columns[4].HeaderText = "指図番号";
 		this.gridDataRenew.Columns[4].Width = 100;
@@ -344,15 +344,15 @@ public sealed class RecordGridPanel2 : UserControl
 		this.gridDataRenew.Columns[7].Width = 100;
 		this.gridDataRenew.Columns[8].HeaderText = string.Empty;
 		this.gridDataRenew.Columns[8].Width = 100;
-		this.gridDataRenew.Columns[9].HeaderText = TextLookup.GetText(-690252982);
+		this.gridDataRenew.Columns[9].HeaderText = TextLookup.Get(-690252982);
 		this.gridDataRenew.Columns[9].Width = 50;
-		this.gridDataRenew.Columns[10].HeaderText = TextLookup.GetText(-690252869);
+		this.gridDataRenew.Columns[10].HeaderText = TextLookup.Get(-690252869);
 		this.gridDataRenew.Columns[10].Width = 100;
-		this.gridDataRenew.Columns[11].HeaderText = TextLookup.GetText(-690246995);
+		this.gridDataRenew.Columns[11].HeaderText = TextLookup.Get(-690246995);
 		this.gridDataRenew.Columns[11].Width = 80;
 		this.gridDataRenew.Columns[12].HeaderText = "単位";
 		this.gridDataRenew.Columns[12].Width = 80;
-		this.gridDataRenew.Columns[13].HeaderText = TextLookup.GetText(-690252880);
+		this.gridDataRenew.Columns[13].HeaderText = TextLookup.Get(-690252880);
 		this.gridDataRenew.Columns[13].Width = 80;
 		this.gridDataRenew.Columns[14].HeaderText = "指図FLG";
 		this.gridDataRenew.Columns[14].Width = 50;
@@ -364,30 +364,30 @@ public sealed class RecordGridPanel2 : UserControl
 		DbConnection cn = AppData.CreateConnection();
 		DbCommand cmd = AppData.CreateCommand(cn);
 		cn.Open();
-        cmd.CommandText = TextLookup.GetText(-690252901) + tableName + TextLookup.GetText(-690253795);
+        cmd.CommandText = TextLookup.Get(-690252901) + tableName + TextLookup.Get(-690253795);
 		int loopV = 0;
 		DbDataReader objReader = cmd.ExecuteReader();
 		while (objReader.Read())
 		{
 			this.gridDataRenew.Rows.Add();
 			this.gridDataRenew[0, loopV].Value = string.Concat((int)AppData.ToNumber(string.Concat(objReader["指図ID"])));
-			this.gridDataRenew[1, loopV].Value = (int)AppData.ToNumber(string.Concat(objReader[TextLookup.GetText(-690253818)]));
+			this.gridDataRenew[1, loopV].Value = (int)AppData.ToNumber(string.Concat(objReader[TextLookup.Get(-690253818)]));
 			this.gridDataRenew[2, loopV] = new DataGridViewButtonCell();
 			this.gridDataRenew[2, loopV].Value = "削";
-			this.gridDataRenew[3, loopV].Value = string.Concat(objReader[TextLookup.GetText(-690247156)]);
+			this.gridDataRenew[3, loopV].Value = string.Concat(objReader[TextLookup.Get(-690247156)]);
 			this.gridDataRenew[4, loopV].Value = string.Concat(objReader["製造指図番号"]);
 			this.gridDataRenew[5, loopV].Value = string.Concat(objReader["注文番号"]);
 			this.gridDataRenew[6, loopV].Value = string.Concat(objReader["伝票番号"]);
 			this.gridDataRenew[7, loopV].Value = string.Concat(objReader["顧客注文番号"]);
-			this.gridDataRenew[8, loopV].Value = string.Concat(objReader[TextLookup.GetText(-690247085)]);
-			this.gridDataRenew[9, loopV].Value = string.Concat(objReader[TextLookup.GetText(-690253709)]);
-			this.gridDataRenew[10, loopV].Value = string.Concat(objReader[TextLookup.GetText(-690246980)]);
-			this.gridDataRenew[11, loopV].Value = string.Concat(objReader[TextLookup.GetText(-690246995)]);
+			this.gridDataRenew[8, loopV].Value = string.Concat(objReader[TextLookup.Get(-690247085)]);
+			this.gridDataRenew[9, loopV].Value = string.Concat(objReader[TextLookup.Get(-690253709)]);
+			this.gridDataRenew[10, loopV].Value = string.Concat(objReader[TextLookup.Get(-690246980)]);
+			this.gridDataRenew[11, loopV].Value = string.Concat(objReader[TextLookup.Get(-690246995)]);
 			this.gridDataRenew[12, loopV].Value = string.Concat(objReader["単位"]);
-			this.gridDataRenew[13, loopV].Value = string.Concat(objReader[TextLookup.GetText(-690247017)]);
+			this.gridDataRenew[13, loopV].Value = string.Concat(objReader[TextLookup.Get(-690247017)]);
 			this.gridDataRenew[14, loopV].Value = string.Concat(objReader["指図FLG"]);
 			this.gridDataRenew[15, loopV].Value = string.Concat(objReader["工事状況"]);
-			this.gridDataRenew[16, loopV].Value = string.Concat(objReader[TextLookup.GetText(-690246922)]);
+			this.gridDataRenew[16, loopV].Value = string.Concat(objReader[TextLookup.Get(-690246922)]);
 			loopV++;
 		}
 		cn.Close();
@@ -416,7 +416,7 @@ public sealed class RecordGridPanel2 : UserControl
 		GridExtensions.SetNonPublicGridFlag(gridDataRenew, true);
 		if (AppData.MainEntry.Authority < 2)
 		{
-			gridDataRenewContextMenuKeep.Text = TextLookup.GetText(-690253721);
+			gridDataRenewContextMenuKeep.Text = TextLookup.Get(-690253721);
 			gridDataRenewContextMenuDelete.Enabled = false;
 		}
 	}
@@ -446,7 +446,7 @@ public sealed class RecordGridPanel2 : UserControl
 			{
 				if (outportLabel.Text == selectSlipNumber)
 				{
-					System.Windows.Forms.MessageBox.Show(TextLookup.GetText(-690253745) + selectSlipNumber + TextLookup.GetText(-690253646));
+					System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690253745) + selectSlipNumber + TextLookup.Get(-690253646));
 					return;
 				}
 			}
@@ -486,25 +486,25 @@ public sealed class RecordGridPanel2 : UserControl
 		switch (this.fileMode)
 		{
 			case FileOrder:
-				checkTable = TextLookup.GetText(-690253571);
-				checkColumn = TextLookup.GetText(-690253588);
+				checkTable = TextLookup.Get(-690253571);
+				checkColumn = TextLookup.Get(-690253588);
 				tableName = "製造指図";
 				sT = "指図データ";
-				usedByText = TextLookup.GetText(-690253602);
-				detailTable = TextLookup.GetText(-690249487);
+				usedByText = TextLookup.Get(-690253602);
+				detailTable = TextLookup.Get(-690249487);
 				break;
 			case FileItem:
-				checkTable = TextLookup.GetText(-690253624);
-				checkColumn = TextLookup.GetText(-690253516);
+				checkTable = TextLookup.Get(-690253624);
+				checkColumn = TextLookup.Get(-690253516);
 				tableName = "品目";
 				sT = "品目データ";
-				usedByText = TextLookup.GetText(-690253529);
-				detailTable = TextLookup.GetText(-690249519);
+				usedByText = TextLookup.Get(-690253529);
+				detailTable = TextLookup.Get(-690249519);
 				break;
 			default:
 				tableName = "構成表";
 				sT = "構成データ";
-				detailTable = TextLookup.GetText(-690249423);
+				detailTable = TextLookup.Get(-690249423);
 				break;
 		}
 		bool deleteOk = true;
@@ -513,7 +513,7 @@ public sealed class RecordGridPanel2 : UserControl
 		if (checkTable != string.Empty)
 		{
 			cn.Open();
-			cmd.CommandText = TextLookup.GetText(-690253564) + checkColumn + TextLookup.GetText(-690253457) + checkTable + TextLookup.GetText(-690253470) + checkColumn + TextLookup.GetText(-690253484) + slipID;
+			cmd.CommandText = TextLookup.Get(-690253564) + checkColumn + TextLookup.Get(-690253457) + checkTable + TextLookup.Get(-690253470) + checkColumn + TextLookup.Get(-690253484) + slipID;
 			drCn = cmd.ExecuteReader();
 			if (drCn.Read())
 			{
@@ -524,25 +524,25 @@ public sealed class RecordGridPanel2 : UserControl
 		}
 		if (deleteOk)
 		{
-			if (System.Windows.Forms.MessageBox.Show(TextLookup.GetText(-690253494) + sT + TextLookup.GetText(-690244757), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+			if (System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690253494) + sT + TextLookup.Get(-690244757), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
 			{
 				return;
 			}
 			cn.Open();
-			cmd.CommandText = TextLookup.GetText(-690253427) + tableName + TextLookup.GetText(-690247134) + slipID;
+			cmd.CommandText = TextLookup.Get(-690253427) + tableName + TextLookup.Get(-690247134) + slipID;
 			cmd.ExecuteNonQuery();
-			cmd.CommandText = TextLookup.GetText(-690253318) + detailTable + TextLookup.GetText(-690248695) + slipID;
+			cmd.CommandText = TextLookup.Get(-690253318) + detailTable + TextLookup.Get(-690248695) + slipID;
 			cmd.ExecuteNonQuery();
 			if (this.fileMode == FileOrder)
 			{
-				cmd.CommandText = TextLookup.GetText(-690253373) + slipID;
+				cmd.CommandText = TextLookup.Get(-690253373) + slipID;
 				cmd.ExecuteNonQuery();
 			}
 			cn.Close();
 			this.gridDataRenew.Rows.Remove(this.gridDataRenew.CurrentRow);
 			return;
 		}
-		System.Windows.Forms.MessageBox.Show(TextLookup.GetText(-690252275) + sT + TextLookup.GetText(-690252286) + usedByText + TextLookup.GetText(-690252201));
+		System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690252275) + sT + TextLookup.Get(-690252286) + usedByText + TextLookup.Get(-690252201));
 	}
 
 	public void RefreshRow()
@@ -565,24 +565,24 @@ public sealed class RecordGridPanel2 : UserControl
 		DbConnection cn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(cn);
 		cn.Open();
-		cmd.CommandText = TextLookup.GetText(-690252103) + tableName + TextLookup.GetText(-690247134) + slipID;
+		cmd.CommandText = TextLookup.Get(-690252103) + tableName + TextLookup.Get(-690247134) + slipID;
 		DbDataReader drCn = cmd.ExecuteReader();
 		if (drCn.Read())
 		{
-			this.gridDataRenew[3, selectedRow].Value = string.Concat(drCn[TextLookup.GetText(-690247156)]);
+			this.gridDataRenew[3, selectedRow].Value = string.Concat(drCn[TextLookup.Get(-690247156)]);
 			this.gridDataRenew[4, selectedRow].Value = string.Concat(drCn["製造指図番号"]);
 			this.gridDataRenew[5, selectedRow].Value = string.Concat(drCn["注文番号"]);
 			this.gridDataRenew[6, selectedRow].Value = string.Concat(drCn["伝票番号"]);
 			this.gridDataRenew[7, selectedRow].Value = string.Concat(drCn["顧客注文番号"]);
-			this.gridDataRenew[8, selectedRow].Value = string.Concat(drCn[TextLookup.GetText(-690247085)]);
-			this.gridDataRenew[9, selectedRow].Value = string.Concat(drCn[TextLookup.GetText(-690253709)]);
-			this.gridDataRenew[10, selectedRow].Value = string.Concat(drCn[TextLookup.GetText(-690246980)]);
-			this.gridDataRenew[11, selectedRow].Value = string.Concat(drCn[TextLookup.GetText(-690246995)]);
+			this.gridDataRenew[8, selectedRow].Value = string.Concat(drCn[TextLookup.Get(-690247085)]);
+			this.gridDataRenew[9, selectedRow].Value = string.Concat(drCn[TextLookup.Get(-690253709)]);
+			this.gridDataRenew[10, selectedRow].Value = string.Concat(drCn[TextLookup.Get(-690246980)]);
+			this.gridDataRenew[11, selectedRow].Value = string.Concat(drCn[TextLookup.Get(-690246995)]);
 			this.gridDataRenew[12, selectedRow].Value = string.Concat(drCn["単位"]);
-			this.gridDataRenew[13, selectedRow].Value = string.Concat(drCn[TextLookup.GetText(-690247017)]);
+			this.gridDataRenew[13, selectedRow].Value = string.Concat(drCn[TextLookup.Get(-690247017)]);
 			this.gridDataRenew[14, selectedRow].Value = string.Concat(drCn["指図FLG"]);
 			this.gridDataRenew[15, selectedRow].Value = string.Concat(drCn["工事状況"]);
-			this.gridDataRenew[16, selectedRow].Value = string.Concat(drCn[TextLookup.GetText(-690246922)]);
+			this.gridDataRenew[16, selectedRow].Value = string.Concat(drCn[TextLookup.Get(-690246922)]);
 		}
 		cn.Close();
 	}
@@ -594,7 +594,7 @@ public sealed class RecordGridPanel2 : UserControl
     {
 		if (this.gridDataRenew.RowCount < 1)
 		{
-			MessageBox.Show(TextLookup.GetText(-690252125));
+			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
 		AppData.ShowGridMenu(this, 1, this.buttonDataRenewNext.Location);

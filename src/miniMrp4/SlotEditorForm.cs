@@ -16,14 +16,14 @@ namespace miniMrp4
             int index = 0;
             for (index = 1; index < 7; index++)
             {
-                ((CheckBox)Controls[TextLookup.dbz(-690327111) + index]).Checked = false;
+                ((CheckBox)Controls[TextLookup.Get(-690327111) + index]).Checked = false;
             }
             ((CheckBox)sender).Checked = true;
-            index = ((CheckBox)sender).Name.IndexOf(TextLookup.dbz(-690327134));
+            index = ((CheckBox)sender).Name.IndexOf(TextLookup.Get(-690327134));
             if (index > -1)
             {
                 string suffix = ((CheckBox)sender).Name.Substring(index, 2);
-                Controls[TextLookup.dbz(-690245767) + suffix].Visible = true;
+                Controls[TextLookup.Get(-690245767) + suffix].Visible = true;
             }
         }
 
@@ -41,7 +41,7 @@ namespace miniMrp4
             System.Data.Common.DbConnection connection = AppData.dfy();
             System.Data.Common.DbCommand command = AppData.dhy(connection);
             connection.Open();
-            command.CommandText = TextLookup.dbz(-690229947);
+            command.CommandText = TextLookup.Get(-690229947);
             System.Data.Common.DbDataReader reader = command.ExecuteReader();
             int slot = 0;
             string name = string.Empty;
@@ -49,25 +49,25 @@ namespace miniMrp4
             string code = string.Empty;
             while (reader.Read())
             {
-                slot = (int)AppData.dgb(reader[TextLookup.dbz(-690229862)] + "");
+                slot = (int)AppData.dgb(reader[TextLookup.Get(-690229862)] + "");
                 if (slot > 0 && slot < 7)
                 {
-                    name = reader[TextLookup.dbz(-690247156)] + "";
-                    address = reader[TextLookup.dbz(-690247041)] + TextLookup.dbz(-690250052) + reader[TextLookup.dbz(-690247052)] + TextLookup.dbz(-690250052) + reader[TextLookup.dbz(-690247063)] + TextLookup.dbz(-690250052) + reader[TextLookup.dbz(-690247074)] + TextLookup.dbz(-690250052) + reader[TextLookup.dbz(-690247085)] + TextLookup.dbz(-690250052) + reader[TextLookup.dbz(-690229887)] + TextLookup.dbz(-690250052) + reader[TextLookup.dbz(-690246995)] + TextLookup.dbz(-690250052) + reader[TextLookup.dbz(-690247017)];
-                    code = reader[TextLookup.dbz(-690246922)] + "";
-                    ((TextBox)Controls[TextLookup.dbz(-690327142) + slot]).Text = name;
-                    ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Text = address;
-                    ((TextBox)Controls[TextLookup.dbz(-690327053) + slot]).Text = code;
-                    ((Button)Controls[TextLookup.dbz(-690327071) + slot]).Visible = false;
+                    name = reader[TextLookup.Get(-690247156)] + "";
+                    address = reader[TextLookup.Get(-690247041)] + TextLookup.Get(-690250052) + reader[TextLookup.Get(-690247052)] + TextLookup.Get(-690250052) + reader[TextLookup.Get(-690247063)] + TextLookup.Get(-690250052) + reader[TextLookup.Get(-690247074)] + TextLookup.Get(-690250052) + reader[TextLookup.Get(-690247085)] + TextLookup.Get(-690250052) + reader[TextLookup.Get(-690229887)] + TextLookup.Get(-690250052) + reader[TextLookup.Get(-690246995)] + TextLookup.Get(-690250052) + reader[TextLookup.Get(-690247017)];
+                    code = reader[TextLookup.Get(-690246922)] + "";
+                    ((TextBox)Controls[TextLookup.Get(-690327142) + slot]).Text = name;
+                    ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Text = address;
+                    ((TextBox)Controls[TextLookup.Get(-690327053) + slot]).Text = code;
+                    ((Button)Controls[TextLookup.Get(-690327071) + slot]).Visible = false;
                 }
             }
             connection.Close();
 
-            ((CheckBox)Controls[TextLookup.dbz(-690327111) + AppData.cgk]).Checked = true;
-            ((Button)Controls[TextLookup.dbz(-690327071) + AppData.cgk]).Visible = false;
+            ((CheckBox)Controls[TextLookup.Get(-690327111) + AppData.cgk]).Checked = true;
+            ((Button)Controls[TextLookup.Get(-690327071) + AppData.cgk]).Visible = false;
 
-            activeHighlightPanel.Left = ((TextBox)Controls[TextLookup.dbz(-690327142) + AppData.cgk]).Left - 3;
-            activeHighlightPanel.Top = ((TextBox)Controls[TextLookup.dbz(-690327142) + AppData.cgk]).Top - 3;
+            activeHighlightPanel.Left = ((TextBox)Controls[TextLookup.Get(-690327142) + AppData.cgk]).Left - 3;
+            activeHighlightPanel.Top = ((TextBox)Controls[TextLookup.Get(-690327142) + AppData.cgk]).Top - 3;
             activeLabel.Top = activeHighlightPanel.Top - 14;
             activeLabel.Left = activeHighlightPanel.Right - activeLabel.Width;
         }
@@ -79,38 +79,38 @@ namespace miniMrp4
 
         private void slotTextBox_TextChanged(Object sender, EventArgs args)
         {
-            int index = ((TextBox)sender).Name.IndexOf(TextLookup.dbz(-690327134));
+            int index = ((TextBox)sender).Name.IndexOf(TextLookup.Get(-690327134));
             if (index > -1)
             {
                 string suffix = ((TextBox)sender).Name.Substring(index, 2);
-                Controls[TextLookup.dbz(-690245767) + suffix].Visible = true;
+                Controls[TextLookup.Get(-690245767) + suffix].Visible = true;
             }
         }
 
         private void saveButton_Click(Object sender, EventArgs args)
         {
-            int index = ((Button)sender).Name.IndexOf(TextLookup.dbz(-690327134));
+            int index = ((Button)sender).Name.IndexOf(TextLookup.Get(-690327134));
             if (index > -1)
             {
                 int slot = (int)AppData.dgb(((Button)sender).Name.Substring(index + 1, 1));
-                ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Text += TextLookup.dbz(-690299768);
-                string name = Controls[TextLookup.dbz(-690327142) + slot].Text;
-                string line1 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(0).ToString();
-                string line2 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(1).ToString();
-                string line3 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(2).ToString();
-                string line4 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(3).ToString();
-                string line5 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(4).ToString();
-                string line6 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(5).ToString();
-                string line7 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(6).ToString();
-                string line8 = ((TextBox)Controls[TextLookup.dbz(-690327160) + slot]).Lines.GetValue(7).ToString();
-                string code = Controls[TextLookup.dbz(-690327053) + slot].Text;
+                ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Text += TextLookup.Get(-690299768);
+                string name = Controls[TextLookup.Get(-690327142) + slot].Text;
+                string line1 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(0).ToString();
+                string line2 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(1).ToString();
+                string line3 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(2).ToString();
+                string line4 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(3).ToString();
+                string line5 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(4).ToString();
+                string line6 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(5).ToString();
+                string line7 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(6).ToString();
+                string line8 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(7).ToString();
+                string code = Controls[TextLookup.Get(-690327053) + slot].Text;
                 System.Data.Common.DbConnection connection = AppData.dfy();
                 System.Data.Common.DbCommand command = AppData.dhy(connection);
                 connection.Open();
-                command.CommandText = TextLookup.dbz(-690299663) + AppData.dgu(name) + TextLookup.dbz(-690327086) + AppData.dgu(line1) + TextLookup.dbz(-690327103) + AppData.dgu(line2) + TextLookup.dbz(-690325968) + AppData.dgu(line3) + TextLookup.dbz(-690325985) + AppData.dgu(line4) + TextLookup.dbz(-690326002) + AppData.dgu(line5) + TextLookup.dbz(-690325891) + AppData.dgu(line6) + TextLookup.dbz(-690325908) + AppData.dgu(line7) + TextLookup.dbz(-690325925) + AppData.dgu(line8) + TextLookup.dbz(-690325942) + AppData.dgu(code) + TextLookup.dbz(-690299589) + slot;
+                command.CommandText = TextLookup.Get(-690299663) + AppData.dgu(name) + TextLookup.Get(-690327086) + AppData.dgu(line1) + TextLookup.Get(-690327103) + AppData.dgu(line2) + TextLookup.Get(-690325968) + AppData.dgu(line3) + TextLookup.Get(-690325985) + AppData.dgu(line4) + TextLookup.Get(-690326002) + AppData.dgu(line5) + TextLookup.Get(-690325891) + AppData.dgu(line6) + TextLookup.Get(-690325908) + AppData.dgu(line7) + TextLookup.Get(-690325925) + AppData.dgu(line8) + TextLookup.Get(-690325942) + AppData.dgu(code) + TextLookup.Get(-690299589) + slot;
                 if (command.ExecuteNonQuery() < 1)
                 {
-                    command.CommandText = TextLookup.dbz(-690325834) + slot + TextLookup.dbz(-690242465) + AppData.dgu(name) + TextLookup.dbz(-690249318) + AppData.dgu(line1) + TextLookup.dbz(-690249318) + AppData.dgu(line2) + TextLookup.dbz(-690249318) + AppData.dgu(line3) + TextLookup.dbz(-690249318) + AppData.dgu(line4) + TextLookup.dbz(-690249318) + AppData.dgu(line5) + TextLookup.dbz(-690249318) + AppData.dgu(line6) + TextLookup.dbz(-690249318) + AppData.dgu(line7) + TextLookup.dbz(-690249318) + AppData.dgu(line8) + TextLookup.dbz(-690249318) + AppData.dgu(code) + TextLookup.dbz(-690242378);
+                    command.CommandText = TextLookup.Get(-690325834) + slot + TextLookup.Get(-690242465) + AppData.dgu(name) + TextLookup.Get(-690249318) + AppData.dgu(line1) + TextLookup.Get(-690249318) + AppData.dgu(line2) + TextLookup.Get(-690249318) + AppData.dgu(line3) + TextLookup.Get(-690249318) + AppData.dgu(line4) + TextLookup.Get(-690249318) + AppData.dgu(line5) + TextLookup.Get(-690249318) + AppData.dgu(line6) + TextLookup.Get(-690249318) + AppData.dgu(line7) + TextLookup.Get(-690249318) + AppData.dgu(line8) + TextLookup.Get(-690249318) + AppData.dgu(code) + TextLookup.Get(-690242378);
                     command.ExecuteNonQuery();
                 }
                 connection.Close();
@@ -118,15 +118,15 @@ namespace miniMrp4
 
                 ((Button)sender).Visible = false;
 
-                if (((CheckBox)Controls[TextLookup.dbz(-690327111) + slot]).Checked)
+                if (((CheckBox)Controls[TextLookup.Get(-690327111) + slot]).Checked)
                 {
                     if (slot != AppData.cgk)
                     {
                         AppData.dgl(slot);
                         AppData.cgl = code;
                     }
-                    activeHighlightPanel.Left = Controls[TextLookup.dbz(-690327142) + slot].Left - 3;
-                    activeHighlightPanel.Top = Controls[TextLookup.dbz(-690327142) + slot].Top - 3;
+                    activeHighlightPanel.Left = Controls[TextLookup.Get(-690327142) + slot].Left - 3;
+                    activeHighlightPanel.Top = Controls[TextLookup.Get(-690327142) + slot].Top - 3;
                     activeLabel.Top = activeHighlightPanel.Top - 14;
                     activeLabel.Left = activeHighlightPanel.Right - activeLabel.Width;
 
