@@ -16,21 +16,6 @@ public static partial class AppData
         return loadingLayout || busy;
     }
 
-    public static bool dhk()
-    {
-        return IsLoadingLayout();
-    }
-
-    public static bool IsLoading()
-    {
-        return IsLoadingLayout();
-    }
-
-    public static bool formLoading()
-    {
-        return IsLoadingLayout();
-    }
-
     private static string LayoutKey(Control owner, DataGridView grid)
     {
         return "Width:" + owner.Name + "." + grid.Name + ".";
@@ -38,22 +23,7 @@ public static partial class AppData
 
     public static void SaveColumnWidth(Control owner, DataGridView grid, string header, int width)
     {
-        chu(LayoutKey(owner, grid) + header, width.ToString(), string.Empty);
-    }
-
-    public static void chu(Control owner, DataGridView grid, string header, int width)
-    {
-        SaveColumnWidth(owner, grid, header, width);
-    }
-
-    public static void AdjustColumns(Control owner, DataGridView grid, string header, int width)
-    {
-        SaveColumnWidth(owner, grid, header, width);
-    }
-
-    public static void smartColumn(Control owner, DataGridView grid, string header, int width)
-    {
-        SaveColumnWidth(owner, grid, header, width);
+        SaveSetting(LayoutKey(owner, grid) + header, width.ToString(), string.Empty);
     }
 
     // Gives the grid's columns the widths saved for them.
@@ -82,31 +52,6 @@ public static partial class AppData
         loadingLayout = false;
     }
 
-    public static void chu(Control owner, DataGridView grid)
-    {
-        LoadColumnWidths(owner, grid);
-    }
-
-    public static void AdjustColumns(Control owner, DataGridView grid)
-    {
-        LoadColumnWidths(owner, grid);
-    }
-
-    public static void smartColumn(Control owner, DataGridView grid)
-    {
-        LoadColumnWidths(owner, grid);
-    }
-
-    public static void ApplyGridLayout(Control owner, DataGridView grid)
-    {
-        LoadColumnWidths(owner, grid);
-    }
-
-    public static void RestoreColumnWidths(Control owner, DataGridView grid)
-    {
-        LoadColumnWidths(owner, grid);
-    }
-
     // The order of the grid's columns, kept under the page's name.
     public static void SaveColumnOrder(string name, DataGridView grid)
     {
@@ -115,19 +60,14 @@ public static partial class AppData
         {
             order += (order == string.Empty ? string.Empty : ",") + column.DisplayIndex;
         }
-        chu("Order:" + name + "." + grid.Name, order, string.Empty);
-    }
-
-    public static void chu(string name, DataGridView grid)
-    {
-        SaveColumnOrder(name, grid);
+        SaveSetting("Order:" + name + "." + grid.Name, order, string.Empty);
     }
 
     public static void LoadColumnOrder(string name, DataGridView grid)
     {
         string order;
         string extra;
-        chu("Order:" + name + "." + grid.Name, out order, out extra);
+        LoadSetting("Order:" + name + "." + grid.Name, out order, out extra);
         string[] indexes = order.Split(',');
         if (indexes.Length != grid.Columns.Count)
         {
@@ -141,11 +81,6 @@ public static partial class AppData
         loadingLayout = false;
     }
 
-    public static void chv(string name, DataGridView grid)
-    {
-        LoadColumnOrder(name, grid);
-    }
-
     // Lets the user sort the grid by its column headers, or not.
     public static void SetColumnsSortable(DataGridView grid, bool sortable)
     {
@@ -153,21 +88,6 @@ public static partial class AppData
         {
             column.SortMode = sortable ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
         }
-    }
-
-    public static void chu(DataGridView grid, bool sortable)
-    {
-        SetColumnsSortable(grid, sortable);
-    }
-
-    public static void ApplyGridStyle(DataGridView grid, bool sortable)
-    {
-        SetColumnsSortable(grid, sortable);
-    }
-
-    public static void SetGridStyle(DataGridView grid, bool sortable)
-    {
-        SetColumnsSortable(grid, sortable);
     }
 
     // A cell of another type was just put at the index of a filled row. Mono's setter inserts it before the
@@ -272,25 +192,5 @@ public static partial class AppData
         }
         e.HasMorePages = row < grid.Rows.Count;
         return row;
-    }
-
-    public static void chu(DataGridView grid, string title, string subtitle)
-    {
-        PrintGrid(grid, title, subtitle);
-    }
-
-    public static void ExportGrid(DataGridView grid, string title, string subtitle)
-    {
-        PrintGrid(grid, title, subtitle);
-    }
-
-    public static void exportGrid(DataGridView grid, string title, string subtitle)
-    {
-        PrintGrid(grid, title, subtitle);
-    }
-
-    public static void AdjustColumns(DataGridView grid, string title, string subtitle)
-    {
-        PrintGrid(grid, title, subtitle);
     }
 }

@@ -24,11 +24,6 @@ public static partial class AppData
     // Count the scrap percentage of the bill of materials' lines.
     public static bool ShowPercent = Option("ShowPercent", true);
 
-    public static bool cfw
-    {
-        get { return ShowPercent; }
-    }
-
     // 1: the part card's suppliers tab lists the preferred suppliers only.
     public static int FilterMode = Option("FilterMode", 0);
 
@@ -38,26 +33,21 @@ public static partial class AppData
         return Option("UserMode", 0);
     }
 
-    public static int dgp()
-    {
-        return GetUserMode();
-    }
-
     public static bool ShowDocumentNumbers = Option("ShowDocumentNumbers", true);
     public static bool GroupCodeEnabled = Option("GroupCodeEnabled", true);
     public static bool BatchesEnabled = Option("BatchesEnabled", false);
 
     // Documents are marked active or closed.
-    public static bool cfx = Option("DocumentStatus", true);
+    public static bool DocumentStatusEnabled = Option("DocumentStatus", true);
 
     // A part may be used by the other sites too.
-    public static bool cgv = Option("SharedParts", false);
+    public static bool SharedPartsEnabled = Option("SharedParts", false);
 
     // This build is not the OEM edition.
     public static readonly bool IsOemEdition = false;
 
     // The screen's scale against 96 dpi.
-    public static double cgy
+    public static double ScreenScale
     {
         get
         {
@@ -73,56 +63,22 @@ public static partial class AppData
     public class UserRights
     {
         public int Level = Option("UserLevel", 2);
-
-        public int czc { get { return Level; } }
-        public int czd { get { return Level; } }
-        public int cze { get { return Level; } }
-        public int czh { get { return Level; } }
-        public int czi { get { return Level; } }
-        public int czk { get { return Level; } }
-        public int EditLevel { get { return Level; } }
-        public int CreditLevel { get { return Level; } }
-        public int EntryLevel { get { return Level; } }
-        public int AccessLevel { get { return Level; } }
-        public int ManageLevel { get { return Level; } }
-        public int Authority { get { return Level; } }
-        public int ulevel { get { return Level; } }
     }
 
     public static UserRights CurrentUser = new UserRights();
-
-    public static UserRights cga
-    {
-        get { return CurrentUser; }
-    }
-
-    public static UserRights Access
-    {
-        get { return CurrentUser; }
-    }
-
-    public static UserRights currentUser
-    {
-        get { return CurrentUser; }
-    }
-
-    public static UserRights MainEntry
-    {
-        get { return CurrentUser; }
-    }
 
     // Mail account of the vendor's pages
 
     public static void ResetSetting(string name)
     {
-        chu(name, string.Empty, string.Empty);
+        SaveSetting(name, string.Empty, string.Empty);
     }
 
     public static string GetMailClass()
     {
         string value;
         string extra;
-        chu("CClass", out value, out extra);
+        LoadSetting("CClass", out value, out extra);
         return value;
     }
 
@@ -130,12 +86,12 @@ public static partial class AppData
     {
         string value;
         string extra;
-        chu("CClassPass", out value, out extra);
+        LoadSetting("CClassPass", out value, out extra);
         return value;
     }
 
     public static void SetMailClassPass(string password)
     {
-        chu("CClassPass", password, string.Empty);
+        SaveSetting("CClassPass", password, string.Empty);
     }
 }

@@ -61,22 +61,12 @@ public static partial class AppData
         return true;
     }
 
-    public static bool chu(DbCommand command, int drawingId)
-    {
-        return UpdateRecordTotals(command, drawingId);
-    }
-
-    public static bool updateMaterials(DbCommand command, int drawingId)
-    {
-        return UpdateRecordTotals(command, drawingId);
-    }
-
     public static bool RecalculateItem(DbConnection connection, int drawingId)
     {
         return UpdateRecordTotals(CreateCommand(connection), drawingId);
     }
 
-    public static void chz(int drawingId)
+    public static void RecalculateItem(int drawingId)
     {
         DbConnection connection = CreateConnection();
         connection.Open();
@@ -106,7 +96,7 @@ public static partial class AppData
             components.Add(reader.GetInt32(0));
             quantities.Add(reader.GetDouble(1));
             int supplier = reader.GetInt32(4);
-            costs.Add(throughBom && level < 20 && reader.GetInt64(3) > 0 ? double.NaN : reader.GetDouble(2) / (supplier > 0 && supplier < chs.Count && chs[supplier] > 0 ? chs[supplier] : 1));
+            costs.Add(throughBom && level < 20 && reader.GetInt64(3) > 0 ? double.NaN : reader.GetDouble(2) / (supplier > 0 && supplier < SupplierRates.Count && SupplierRates[supplier] > 0 ? SupplierRates[supplier] : 1));
         }
         connection.Close();
         double total = 0;
@@ -147,7 +137,7 @@ public static partial class AppData
 
     // Updates what depends on a purchase document after it is closed or deleted: the totals of the parts
     // on its lines.
-    public static void cia(int recordId)
+    public static void UpdatePurchaseOrderTotals(int recordId)
     {
         DbConnection connection = CreateConnection();
         DbCommand command = CreateCommand(connection);
@@ -173,7 +163,7 @@ public static partial class AppData
 
     // The class label of a part, from its class code (0 level 1, -1 level 2, -2 level 3, as the parts list's
     // level commands set it; "PA" a plain part) or from its part number (that part's class code).
-    public static string cic(string code)
+    public static string ClassLabel(string code)
     {
         int level;
         if (code != "PA" && !int.TryParse(code, out level))
@@ -196,7 +186,7 @@ public static partial class AppData
     // currency (1 = the home currency). Read once, again after an address is saved.
     private static List<double> exchangeRates;
 
-    public static List<double> chs
+    public static List<double> SupplierRates
     {
         get
         {
@@ -208,7 +198,7 @@ public static partial class AppData
         }
     }
 
-    // The customers' exchange rates by customer id, as chs holds the suppliers'.
+    // The customers' exchange rates by customer id, as SupplierRates holds the suppliers'.
     private static List<double> customerRates;
 
     public static List<double> CustomerRates
@@ -382,19 +372,19 @@ public static partial class AppData
     // The price table's batch button shows the batch, which is the site the prices are given at.
     public static void SetupBatchButton(Button button, int batchId)
     {
-        chu(button, batchId);
+        SetSiteButtonText(button, batchId);
     }
 
     // Reports
 
     // A column name quoted for the database.
-    public static string dhn(string name)
+    public static string QuoteColumn(string name)
     {
         return "`" + name + "`";
     }
 
     // Lets the window paint what a page has just arranged.
-    public static void dfw()
+    public static void DoEvents()
     {
         Application.DoEvents();
     }
@@ -411,7 +401,7 @@ public static partial class AppData
 
     // A new code for a name, unlike the codes given: the name's first letters and digits in capitals,
     // numbered when that code is taken.
-    public static string chu(string name, List<string> codes)
+    public static string NewCode(string name, List<string> codes)
     {
         string stem = string.Empty;
         foreach (char c in name.ToUpper())

@@ -18,36 +18,8 @@ public static partial class AppData
     public static string CurrentSiteName = string.Empty;
     public static bool MultiSiteEnabled;
 
-    public static int cgk
-    {
-        get { return CurrentSiteId; }
-        set { CurrentSiteId = value; }
-    }
-
-    public static string cgl
-    {
-        get { return CurrentSiteName; }
-        set { CurrentSiteName = value; }
-    }
-
-    public static bool cgw
-    {
-        get { return MultiSiteEnabled; }
-        set { MultiSiteEnabled = value; }
-    }
-
     public static Color BackgroundColor = Color.FromArgb(230, 230, 230);
     public static Color HeaderColor = Color.FromArgb(200, 215, 235);
-
-    public static Color chi
-    {
-        get { return BackgroundColor; }
-    }
-
-    public static Color chj
-    {
-        get { return HeaderColor; }
-    }
 
     private const string DumpFileName = "miniMrp4.sql";
 
@@ -69,33 +41,13 @@ public static partial class AppData
         return new MySqlConnection(builder.ConnectionString);
     }
 
-    public static DbConnection dfy()
-    {
-        return CreateConnection();
-    }
-
-    public static DbConnection openCeConnection()
-    {
-        return CreateConnection();
-    }
-
     public static DbCommand CreateCommand(DbConnection connection)
     {
         return connection.CreateCommand();
     }
 
-    public static DbCommand dhy(DbConnection connection)
-    {
-        return CreateCommand(connection);
-    }
-
-    public static DbCommand createCeCommand(DbConnection connection)
-    {
-        return CreateCommand(connection);
-    }
-
     // Opens the connection; false when the database can't be reached.
-    public static bool chu(DbConnection connection)
+    public static bool OpenConnection(DbConnection connection)
     {
         try
         {
@@ -113,11 +65,6 @@ public static partial class AppData
         return text.Replace("\\", "\\\\").Replace("'", "''");
     }
 
-    public static string dgu(string text)
-    {
-        return EscapeSql(text);
-    }
-
     public static double ToNumber(string text)
     {
         double value;
@@ -126,11 +73,6 @@ public static partial class AppData
             return value;
         }
         return 0;
-    }
-
-    public static double dgb(string text)
-    {
-        return ToNumber(text);
     }
 
     private static List<string> TableNames(DbConnection connection)
@@ -148,7 +90,7 @@ public static partial class AppData
     }
 
     // Optimizes every table of the database.
-    public static bool dho()
+    public static bool OptimizeTables()
     {
         DbConnection connection = CreateConnection();
         try
@@ -170,7 +112,7 @@ public static partial class AppData
     }
 
     // Checks and repairs every table; returns what the server reported.
-    public static string cil()
+    public static string RepairTables()
     {
         string report = string.Empty;
         DbConnection connection = CreateConnection();
@@ -192,17 +134,17 @@ public static partial class AppData
     }
 
     // The program's data folder, with a trailing separator.
-    public static string cig()
+    public static string DataFolder()
     {
         string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "miniMrp4");
         Directory.CreateDirectory(folder);
         return folder + Path.DirectorySeparatorChar;
     }
 
-    // The database file inside cig(): a dump of the database, taken now.
-    public static string cih()
+    // The database file inside DataFolder(): a dump of the database, taken now.
+    public static string DumpDatabase()
     {
-        ProcessStartInfo info = new ProcessStartInfo("mysqldump", "--host=" + Setting("DbHost") + " --port=" + Setting("DbPort") + " --user=" + Setting("DbUser") + " --single-transaction --routines --result-file=\"" + cig() + DumpFileName + "\" " + Setting("DbName"));
+        ProcessStartInfo info = new ProcessStartInfo("mysqldump", "--host=" + Setting("DbHost") + " --port=" + Setting("DbPort") + " --user=" + Setting("DbUser") + " --single-transaction --routines --result-file=\"" + DataFolder() + DumpFileName + "\" " + Setting("DbName"));
         info.EnvironmentVariables["MYSQL_PWD"] = Setting("DbPassword");
         info.UseShellExecute = false;
         info.RedirectStandardError = true;
@@ -221,7 +163,7 @@ public static partial class AppData
 
     // Persisted settings
 
-    public static void chu(string name, string value, string extra)
+    public static void SaveSetting(string name, string value, string extra)
     {
         DbConnection connection = CreateConnection();
         connection.Open();
@@ -231,7 +173,7 @@ public static partial class AppData
         connection.Close();
     }
 
-    public static void chu(string name, out string value, out string extra)
+    public static void LoadSetting(string name, out string value, out string extra)
     {
         value = string.Empty;
         extra = string.Empty;
@@ -249,32 +191,32 @@ public static partial class AppData
     }
 
     // The folder of the last backup, "" if none.
-    public static string cio()
+    public static string GetBackupFolder()
     {
         string folder;
         string extra;
-        chu("BackupFolder", out folder, out extra);
+        LoadSetting("BackupFolder", out folder, out extra);
         return folder;
     }
 
-    public static void dgv(string folder)
+    public static void SetBackupFolder(string folder)
     {
-        chu("BackupFolder", folder, string.Empty);
+        SaveSetting("BackupFolder", folder, string.Empty);
     }
 
-    public static string cif()
+    public static string DocumentsFolder()
     {
         return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
     }
 
     // Current company
 
-    // Reads the current company slot (persisted by dgl), its code, the named slots and the multi-company mode.
+    // Reads the current company slot (persisted by SetCurrentSite), its code, the named slots and the multi-company mode.
     public static void LoadCurrentCompany()
     {
         string slot;
         string extra;
-        chu("CurrentSite", out slot, out extra);
+        LoadSetting("CurrentSite", out slot, out extra);
         CurrentSiteId = (int)ToNumber(slot);
         if (CurrentSiteId < 1 || CurrentSiteId > 6)
         {
@@ -308,10 +250,10 @@ public static partial class AppData
         connection.Close();
     }
 
-    public static void dgl(int slot)
+    public static void SetCurrentSite(int slot)
     {
         CurrentSiteId = slot;
-        chu("CurrentSite", slot.ToString(), string.Empty);
+        SaveSetting("CurrentSite", slot.ToString(), string.Empty);
     }
 
     // Busy indicator
@@ -324,11 +266,6 @@ public static partial class AppData
         busy = on;
         Application.UseWaitCursor = on;
         Cursor.Current = on ? Cursors.WaitCursor : Cursors.Default;
-    }
-
-    public static void chu(bool on)
-    {
-        SetWaitCursor(on);
     }
 
     // Shows the busy indicator on the control for the given seconds (at the mouse, or with its top-left
@@ -361,15 +298,5 @@ public static partial class AppData
         }
         Application.UseWaitCursor = seconds > 0;
         spinner.SetIntervalSeconds(seconds);
-    }
-
-    public static void chv(Control control, byte seconds)
-    {
-        ShowProgress(control, seconds);
-    }
-
-    public static void chv(Control control, byte seconds, Point location)
-    {
-        ShowProgress(control, seconds, location);
     }
 }

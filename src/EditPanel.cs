@@ -99,7 +99,7 @@ public class EditPanel : SubScreen
         supplierComboBox.SelectedIndex = supplierIds.IndexOf(supplierId);
         referenceTextBox.Text = Convert.ToString(document[6]);
         ShowTitle();
-        SetEditable(Convert.ToInt32(document[7]) == 0 && AppData.cga.czi >= 2);
+        SetEditable(Convert.ToInt32(document[7]) == 0 && AppData.CurrentUser.Level >= 2);
     }
 
     private static void ShowDate(DateTimePicker picker, object value)

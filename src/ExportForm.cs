@@ -84,7 +84,7 @@ public class ExportForm : UserControl
         if (variant)
         {
             AppData.MainWindow.MailAttachment = path;
-            // The vendor's answer to the sent mail deletes the attachment (MainForm.atachFileDel).
+            // The vendor's answer to the sent mail deletes the attachment (MainForm.DeleteMailAttachment).
             AppData.MainWindow.Controls.Add(new UpdateBrowserPanel(AppData.MainWindow));
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {

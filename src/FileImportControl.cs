@@ -57,7 +57,7 @@ public sealed class FileImportControl : UserControl
     private CheckBox updateExistingCheckBox;
     private Button helpButton;
     private string tableName = string.Empty;
-    private System.Collections.Generic.List<Encoding> encodings = AppData.dfx();
+    private System.Collections.Generic.List<Encoding> encodings = AppData.TextEncodings();
     private System.Collections.Generic.List<int> existingIds = new System.Collections.Generic.List<int>();
     private System.Collections.Generic.List<string> existingCodes = new System.Collections.Generic.List<string>();
     private System.Collections.Generic.List<string> existingNames = new System.Collections.Generic.List<string>();
@@ -541,12 +541,12 @@ public sealed class FileImportControl : UserControl
         this.mappingPanel.Visible = false;
         this.headerRowCheckBox.Enabled = true;
         this.previewGrid.Width = this.mainPanel.Width - 0xde;
-        if (AppData.cgy > 1.0)
+        if (AppData.ScreenScale > 1.0)
         {
             this.previewGrid.Width -= 0x26;
         }
         this.actionButton.Text = TextLookup.Get(-690245481);
-        AppData.chu(this.previewGrid, false);
+        AppData.SetColumnsSortable(this.previewGrid, false);
         this.stepFileLabel.BackColor = this.stepFinishedLabel.BackColor;
         this.stepMappingLabel.BackColor = this.stepFinishedLabel.BackColor;
         this.stepImportLabel.BackColor = this.stepFinishedLabel.BackColor;
@@ -599,8 +599,8 @@ public sealed class FileImportControl : UserControl
         int rowIndex = 0;
         int columnIndex = 0;
         string fileName = string.Empty;
-        string path = AppData.cig() + TextLookup.Get(-690244360);
-        string destFileName = AppData.cig() + TextLookup.Get(-690244377);
+        string path = AppData.DataFolder() + TextLookup.Get(-690244360);
+        string destFileName = AppData.DataFolder() + TextLookup.Get(-690244377);
         OpenFileDialog dialog = new OpenFileDialog();
         dialog.Filter = TextLookup.Get(-690244395);
         dialog.Title = TextLookup.Get(-690244329);
@@ -632,7 +632,7 @@ public sealed class FileImportControl : UserControl
             contents = contents + TextLookup.Get(-690243017);
             contents = contents + TextLookup.Get(-690282152);
         }
-        File.WriteAllText(AppData.cig() + TextLookup.Get(-690243043), contents);
+        File.WriteAllText(AppData.DataFolder() + TextLookup.Get(-690243043), contents);
         File.Copy(fileName, path, true);
         File.Copy(path, destFileName, true);
         OleDbConnection connection = new OleDbConnection();
@@ -687,7 +687,7 @@ public sealed class FileImportControl : UserControl
         connection.Open();
         command.CommandText = TextLookup.Get(-690242811) + Path.GetFileName(path) + TextLookup.Get(-690242835);
         DbDataReader previewReader = command.ExecuteReader();
-        AppData.chu(this, (byte)255);
+        AppData.ShowProgress(this, (byte)255);
         this.previewGrid.ColumnCount = fieldCount;
         for (columnIndex = 0; columnIndex < fieldCount; columnIndex++)
         {
@@ -716,7 +716,7 @@ public sealed class FileImportControl : UserControl
             }
         }
         connection.Close();
-        AppData.chv(this, (byte)0);
+        AppData.ShowProgress(this, (byte)0);
         this.codeColumnComboBox.Items.Clear();
         this.nameColumnComboBox.Items.Clear();
         this.field2ComboBox.Items.Clear();
@@ -778,7 +778,7 @@ public sealed class FileImportControl : UserControl
         // Mono does not move a hidden control with its anchors: the panel takes the place they give it.
         this.mappingPanel.Bounds = new Rectangle(this.mainPanel.Width - this.mappingPanel.Width - 8, this.mappingPanel.Top, this.mappingPanel.Width, this.mainPanel.Height - this.mappingPanel.Top - 5);
         this.openFileButton.Visible = false;
-        AppData.chu(this.previewGrid, false);
+        AppData.SetColumnsSortable(this.previewGrid, false);
     }
 
     private void actionButton_Click(object sender, EventArgs e)
@@ -912,7 +912,7 @@ public sealed class FileImportControl : UserControl
             OleDbDataReader reader = command.ExecuteReader();
             point.X = this.Width / 2;
             point.Y = this.Height / 2;
-            AppData.chv(this, (byte)255, point);
+            AppData.ShowProgress(this, (byte)255, point);
             Application.DoEvents();
             int skipRows = 19;
             if (this.headerRowCheckBox.Checked)
@@ -972,7 +972,7 @@ public sealed class FileImportControl : UserControl
                     rowIndex++;
                 }
             }
-            AppData.chv(this, (byte)0);
+            AppData.ShowProgress(this, (byte)0);
             connection.Close();
             this.stepImportLabel.Font = this.stepMappingLabel.Font;
             this.stepMappingLabel.Font = this.stepStartLabel.Font;
@@ -991,8 +991,8 @@ public sealed class FileImportControl : UserControl
         int existingIndex = 0;
         Point point = new Point();
         int rowIndex = 0;
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         this.stepFinishedLabel.Font = this.stepImportLabel.Font;
         this.stepImportLabel.Font = this.stepStartLabel.Font;
         this.stepImportLabel.BackColor = this.stepStartLabel.BackColor;
@@ -1011,7 +1011,7 @@ public sealed class FileImportControl : UserControl
         string field10 = string.Empty;
         point.X = this.Width / 2;
         point.Y = this.Height / 2;
-        AppData.chv(this, (byte)255, point);
+        AppData.ShowProgress(this, (byte)255, point);
         for (rowIndex = 0; rowIndex < this.previewGrid.RowCount; rowIndex++)
         {
             code = Convert.ToString(this.previewGrid[0, rowIndex].Value);
@@ -1031,7 +1031,7 @@ public sealed class FileImportControl : UserControl
             }
             if (code.Trim() == string.Empty)
             {
-                code = AppData.chu(name, this.existingCodes);
+                code = AppData.NewCode(name, this.existingCodes);
             }
             if (this.codeColumnComboBox.SelectedIndex > 0)
             {
@@ -1059,12 +1059,12 @@ public sealed class FileImportControl : UserControl
             else
             {
                 command.Transaction = connection.BeginTransaction();
-                command.CommandText = TextLookup.Get(-690281118) + this.tableName + TextLookup.Get(-690281138) + AppData.dgu(name) + TextLookup.Get(-690249318) + AppData.dgu(field2) + TextLookup.Get(-690249318) + AppData.dgu(field3) + TextLookup.Get(-690249318) + AppData.dgu(field4) + TextLookup.Get(-690249318) + AppData.dgu(field5) + TextLookup.Get(-690249318) + AppData.dgu(field6) + TextLookup.Get(-690249318) + AppData.dgu(field7) + TextLookup.Get(-690249318) + AppData.dgu(field8) + TextLookup.Get(-690249318) + AppData.dgu(field9) + TextLookup.Get(-690249318) + AppData.dgu(field10) + TextLookup.Get(-690249318) + AppData.dgu(code) + TextLookup.Get(-690242378);
+                command.CommandText = TextLookup.Get(-690281118) + this.tableName + TextLookup.Get(-690281138) + AppData.EscapeSql(name) + TextLookup.Get(-690249318) + AppData.EscapeSql(field2) + TextLookup.Get(-690249318) + AppData.EscapeSql(field3) + TextLookup.Get(-690249318) + AppData.EscapeSql(field4) + TextLookup.Get(-690249318) + AppData.EscapeSql(field5) + TextLookup.Get(-690249318) + AppData.EscapeSql(field6) + TextLookup.Get(-690249318) + AppData.EscapeSql(field7) + TextLookup.Get(-690249318) + AppData.EscapeSql(field8) + TextLookup.Get(-690249318) + AppData.EscapeSql(field9) + TextLookup.Get(-690249318) + AppData.EscapeSql(field10) + TextLookup.Get(-690249318) + AppData.EscapeSql(code) + TextLookup.Get(-690242378);
                 try
                 {
                     command.ExecuteNonQuery();
                     command.CommandText = TextLookup.Get(-690249328);
-                    newId = AppData.chu(command.ExecuteScalar());
+                    newId = AppData.ToInt(command.ExecuteScalar());
                     if (newId < 0)
                     {
                         throw new Exception();
@@ -1086,7 +1086,7 @@ public sealed class FileImportControl : UserControl
         }
         connection.Close();
         this.previewGrid.Columns[11].Visible = true;
-        AppData.chv(this, (byte)1);
+        AppData.ShowProgress(this, (byte)1);
         this.stepFinishedLabel.Font = this.stepStartLabel.Font;
         this.stepFinishedLabel.BackColor = this.stepStartLabel.BackColor;
         this.wizardMessageLabel.Text = TextLookup.Get(-690279875);
@@ -1094,7 +1094,7 @@ public sealed class FileImportControl : UserControl
 
     private static string EscapeSqlText(string value)
     {
-        return value == null ? string.Empty : AppData.dgu(value);
+        return value == null ? string.Empty : AppData.EscapeSql(value);
     }
 
     private void hideWizardButton_Click(object sender, EventArgs e)
@@ -1115,14 +1115,14 @@ public sealed class FileImportControl : UserControl
 
     private void LoadExistingRecords()
     {
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
         command.CommandText = TextLookup.Get(-690279575) + this.tableName;
         DbDataReader reader = command.ExecuteReader();
         while (reader.Read())
         {
-            this.existingIds.Add((int)AppData.dgb(reader[TextLookup.Get(-690252945)].ToString()));
+            this.existingIds.Add((int)AppData.ToNumber(reader[TextLookup.Get(-690252945)].ToString()));
             this.existingNames.Add(reader[TextLookup.Get(-690247156)].ToString().Trim());
             this.existingCodes.Add(reader[TextLookup.Get(-690246922)].ToString().Trim());
         }

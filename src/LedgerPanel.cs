@@ -27,7 +27,7 @@ public sealed class LedgerPanel : UserControl
     int ownerId = 1;
     string savedName = string.Empty;
     string savedCode = string.Empty;
-    string previousStatus = AppData.GetStatusText();
+    string previousStatus = AppData.GetCaption();
     double balance = -1;
     int ledgerCursor = 999999999;
     int ordersCursor = 999999999;
@@ -171,7 +171,7 @@ public sealed class LedgerPanel : UserControl
         InitializeComponent();
         recordId = record;
         ownerId = owner;
-        menuButton = AppData.CurrentMenuButton;
+        menuButton = AppData.CurrentNavButton;
         if (record < 1) closeButton.Enabled = false;
     }
 
@@ -237,7 +237,7 @@ public sealed class LedgerPanel : UserControl
 
     private void LoadLinked()
     {
-        AppData.SetWaiting(true);
+        AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
         int r = -1;
@@ -262,19 +262,19 @@ public sealed class LedgerPanel : UserControl
                 linkedGrid.Rows.Add();
                 linkedGrid[0, r].Value = string.Concat(reader[TextLookup.Get(-690243853)]);
                 linkedGrid[1, r].Value = string.Concat(reader[TextLookup.Get(-690243869)]);
-                linkedGrid[2, r].Value = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690284157)]));
+                linkedGrid[2, r].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284157)]));
                 linkedGrid[3, r].Value = string.Concat(reader[TextLookup.Get(-690282972)]);
             }
         }
         catch { }
         conn.Close();
-        AppData.SetWaiting(false);
-        AppData.ApplyGridLayout(this, linkedGrid);
+        AppData.SetWaitCursor(false);
+        AppData.LoadColumnWidths(this, linkedGrid);
     }
 
     private void LoadOrders()
     {
-        AppData.SetWaiting(true);
+        AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
         double tot = 0;
@@ -336,15 +336,15 @@ public sealed class LedgerPanel : UserControl
                     ir = 9;
                 }
                 r++;
-                ordersCursor = (int)(AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690252057)])));
+                ordersCursor = (int)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252057)])));
                 ordersGrid[0, ir].Value = ordersCursor.ToString().PadLeft(4, '0');
                 ordersGrid[1, ir].Value = string.Concat(reader[TextLookup.Get(-690238469)]);
                 ordersGrid[2, ir].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
                 ordersGrid[3, ir].Value = string.Concat(reader[TextLookup.Get(-690238571)]);
                 ordersGrid[4, ir].Value = string.Concat(reader[TextLookup.Get(-690287436)]).Trim() + TextLookup.Get(-690231713) + AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690287453)]), TextLookup.Get(-690287467));
-                tot = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690238542)]));
+                tot = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238542)]));
                 ordersGrid[5, ir].Value = tot;
-                ordersGrid[6, ir].Value = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690238554)]));
+                ordersGrid[6, ir].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238554)]));
                 if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690238187)]), out d))
                     if (d.Year > 2000 && d.Year < 2049)
                         ordersGrid[7, ir].Value = d;
@@ -371,13 +371,13 @@ public sealed class LedgerPanel : UserControl
         // End Remove extra rows //
         if (ordersGrid.RowCount > 0)
             ordersGrid.CurrentCell = ordersGrid[1, ordersGrid.RowCount - 1];
-        AppData.SetWaiting(false);
-        AppData.ApplyGridLayout(this, ordersGrid);
+        AppData.SetWaitCursor(false);
+        AppData.LoadColumnWidths(this, ordersGrid);
     }
 
     private void LoadJobs()
     {
-        AppData.SetWaiting(true);
+        AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
         int ir = 0;
@@ -422,12 +422,12 @@ public sealed class LedgerPanel : UserControl
                     ir = 9;
                 }
                 r++;
-                jobsCursor = (int)(AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690261497)])));
+                jobsCursor = (int)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261497)])));
                 jobsGrid[0, ir].Value = string.Concat(jobsCursor).PadLeft(4, '0');
                 jobsGrid[1, ir].Value = string.Concat(reader[TextLookup.Get(-690257189)]);
                 jobsGrid[2, ir].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
-                jobsGrid[3, ir].Value = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690257873)]));
-                jobsGrid[4, ir].Value = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690257890)]));
+                jobsGrid[3, ir].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257873)]));
+                jobsGrid[4, ir].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257890)]));
                 if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257204)]), out d))
                     if (d.Year > 2000 && d.Year < 2049)
                         jobsGrid[5, ir].Value = d;
@@ -454,13 +454,13 @@ public sealed class LedgerPanel : UserControl
         // End Remove extra rows //
         if (jobsGrid.RowCount > 0)
             jobsGrid.CurrentCell = jobsGrid[1, jobsGrid.RowCount - 1];
-        AppData.SetWaiting(false);
-        AppData.ApplyGridLayout(this, jobsGrid);
+        AppData.SetWaitCursor(false);
+        AppData.LoadColumnWidths(this, jobsGrid);
     }
 
     private void LoadLedger()
     {
-        AppData.SetWaiting(true);
+        AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
         int r = 0;
@@ -509,8 +509,8 @@ public sealed class LedgerPanel : UserControl
                     ir = 9;
                 }
                 r++;
-                ledgerCursor = (int)(AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690261233)])));
-                double amt = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690261121)]));
+                ledgerCursor = (int)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261233)])));
+                double amt = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261121)]));
                 DateTime d;
                 if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690261135)]), out d)) ledgerGrid[1, ir].Value = d;
                 string stamp = string.Concat(reader[TextLookup.Get(-690261150)]);
@@ -555,7 +555,7 @@ public sealed class LedgerPanel : UserControl
                 else
                     ledgerGrid[6, ir].Value = amt;
                 stamp = string.Concat(reader[TextLookup.Get(-690261958)]);
-                double bal = AppData.ToDouble(stamp);
+                double bal = AppData.ToNumber(stamp);
                 if (stamp != string.Empty)
                     ledgerGrid[7, ir].Value = AppData.FormatValue(bal + amt, TextLookup.Get(-690251961));
                 stamp = string.Concat(reader[TextLookup.Get(-690246922)]).Trim();
@@ -585,8 +585,8 @@ public sealed class LedgerPanel : UserControl
             ledgerGrid.CurrentCell = ledgerGrid[1, ledgerGrid.RowCount - 1];
         ir = 0;
         for (; ir < ledgerGrid.RowCount; ir++) ledgerGrid[0, ir].Value = ir + 1;
-        AppData.SetWaiting(false);
-        AppData.ApplyGridLayout(this, ledgerGrid);
+        AppData.SetWaitCursor(false);
+        AppData.LoadColumnWidths(this, ledgerGrid);
     }
 
     private void FillTerms()
@@ -628,7 +628,7 @@ public sealed class LedgerPanel : UserControl
                 nameTextBox.Text = string.Concat(reader[TextLookup.Get(-690243853)]);
                 codeTextBox.Text = string.Concat(reader[TextLookup.Get(-690251093)]);
                 contactTextBox.Text = string.Concat(reader[TextLookup.Get(-690243869)]);
-                percentTextBox.Text = string.Concat((int)AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690284042)])));
+                percentTextBox.Text = string.Concat((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284042)])));
                 if (percentTextBox.Text == TextLookup.Get(-690251191))
                     percentTextBox.Text = string.Empty;
                 accountTextBox.Text = string.Concat(reader[TextLookup.Get(-690238067)]);
@@ -637,7 +637,7 @@ public sealed class LedgerPanel : UserControl
                 daysTextBox.Text = string.Concat(reader[TextLookup.Get(-690284146)]);
                 factorTextBox.Text = AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690260225)]), TextLookup.Get(-690257793));
                 priceTextBox.Text = AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690251069)]), AppData.CurrencyFormat);
-                savedTotal = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690284056)]));
+                savedTotal = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284056)]));
                 balanceTextBox.Text = AppData.FormatValue(savedTotal, AppData.CurrencyFormat);
                 markupTextBox.Text = AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690260239)]), TextLookup.Get(-690257793));
                 notesTextBox.Text = string.Concat(reader[TextLookup.Get(-690246903)]);
@@ -652,7 +652,7 @@ public sealed class LedgerPanel : UserControl
                 if (arr.Length == 3)
                 {
                     primaryItemTextBox.Text = stamp;
-                    primaryItemId = (int)AppData.ToDouble(arr[0]);
+                    primaryItemId = (int)AppData.ToNumber(arr[0]);
                     primaryItemRef = arr[1];
                     primaryItemNote = arr[2];
                 }
@@ -794,7 +794,7 @@ public sealed class LedgerPanel : UserControl
     {
         if (isLocked)
         {
-            AppData.ShowNotice(saveButton.Parent, 1, saveButton.Location);
+            AppData.ShowAccessNotice(saveButton.Parent, 1, saveButton.Location);
             return;
         }
 
@@ -815,19 +815,19 @@ public sealed class LedgerPanel : UserControl
         Application.DoEvents();
         int targetId = -1;
         int ri = 0;
-        string iName = AppData.EscapeText(nameTextBox.Text.Trim());
-        string iCode = AppData.EscapeText(codeTextBox.Text.Trim());
-        string iContact = AppData.EscapeText(contactTextBox.Text);
-        string iTerms = AppData.EscapeText(termsComboBox.Text.Trim());
-        string iAccount = AppData.EscapeText(accountTextBox.Text.Trim());
-        string iDays = AppData.EscapeText(daysTextBox.Text.Trim());
-        string i1 = AppData.EscapeText(address1TextBox.Text.Trim());
-        string i2 = AppData.EscapeText(address2TextBox.Text.Trim());
-        string i3 = AppData.EscapeText(address3TextBox.Text.Trim());
-        string i4 = AppData.EscapeText(address4TextBox.Text.Trim());
-        string i5 = AppData.EscapeText(address5TextBox.Text.Trim());
-        int iSequence = (int)AppData.ToDouble(sequenceTextBox.Text);
-        int iPercent = (int)AppData.ToDouble(percentTextBox.Text);
+        string iName = AppData.EscapeSql(nameTextBox.Text.Trim());
+        string iCode = AppData.EscapeSql(codeTextBox.Text.Trim());
+        string iContact = AppData.EscapeSql(contactTextBox.Text);
+        string iTerms = AppData.EscapeSql(termsComboBox.Text.Trim());
+        string iAccount = AppData.EscapeSql(accountTextBox.Text.Trim());
+        string iDays = AppData.EscapeSql(daysTextBox.Text.Trim());
+        string i1 = AppData.EscapeSql(address1TextBox.Text.Trim());
+        string i2 = AppData.EscapeSql(address2TextBox.Text.Trim());
+        string i3 = AppData.EscapeSql(address3TextBox.Text.Trim());
+        string i4 = AppData.EscapeSql(address4TextBox.Text.Trim());
+        string i5 = AppData.EscapeSql(address5TextBox.Text.Trim());
+        int iSequence = (int)AppData.ToNumber(sequenceTextBox.Text);
+        int iPercent = (int)AppData.ToNumber(percentTextBox.Text);
         if (iTerms == string.Empty)
             termsComboBox.Text = iTerms = TextLookup.Get(-690261971);
 
@@ -857,7 +857,7 @@ public sealed class LedgerPanel : UserControl
             cmd.CommandText = TextLookup.Get(-690260592);
             try
             {
-                targetId = (int)AppData.ToDouble(string.Concat(cmd.ExecuteScalar()));
+                targetId = (int)AppData.ToNumber(string.Concat(cmd.ExecuteScalar()));
             }
             catch
             {
@@ -918,7 +918,7 @@ public sealed class LedgerPanel : UserControl
 
             if (asNew)
             {
-                cmd.CommandText = TextLookup.Get(-690260539) + AppData.CurrentSiteId + TextLookup.Get(-690242252) + targetId + TextLookup.Get(-690242465) + iName + TextLookup.Get(-690249318) + iCode + TextLookup.Get(-690249318) + i1 + TextLookup.Get(-690249318) + iContact + TextLookup.Get(-690248029) + iPercent + TextLookup.Get(-690242465) + iTerms + TextLookup.Get(-690248029) + modeFlag + TextLookup.Get(-690225787) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259244) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690242252) + iSequence + TextLookup.Get(-690242465) + iDays + TextLookup.Get(-690249318) + AppData.EscapeText(primaryItemTextBox.Text) + TextLookup.Get(-690249318) + modeText + TextLookup.Get(-690249318) + i2 + TextLookup.Get(-690249318) + i3 + TextLookup.Get(-690249318) + i4 + TextLookup.Get(-690249318) + i5 + TextLookup.Get(-690248029) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690255593);
+                cmd.CommandText = TextLookup.Get(-690260539) + AppData.CurrentSiteId + TextLookup.Get(-690242252) + targetId + TextLookup.Get(-690242465) + iName + TextLookup.Get(-690249318) + iCode + TextLookup.Get(-690249318) + i1 + TextLookup.Get(-690249318) + iContact + TextLookup.Get(-690248029) + iPercent + TextLookup.Get(-690242465) + iTerms + TextLookup.Get(-690248029) + modeFlag + TextLookup.Get(-690225787) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259244) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690242252) + iSequence + TextLookup.Get(-690242465) + iDays + TextLookup.Get(-690249318) + AppData.EscapeSql(primaryItemTextBox.Text) + TextLookup.Get(-690249318) + modeText + TextLookup.Get(-690249318) + i2 + TextLookup.Get(-690249318) + i3 + TextLookup.Get(-690249318) + i4 + TextLookup.Get(-690249318) + i5 + TextLookup.Get(-690248029) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690255593);
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = TextLookup.Get(-690259256) + targetId + TextLookup.Get(-690242252) + ownerId + TextLookup.Get(-690242465) + iAccount + TextLookup.Get(-690248029) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690275460);
@@ -931,10 +931,10 @@ public sealed class LedgerPanel : UserControl
             else
             {
                 cmd.CommandText = TextLookup.Get(-690227757) + targetId + TextLookup.Get(-690226672) + ownerId;
-                oldRate = AppData.ToDouble(string.Concat(cmd.ExecuteScalar()));
-                if (oldRate != AppData.ToDouble(rateTextBox.Text))
+                oldRate = AppData.ToNumber(string.Concat(cmd.ExecuteScalar()));
+                if (oldRate != AppData.ToNumber(rateTextBox.Text))
                     historyNeeded = true;
-                cmd.CommandText = TextLookup.Get(-690259123) + iName + TextLookup.Get(-690259041) + iCode + TextLookup.Get(-690259058) + i1 + TextLookup.Get(-690258952) + iContact + TextLookup.Get(-690258981) + iPercent + TextLookup.Get(-690259001) + iTerms + TextLookup.Get(-690259918) + modeFlag + TextLookup.Get(-690259935) + iAccount + TextLookup.Get(-690259956) + AppData.FormatNumber(oldRate) + TextLookup.Get(-690259850) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259860) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690259881) + iSequence + TextLookup.Get(-690259899) + iDays + TextLookup.Get(-690259788) + AppData.EscapeText(primaryItemTextBox.Text) + TextLookup.Get(-690259806) + modeText + TextLookup.Get(-690259824) + i2 + TextLookup.Get(-690259715) + i3 + TextLookup.Get(-690259734) + i4 + TextLookup.Get(-690259753) + i5 + TextLookup.Get(-690259772) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690259663) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690259681) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690226451) + targetId;
+                cmd.CommandText = TextLookup.Get(-690259123) + iName + TextLookup.Get(-690259041) + iCode + TextLookup.Get(-690259058) + i1 + TextLookup.Get(-690258952) + iContact + TextLookup.Get(-690258981) + iPercent + TextLookup.Get(-690259001) + iTerms + TextLookup.Get(-690259918) + modeFlag + TextLookup.Get(-690259935) + iAccount + TextLookup.Get(-690259956) + AppData.FormatNumber(oldRate) + TextLookup.Get(-690259850) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259860) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690259881) + iSequence + TextLookup.Get(-690259899) + iDays + TextLookup.Get(-690259788) + AppData.EscapeSql(primaryItemTextBox.Text) + TextLookup.Get(-690259806) + modeText + TextLookup.Get(-690259824) + i2 + TextLookup.Get(-690259715) + i3 + TextLookup.Get(-690259734) + i4 + TextLookup.Get(-690259753) + i5 + TextLookup.Get(-690259772) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690259663) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690259681) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690226451) + targetId;
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = TextLookup.Get(-690259700) + iAccount + TextLookup.Get(-690259616) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690226508) + targetId + TextLookup.Get(-690226672) + ownerId;
@@ -949,10 +949,10 @@ public sealed class LedgerPanel : UserControl
 
             if (notesChanged)
             {
-                cmd.CommandText = TextLookup.Get(-690259503) + AppData.EscapeText(notesTextBox.Text) + TextLookup.Get(-690258396) + targetId;
+                cmd.CommandText = TextLookup.Get(-690259503) + AppData.EscapeSql(notesTextBox.Text) + TextLookup.Get(-690258396) + targetId;
                 if (cmd.ExecuteNonQuery() < 1)
                 {
-                    cmd.CommandText = TextLookup.Get(-690258421) + targetId + TextLookup.Get(-690242465) + AppData.EscapeText(notesTextBox.Text) + TextLookup.Get(-690242378);
+                    cmd.CommandText = TextLookup.Get(-690258421) + targetId + TextLookup.Get(-690242465) + AppData.EscapeSql(notesTextBox.Text) + TextLookup.Get(-690242378);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -969,7 +969,7 @@ public sealed class LedgerPanel : UserControl
                 ri = 0;
                 for (; ri < itemsGrid.RowCount; ri++)
                 {
-                    id = (int)AppData.ToDouble(string.Concat(itemsGrid[0, ri].Value));
+                    id = (int)AppData.ToNumber(string.Concat(itemsGrid[0, ri].Value));
                     if (!itemsGrid.Rows[ri].Visible)
                     {
                         cmd.CommandText = TextLookup.Get(-690258355) + id;
@@ -977,28 +977,28 @@ public sealed class LedgerPanel : UserControl
                     }
                     else
                     {
-                        itemId = (int)AppData.ToDouble(string.Concat(itemsGrid[1, ri].Value));
+                        itemId = (int)AppData.ToNumber(string.Concat(itemsGrid[1, ri].Value));
                         itemText = string.Concat(itemsGrid[6, ri].Value);
                         note = string.Concat(itemsGrid[7, ri].Value);
                         note = note.Replace(TextLookup.Get(-690242252), string.Empty);
-                        note = note + TextLookup.Get(-690242252) + (int)AppData.ToDouble(string.Concat(itemsGrid[12, ri].Value));
-                        qty = AppData.ToDouble(string.Concat(itemsGrid[8, ri].Value));
+                        note = note + TextLookup.Get(-690242252) + (int)AppData.ToNumber(string.Concat(itemsGrid[12, ri].Value));
+                        qty = AppData.ToNumber(string.Concat(itemsGrid[8, ri].Value));
                         if (qty <= 0)
                             qty = 1;
-                        price = AppData.ToDouble(string.Concat(itemsGrid[9, ri].Value));
-                        cost = AppData.ToDouble(string.Concat(itemsGrid[10, ri].Value));
+                        price = AppData.ToNumber(string.Concat(itemsGrid[9, ri].Value));
+                        cost = AppData.ToNumber(string.Concat(itemsGrid[10, ri].Value));
                         if (id > 0)
                         {
-                            cmd.CommandText = TextLookup.Get(-690258277) + AppData.EscapeText(itemText) + TextLookup.Get(-690258199) + AppData.EscapeText(note) + TextLookup.Get(-690258219) + AppData.FormatNumber(qty) + TextLookup.Get(-690258113) + AppData.FormatNumber(price) + TextLookup.Get(-690258133) + AppData.FormatNumber(cost) + TextLookup.Get(-690258154) + first + TextLookup.Get(-690276228) + id;
+                            cmd.CommandText = TextLookup.Get(-690258277) + AppData.EscapeSql(itemText) + TextLookup.Get(-690258199) + AppData.EscapeSql(note) + TextLookup.Get(-690258219) + AppData.FormatNumber(qty) + TextLookup.Get(-690258113) + AppData.FormatNumber(price) + TextLookup.Get(-690258133) + AppData.FormatNumber(cost) + TextLookup.Get(-690258154) + first + TextLookup.Get(-690276228) + id;
                             cmd.ExecuteNonQuery();
                         }
                         else
                         {
-                            cmd.CommandText = TextLookup.Get(-690258051) + targetId + TextLookup.Get(-690242252) + itemId + TextLookup.Get(-690242465) + AppData.EscapeText(itemText) + TextLookup.Get(-690249318) + AppData.EscapeText(note) + TextLookup.Get(-690248029) + AppData.FormatNumber(qty) + TextLookup.Get(-690242252) + AppData.FormatNumber(price) + TextLookup.Get(-690242252) + AppData.FormatNumber(cost) + TextLookup.Get(-690242252) + first + TextLookup.Get(-690255593);
+                            cmd.CommandText = TextLookup.Get(-690258051) + targetId + TextLookup.Get(-690242252) + itemId + TextLookup.Get(-690242465) + AppData.EscapeSql(itemText) + TextLookup.Get(-690249318) + AppData.EscapeSql(note) + TextLookup.Get(-690248029) + AppData.FormatNumber(qty) + TextLookup.Get(-690242252) + AppData.FormatNumber(price) + TextLookup.Get(-690242252) + AppData.FormatNumber(cost) + TextLookup.Get(-690242252) + first + TextLookup.Get(-690255593);
                             cmd.ExecuteNonQuery();
 
                             cmd.CommandText = TextLookup.Get(-690249328);
-                            id = (int)AppData.ToDouble(string.Concat(cmd.ExecuteScalar()));
+                            id = (int)AppData.ToNumber(string.Concat(cmd.ExecuteScalar()));
                             itemsGrid[0, ri].Value = string.Concat(id);
                         }
                         first = 0;
@@ -1013,7 +1013,7 @@ public sealed class LedgerPanel : UserControl
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = TextLookup.Get(-690258885);
                 cmd.ExecuteNonQuery();
-                cmd.CommandText = TextLookup.Get(-690258819) + AppData.EscapeText(addressCaption1TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeText(addressCaption2TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeText(addressCaption3TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeText(addressCaption4TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeText(addressCaption5TextBox.Text) + TextLookup.Get(-690242378);
+                cmd.CommandText = TextLookup.Get(-690258819) + AppData.EscapeSql(addressCaption1TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeSql(addressCaption2TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeSql(addressCaption3TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeSql(addressCaption4TextBox.Text) + TextLookup.Get(-690249318) + AppData.EscapeSql(addressCaption5TextBox.Text) + TextLookup.Get(-690242378);
                 cmd.ExecuteNonQuery();
                 string flag = TextLookup.Get(-690238518);
                 if (addressFlagCheckBox.Checked)
@@ -1061,7 +1061,7 @@ public sealed class LedgerPanel : UserControl
         if (historyNeeded)
         {
             cmd.Transaction = null;
-            cmd.CommandText = TextLookup.Get(-690275472) + recordId + TextLookup.Get(-690242252) + AppData.FormatDate(DateTime.Now) + TextLookup.Get(-690258528) + AppData.FormatNumber(AppData.ToDouble(rateTextBox.Text) - oldRate) + TextLookup.Get(-690258546) + AppData.FormatNumber(oldRate) + TextLookup.Get(-690242252) + ownerId + TextLookup.Get(-690255593);
+            cmd.CommandText = TextLookup.Get(-690275472) + recordId + TextLookup.Get(-690242252) + AppData.FormatSqlDate(DateTime.Now) + TextLookup.Get(-690258528) + AppData.FormatNumber(AppData.ToNumber(rateTextBox.Text) - oldRate) + TextLookup.Get(-690258546) + AppData.FormatNumber(oldRate) + TextLookup.Get(-690242252) + ownerId + TextLookup.Get(-690255593);
             try
             {
                 cmd.ExecuteNonQuery();
@@ -1094,7 +1094,7 @@ public sealed class LedgerPanel : UserControl
 
         AppData.ShowProgress(this, 1);
         statusLabel.Text = TextLookup.Get(-690261778);
-        AppData.SetStatusText(TextLookup.Get(-690253732) + iName);
+        AppData.OpenTab(TextLookup.Get(-690253732) + iName);
 
         if (isNewRecord)
         {
@@ -1103,10 +1103,10 @@ public sealed class LedgerPanel : UserControl
             newRecordPanel.Visible = true;
         }
 
-        if (AppData.ToDouble(balanceTextBox.Text) != savedTotal)
+        if (AppData.ToNumber(balanceTextBox.Text) != savedTotal)
         {
             AppData.RecalculateBalance(recordId);
-            savedTotal = AppData.ToDouble(balanceTextBox.Text);
+            savedTotal = AppData.ToNumber(balanceTextBox.Text);
         }
         saveButton.Visible = false;
         isDirty = false;
@@ -1115,7 +1115,7 @@ public sealed class LedgerPanel : UserControl
         else
             IsCreditMode = false;
         if (modeComboBox.SelectedIndex > 0)
-            SetBalance(AppData.ToDouble(balanceTextBox.Text));
+            SetBalance(AppData.ToNumber(balanceTextBox.Text));
     }
 
     private void Field_Changed(object sender, EventArgs e)
@@ -1175,7 +1175,7 @@ public sealed class LedgerPanel : UserControl
             itemPickerGrid.Rows.Add();
             itemPickerGrid.Rows[count].Cells[1] = new DataGridViewButtonCell();
             itemPickerGrid[1, count].Value = TextLookup.Get(-690253701);
-            itemPickerGrid[0, count].Value = string.Concat((int)AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690252945)])));
+            itemPickerGrid[0, count].Value = string.Concat((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252945)])));
             itemPickerGrid[2, count].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
             itemPickerGrid[3, count].Value = string.Concat(reader[TextLookup.Get(-690246922)]);
             has = string.Concat(reader[TextLookup.Get(-690247041)]).Trim();
@@ -1205,7 +1205,7 @@ public sealed class LedgerPanel : UserControl
 
     private void LoadItems()
     {
-        AppData.SetWaiting(true);
+        AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
         string filter = string.Empty;
@@ -1257,7 +1257,7 @@ public sealed class LedgerPanel : UserControl
             itemsGrid.Rows.Add();
             itemsGrid[2, r] = new DataGridViewButtonCell();
             itemsGrid[0, r].Value = string.Concat(reader[TextLookup.Get(-690252057)]);
-            itemId = (int)AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690252945)]));
+            itemId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252945)]));
             itemsGrid[1, r].Value = string.Concat(itemId);
             if (itemId == primaryItemId)
             {
@@ -1271,11 +1271,11 @@ public sealed class LedgerPanel : UserControl
             parts = string.Concat(reader[TextLookup.Get(-690265277)], TextLookup.Get(-690242252)).Split(',');
             itemsGrid[7, r].Value = parts[0];
             itemsGrid[12, r].Value = parts[1];
-            value = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690238484)]));
+            value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238484)]));
             if (value == 0)
                 value = 1;
             itemsGrid[8, r].Value = AppData.FormatValue(value, TextLookup.Get(-690257793));
-            value = AppData.ToDouble(string.Concat(reader[TextLookup.Get(-690265162)]));
+            value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690265162)]));
             if (value == 0)
                 value = 1;
             itemsGrid[9, r].Value = AppData.FormatValue(value, TextLookup.Get(-690257793));
@@ -1293,8 +1293,8 @@ public sealed class LedgerPanel : UserControl
         if (AppData.ShowCodes)
             LockSavedCodes();
         itemsGrid.Columns[5].Visible = hasPrimary;
-        AppData.SetWaiting(false);
-        AppData.ApplyGridLayout(this, itemsGrid);
+        AppData.SetWaitCursor(false);
+        AppData.LoadColumnWidths(this, itemsGrid);
     }
 
     private void LockSavedCodes()
@@ -1309,7 +1309,7 @@ public sealed class LedgerPanel : UserControl
 
     public void MarkDirty()
     {
-        if (!AppData.IsLoading())
+        if (!AppData.IsLoadingLayout())
         {
             saveButton.Visible = true;
             isDirty = true;
@@ -1318,7 +1318,7 @@ public sealed class LedgerPanel : UserControl
 
     private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
     {
-        AppData.SetWaiting(true);
+        AppData.SetWaitCursor(true);
         string tab = tabControl.SelectedTab.Text;
         if (tab == TextLookup.Get(-690282233))
         {
@@ -1358,7 +1358,7 @@ public sealed class LedgerPanel : UserControl
                 attachmentsLoaded = true;
             }
         }
-        AppData.SetWaiting(false);
+        AppData.SetWaitCursor(false);
     }
 
     private void notesTextBox_TextChanged(object sender, EventArgs e)
@@ -1395,38 +1395,38 @@ public sealed class LedgerPanel : UserControl
                 tabControl.TabPages.Remove(ledgerTabPage);
                 break;
         }
-        AppData.SetGridStyle(itemsGrid, false);
+        AppData.SetColumnsSortable(itemsGrid, false);
         if (recordId == -1)
             isNewRecord = true;
         else
             isNewRecord = false;
-        if (AppData.ShowUserButton)
+        if (AppData.MultiSiteEnabled)
         {
-            AppData.SetUserButton(userButton, GetUserName(ownerId));
+            AppData.SetSiteButtonText(userButton, GetUserName(ownerId));
             userButton.Visible = true;
         }
         if (modeComboBox.SelectedIndex == 0)
         {
-            if (AppData.Access.EditLevel < 2)
+            if (AppData.CurrentUser.Level < 2)
                 LockEditing();
-            if (AppData.Access.CreditLevel < 2)
+            if (AppData.CurrentUser.Level < 2)
             {
                 modeComboBox.Enabled = false;
                 return;
             }
         }
-        else if (AppData.Access.CreditLevel < 2)
+        else if (AppData.CurrentUser.Level < 2)
             LockEditing();
     }
 
     private void RefreshListEntry(int id)
     {
-        AppData.RecordList.RefreshEntry(id);
+        AppData.MainWindow.RefreshEntry(id);
     }
 
     private void AddListEntry(int id)
     {
-        AppData.RecordList.AddEntry(id);
+        AppData.MainWindow.AddEntry(id);
     }
 
     private void itemPickerGrid_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -1470,10 +1470,10 @@ public sealed class LedgerPanel : UserControl
     {
         if (IsCreditMode)
         {
-            if (AppData.Access.CreditLevel < 2)
+            if (AppData.CurrentUser.Level < 2)
                 return;
         }
-        else if (AppData.Access.EditLevel < 2)
+        else if (AppData.CurrentUser.Level < 2)
             return;
         if (e.RowIndex < 0)
             return;
@@ -1495,7 +1495,7 @@ public sealed class LedgerPanel : UserControl
         try
         {
             int rr = itemsGrid.SelectedRows[0].Index;
-            if (AppData.ToDouble(string.Concat(itemsGrid[0, rr].Value)) == 0)
+            if (AppData.ToNumber(string.Concat(itemsGrid[0, rr].Value)) == 0)
                 itemsGrid.Rows.RemoveAt(rr);
             else
                 itemsGrid.Rows[rr].Visible = false;
@@ -1540,11 +1540,11 @@ public sealed class LedgerPanel : UserControl
             codesChanged = true;
             return;
         }
-        if (AppData.ToDouble(string.Concat(itemsGrid[8, e.RowIndex].Value)) <= 0)
+        if (AppData.ToNumber(string.Concat(itemsGrid[8, e.RowIndex].Value)) <= 0)
             itemsGrid[8, e.RowIndex].Value = TextLookup.Get(-690251366);
-        if (AppData.ToDouble(string.Concat(itemsGrid[9, e.RowIndex].Value)) <= 0)
+        if (AppData.ToNumber(string.Concat(itemsGrid[9, e.RowIndex].Value)) <= 0)
             itemsGrid[9, e.RowIndex].Value = TextLookup.Get(-690251366);
-        if (AppData.ToDouble(string.Concat(itemsGrid[10, e.RowIndex].Value)) <= 0)
+        if (AppData.ToNumber(string.Concat(itemsGrid[10, e.RowIndex].Value)) <= 0)
             itemsGrid[10, e.RowIndex].Value = TextLookup.Get(-690251844);
         if (e.RowIndex == 0)
         {
@@ -1592,7 +1592,7 @@ public sealed class LedgerPanel : UserControl
             s = string.Concat(itemsGrid[11, i].Value);
             if (s.Length > 0 && !itemsGrid[11, i].ReadOnly)
             {
-                id = (int)AppData.ToDouble(string.Concat(itemsGrid[1, i].Value));
+                id = (int)AppData.ToNumber(string.Concat(itemsGrid[1, i].Value));
                 AppData.AddItemCode(id, s, string.Empty, 1);
                 itemsGrid[11, i].ReadOnly = true;
             }
@@ -1607,8 +1607,8 @@ public sealed class LedgerPanel : UserControl
             return;
         if (itemsGrid.RowCount > 0)
         {
-            double c = AppData.ToDouble(string.Concat(itemsGrid[10, 0].Value));
-            double q = AppData.ToDouble(string.Concat(itemsGrid[8, 0].Value));
+            double c = AppData.ToNumber(string.Concat(itemsGrid[10, 0].Value));
+            double q = AppData.ToNumber(string.Concat(itemsGrid[8, 0].Value));
             if (q <= 0)
                 q = 1;
             balanceTextBox.Text = AppData.FormatValue(c / q, AppData.CurrencyFormat);
@@ -1619,7 +1619,7 @@ public sealed class LedgerPanel : UserControl
     private void UpdateSequence()
     {
         if (itemsGrid.RowCount > 0)
-            sequenceTextBox.Text = string.Concat((int)AppData.ToDouble(string.Concat(itemsGrid[12, 0].Value)));
+            sequenceTextBox.Text = string.Concat((int)AppData.ToNumber(string.Concat(itemsGrid[12, 0].Value)));
     }
 
     private void ClearPrimaryItem()
@@ -1640,7 +1640,7 @@ public sealed class LedgerPanel : UserControl
         ClearPrimaryItem();
         itemsGrid[5, i].Value = TextLookup.Get(-690265267);
         itemsGrid.Columns[5].Visible = true;
-        primaryItemId = (int)AppData.ToDouble(string.Concat(itemsGrid[1, i].Value));
+        primaryItemId = (int)AppData.ToNumber(string.Concat(itemsGrid[1, i].Value));
         primaryItemNote = string.Concat(itemsGrid[6, i].Value).Replace(',', ' ');
         primaryItemRef = string.Concat(itemsGrid[4, i].Value).Replace(TextLookup.Get(-690242252), string.Empty);
         primaryItemTextBox.Text = primaryItemId + TextLookup.Get(-690242252) + primaryItemRef + TextLookup.Get(-690242252) + primaryItemNote;
@@ -1720,7 +1720,7 @@ public sealed class LedgerPanel : UserControl
         stampCountTextBox.Text = string.Empty;
         stampPanel.Left = 53;
         stampPanel.Top = 25;
-        if (AppData.ShowUserButton)
+        if (AppData.MultiSiteEnabled)
         {
             stampUserButton.Width = userButton.Width;
             stampUserButton.Text = userButton.Text;
@@ -1736,7 +1736,7 @@ public sealed class LedgerPanel : UserControl
 
     private void stampOkButton_Click(object sender, EventArgs e)
     {
-        int id = (int)AppData.ToDouble(stampCountTextBox.Text);
+        int id = (int)AppData.ToNumber(stampCountTextBox.Text);
         if (id == 0)
         {
             MessageBox.Show(TextLookup.Get(-690264361));
@@ -1753,7 +1753,7 @@ public sealed class LedgerPanel : UserControl
         cmd.Transaction = conn.BeginTransaction();
         try
         {
-            cmd.CommandText = TextLookup.Get(-690264286) + AppData.EscapeText(stampTextBox.Text) + TextLookup.Get(-690248029) + id + TextLookup.Get(-690242252) + AppData.FormatDate(d) + TextLookup.Get(-690264144) + recordId + TextLookup.Get(-690255593);
+            cmd.CommandText = TextLookup.Get(-690264286) + AppData.EscapeSql(stampTextBox.Text) + TextLookup.Get(-690248029) + id + TextLookup.Get(-690242252) + AppData.FormatSqlDate(d) + TextLookup.Get(-690264144) + recordId + TextLookup.Get(-690255593);
             cmd.ExecuteNonQuery();
             cmd.CommandText = TextLookup.Get(-690249328);
             i = AppData.ToInt(cmd.ExecuteScalar());
@@ -1782,7 +1782,7 @@ public sealed class LedgerPanel : UserControl
         }
         OrderGridControl grid = new OrderGridControl(ownerId);
         grid.SetSelectedRecordId(i);
-        grid.SetPageNumber((int)AppData.ToDouble(stampCountTextBox.Text ?? string.Empty));
+        grid.SetPageNumber((int)AppData.ToNumber(stampCountTextBox.Text ?? string.Empty));
         grid.SetCurrentRecordId(recordId);
         grid.Size = this.Size;
         grid.Anchor = this.Anchor;
@@ -1802,7 +1802,7 @@ public sealed class LedgerPanel : UserControl
 
     private void homeButton_Click(object sender, EventArgs e)
     {
-        AppData.RecordList.CloseCurrent();
+        AppData.MainWindow.CloseActivePage();
     }
 
     private void stayButton_Click(object sender, EventArgs e)
@@ -1813,7 +1813,7 @@ public sealed class LedgerPanel : UserControl
 
     private void newEntryButton_Click(object sender, EventArgs e)
     {
-        AppData.RecordList.OpenNew();
+        AppData.MainWindow.OpenNew();
     }
 
     private void actionsButton_Click(object sender, EventArgs e)
@@ -1832,9 +1832,9 @@ public sealed class LedgerPanel : UserControl
             stampMenuItem.Visible = false;
             detailsMenuItem.Visible = false;
         }
-        if (AppData.Access.EntryLevel < 2)
+        if (AppData.CurrentUser.Level < 2)
             stampMenuItem.Enabled = false;
-        if (AppData.Access.CreditLevel < 2)
+        if (AppData.CurrentUser.Level < 2)
         {
             subjectMenuItem.Enabled = false;
             detailsMenuItem.Enabled = false;
@@ -1971,7 +1971,7 @@ public sealed class LedgerPanel : UserControl
     {
         if (IsDirty() && MessageBox.Show(TextLookup.Get(-690238526), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
             return;
-        AppData.SetStatusText(previousStatus);
+        AppData.OpenTab(previousStatus);
         if (this.Parent.Name == TextLookup.Get(-690230804))
             ((RecordGridPanel)this.Parent).RefreshAndActivate();
         this.Parent.Controls.Remove(this);
@@ -1997,7 +1997,7 @@ public sealed class LedgerPanel : UserControl
             return;
         if (char.IsNumber(e.KeyChar))
         {
-            if ((int)AppData.ToDouble(percentTextBox.Text + e.KeyChar) < 0 || (int)AppData.ToDouble(percentTextBox.Text + e.KeyChar) > 100)
+            if ((int)AppData.ToNumber(percentTextBox.Text + e.KeyChar) < 0 || (int)AppData.ToNumber(percentTextBox.Text + e.KeyChar) > 100)
                 e.KeyChar = '\0';
             return;
         }
@@ -2006,7 +2006,7 @@ public sealed class LedgerPanel : UserControl
 
     private void percentTextBox_Leave(object sender, EventArgs e)
     {
-        int id = (int)AppData.ToDouble(percentTextBox.Text);
+        int id = (int)AppData.ToNumber(percentTextBox.Text);
         if (id <= 0)
         {
             percentTextBox.Text = string.Empty;
@@ -2023,37 +2023,37 @@ public sealed class LedgerPanel : UserControl
             return;
         }
         AppData.ShowProgress(this, 1, exportButton.Location);
-        AppData.ExportGrid(ledgerGrid, string.Empty, string.Empty);
+        AppData.PrintGrid(ledgerGrid, string.Empty, string.Empty);
         AppData.ShowProgress(this, 1, exportButton.Location);
     }
 
     private void ordersGrid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-        if (!AppData.IsLoading())
+        if (!AppData.IsLoadingLayout())
             AppData.SaveColumnWidth(this, ordersGrid, e.Column.HeaderText, e.Column.Width);
     }
 
     private void linkedGrid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-        if (!AppData.IsLoading())
+        if (!AppData.IsLoadingLayout())
             AppData.SaveColumnWidth(this, linkedGrid, e.Column.HeaderText, e.Column.Width);
     }
 
     private void itemsGrid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-        if (!AppData.IsLoading())
+        if (!AppData.IsLoadingLayout())
             AppData.SaveColumnWidth(this, itemsGrid, e.Column.HeaderText, e.Column.Width);
     }
 
     private void jobsGrid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-        if (!AppData.IsLoading())
+        if (!AppData.IsLoadingLayout())
             AppData.SaveColumnWidth(this, jobsGrid, e.Column.HeaderText, e.Column.Width);
     }
 
     private void ledgerGrid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-        if (!AppData.IsLoading())
+        if (!AppData.IsLoadingLayout())
             AppData.SaveColumnWidth(this, ledgerGrid, e.Column.HeaderText, e.Column.Width);
     }
 

@@ -103,29 +103,9 @@ public class MainForm : Form
         }
     }
 
-    public Label[] byh
-    {
-        get { return TabLabels; }
-    }
-
-    public Label[] currentLabels
-    {
-        get { return TabLabels; }
-    }
-
-    public Label[] OutputLabels
-    {
-        get { return TabLabels; }
-    }
-
     public int TabCount
     {
         get { return tabs.Count; }
-    }
-
-    public int byb
-    {
-        get { return TabCount; }
     }
 
     // The caption of the active tab.
@@ -271,16 +251,6 @@ public class MainForm : Form
         ActivateTab(tabs.Count);
     }
 
-    public void bzz()
-    {
-        CloseActivePage();
-    }
-
-    public void CloseCurrent()
-    {
-        CloseActivePage();
-    }
-
     // A part changed: the open parts lists refresh its row when they are shown again.
     public void RefreshEntry(int drawingId)
     {
@@ -288,16 +258,6 @@ public class MainForm : Form
         {
             page.AddPendingRefresh(drawingId);
         }
-    }
-
-    public void bzw(int drawingId)
-    {
-        RefreshEntry(drawingId);
-    }
-
-    public void zeroOutUpdate(int drawingId)
-    {
-        RefreshEntry(drawingId);
     }
 
     // A new part: the open parts lists add its row when they are shown again.
@@ -319,7 +279,7 @@ public class MainForm : Form
     }
 
     // A production order changed: the open production order lists re-read its row.
-    public void cac(int orderId)
+    public void QueueOrderRefresh(int orderId)
     {
         foreach (OrderListControl page in tabPages.OfType<OrderListControl>())
         {
@@ -339,7 +299,7 @@ public class MainForm : Form
     // The file attached to the mail being sent; deleted once the vendor's page has answered.
     public string MailAttachment = string.Empty;
 
-    public void atachFileDel(object sender, EventArgs e)
+    public void DeleteMailAttachment(object sender, EventArgs e)
     {
         if (MailAttachment != string.Empty && System.IO.File.Exists(MailAttachment))
         {

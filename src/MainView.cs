@@ -6,14 +6,14 @@ public sealed partial class MainView : UserControl {
 
     public MainView() {
         InitializeComponent(); // Call to the function in the other file
-        sharedButton = AppData.cgt;
+        sharedButton = AppData.CurrentNavButton;
     }
 
     private void backupButton_Click(object sender, EventArgs args)
     {
-        string folder = AppData.cio();
+        string folder = AppData.GetBackupFolder();
         if (folder == string.Empty) {
-            folder = AppData.cif();
+            folder = AppData.DocumentsFolder();
         }
         SaveFileDialog dialog = new SaveFileDialog();
         dialog.Filter = TextLookup.Get(-690233599);
@@ -29,9 +29,9 @@ public sealed partial class MainView : UserControl {
         busyLabel.Text = TextLookup.Get(-690233448);
         busyPanel.Visible = true;
         Application.DoEvents();
-        AppData.dgv(System.IO.Path.GetDirectoryName(dialog.FileName));
+        AppData.SetBackupFolder(System.IO.Path.GetDirectoryName(dialog.FileName));
         try {
-            System.IO.File.Copy(AppData.cig() + AppData.cih(), dialog.FileName, true);
+            System.IO.File.Copy(AppData.DataFolder() + AppData.DumpDatabase(), dialog.FileName, true);
             busyPanel.Visible = false;
             MessageBox.Show(TextLookup.Get(-690233466));
         } catch (Exception ex) {
@@ -44,7 +44,7 @@ public sealed partial class MainView : UserControl {
     {
         busyLabel.Text = TextLookup.Get(-690234313);
         busyPanel.Visible = true;
-        if (AppData.dho()) {
+        if (AppData.OptimizeTables()) {
             MessageBox.Show(TextLookup.Get(-690234330));
         }
         busyPanel.Visible = false;
@@ -55,9 +55,9 @@ public sealed partial class MainView : UserControl {
         if (MessageBox.Show(TextLookup.Get(-690234363), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
             return;
         }
-        AppData.chu(true);
-        string result = AppData.cil();
-        AppData.chu(false);
+        AppData.SetWaitCursor(true);
+        string result = AppData.RepairTables();
+        AppData.SetWaitCursor(false);
         if (result != string.Empty) {
             base.ParentForm.TopMost = true;
             MessageBox.Show(result);

@@ -264,7 +264,7 @@ public sealed class OrderGridControl : UserControl
 
     private int orderNr = 1;
 
-    private string NotTheseColumns = AppData.chz();
+    private string NotTheseColumns = AppData.GetCaption();
 
     private string hdr = string.Empty;
 
@@ -279,14 +279,14 @@ public sealed class OrderGridControl : UserControl
     public OrderGridControl()
     {
         InitializeComponent();
-        externalRefreshButton = AppData.cgt;
+        externalRefreshButton = AppData.CurrentNavButton;
     }
 
     public OrderGridControl(int myDevice_1_2)
     {
         orderNr = myDevice_1_2;
         InitializeComponent();
-        externalRefreshButton = AppData.cgt;
+        externalRefreshButton = AppData.CurrentNavButton;
     }
 
     protected override void Dispose(bool disposing)
@@ -1545,7 +1545,7 @@ public sealed class OrderGridControl : UserControl
             return 0.0;
         }
         fillForm(true);
-        return AppData.dgb(textBox_totalCJ_.Text);
+        return AppData.ToNumber(textBox_totalCJ_.Text);
     }
 
     public void ShowAndRefresh()
@@ -1561,7 +1561,7 @@ public sealed class OrderGridControl : UserControl
 
     private void fillForm(bool explode)
     {
-        AppData.chx(true);
+        AppData.SetWaitCursor(true);
         int dropPercent = 0;
         int dropQuantity = 0;
         bool hasDropRate = false;
@@ -1585,8 +1585,8 @@ public sealed class OrderGridControl : UserControl
         bool isSubAssembly = false;
         int unitIndex = 0;
         double unitFactor = 0d;
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
 
         dataGridView1.Rows.Clear();
         attachmentsLoaded = false;
@@ -1671,13 +1671,13 @@ public sealed class OrderGridControl : UserControl
         dataGridView1.Columns[27].Visible = false;
         dataGridView1.Columns[28].HeaderText = TextLookup.Get(-690285058);
         dataGridView1.Columns[28].Width = 50;
-        dataGridView1.Columns[28].DefaultCellStyle.Format = AppData.cgz;
+        dataGridView1.Columns[28].DefaultCellStyle.Format = AppData.CurrencyFormat;
         dataGridView1.Columns[28].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[28].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[29].HeaderText = TextLookup.Get(-690251894);
         dataGridView1.Columns[29].Width = 60;
         dataGridView1.Columns[29].Visible = false;
-        dataGridView1.Columns[29].DefaultCellStyle.Format = AppData.cgz;
+        dataGridView1.Columns[29].DefaultCellStyle.Format = AppData.CurrencyFormat;
         dataGridView1.Columns[29].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         dataGridView1.Columns[29].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
@@ -1742,7 +1742,7 @@ public sealed class OrderGridControl : UserControl
         if (reader.Read())
         {
             dataGridView1.Rows.Add();
-            dataGridView1[0, 0].Value = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690248378)]));
+            dataGridView1[0, 0].Value = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690248378)]));
             dataGridView1[3, 0].Value = TextLookup.Get(-690283883);
             dataGridView1[2, row].Value = string.Empty;
             dataGridView1[5, row].Value = TextLookup.Get(-690283891);
@@ -1784,15 +1784,15 @@ public sealed class OrderGridControl : UserControl
                 lastLineId = 0;
                 expanded = true;
                 parentCode = string.Concat(dataGridView1[6, row].Value);
-                parentQuantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
+                parentQuantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
                 dataGridView1[3, row].Value = TextLookup.Get(-690257168);
-                parentItemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
+                parentItemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
                 reader.Close();
                 command.CommandText = string.Concat(new object[] { TextLookup.Get(-690283786), orderNr, TextLookup.Get(-690284358), parentItemId, orderBy });
                 reader = command.ExecuteReader();
                 while (reader.Read())
                 {
-                    lineId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690252057)]));
+                    lineId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252057)]));
                     if (lineId == lastLineId)
                     {
                         continue;
@@ -1800,7 +1800,7 @@ public sealed class OrderGridControl : UserControl
                     lastLineId = lineId;
                     row++;
                     dataGridView1.Rows.Insert(row, 1);
-                    dataGridView1[0, row].Value = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690284132)]));
+                    dataGridView1[0, row].Value = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284132)]));
                     if (string.Concat(reader[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168) && string.Concat(reader[TextLookup.Get(-690251157)]) != TextLookup.Get(-690283903))
                     {
                         isSubAssembly = true;
@@ -1843,17 +1843,17 @@ public sealed class OrderGridControl : UserControl
                     dataGridView1[11, row].Value = status;
                     dataGridView1[14, row].Value = string.Concat(reader[TextLookup.Get(-690284146)]);
                     dataGridView1[13, row].Value = string.Concat(reader[TextLookup.Get(-690238067)]);
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690251103)]));
+                    quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251103)]));
                     dataGridView1[25, row].Value = quantity;
-                    quantity -= AppData.dgb(string.Concat(reader[TextLookup.Get(-690251122)]));
+                    quantity -= AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251122)]));
                     dataGridView1[26, row].Value = quantity;
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690284157)]));
-                    dataGridView1[21, row].Value = AppData.dgb(AppData.chu((object)string.Concat(quantity), TextLookup.Get(-690257793)));
+                    quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284157)]));
+                    dataGridView1[21, row].Value = AppData.ToNumber(AppData.FormatValue((object)string.Concat(quantity), TextLookup.Get(-690257793)));
                     quantity = parentQuantity * quantity;
-                    if (AppData.cfw)
+                    if (AppData.ShowPercent)
                     {
                         dropQuantity = 0;
-                        dropPercent = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690284042)]));
+                        dropPercent = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284042)]));
                         if (dropPercent > 0)
                         {
                             hasDropRate = true;
@@ -1866,14 +1866,14 @@ public sealed class OrderGridControl : UserControl
                             quantity += dropQuantity;
                         }
                     }
-                    dataGridView1[23, row].Value = AppData.dgb(AppData.chu((object)string.Concat(quantity), TextLookup.Get(-690257793)));
+                    dataGridView1[23, row].Value = AppData.ToNumber(AppData.FormatValue((object)string.Concat(quantity), TextLookup.Get(-690257793)));
                     if (!isSubAssembly || !explode)
                     {
-                        unitCost = AppData.dgb(string.Concat(reader[TextLookup.Get(-690284056)]));
-                        unitIndex = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690284068)]));
-                        if (status == string.Empty && unitIndex > 0 && unitIndex < AppData.chs.Count)
+                        unitCost = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284056)]));
+                        unitIndex = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284068)]));
+                        if (status == string.Empty && unitIndex > 0 && unitIndex < AppData.SupplierRates.Count)
                         {
-                            unitFactor = AppData.chs[unitIndex];
+                            unitFactor = AppData.SupplierRates[unitIndex];
                             if (unitFactor > 0d && unitFactor != 1d)
                             {
                                 unitCost /= unitFactor;
@@ -1895,7 +1895,7 @@ public sealed class OrderGridControl : UserControl
                     dataGridView1[19, row].Value = string.Concat(reader[TextLookup.Get(-690282948)]);
                     dataGridView1[20, row].Value = string.Concat(reader[TextLookup.Get(-690282960)]);
                     dataGridView1[30, row].Value = string.Concat(reader[TextLookup.Get(-690282972)]);
-                    dataGridView1[27, row].Value = AppData.chu((object)(AppData.dgb(string.Concat(reader[TextLookup.Get(-690251012)])) + AppData.dgb(string.Concat(reader[TextLookup.Get(-690251032)]))), TextLookup.Get(-690257793));
+                    dataGridView1[27, row].Value = AppData.FormatValue((object)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251012)])) + AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251032)]))), TextLookup.Get(-690257793));
                 }
             }
             levelPrefix += TextLookup.Get(-690282987);
@@ -1911,11 +1911,11 @@ public sealed class OrderGridControl : UserControl
         }
         if (totalCost < 1000d)
         {
-            textBox_totalCJ_.Text = AppData.chu((object)totalCost, AppData.cgz);
+            textBox_totalCJ_.Text = AppData.FormatValue((object)totalCost, AppData.CurrencyFormat);
         }
         else
         {
-            textBox_totalCJ_.Text = AppData.chu((object)totalCost, TextLookup.Get(-690251844));
+            textBox_totalCJ_.Text = AppData.FormatValue((object)totalCost, TextLookup.Get(-690251844));
         }
         if (!bneedsRefreshMoveStatus)
         {
@@ -1928,7 +1928,7 @@ public sealed class OrderGridControl : UserControl
                 label10.Text = TextLookup.Get(-690282895) + textBox2.Text;
             }
         }
-        AppData.chx(false);
+        AppData.SetWaitCursor(false);
         if (!bneedsRefreshMoveStatus && level >= 20)
         {
             button_notBulk.Visible = false;
@@ -1944,7 +1944,7 @@ public sealed class OrderGridControl : UserControl
         {
             dataGridView1.Columns[2].Visible = false;
             dataGridView1.Columns[23].Visible = false;
-            if (AppData.dgb(textBox4.Text) > 1d)
+            if (AppData.ToNumber(textBox4.Text) > 1d)
             {
                 dataGridView1.Columns[23].Visible = true;
             }
@@ -1962,8 +1962,8 @@ public sealed class OrderGridControl : UserControl
             dataGridView1.Columns[23].Visible = true;
         }
         UpdateCaption();
-        AppData.chu((UserControl)this, dataGridView1);
-        AppData.chu(dataGridView1, !hasPendingExpansion);
+        AppData.LoadColumnWidths((UserControl)this, dataGridView1);
+        AppData.SetColumnsSortable(dataGridView1, !hasPendingExpansion);
         LoadAttachmentIcons();
     }
 
@@ -1972,19 +1972,19 @@ public sealed class OrderGridControl : UserControl
         if (dataGridView1.Columns[10].Visible && !attachmentsLoaded)
         {
             ListprintedOperation.Clear();
-            DbConnection connection = AppData.dfy();
-            DbCommand command = AppData.dhy(connection);
+            DbConnection connection = AppData.CreateConnection();
+            DbCommand command = AppData.CreateCommand(connection);
             connection.Open();
             command.CommandText = TextLookup.Get(-690282603);
             DbDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
-                ListprintedOperation.Add((int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690282519)])));
+                ListprintedOperation.Add((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690282519)])));
             }
             connection.Close();
             for (int row = 0; row < dataGridView1.RowCount; row++)
             {
-                if (ListprintedOperation.IndexOf((int)AppData.dgb(string.Concat(dataGridView1[0, row].Value))) > -1)
+                if (ListprintedOperation.IndexOf((int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value))) > -1)
                 {
                     dataGridView1[10, row] = new DataGridViewImageCell();
                     AppData.RemoveShiftedCell(dataGridView1.Rows[row], 10);
@@ -2032,13 +2032,13 @@ public sealed class OrderGridControl : UserControl
         {
             LoadProductionOrder();
             textBox4.Enabled = false;
-            if (AppData.cga.cze > 1)
+            if (AppData.CurrentUser.Level > 1)
             {
                 ShowProductionPanel();
             }
-            if (AppData.cgw)
+            if (AppData.MultiSiteEnabled)
             {
-                AppData.chu(button2, orderNr);
+                AppData.SetSiteButtonText(button2, orderNr);
                 button2.Visible = true;
             }
             else
@@ -2054,7 +2054,7 @@ public sealed class OrderGridControl : UserControl
         }
         textBox4.Text = printOrder.ToString();
         textBox_orderQty.Text = textBox4.Text;
-        AppData.chv((Control)this, (byte)10, button_notBulk.Location);
+        AppData.ShowProgress((Control)this, (byte)10, button_notBulk.Location);
         fillForm(expandSubAssemblies);
         if (!hasSubAssemblies)
         {
@@ -2076,9 +2076,9 @@ public sealed class OrderGridControl : UserControl
         }
         string printSetting = string.Empty;
         string unusedSetting = string.Empty;
-        AppData.chu(TextLookup.Get(-690283424), out printSetting, out unusedSetting);
+        AppData.LoadSetting(TextLookup.Get(-690283424), out printSetting, out unusedSetting);
         TsiPrintOption.Checked = printSetting == TextLookup.Get(-690251374);
-        AppData.chv((Control)this, (byte)0);
+        AppData.ShowProgress((Control)this, (byte)0);
         AnimateLogo();
     }
 
@@ -2122,22 +2122,22 @@ public sealed class OrderGridControl : UserControl
 
     private void LoadProductionOrder()
     {
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
         command.CommandText = string.Concat((object)TextLookup.Get(-690283094), (object)ooNr);
         DbDataReader reader = command.ExecuteReader();
         if (reader.Read())
         {
             ThisCustomer = string.Concat(reader[TextLookup.Get(-690249890)]);
-            AppData.chy(TextLookup.Get(-690290132) + ThisCustomer);
-            holdPoints = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690250040)]));
+            AppData.OpenTab(TextLookup.Get(-690290132) + ThisCustomer);
+            holdPoints = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690250040)]));
             if (holdPoints > 0)
             {
                 TsiMultiLevel.Enabled = false;
                 TsiSingleLevel.Enabled = false;
             }
-            printOrder = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690249906)]));
+            printOrder = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249906)]));
             expandSubAssemblies = false;
             try
             {
@@ -2146,13 +2146,13 @@ public sealed class OrderGridControl : UserControl
             catch
             {
             }
-            orderNr = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690290167)]));
+            orderNr = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690290167)]));
             if (orderNr < 1 || orderNr > 6)
             {
                 orderNr = 1;
             }
-            int producedQuantity = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690249793)]));
-            int otherQuantity = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690249810)]));
+            int producedQuantity = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249793)]));
+            int otherQuantity = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249810)]));
             textBox_producedQty.Text = string.Concat(producedQuantity);
             textBox_otherQty.Text = string.Concat(otherQuantity);
             textBox_newProducedQty.Text = string.Empty;
@@ -2178,8 +2178,8 @@ public sealed class OrderGridControl : UserControl
     private void OrderGridControl_Load(object sender, EventArgs e)
     {
         panelConceptSize = panel_lockThisNote.Size;
-        this.BackColor = AppData.chi;
-        dataGridView1.ColumnHeadersDefaultCellStyle.BackColor = AppData.chj;
+        this.BackColor = AppData.BackgroundColor;
+        dataGridView1.ColumnHeadersDefaultCellStyle.BackColor = AppData.HeaderColor;
         timer1.Enabled = true;
         GridExtensions.SetNonPublicGridFlag(dataGridView1, true);
     }
@@ -2222,7 +2222,7 @@ public sealed class OrderGridControl : UserControl
         }
         if (this.Parent.Name == TextLookup.Get(-690248252))
         {
-            AppData.cge.bzz();
+            AppData.MainWindow.CloseActivePage();
             return;
         }
         if (this.Parent.Name == TextLookup.Get(-690230788))
@@ -2234,14 +2234,14 @@ public sealed class OrderGridControl : UserControl
             ((RecordGridPanel)this.Parent).RefreshAndActivate();
         }
         this.Parent.Controls.Remove(this);
-        AppData.chy(NotTheseColumns);
+        AppData.OpenTab(NotTheseColumns);
         base.Dispose();
     }
 
     private void button_refresh_Click(object sender, EventArgs e)
     {
         UpdateCaption();
-        printOrder = (int)AppData.dgb(textBox4.Text ?? string.Empty);
+        printOrder = (int)AppData.ToNumber(textBox4.Text ?? string.Empty);
         if (printOrder < 1)
         {
             printOrder = 1;
@@ -2261,9 +2261,9 @@ public sealed class OrderGridControl : UserControl
 
     private void button_print_Click(object sender, EventArgs e)
     {
-        AppData.chv((Control)this, (byte)1, button_print.Location);
-        AppData.chu(dataGridView1, string.Empty, string.Empty);
-        AppData.chv((Control)this, (byte)1, button_print.Location);
+        AppData.ShowProgress((Control)this, (byte)1, button_print.Location);
+        AppData.PrintGrid(dataGridView1, string.Empty, string.Empty);
+        AppData.ShowProgress((Control)this, (byte)1, button_print.Location);
     }
 
     private void dataGridView1_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -2330,7 +2330,7 @@ public sealed class OrderGridControl : UserControl
                 panel_lockThisNote.Height -= 40;
                 panel_lockThisNote.Top += 5;
             }
-            AppData.chw(1);
+            AppData.Wait(1);
         }
         panel_lockThisNote.Width = button_notBulk.Width;
         panel_lockThisNote.Height = button_notBulk.Height;
@@ -2338,7 +2338,7 @@ public sealed class OrderGridControl : UserControl
         while (panel_lockThisNote.Left < button_notBulk.Left)
         {
             panel_lockThisNote.Left += 10;
-            AppData.chw(1);
+            AppData.Wait(1);
         }
         button_notBulk.Visible = true;
         panel_lockThisNote.Visible = false;
@@ -2346,9 +2346,9 @@ public sealed class OrderGridControl : UserControl
 
     private void button_notBulk_Click(object sender, EventArgs e)
     {
-        if (AppData.cga.cze < 2)
+        if (AppData.CurrentUser.Level < 2)
         {
-            AppData.chu(button_notBulk.Parent, (byte)2, button_notBulk.Location);
+            AppData.ShowAccessNotice(button_notBulk.Parent, (byte)2, button_notBulk.Location);
             return;
         }
         if (TsiPrintPlus.Checked)
@@ -2365,7 +2365,7 @@ public sealed class OrderGridControl : UserControl
         Point origin = title_panel1.Location;
         origin.X += button_notBulk.Left;
         origin.Y += button_notBulk.Top;
-        AppData.chv((Control)this, (byte)5, origin);
+        AppData.ShowProgress((Control)this, (byte)5, origin);
         if (radioButton1.Checked)
         {
             if (ReserveComponents())
@@ -2382,32 +2382,32 @@ public sealed class OrderGridControl : UserControl
         }
         else if (radioButton2.Checked)
         {
-            if (holdPoints < 2 && AppData.dgb(textBox_orderQty.Text) != AppData.dgb(textBox_newProducedQty.Text))
+            if (holdPoints < 2 && AppData.ToNumber(textBox_orderQty.Text) != AppData.ToNumber(textBox_newProducedQty.Text))
             {
                 if (holdPoints == 0)
                 {
-                    question = string.Concat((object)TextLookup.Get(-690289928), (object)AppData.dgb(textBox_newProducedQty.Text), (object)TextLookup.Get(-690289885));
+                    question = string.Concat((object)TextLookup.Get(-690289928), (object)AppData.ToNumber(textBox_newProducedQty.Text), (object)TextLookup.Get(-690289885));
                 }
                 if (holdPoints == 1)
                 {
-                    question = string.Concat((object)TextLookup.Get(-690289760), (object)AppData.dgb(textBox_newProducedQty.Text), (object)TextLookup.Get(-690290646));
+                    question = string.Concat((object)TextLookup.Get(-690289760), (object)AppData.ToNumber(textBox_newProducedQty.Text), (object)TextLookup.Get(-690290646));
                 }
                 if (MessageBox.Show(question, string.Empty, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
                 {
                     return;
                 }
             }
-            if (AppData.dgb(textBox_newOtherQty.Text) < 0d || AppData.dgb(textBox_newProducedQty.Text) < 0d)
+            if (AppData.ToNumber(textBox_newOtherQty.Text) < 0d || AppData.ToNumber(textBox_newProducedQty.Text) < 0d)
             {
                 MessageBox.Show(TextLookup.Get(-690290540));
                 return;
             }
-            if (AppData.dgb(textBox_newOtherQty.Text) == 0d && AppData.dgb(textBox_newProducedQty.Text) == 0d)
+            if (AppData.ToNumber(textBox_newOtherQty.Text) == 0d && AppData.ToNumber(textBox_newProducedQty.Text) == 0d)
             {
                 MessageBox.Show(TextLookup.Get(-690290456));
                 return;
             }
-            if (AppData.dgb(textBox_otherQty.Text) + AppData.dgb(textBox_producedQty.Text) + AppData.dgb(textBox_newOtherQty.Text) + AppData.dgb(textBox_newProducedQty.Text) > AppData.dgb(textBox_orderQty.Text))
+            if (AppData.ToNumber(textBox_otherQty.Text) + AppData.ToNumber(textBox_producedQty.Text) + AppData.ToNumber(textBox_newOtherQty.Text) + AppData.ToNumber(textBox_newProducedQty.Text) > AppData.ToNumber(textBox_orderQty.Text))
             {
                 MessageBox.Show(TextLookup.Get(-690290369));
                 return;
@@ -2424,13 +2424,13 @@ public sealed class OrderGridControl : UserControl
         {
             button_notBulk.Visible = false;
         }
-        AppData.cge.cac(ooNr);
+        AppData.MainWindow.QueueOrderRefresh(ooNr);
         if (radioButton2.Checked)
         {
-            AppData.chz(_mOrderId);
-            AppData.cge.bzw(_mOrderId);
+            AppData.RecalculateItem(_mOrderId);
+            AppData.MainWindow.RefreshEntry(_mOrderId);
         }
-        AppData.chv((Control)this, (byte)1);
+        AppData.ShowProgress((Control)this, (byte)1);
     }
 
     private bool ReserveComponents()
@@ -2440,8 +2440,8 @@ public sealed class OrderGridControl : UserControl
         double quantity = 0d;
         bool success = false;
         string error = string.Empty;
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
         command.Transaction = connection.BeginTransaction();
         try
@@ -2450,17 +2450,17 @@ public sealed class OrderGridControl : UserControl
             {
                 if (string.Concat(dataGridView1[5, row].Value) == string.Empty || !expandSubAssemblies)
                 {
-                    itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
-                    quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
-                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290319), ooNr, TextLookup.Get(-690242252), itemId, TextLookup.Get(-690242252), AppData.chu(quantity), TextLookup.Get(-690255593) });
+                    itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
+                    quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290319), ooNr, TextLookup.Get(-690242252), itemId, TextLookup.Get(-690242252), AppData.FormatNumber(quantity), TextLookup.Get(-690255593) });
                     command.ExecuteNonQuery();
-                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290264), AppData.chu(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290264), AppData.FormatNumber(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
                     if (command.ExecuteNonQuery() < 1)
                     {
-                        command.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690290199), AppData.chu(quantity), TextLookup.Get(-690290212) });
+                        command.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690290199), AppData.FormatNumber(quantity), TextLookup.Get(-690290212) });
                         command.ExecuteNonQuery();
                     }
-                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290222), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290222), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
                     command.ExecuteNonQuery();
                 }
             }
@@ -2502,10 +2502,10 @@ public sealed class OrderGridControl : UserControl
         {
             description = description.Substring(0, 50);
         }
-        DbConnection readConnection = AppData.dfy();
-        DbCommand readCommand = AppData.dhy(readConnection);
-        DbConnection writeConnection = AppData.dfy();
-        DbCommand writeCommand = AppData.dhy(writeConnection);
+        DbConnection readConnection = AppData.CreateConnection();
+        DbCommand readCommand = AppData.CreateCommand(readConnection);
+        DbConnection writeConnection = AppData.CreateConnection();
+        DbCommand writeCommand = AppData.CreateCommand(writeConnection);
         readConnection.Open();
         writeConnection.Open();
         writeCommand.Transaction = writeConnection.BeginTransaction();
@@ -2515,7 +2515,7 @@ public sealed class OrderGridControl : UserControl
             DbDataReader reader = readCommand.ExecuteReader();
             if (reader.Read())
             {
-                holdPoints = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690250040)]));
+                holdPoints = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690250040)]));
                 ThisCustomer = string.Concat(reader[TextLookup.Get(-690249890)]);
             }
             reader.Close();
@@ -2525,11 +2525,11 @@ public sealed class OrderGridControl : UserControl
                 reader = readCommand.ExecuteReader();
                 while (reader.Read())
                 {
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690249906)]));
-                    itemId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690257021)]));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.chu(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
+                    quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249906)]));
+                    itemId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257021)]));
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.FormatNumber(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
                     writeCommand.ExecuteNonQuery();
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
                 }
                 writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690288658), (object)ooNr);
@@ -2540,33 +2540,33 @@ public sealed class OrderGridControl : UserControl
             {
                 if (string.Concat(dataGridView1[5, row].Value) == string.Empty)
                 {
-                    itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
-                    quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
+                    itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
+                    quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
                     writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), itemId, TextLookup.Get(-690226672), orderNr });
-                    stock = AppData.dgb(string.Concat(writeCommand.ExecuteScalar()));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.chu(stock - quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
+                    stock = AppData.ToNumber(string.Concat(writeCommand.ExecuteScalar()));
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock - quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
                     affected = writeCommand.ExecuteNonQuery();
                     if (affected < 1)
                     {
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.chu(0d - quantity), TextLookup.Get(-690275460) });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.FormatNumber(0d - quantity), TextLookup.Get(-690275460) });
                         writeCommand.ExecuteNonQuery();
                     }
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
                     writeCommand.CommandText = string.Concat(new object[]
                     {
                         TextLookup.Get(-690289569), itemId,
-                        TextLookup.Get(-690242252), AppData.chu(DateTime.Today),
-                        TextLookup.Get(-690289443), AppData.dgu(ThisCustomer),
-                        TextLookup.Get(-690248029), AppData.chu(quantity),
-                        TextLookup.Get(-690242465), AppData.dgu(description),
+                        TextLookup.Get(-690242252), AppData.FormatSqlDate(DateTime.Today),
+                        TextLookup.Get(-690289443), AppData.EscapeSql(ThisCustomer),
+                        TextLookup.Get(-690248029), AppData.FormatNumber(quantity),
+                        TextLookup.Get(-690242465), AppData.EscapeSql(description),
                         TextLookup.Get(-690248029), ooNr,
-                        TextLookup.Get(-690242252), AppData.chu(stock),
+                        TextLookup.Get(-690242252), AppData.FormatNumber(stock),
                         TextLookup.Get(-690242252), orderNr,
                         TextLookup.Get(-690255593)
                     });
                     writeCommand.ExecuteNonQuery();
-                    AppData.cge.bzw(itemId);
+                    AppData.MainWindow.RefreshEntry(itemId);
                 }
             }
             writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690289460), (object)ooNr);
@@ -2591,10 +2591,10 @@ public sealed class OrderGridControl : UserControl
 
     private int BookProduction()
     {
-        int producedQuantity = (int)AppData.dgb(textBox_producedQty.Text);
-        int otherQuantity = (int)AppData.dgb(textBox_otherQty.Text);
-        int newProduced = (int)AppData.dgb(textBox_newProducedQty.Text);
-        int newOther = (int)AppData.dgb(textBox_newOtherQty.Text);
+        int producedQuantity = (int)AppData.ToNumber(textBox_producedQty.Text);
+        int otherQuantity = (int)AppData.ToNumber(textBox_otherQty.Text);
+        int newProduced = (int)AppData.ToNumber(textBox_newProducedQty.Text);
+        int newOther = (int)AppData.ToNumber(textBox_newOtherQty.Text);
         int newStatus = 3;
         if (newProduced + newOther + producedQuantity + otherQuantity < printOrder)
         {
@@ -2611,10 +2611,10 @@ public sealed class OrderGridControl : UserControl
         {
             description = description.Substring(0, 50);
         }
-        DbConnection readConnection = AppData.dfy();
-        DbCommand readCommand = AppData.dhy(readConnection);
-        DbConnection writeConnection = AppData.dfy();
-        DbCommand writeCommand = AppData.dhy(writeConnection);
+        DbConnection readConnection = AppData.CreateConnection();
+        DbCommand readCommand = AppData.CreateCommand(readConnection);
+        DbConnection writeConnection = AppData.CreateConnection();
+        DbCommand writeCommand = AppData.CreateCommand(writeConnection);
         readConnection.Open();
         writeConnection.Open();
         writeCommand.Transaction = writeConnection.BeginTransaction();
@@ -2626,11 +2626,11 @@ public sealed class OrderGridControl : UserControl
                 DbDataReader reader = readCommand.ExecuteReader();
                 while (reader.Read())
                 {
-                    quantity = AppData.dgb(string.Concat(reader[TextLookup.Get(-690249906)]));
-                    itemId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690257021)]));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
+                    quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249906)]));
+                    itemId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257021)]));
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.chu(quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690289234), itemId });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.FormatNumber(quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690289234), itemId });
                     writeCommand.ExecuteNonQuery();
                 }
                 reader.Close();
@@ -2643,43 +2643,43 @@ public sealed class OrderGridControl : UserControl
                 {
                     if (string.Concat(dataGridView1[5, row].Value) == string.Empty)
                     {
-                        itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
-                        quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
+                        itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
+                        quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
                         writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690226004), orderNr, TextLookup.Get(-690289234), itemId });
-                        stock = AppData.dgb(string.Concat(writeCommand.ExecuteScalar()));
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.chu(stock - quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690225946), itemId });
+                        stock = AppData.ToNumber(string.Concat(writeCommand.ExecuteScalar()));
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock - quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690225946), itemId });
                         if (writeCommand.ExecuteNonQuery() < 1)
                         {
-                            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.chu(0d - quantity), TextLookup.Get(-690275460) });
+                            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.FormatNumber(0d - quantity), TextLookup.Get(-690275460) });
                             writeCommand.ExecuteNonQuery();
                         }
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.chu(quantity), TextLookup.Get(-690226451), itemId });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
                         writeCommand.ExecuteNonQuery();
                         writeCommand.CommandText = string.Concat(new object[]
                         {
                             TextLookup.Get(-690289259), itemId,
-                            TextLookup.Get(-690242252), AppData.chu(DateTime.Today),
-                            TextLookup.Get(-690289443), AppData.dgu(ThisCustomer),
-                            TextLookup.Get(-690248029), AppData.chu(quantity),
-                            TextLookup.Get(-690242465), AppData.dgu(description),
+                            TextLookup.Get(-690242252), AppData.FormatSqlDate(DateTime.Today),
+                            TextLookup.Get(-690289443), AppData.EscapeSql(ThisCustomer),
+                            TextLookup.Get(-690248029), AppData.FormatNumber(quantity),
+                            TextLookup.Get(-690242465), AppData.EscapeSql(description),
                             TextLookup.Get(-690248029), ooNr,
-                            TextLookup.Get(-690242252), AppData.chu(stock),
+                            TextLookup.Get(-690242252), AppData.FormatNumber(stock),
                             TextLookup.Get(-690242252), orderNr,
                             TextLookup.Get(-690255593)
                         });
                         writeCommand.ExecuteNonQuery();
-                        AppData.cge.bzw(itemId);
+                        AppData.MainWindow.RefreshEntry(itemId);
                     }
                 }
             }
             writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), _mOrderId, TextLookup.Get(-690226672), orderNr });
-            stock = AppData.dgb(string.Concat(writeCommand.ExecuteScalar()));
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288108), AppData.chu((double)newProduced), TextLookup.Get(-690226451), _mOrderId });
+            stock = AppData.ToNumber(string.Concat(writeCommand.ExecuteScalar()));
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288108), AppData.FormatNumber((double)newProduced), TextLookup.Get(-690226451), _mOrderId });
             writeCommand.ExecuteNonQuery();
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.chu(stock + newProduced), TextLookup.Get(-690226508), _mOrderId, TextLookup.Get(-690226672), orderNr });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock + newProduced), TextLookup.Get(-690226508), _mOrderId, TextLookup.Get(-690226672), orderNr });
             if (writeCommand.ExecuteNonQuery() < 1)
             {
-                writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), _mOrderId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.chu((double)newProduced), TextLookup.Get(-690275460) });
+                writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), _mOrderId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.FormatNumber((double)newProduced), TextLookup.Get(-690275460) });
                 writeCommand.ExecuteNonQuery();
             }
             writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288025), newStatus, TextLookup.Get(-690288061), producedQuantity + newProduced, TextLookup.Get(-690287955), otherQuantity + newOther, TextLookup.Get(-690227358), ooNr });
@@ -2692,18 +2692,18 @@ public sealed class OrderGridControl : UserControl
             writeCommand.CommandText = string.Concat(new object[]
             {
                 TextLookup.Get(-690289259), _mOrderId,
-                TextLookup.Get(-690242252), AppData.chu(DateTime.Today),
-                TextLookup.Get(-690287979), AppData.dgu(ThisCustomer),
-                TextLookup.Get(-690248029), AppData.chu((double)newProduced),
-                TextLookup.Get(-690242465), AppData.dgu(description),
+                TextLookup.Get(-690242252), AppData.FormatSqlDate(DateTime.Today),
+                TextLookup.Get(-690287979), AppData.EscapeSql(ThisCustomer),
+                TextLookup.Get(-690248029), AppData.FormatNumber((double)newProduced),
+                TextLookup.Get(-690242465), AppData.EscapeSql(description),
                 TextLookup.Get(-690248029), ooNr,
-                TextLookup.Get(-690242252), AppData.chu(stock),
+                TextLookup.Get(-690242252), AppData.FormatNumber(stock),
                 TextLookup.Get(-690242252), orderNr,
                 TextLookup.Get(-690255593)
             });
             writeCommand.ExecuteNonQuery();
             writeCommand.Transaction.Commit();
-            AppData.cge.bzw(itemId);
+            AppData.MainWindow.RefreshEntry(itemId);
             result = newStatus;
         }
         catch (Exception ex)
@@ -2734,9 +2734,9 @@ public sealed class OrderGridControl : UserControl
 
     private void dataGridView1_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-        if (!AppData.dhk())
+        if (!AppData.IsLoadingLayout())
         {
-            AppData.chu((UserControl)this, dataGridView1, e.Column.HeaderText, e.Column.Width);
+            AppData.SaveColumnWidth((UserControl)this, dataGridView1, e.Column.HeaderText, e.Column.Width);
         }
     }
 
@@ -2789,14 +2789,14 @@ public sealed class OrderGridControl : UserControl
                 printed[i] = (columnBoxes[i].Checked && printBoxes[i].Checked) ? 'Y' : 'N';
             }
         }
-        AppData.chu(TextLookup.Get(-690287849), new string(shown), new string(printed));
+        AppData.SaveSetting(TextLookup.Get(-690287849), new string(shown), new string(printed));
     }
 
     private void LoadColumnSettings()
     {
         string shown = string.Empty;
         string printed = string.Empty;
-        AppData.chu(TextLookup.Get(-690287849), out shown, out printed);
+        AppData.LoadSetting(TextLookup.Get(-690287849), out shown, out printed);
         shown += TextLookup.Get(-690287870);
         printed += TextLookup.Get(-690287870);
         CheckBox[] columnBoxes = ColumnCheckBoxes();
@@ -2827,7 +2827,7 @@ public sealed class OrderGridControl : UserControl
         }
         else
         {
-            dataGridView1.Columns[23].Visible = (int)AppData.dgb(textBox4.Text) > 1 || hasSubAssemblies;
+            dataGridView1.Columns[23].Visible = (int)AppData.ToNumber(textBox4.Text) > 1 || hasSubAssemblies;
         }
         dataGridView1.Columns[30].Visible = !TsiPrintPlus.Checked;
         dataGridView1.Columns[24].Visible = TsiPrintPlus.Checked;
@@ -2893,33 +2893,33 @@ public sealed class OrderGridControl : UserControl
         {
             row = 1;
         }
-        int previousItemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
+        int previousItemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
         int itemId = previousItemId;
-        double quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
+        double quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
         double totalQuantity = quantity;
-        double totalCost = AppData.dgb(string.Concat(dataGridView1[28, row].Value)) * quantity;
+        double totalCost = AppData.ToNumber(string.Concat(dataGridView1[28, row].Value)) * quantity;
         row++;
         for (; row < dataGridView1.RowCount; row++)
         {
-            itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
+            itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
             if (itemId == previousItemId)
             {
-                quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
+                quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
                 totalQuantity += quantity;
-                totalCost += AppData.dgb(string.Concat(dataGridView1[28, row].Value)) * quantity;
+                totalCost += AppData.ToNumber(string.Concat(dataGridView1[28, row].Value)) * quantity;
             }
             else
             {
-                dataGridView1[24, row - 1].Value = AppData.dgb(AppData.chu((object)totalQuantity, TextLookup.Get(-690251961)));
-                dataGridView1[29, row - 1].Value = AppData.dgb(AppData.chu((object)totalCost, AppData.cgz));
-                quantity = AppData.dgb(string.Concat(dataGridView1[23, row].Value));
-                totalCost = AppData.dgb(string.Concat(dataGridView1[28, row].Value)) * quantity;
+                dataGridView1[24, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalQuantity, TextLookup.Get(-690251961)));
+                dataGridView1[29, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalCost, AppData.CurrencyFormat));
+                quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
+                totalCost = AppData.ToNumber(string.Concat(dataGridView1[28, row].Value)) * quantity;
                 totalQuantity = quantity;
             }
             previousItemId = itemId;
         }
-        dataGridView1[24, row - 1].Value = AppData.dgb(AppData.chu((object)totalQuantity, TextLookup.Get(-690251961)));
-        dataGridView1[29, row - 1].Value = AppData.dgb(AppData.chu((object)totalCost, AppData.cgz));
+        dataGridView1[24, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalQuantity, TextLookup.Get(-690251961)));
+        dataGridView1[29, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalCost, AppData.CurrencyFormat));
         for (row = 0; row < dataGridView1.RowCount; row++)
         {
             if (dataGridView1[24, row].Value == null)
@@ -2986,7 +2986,7 @@ public sealed class OrderGridControl : UserControl
             TsiSingleLevel.Enabled = true;
             TsiMultiLevel.Enabled = true;
             TsiColumns.Enabled = true;
-            AppData.chu(dataGridView1, !hasPendingExpansion);
+            AppData.SetColumnsSortable(dataGridView1, !hasPendingExpansion);
         }
         else
         {
@@ -2996,7 +2996,7 @@ public sealed class OrderGridControl : UserControl
             TsiSingleLevel.Enabled = false;
             TsiMultiLevel.Enabled = false;
             TsiColumns.Enabled = false;
-            AppData.chu(dataGridView1, true);
+            AppData.SetColumnsSortable(dataGridView1, true);
         }
         ApplyColumnVisibility(false);
     }
@@ -3052,7 +3052,7 @@ public sealed class OrderGridControl : UserControl
             TsiPrintOption.Checked = true;
             setting = TextLookup.Get(-690251374);
         }
-        AppData.chu(TextLookup.Get(-690283424), setting, TextLookup.Get(-690244803));
+        AppData.SaveSetting(TextLookup.Get(-690283424), setting, TextLookup.Get(-690244803));
     }
 
     private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -3065,7 +3065,7 @@ public sealed class OrderGridControl : UserControl
             {
                 attachmentPanel.Dispose();
             }
-            int itemId = (int)AppData.dgb(string.Concat(dataGridView1[0, row].Value));
+            int itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
             attachmentPanel = new AttachmentPanel(itemId, true);
             attachmentPanel.Location = this.PointToClient(Control.MousePosition);
             attachmentPanel.Left -= attachmentPanel.Width + 30;
@@ -3091,7 +3091,7 @@ public sealed class OrderGridControl : UserControl
     {
         timer2.Enabled = false;
         dataGridView1.Columns[1].DisplayIndex = 0;
-        AppData.chu(this.Name, dataGridView1);
+        AppData.SaveColumnOrder(this.Name, dataGridView1);
     }
 
     private void dataGridView1_ColumnDisplayIndexChanged(object sender, DataGridViewColumnEventArgs e)

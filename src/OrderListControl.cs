@@ -33,7 +33,7 @@ public sealed class OrderListControl : UserControl
     Button productsBttn;
     ToolStripMenuItem showImageMenuItem;
     int currentOrderID = 999999999;
-    int currentMatID = AppData.defaultMatId;
+    int currentMatID = AppData.CurrentSiteId;
     bool standardView = true;
     List<int> subOrderArray = new List<int>();
 
@@ -41,7 +41,7 @@ public sealed class OrderListControl : UserControl
     {
         InitializeComponent();
         f1 = e;
-        navBttn = AppData.navFgButton;
+        navBttn = AppData.CurrentNavButton;
         if (n == 13)
         {
             standardView = false;
@@ -74,7 +74,7 @@ public sealed class OrderListControl : UserControl
             id = subOrderArray[i];
             for (j = 0; j < datagrid.RowCount; j++)
             {
-                if ((int)AppData.valueToInt(string.Concat(datagrid[0, j].Value)) != id) continue;
+                if ((int)AppData.ToNumber(string.Concat(datagrid[0, j].Value)) != id) continue;
                 subOrderCountUpdate(j, id);
                 break;
             }
@@ -85,17 +85,17 @@ public sealed class OrderListControl : UserControl
 
     private void subOrderCountUpdate(int row, int orderId)
     {
-        DbConnection cn = AppData.openCeConnection();
-        DbCommand cmd = AppData.createCeCommand(cn);
+        DbConnection cn = AppData.CreateConnection();
+        DbCommand cmd = AppData.CreateCommand(cn);
         cn.Open();
         cmd.CommandText = TextLookup.Get(-690344563) + orderId;
         DbDataReader dr = cmd.ExecuteReader();
         if (dr.Read())
         {
-            int oqty = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690249906)]));
-            int rem = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690249793)]));
-            int good = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690249810)]));
-            int sub = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690250040)]));
+            int oqty = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249906)]));
+            int rem = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249793)]));
+            int good = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249810)]));
+            int sub = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690250040)]));
             string status = string.Empty;
 
             switch (sub)
@@ -155,8 +155,8 @@ public sealed class OrderListControl : UserControl
         int orderqty = 0;
         int orderid = 0;
         int matid = 0;
-        DbConnection cn = AppData.openCeConnection();
-        DbCommand cmd = AppData.createCeCommand(cn);
+        DbConnection cn = AppData.CreateConnection();
+        DbCommand cmd = AppData.CreateCommand(cn);
         cn.Open();
         try
         {
@@ -164,25 +164,25 @@ public sealed class OrderListControl : UserControl
             {
                 if (string.Concat(datagrid[19, i].Value) == TextLookup.Get(-690251374))  // changed
                 {
-                    orderid = (int)AppData.valueToInt(string.Concat(datagrid[0, i].Value));
+                    orderid = (int)AppData.ToNumber(string.Concat(datagrid[0, i].Value));
                     name = string.Concat(datagrid[4, i].Value);
-                    matid = (int)AppData.valueToInt(string.Concat(datagrid[2, i].Value));
+                    matid = (int)AppData.ToNumber(string.Concat(datagrid[2, i].Value));
                     dt = new DateTime(2000,1,1);
                     if (DateTime.TryParse(string.Concat(datagrid[5, i].Value), out d) && d.Year > 2000 && d.Year < 2049)
                     {
                         dt = d;
                     }
-                    orderqty = (int)AppData.valueToInt(string.Concat(datagrid[10, i].Value));
+                    orderqty = (int)AppData.ToNumber(string.Concat(datagrid[10, i].Value));
 
-                    cmd.CommandText = TextLookup.Get(-690227404) + AppData.strRepl(name)
-                    + TextLookup.Get(-690351561) + AppData.toSql(dt)
-                    + TextLookup.Get(-690227338) + AppData.toSql((double)orderqty)
+                    cmd.CommandText = TextLookup.Get(-690227404) + AppData.EscapeSql(name)
+                    + TextLookup.Get(-690351561) + AppData.FormatSqlDate(dt)
+                    + TextLookup.Get(-690227338) + AppData.FormatNumber((double)orderqty)
                     + TextLookup.Get(-690227358) + orderid;
 
                     cmd.ExecuteNonQuery();
                     datagrid[19, i].Value = string.Empty;
-                    AppData.updateMaterials(cmd, matid);
-                    AppData.mainForm.zeroOutUpdate(matid);
+                    AppData.UpdateRecordTotals(cmd, matid);
+                    AppData.MainWindow.RefreshEntry(matid);
                 }
             }
             noErr = true;
@@ -204,10 +204,10 @@ public sealed class OrderListControl : UserControl
     }
     private void refreshData()
     {
-        AppData.setTransparency(this, (byte)60, updateBttn.Location);
+        AppData.ShowProgress(this, (byte)60, updateBttn.Location);
         int qt = 0;
         int maxrec = 500;
-        AppData.openTransProduction(true); 
+        AppData.SetWaitCursor(true); 
         string fltr = TextLookup.Get(-690351583);
         if (showAll)
         {
@@ -220,8 +220,8 @@ public sealed class OrderListControl : UserControl
         int nbr=0;
         DateTime dt;
         int sub=0;
-        DbConnection cn = AppData.openCeConnection();
-        DbCommand cmd = AppData.createCeCommand(cn);
+        DbConnection cn = AppData.CreateConnection();
+        DbCommand cmd = AppData.CreateCommand(cn);
         bool dtgh = false;
         int j;
         datagrid.ColumnCount = 20;
@@ -318,17 +318,17 @@ public sealed class OrderListControl : UserControl
             qt++;
             datagrid[3, j] = new DataGridViewButtonCell();
             datagrid[3, j].Value = TextLookup.Get(-690253701);
-            currentOrderID = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690250061)]));
+            currentOrderID = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690250061)]));
             datagrid[0, j].Value = currentOrderID;
             datagrid[1, j].Value = string.Concat(dr[TextLookup.Get(-690261497)]);
             datagrid[4, j].Value = string.Concat(dr[TextLookup.Get(-690249890)]);
             if (standardView)
             {
-                datagrid[2, j].Value = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690351719)]));
+                datagrid[2, j].Value = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690351719)]));
             }
             else
             {
-                datagrid[2, j].Value = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690257021)]));
+                datagrid[2, j].Value = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690257021)]));
                 datagrid[6, j].Value = string.Concat(dr[TextLookup.Get(-690257189)]);
             }
             datagrid[7, j].Value = string.Concat(dr[TextLookup.Get(-690243853)]);
@@ -340,12 +340,12 @@ public sealed class OrderListControl : UserControl
                 if (dt <= DateTime.Today) dtgh = true;
                 datagrid[5, j].Value = dt;
             }
-            oqty = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690249906)]));
+            oqty = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249906)]));
             datagrid[10, j].Value = oqty;
             sched = string.Concat(dr[TextLookup.Get(-690249793)]);
-            currentSub = (int)AppData.valueToInt(sched);
-            nbr = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690249810)]));
-            sub = (int)AppData.valueToInt(string.Concat(dr[TextLookup.Get(-690250040)]));
+            currentSub = (int)AppData.ToNumber(sched);
+            nbr = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249810)]));
+            sub = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690250040)]));
             datagrid[11, j].Value = 0;
             if (nbr > 0) datagrid[13, j].Value = nbr;
             switch (sub)
@@ -409,14 +409,14 @@ public sealed class OrderListControl : UserControl
         {
             datagrid.CurrentCell = datagrid[4, datagrid.RowCount - 1];
         }
-        AppData.openTransProduction(false);
-        AppData.setTransparency(this, (byte)0);
+        AppData.SetWaitCursor(false);
+        AppData.ShowProgress(this, (byte)0);
         recCount.Text = datagrid.RowCount.ToString();
     }
 
     private void datagridCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
     {
-        if (AppData.formLoading()) return;
+        if (AppData.IsLoadingLayout()) return;
         if (string.Concat(datagrid[3, datagrid.CurrentRow.Index].Value) == TextLookup.Get(-690283883)) return;
         if (datagrid.CurrentCellAddress.X != 10) return;
         int n;
@@ -444,7 +444,7 @@ public sealed class OrderListControl : UserControl
         }
         if (string.Concat(datagrid[cl, rw].Value) == TextLookup.Get(-690253701))
         {
-            if ((int)AppData.valueToInt(string.Concat(datagrid[10, rw].Value)) < 1)
+            if ((int)AppData.ToNumber(string.Concat(datagrid[10, rw].Value)) < 1)
             {
                 MessageBox.Show(TextLookup.Get(-690351675), TextLookup.Get(-690228607));
                 return;
@@ -456,7 +456,7 @@ public sealed class OrderListControl : UserControl
             contextMenu.Show(MousePosition.X + 15, MousePosition.Y + 15);
             rw = datagrid.CurrentRow.Index;
             showImageMenuItem.Enabled = false;
-            int phame = (int)AppData.valueToInt(string.Concat(datagrid[16, rw].Value));
+            int phame = (int)AppData.ToNumber(string.Concat(datagrid[16, rw].Value));
             switch (phame)
             {
                 case 0:
@@ -495,7 +495,7 @@ public sealed class OrderListControl : UserControl
             }
             dateGrid.Focus();
         }
-        if (AppData.currentUser.ulevel < 2)
+        if (AppData.CurrentUser.Level < 2)
         {
             breakdownMenuItem.Text = TextLookup.Get(-690228324);
             subOrdersMenuItem.Enabled = false;
@@ -504,14 +504,14 @@ public sealed class OrderListControl : UserControl
 
     private void productionOrders_Load(object sender, EventArgs e)
     {
-        BackColor = AppData.paperColor;
-        datagrid.ColumnHeadersDefaultCellStyle.BackColor = AppData.headerColor;
+        BackColor = AppData.PanelBackColor;
+        datagrid.ColumnHeadersDefaultCellStyle.BackColor = AppData.HeaderBackColor;
         GridExtensions.SetNonPublicGridFlag(datagrid, true);
         timer.Enabled = true;
         matCombo.Location = matBttn.Location;
         matCombo.SendToBack();
         matCombo.Visible = false;
-        if (AppData.enableMaterials)
+        if (AppData.MultiSiteEnabled)
         {
             matBttn.Visible = true;
         }
@@ -524,16 +524,16 @@ public sealed class OrderListControl : UserControl
     private void timer_Tick(object sender, EventArgs e)
     {
         timer.Enabled = false;
-        AppData.smartButton(matBttn, AppData.defaultMatName);
+        AppData.SetSiteButtonText(matBttn, AppData.CurrentSiteName);
         refreshData();
-        AppData.smartColumn(this, datagrid);
+        AppData.LoadColumnWidths(this, datagrid);
     }
 
     private void dataGridColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-        if (!AppData.formLoading())
+        if (!AppData.IsLoadingLayout())
         {
-            AppData.smartColumn(this, datagrid, e.Column.HeaderText, e.Column.Width);
+            AppData.SaveColumnWidth(this, datagrid, e.Column.HeaderText, e.Column.Width);
         }
     }
 
@@ -547,13 +547,13 @@ public sealed class OrderListControl : UserControl
     private void editMenuItem(object sender, EventArgs e)
     {
         int rw = datagrid.CurrentRow.Index;
-        int matId = (int)AppData.valueToInt(string.Concat(datagrid[2, rw].Value));
-        int orderid = (int)AppData.valueToInt(string.Concat(datagrid[0, rw].Value));
-        int qty = (int)AppData.valueToInt(string.Concat(datagrid[10, rw].Value));
+        int matId = (int)AppData.ToNumber(string.Concat(datagrid[2, rw].Value));
+        int orderid = (int)AppData.ToNumber(string.Concat(datagrid[0, rw].Value));
+        int qty = (int)AppData.ToNumber(string.Concat(datagrid[10, rw].Value));
 
         string name = TextLookup.Get(-690290132) + datagrid[4, rw].Value;
 
-        foreach (Label m in AppData.mainForm.currentLabels)
+        foreach (Label m in AppData.MainWindow.TabLabels)
         {
             if (m != null)
             {
@@ -603,23 +603,23 @@ public sealed class OrderListControl : UserControl
     {
         bool hlReleased = true;
         int i = datagrid.CurrentRow.Index;
-        int matid = (int)AppData.valueToInt(string.Concat(datagrid[2, i].Value));
-        int mx = f1.currentLabels.Length;
+        int matid = (int)AppData.ToNumber(string.Concat(datagrid[2, i].Value));
+        int mx = f1.TabLabels.Length;
         int j = 0;
         string nm = string.Concat(datagrid[7, i].Value);
         // search labels in mainform to check if already open
         for (j = 1; j < mx; j++)
         {
-            if (f1.currentLabels[j].Text == nm)
+            if (f1.TabLabels[j].Text == nm)
             {
                 MessageBox.Show(TextLookup.Get(-690272071) + nm + TextLookup.Get(-690227540));
                 return;
             }
         }
-        int orderid = (int)AppData.valueToInt(string.Concat(datagrid[0, i].Value));
+        int orderid = (int)AppData.ToNumber(string.Concat(datagrid[0, i].Value));
         string mod = string.Concat(datagrid[4, i].Value);
-        int phame = (int)AppData.valueToInt(string.Concat(datagrid[16, i].Value));
-        double good = AppData.valueToInt(string.Concat(datagrid[14, i].Value));
+        int phame = (int)AppData.ToNumber(string.Concat(datagrid[16, i].Value));
+        double good = AppData.ToNumber(string.Concat(datagrid[14, i].Value));
         switch (phame)
         {
             case 1:
@@ -689,7 +689,7 @@ public sealed class OrderListControl : UserControl
 
     private void internalOrderMenuClick(object sender, EventArgs e)
     {
-        int nbr = (int)AppData.valueToInt(string.Concat(datagrid[1, datagrid.CurrentRow.Index].Value));
+        int nbr = (int)AppData.ToNumber(string.Concat(datagrid[1, datagrid.CurrentRow.Index].Value));
         string name = string.Concat(datagrid[6, datagrid.CurrentRow.Index].Value).Trim();
         if (name != string.Empty)
         {
@@ -699,13 +699,13 @@ public sealed class OrderListControl : UserControl
         {
             name = TextLookup.Get(-690250909) + nbr.ToString().PadLeft(4, '0');
         }
-        foreach (Label m in AppData.mainForm.currentLabels)
+        foreach (Label m in AppData.MainWindow.TabLabels)
         {
             if (m != null)
             {
                 if (m.Text == name)
                 {
-                    MessageBox.Show(TextLookup.Get(-690273341) + AppData.formatValue(nbr, TextLookup.Get(-690256583)) + TextLookup.Get(-690274271));
+                    MessageBox.Show(TextLookup.Get(-690273341) + AppData.FormatValue(nbr, TextLookup.Get(-690256583)) + TextLookup.Get(-690274271));
                     return;
                 }
             }
@@ -718,7 +718,7 @@ public sealed class OrderListControl : UserControl
         rm.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         rm.SetRecordId(nbr);
         rm.SetPageNumber(0);
-        AppData.addTab(name);
+        AppData.OpenTab(name);
     }
 
     private void jobListButton(object sender, EventArgs e)
@@ -749,9 +749,9 @@ public sealed class OrderListControl : UserControl
     {
         matCombo.Items.Clear();
         int i = 0;
-        for (i = 0; i < AppData.materialCBX.Count; i++)
+        for (i = 0; i < AppData.SiteNames.Count; i++)
         {
-            matCombo.Items.Add(AppData.materialCBX[i]);
+            matCombo.Items.Add(AppData.SiteNames[i]);
         }
         if (matCombo.Items.Count > 1) matCombo.DroppedDown = true;
     }
@@ -759,8 +759,8 @@ public sealed class OrderListControl : UserControl
     private void matCbx_SelectionChangeCommitted(object sender, EventArgs e)
     {
         matCombo.Visible = false;
-        AppData.smartButton(matBttn, matCombo.Text);
-        currentMatID = AppData.materialArray[matCombo.SelectedIndex];
+        AppData.SetSiteButtonText(matBttn, matCombo.Text);
+        currentMatID = AppData.SiteIds[matCombo.SelectedIndex];
         datagrid.Rows.Clear();
         currentOrderID = 999999999;
         refreshData();
@@ -774,14 +774,14 @@ public sealed class OrderListControl : UserControl
     private void productsBttn_Click(object sender, EventArgs e)
     {
         datagrid.Columns[3].Visible = false;
-        AppData.exportGrid(datagrid, string.Empty, string.Empty);
+        AppData.PrintGrid(datagrid, string.Empty, string.Empty);
         datagrid.Columns[3].Visible = true;
     }
 
     private void showImageMenuItem_Click(object sender, EventArgs e)
     {
         int i = datagrid.CurrentRow.Index;
-        int id = (int)AppData.valueToInt(string.Concat(datagrid[0, i].Value));
+        int id = (int)AppData.ToNumber(string.Concat(datagrid[0, i].Value));
         RecordsView dlg = new RecordsView(id, currentMatID);
         dlg.Top = 0;
         dlg.Left = 0;

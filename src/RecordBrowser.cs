@@ -37,8 +37,8 @@ public sealed class RecordBrowser : UserControl {
 	private Button tabButton;
 	public RecordBrowser() {
 		this.InitializeComponent();
-		this.tabButton = AppData.cgt;
-		this.selectedCriteriaId = AppData.cgk;
+		this.tabButton = AppData.CurrentNavButton;
+		this.selectedCriteriaId = AppData.CurrentSiteId;
 	}
 
 	protected override void Dispose(bool disposing) {
@@ -238,7 +238,7 @@ public sealed class RecordBrowser : UserControl {
 
 	private void RecordBrowser_Load(object sender, EventArgs e) {
 		this.loadTimer.Enabled = true;
-		if (AppData.cgw) {
+		if (AppData.MultiSiteEnabled) {
 			this.criteriaButton.Visible = true;
 			return;
 		}
@@ -250,7 +250,7 @@ public sealed class RecordBrowser : UserControl {
 		this.LoadCriteria();
 		this.UpdateCriteriaButton();
 		this.showAll = false;
-		if (!AppData.cfx) {
+		if (!AppData.DocumentStatusEnabled) {
 			this.allRadio.Visible = false;
 			this.activeRadio.Visible = false;
 			this.showAll = true;
@@ -265,15 +265,15 @@ public sealed class RecordBrowser : UserControl {
 		string caption = string.Empty;
 		this.criteriaSelector.dda();
 		this.criteriaSelector.dp(TextLookup.Get(-690271621), 0);
-		DbConnection connection = AppData.dfy();
-		DbCommand command = AppData.dhy(connection);
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
 		command.CommandText = TextLookup.Get(-690271641);
 		int criteriaId = -1;
 		int selectedIndex = -1;
 		DbDataReader reader = command.ExecuteReader();
 		while (reader.Read()) {
-			criteriaId = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690229862)]));
+			criteriaId = (int)AppData.ToNumber(Convert.ToString(reader[TextLookup.Get(-690229862)]));
 			caption = Convert.ToString(reader[TextLookup.Get(-690246922)]).Trim();
 			if (caption == string.Empty) {
 				caption = Convert.ToString(reader[TextLookup.Get(-690247156)]).Trim();
@@ -295,16 +295,16 @@ public sealed class RecordBrowser : UserControl {
 	}
 
 	private void UpdateCriteriaButton() {
-		AppData.chu(this.criteriaButton, this.criteriaSelector.Text);
+		AppData.SetSiteButtonText(this.criteriaButton, this.criteriaSelector.Text);
 	}
 
 	private void LoadRecords(bool allRecords, int criteriaId) {
-		AppData.chx(true);
+		AppData.SetWaitCursor(true);
 		int rowIndex = 0;
 		int readCount = 0;
 		DateTime parsedDate;
-		DbConnection connection = AppData.dfy();
-		DbCommand command = AppData.dhy(connection);
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
 		if (this.lastLoadedId >= 999999999) {
 			this.grid.Rows.Clear();
 			this.grid.ColumnCount = 12;
@@ -343,14 +343,14 @@ public sealed class RecordBrowser : UserControl {
 		if (criteriaId > 0) {
 			criteriaFilter = TextLookup.Get(-690271508) + criteriaId;
 		}
-		if (!AppData.cgw) {
+		if (!AppData.MultiSiteEnabled) {
 			criteriaFilter = string.Empty;
 		}
 		string statusFilter = TextLookup.Get(-690271539);
 		if (allRecords) {
 			statusFilter = TextLookup.Get(-690271446);
 		}
-		if (!AppData.cfx) {
+		if (!AppData.DocumentStatusEnabled) {
 			statusFilter = string.Empty;
 		}
 		command.CommandText = TextLookup.Get(-690286825) + this.pageSize + TextLookup.Get(-690271482) + this.lastLoadedId
@@ -363,7 +363,7 @@ public sealed class RecordBrowser : UserControl {
 				rowIndex = 19;
 			}
 			readCount++;
-			int recordId = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690272138)]));
+			int recordId = (int)AppData.ToNumber(Convert.ToString(reader[TextLookup.Get(-690272138)]));
 			this.lastLoadedId = recordId;
 			this.grid.Rows[rowIndex].Cells[0] = new DataGridViewButtonCell();
 			this.grid[1, rowIndex].Value = recordId;
@@ -373,13 +373,13 @@ public sealed class RecordBrowser : UserControl {
 				DataGridViewCell titleCell = this.grid[2, rowIndex];
 				titleCell.Value = Convert.ToString(titleCell.Value) + TextLookup.Get(-690231713);
 			}
-			int sequence = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690277685)]));
+			int sequence = (int)AppData.ToNumber(Convert.ToString(reader[TextLookup.Get(-690277685)]));
 			if (sequence > 0) {
 				DataGridViewCell titleCell = this.grid[2, rowIndex];
 				titleCell.Value = Convert.ToString(titleCell.Value) + sequence.ToString().PadLeft(4, '0');
 			}
 			string number = Convert.ToString(reader[TextLookup.Get(-690238469)]);
-			if (AppData.dgj(number)) {
+			if (AppData.IsNumeric(number)) {
 				this.grid[3, rowIndex].Value = number.PadLeft(5, '0');
 			} else {
 				this.grid[3, rowIndex].Value = number;
@@ -390,12 +390,12 @@ public sealed class RecordBrowser : UserControl {
 			if (DateTime.TryParse(Convert.ToString(reader[TextLookup.Get(-690277570)]), out parsedDate) && parsedDate.Year > 2000 && parsedDate.Year < 2099) {
 				this.grid[5, rowIndex].Value = parsedDate;
 			}
-			this.grid[6, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690272151)]));
+			this.grid[6, rowIndex].Value = (int)AppData.ToNumber(Convert.ToString(reader[TextLookup.Get(-690272151)]));
 			this.grid[7, rowIndex].Value = Convert.ToString(reader[TextLookup.Get(-690247156)]);
 			this.grid[8, rowIndex].Value = Convert.ToString(reader[TextLookup.Get(-690277652)]);
-			this.grid[10, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690277585)]));
+			this.grid[10, rowIndex].Value = (int)AppData.ToNumber(Convert.ToString(reader[TextLookup.Get(-690277585)]));
 			this.grid[11, rowIndex].Value = TextLookup.Get(-690272166);
-			this.grid[9, rowIndex].Value = (int)AppData.dgb(Convert.ToString(reader[TextLookup.Get(-690272180)]));
+			this.grid[9, rowIndex].Value = (int)AppData.ToNumber(Convert.ToString(reader[TextLookup.Get(-690272180)]));
 		}
 		reader.Close();
 		connection.Close();
@@ -407,7 +407,7 @@ public sealed class RecordBrowser : UserControl {
 		if (this.grid.RowCount > 0) {
 			this.grid.CurrentCell = this.grid[2, this.grid.RowCount - 1];
 		}
-		AppData.chx(false);
+		AppData.SetWaitCursor(false);
 		if (this.allRadio.Checked) {
 			this.removeMenuItem.Visible = false;
 			return;
@@ -419,12 +419,12 @@ public sealed class RecordBrowser : UserControl {
 
 	private void Open_Click(object sender, EventArgs e) {
 		int row = this.grid.CurrentRow.Index;
-		int kind = (int)AppData.dgb(Convert.ToString(this.grid[6, row].Value));
+		int kind = (int)AppData.ToNumber(Convert.ToString(this.grid[6, row].Value));
 		string number = Convert.ToString(this.grid[3, row].Value);
 		string tabCaption = TextLookup.Get(-690238586) + number;
-		int recordId = (int)AppData.dgb(Convert.ToString(this.grid[1, row].Value));
+		int recordId = (int)AppData.ToNumber(Convert.ToString(this.grid[1, row].Value));
 		string description = Convert.ToString(this.grid[7, row].Value);
-		foreach (Label tab in AppData.cge.byh) {
+		foreach (Label tab in AppData.MainWindow.TabLabels) {
 			if (tab != null && tab.Text == tabCaption) {
 				MessageBox.Show(TextLookup.Get(-690272071) + tabCaption + TextLookup.Get(-690272094));
 				return;
@@ -437,7 +437,7 @@ public sealed class RecordBrowser : UserControl {
 		editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 		editor.aeg = number;
 		editor.aeh = description;
-		AppData.chy(tabCaption);
+		AppData.OpenTab(tabCaption);
 	}
 
 	private void Grid_CellClick(object sender, DataGridViewCellEventArgs e) {
@@ -450,7 +450,7 @@ public sealed class RecordBrowser : UserControl {
 			this.grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.grid.Rows[row].Selected = true;
 			this.rowMenu.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
-			if (AppData.cga.czi < 2) {
+			if (AppData.CurrentUser.Level < 2) {
 				this.openMenuItem.Text = TextLookup.Get(-690253721);
 				this.removeMenuItem.Enabled = false;
 				this.deleteMenuItem.Enabled = false;
@@ -459,8 +459,8 @@ public sealed class RecordBrowser : UserControl {
 	}
 
 	private void Grid_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e) {
-		if (!AppData.dhk()) {
-			AppData.chu(this, this.grid, e.Column.HeaderText, e.Column.Width);
+		if (!AppData.IsLoadingLayout()) {
+			AppData.SaveColumnWidth(this, this.grid, e.Column.HeaderText, e.Column.Width);
 		}
 	}
 
@@ -468,14 +468,14 @@ public sealed class RecordBrowser : UserControl {
 		if (MessageBox.Show(TextLookup.Get(-690272018), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
 			return;
 		}
-		int recordId = (int)AppData.dgb(Convert.ToString(this.grid[1, this.grid.CurrentRow.Index].Value));
+		int recordId = (int)AppData.ToNumber(Convert.ToString(this.grid[1, this.grid.CurrentRow.Index].Value));
 		string error = string.Empty;
-		DbConnection connection = AppData.dfy();
-		DbCommand command = AppData.dhy(connection);
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
 		command.CommandText = TextLookup.Get(-690270675) + recordId;
 		command.ExecuteNonQuery();
-		AppData.cia(recordId);
+		AppData.UpdatePurchaseOrderTotals(recordId);
 		command.Transaction = connection.BeginTransaction();
 		try {
 			command.CommandText = TextLookup.Get(-690271987) + recordId;
@@ -498,15 +498,15 @@ public sealed class RecordBrowser : UserControl {
 		if (MessageBox.Show(TextLookup.Get(-690271935), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) {
 			return;
 		}
-		int recordId = (int)AppData.dgb(Convert.ToString(this.grid[1, this.grid.CurrentRow.Index].Value));
+		int recordId = (int)AppData.ToNumber(Convert.ToString(this.grid[1, this.grid.CurrentRow.Index].Value));
 		string error = string.Empty;
-		DbConnection connection = AppData.dfy();
-		DbCommand command = AppData.dhy(connection);
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
 		try {
 			command.CommandText = TextLookup.Get(-690270675) + recordId;
 			command.ExecuteNonQuery();
-			AppData.cia(recordId);
+			AppData.UpdatePurchaseOrderTotals(recordId);
 			this.grid.Rows.RemoveAt(this.grid.CurrentRow.Index);
 		} catch (Exception ex) {
 			error = TextLookup.Get(-690270604) + ex.Message;

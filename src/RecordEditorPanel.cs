@@ -112,7 +112,7 @@ public sealed class RecordEditorPanel : UserControl
 
     private void UpdateSaveButton()
     {
-        if (AppData.CurrentUser.AccessLevel < 2)
+        if (AppData.CurrentUser.Level < 2)
             this.saveButton.Enabled=false;
         else
             this.saveButton.Enabled = true;
@@ -129,7 +129,7 @@ public sealed class RecordEditorPanel : UserControl
     private void SaveButton_Click(object sender, EventArgs e)
     {
         bool isNew = false;
-        if (AppData.CurrentUser.AccessLevel < 2)
+        if (AppData.CurrentUser.Level < 2)
         {
             AppData.ShowAccessNotice(this.saveButton.Parent, 2, this.saveButton.Location);
             return;
@@ -314,7 +314,7 @@ public sealed class RecordEditorPanel : UserControl
 
     private void ApplyAccessRights()
     {
-        if (AppData.CurrentUser.AccessLevel < 2)
+        if (AppData.CurrentUser.Level < 2)
         {
             foreach (Object control in this.detailsGroup.Controls)
             {
@@ -446,7 +446,7 @@ public sealed class RecordEditorPanel : UserControl
         else
         {
             AppData.ReleaseInstanceKey(this.instanceKey);
-            AppData.SetCaption(this.previousCaption);
+            AppData.OpenTab(this.previousCaption);
             this.Parent.Controls.Remove(this);
             this.Dispose();
         }

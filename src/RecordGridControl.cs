@@ -38,7 +38,7 @@ public sealed class RecordGridControl: UserControl
     {
         InitializeComponent();
         this.mainForm = owner;
-        this.refreshButton = AppData.RefreshButton;
+        this.refreshButton = AppData.CurrentNavButton;
     }
 
     protected override void Dispose(bool disposing)
@@ -501,7 +501,7 @@ public sealed class RecordGridControl: UserControl
 
     private void LoadOrders()
     {
-        AppData.SetBusy(true);
+        AppData.SetWaitCursor(true);
         string filter = string.Empty;
         int row = 0;
         int id = 0;
@@ -644,13 +644,13 @@ public sealed class RecordGridControl: UserControl
             grid.CurrentCell = grid[1, grid.RowCount - 1];
         }
         AppData.LoadColumnWidths(this, grid);
-        AppData.SetBusy(false);
+        AppData.SetWaitCursor(false);
         this.txtCount.Text = grid.RowCount.ToString();
     }
 
     private void LoadRecords()
     {
-        AppData.SetBusy(true);
+        AppData.SetWaitCursor(true);
         int documentId = 0;
         int row = 0;
         int id = 0;
@@ -777,7 +777,7 @@ public sealed class RecordGridControl: UserControl
         menuDelete.Visible = false;
         this.txtCount.Text = grid.RowCount.ToString();
         grid.Sort(grid.Columns[4], System.ComponentModel.ListSortDirection.Ascending);
-        AppData.SetBusy(false);
+        AppData.SetWaitCursor(false);
     }
 
     private void RecordGridControl_Load(System.Object sender, EventArgs e)
@@ -894,7 +894,7 @@ public sealed class RecordGridControl: UserControl
         }
         if (mode == 5)
         {
-            if (AppData.CurrentUser.EditLevel < 2)
+            if (AppData.CurrentUser.Level < 2)
             {
                 menuOpen.Text = TextLookup.Get(-690253721);
                 menuHistory.Enabled = false;
@@ -905,13 +905,13 @@ public sealed class RecordGridControl: UserControl
         }
         else
         {
-            if (AppData.CurrentUser.ManageLevel < 2)
+            if (AppData.CurrentUser.Level < 2)
             {
                 menuOpen.Text = TextLookup.Get(-690253721);
                 menuHistory.Enabled = false;
                 menuDelete.Enabled = false;
             }
-            if (AppData.CurrentUser.EditLevel < 2)
+            if (AppData.CurrentUser.Level < 2)
             {
                 menuEdit.Enabled = false;
             }
@@ -1060,7 +1060,7 @@ public sealed class RecordGridControl: UserControl
             System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
             connection.Open();
             command.CommandText = TextLookup.Get(-690274017) + orderId + TextLookup.Get(-690273947) + lineId;
-            if (AppData.ScalarToInt(command.ExecuteScalar()) > -1)
+            if (AppData.ToInt(command.ExecuteScalar()) > -1)
             {
                 MessageBox.Show(TextLookup.Get(-690273971));
                 connection.Close();
@@ -1343,7 +1343,7 @@ public sealed class RecordGridControl: UserControl
             MessageBox.Show(TextLookup.Get(-690252125));
             return;
         }
-        AppData.ToggleProgressIndicator(this, 1, btnPrint.Location);
+        AppData.ShowProgress(this, 1, btnPrint.Location);
         bool menuColumnVisible = grid.Columns[3].Visible;
         bool expandColumnVisible = grid.Columns[2].Visible;
         grid.Columns[3].Visible = false;
@@ -1351,7 +1351,7 @@ public sealed class RecordGridControl: UserControl
         AppData.PrintGrid(grid, string.Empty, string.Empty);
         grid.Columns[3].Visible = menuColumnVisible;
         grid.Columns[2].Visible = expandColumnVisible;
-        AppData.ToggleProgressIndicator(this, 1, btnPrint.Location);
+        AppData.ShowProgress(this, 1, btnPrint.Location);
     }
 
     private void BtnRefresh_Click(System.Object sender, EventArgs e)

@@ -56,8 +56,8 @@ public sealed class RecordGridControl2 : UserControl
 	{
 		InitializeComponent();
 		mainForm = e;
-		initialButton = AppData.cgt;
-		sourceId = AppData.cgk;
+		initialButton = AppData.CurrentNavButton;
+		sourceId = AppData.CurrentSiteId;
 	}
 
 	protected override void Dispose(bool e)
@@ -240,21 +240,21 @@ public sealed class RecordGridControl2 : UserControl
 		startTimer.Enabled = false;
 		lastRecordId = 999999999;
 		LoadRecords();
-		AppData.chu(sourceButton, AppData.cgl);
+		AppData.SetSiteButtonText(sourceButton, AppData.CurrentSiteName);
 	}
 
 	private void LoadRecords()
 	{
-		AppData.chv(this, 5, refreshButton.Location);
+		AppData.ShowProgress(this, 5, refreshButton.Location);
 		int recordId = 0;
-		AppData.chx(true);
+		AppData.SetWaitCursor(true);
 		int row = 0;
 		int count = 0;
 		string number = string.Empty;
 		string label = string.Empty;
 		DateTime date = DateTime.Now;
-		DbConnection connection = AppData.dfy();
-		DbCommand command = AppData.dhy(connection);
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
 		if (lastRecordId >= 999999999)
 		{
 			grid.Rows.Clear();
@@ -311,7 +311,7 @@ public sealed class RecordGridControl2 : UserControl
 				row = 19;
 			}
 			count++;
-			recordId = (int)AppData.dgb(string.Concat(reader[TextLookup.Get(-690252057)]));
+			recordId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252057)]));
 			lastRecordId = recordId;
 			grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
 			grid[2, row].Value = recordId;
@@ -323,7 +323,7 @@ public sealed class RecordGridControl2 : UserControl
 			}
 			grid[0, row].Value = label;
 			number = string.Concat(reader[TextLookup.Get(-690238469)]);
-			if (AppData.dgj(number))
+			if (AppData.IsNumeric(number))
 			{
 				grid[3, row].Value = number.PadLeft(4, '0');
 			}
@@ -358,21 +358,21 @@ public sealed class RecordGridControl2 : UserControl
 		{
 			grid.CurrentCell = grid[3, grid.RowCount - 1];
 		}
-		AppData.chx(false);
+		AppData.SetWaitCursor(false);
 		rowCountTextBox.Text = grid.RowCount.ToString();
-		AppData.chv(this, 0);
+		AppData.ShowProgress(this, 0);
 	}
 
 	private void OnControlLoad(object sender, EventArgs args)
 	{
-		BackColor = AppData.chi;
-		grid.ColumnHeadersDefaultCellStyle.BackColor = AppData.chj;
+		BackColor = AppData.BackgroundColor;
+		grid.ColumnHeadersDefaultCellStyle.BackColor = AppData.HeaderColor;
 		startTimer.Enabled = true;
 		GridExtensions.SetNonPublicGridFlag(grid, true);
 		sourceComboBox.Location = sourceButton.Location;
 		sourceComboBox.SendToBack();
 		sourceComboBox.Visible = false;
-		sourceButton.Visible = AppData.cgw;
+		sourceButton.Visible = AppData.MultiSiteEnabled;
 	}
 
 	private void OnGridCellClick(object sender, DataGridViewCellEventArgs args)
@@ -387,11 +387,11 @@ public sealed class RecordGridControl2 : UserControl
 			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			grid.Rows[rowIndex].Selected = true;
 			rowMenu.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
-			if (AppData.cga.czi < 2)
+			if (AppData.CurrentUser.Level < 2)
 			{
 				editMenuItem.Enabled = false;
 			}
-			if (AppData.cga.czh < 2)
+			if (AppData.CurrentUser.Level < 2)
 			{
 				openMenuItem.Text = TextLookup.Get(-690253721);
 				deleteAllMenuItem.Enabled = false;
@@ -403,8 +403,8 @@ public sealed class RecordGridControl2 : UserControl
 	private void OnOpenClick(object sender, EventArgs args)
 	{
 		string number = string.Concat(grid[3, grid.CurrentRow.Index].Value);
-		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
-		foreach (Label tab in AppData.cge.byh)
+		int recordId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		foreach (Label tab in AppData.MainWindow.TabLabels)
 		{
 			if (tab != null && tab.Text == TextLookup.Get(-690238586) + number)
 			{
@@ -422,18 +422,18 @@ public sealed class RecordGridControl2 : UserControl
 
 	private void OnDeleteClick(object sender, EventArgs args)
 	{
-		int tabCount = mainForm.byh.Length;
+		int tabCount = mainForm.TabLabels.Length;
 		string number = string.Concat(grid[3, grid.CurrentRow.Index].Value);
 		string tabText = TextLookup.Get(-690238586) + number;
 		for (int index = 1; index < tabCount; index++)
 		{
-			if (mainForm.byh[index].Text == tabText)
+			if (mainForm.TabLabels[index].Text == tabText)
 			{
 				MessageBox.Show(TextLookup.Get(-690272994) + tabText + TextLookup.Get(-690227540));
 				return;
 			}
 		}
-		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		int recordId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
 		if (MessageBox.Show(TextLookup.Get(-690270981), TextLookup.Get(-690310606) + number + TextLookup.Get(-690310625), MessageBoxButtons.YesNo) != DialogResult.Yes)
 		{
 			return;
@@ -443,16 +443,16 @@ public sealed class RecordGridControl2 : UserControl
 
 	private void OnGridColumnWidthChanged(object sender, DataGridViewColumnEventArgs args)
 	{
-		if (!AppData.dhk())
+		if (!AppData.IsLoadingLayout())
 		{
-			AppData.chu(this, grid, args.Column.HeaderText, args.Column.Width);
+			AppData.SaveColumnWidth(this, grid, args.Column.HeaderText, args.Column.Width);
 		}
 	}
 
 	private void DeleteRecord(int recordId, bool withRelated)
 	{
-		DbConnection connection = AppData.dfy();
-		DbCommand command = AppData.dhy(connection);
+		DbConnection connection = AppData.CreateConnection();
+		DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
 		command.CommandText = TextLookup.Get(-690310635) + recordId;
 		try
@@ -466,7 +466,7 @@ public sealed class RecordGridControl2 : UserControl
 			return;
 		}
 		connection.Close();
-		AppData.cia(recordId);
+		AppData.UpdatePurchaseOrderTotals(recordId);
 		grid.Rows.RemoveAt(grid.CurrentRow.Index);
 		if (!withRelated)
 		{
@@ -483,7 +483,7 @@ public sealed class RecordGridControl2 : UserControl
 			command.ExecuteNonQuery();
 			foreach (int documentId in AppData.ReadIds(command, "SELECT po_id FROM purchaseOrders WHERE po_id<>" + recordId + " AND po_number='" + number + "'"))
 			{
-				AppData.cia(documentId);
+				AppData.UpdatePurchaseOrderTotals(documentId);
 			}
 			command.CommandText = TextLookup.Get(-690310492) + number + TextLookup.Get(-690241974);
 			command.ExecuteNonQuery();
@@ -501,12 +501,12 @@ public sealed class RecordGridControl2 : UserControl
 
 	private void OnDeleteAllClick(object sender, EventArgs args)
 	{
-		int tabCount = mainForm.byb;
+		int tabCount = mainForm.TabCount;
 		int rowIndex = grid.CurrentRow.Index;
 		string tabText = TextLookup.Get(-690238586) + grid[3, rowIndex].Value;
 		for (int index = 1; index < tabCount + 1; index++)
 		{
-			if (mainForm.byh[index].Text == tabText)
+			if (mainForm.TabLabels[index].Text == tabText)
 			{
 				MessageBox.Show(TextLookup.Get(-690272713) + tabText + TextLookup.Get(-690227540));
 				return;
@@ -516,7 +516,7 @@ public sealed class RecordGridControl2 : UserControl
 		{
 			return;
 		}
-		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		int recordId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
 		DeleteRecord(recordId, true);
 	}
 
@@ -526,9 +526,9 @@ public sealed class RecordGridControl2 : UserControl
 
 	private void OnEditClick(object sender, EventArgs args)
 	{
-		int recordId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+		int recordId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
 		string tabText = TextLookup.Get(-690238586) + grid[3, grid.CurrentRow.Index].Value;
-		foreach (Label tab in AppData.cge.byh)
+		foreach (Label tab in AppData.MainWindow.TabLabels)
 		{
 			if (tab != null && tab.Text == tabText)
 			{
@@ -541,7 +541,7 @@ public sealed class RecordGridControl2 : UserControl
 		panel.BringToFront();
 		panel.Size = Size;
 		panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-		AppData.chy(tabText);
+		AppData.OpenTab(tabText);
 		panel.aeh = string.Concat(grid[6, grid.CurrentRow.Index].Value);
 	}
 
@@ -558,9 +558,9 @@ public sealed class RecordGridControl2 : UserControl
 	private void ShowSourceList()
 	{
 		sourceComboBox.Items.Clear();
-		for (int index = 0; index < AppData.cgc.Count; index++)
+		for (int index = 0; index < AppData.SiteNames.Count; index++)
 		{
-			sourceComboBox.Items.Add(AppData.cgc[index]);
+			sourceComboBox.Items.Add(AppData.SiteNames[index]);
 		}
 		if (sourceComboBox.Items.Count > 1)
 		{
@@ -575,8 +575,8 @@ public sealed class RecordGridControl2 : UserControl
 
 	private void OnSourceSelectionCommitted(object sender, EventArgs args)
 	{
-		AppData.chu(sourceButton, sourceComboBox.Text);
-		sourceId = AppData.cgb[sourceComboBox.SelectedIndex];
+		AppData.SetSiteButtonText(sourceButton, sourceComboBox.Text);
+		sourceId = AppData.SiteIds[sourceComboBox.SelectedIndex];
 		sourceComboBox.Visible = false;
 		lastRecordId = 999999999;
 		OnMoreClick(null, null);
@@ -594,11 +594,11 @@ public sealed class RecordGridControl2 : UserControl
 			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
-		AppData.chv(this, 1, exportButton.Location);
+		AppData.ShowProgress(this, 1, exportButton.Location);
 		bool buttonColumnVisible = grid.Columns[1].Visible;
 		grid.Columns[1].Visible = false;
-		AppData.chu(grid, string.Empty, string.Empty);
+		AppData.PrintGrid(grid, string.Empty, string.Empty);
 		grid.Columns[1].Visible = buttonColumnVisible;
-		AppData.chv(this, 1, exportButton.Location);
+		AppData.ShowProgress(this, 1, exportButton.Location);
 	}
 }

@@ -79,7 +79,7 @@ public sealed partial class RecordGridPanel : UserControl {
         InitializeComponent();
         this.mainForm = mainForm;
         isProductionMode = productionMode;
-        refreshButton = AppData.cgt;
+        refreshButton = AppData.CurrentNavButton;
     }
     protected override void Dispose(bool disposing) {
         if (disposing && components != null) {

@@ -22,7 +22,7 @@ public sealed partial class RecordGridPanel : UserControl {
     public bool isSelectMode;
     private RecordPopup recordPopup;
     private AttachmentPanel attachmentPanel;
-    int companyId = AppData.cgk;
+    int companyId = AppData.CurrentSiteId;
     string valueBeforeEdit = string.Empty;
     string valueAfterEdit = string.Empty;
     string customColumn1Header = "X-Select";
@@ -90,8 +90,8 @@ public sealed partial class RecordGridPanel : UserControl {
     }
 
     private void LoadCustomColumnNames() {
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
 
         //Search and replace column headers
         connection.Open();
@@ -116,7 +116,7 @@ public sealed partial class RecordGridPanel : UserControl {
             drawingId = pendingRefreshIds[index];
             row = 0;
             for (row = 0; row < grid.RowCount; row++) {
-                if ((int)(AppData.dgb(string.Concat(grid[2, row].Value))) == drawingId) {
+                if ((int)(AppData.ToNumber(string.Concat(grid[2, row].Value))) == drawingId) {
                     RefreshRow(row, drawingId);
                     break;
                 }
@@ -127,8 +127,8 @@ public sealed partial class RecordGridPanel : UserControl {
     void RefreshRow(int rowIndex, int drawingId) {
         //Refresh row #rowIndex that has drawing drawingId
         bool hasDifferences = false;
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         string sumColumns = string.Empty;
         if (isProductionMode) {
             sumColumns = "sum(itm_qtyScrapped),sum(itm_qtyScrappedIssue),sum(itm_qtyScrappedRetracted),sum(itm_qtyOnFG),sum(itm_quantityCovered),sum(itm_remaining),sum(itm_remainingIssue)";
@@ -142,48 +142,48 @@ public sealed partial class RecordGridPanel : UserControl {
         if (reader.Read()) {
             string fgPartnumber = string.Empty;
             int row = rowIndex;
-            grid[2, row].Value = (int)(AppData.dgb(reader["drw_id"].ToString()));
+            grid[2, row].Value = (int)(AppData.ToNumber(reader["drw_id"].ToString()));
             grid[5, row].Value = reader["drw_number"].ToString();
             grid[6, row].Value = reader["drw_name"].ToString();
             grid[8, row].Value = reader["itm_location"].ToString();
             grid[7, row].Value = reader["itm_revision"].ToString();
-            grid[10, row].Value = AppData.cic(reader["drw_class"].ToString());
+            grid[10, row].Value = AppData.ClassLabel(reader["drw_class"].ToString());
             grid[11, row].Value = reader["drw_name"].ToString();
             grid[15, row].Value = reader["drw_oldRevision"].ToString();
-            double quantityAtHome = AppData.dgb(reader["itm_quantityAtHome"].ToString());
+            double quantityAtHome = AppData.ToNumber(reader["itm_quantityAtHome"].ToString());
             grid[16, row].Value = quantityAtHome;
-            if (AppData.dgb(reader["approvedQty"].ToString()) != quantityAtHome) {
+            if (AppData.ToNumber(reader["approvedQty"].ToString()) != quantityAtHome) {
                 hasDifferences = true;
             }
             grid[12, row].Value = reader["drw_notApprovedQty"].ToString();
-            double covered = AppData.dgb(reader["itm_quantityCovered"].ToString());
+            double covered = AppData.ToNumber(reader["itm_quantityCovered"].ToString());
             if (covered != 0) {
                 grid[17, row].Value = covered;
             } else {
                 grid[17, row].Value = null;
             }
-            if (AppData.dgb(reader["notApprovedQty"].ToString()) != covered) {
+            if (AppData.ToNumber(reader["notApprovedQty"].ToString()) != covered) {
                 hasDifferences = true;
             }
             grid[18, row].Value = quantityAtHome - covered;
             if (isProductionMode) {
-                double remaining = AppData.dgb(reader["itm_remaining"].ToString());
+                double remaining = AppData.ToNumber(reader["itm_remaining"].ToString());
                 if (remaining != 0) {
                     grid[19, row].Value = remaining;
                 } else {
                     grid[19, row].Value = null;
                 }
-                if (AppData.dgb(reader["remaining"].ToString()) != remaining) {
+                if (AppData.ToNumber(reader["remaining"].ToString()) != remaining) {
                     hasDifferences = true;
                 }
             } else {
-                double remaining = AppData.dgb(reader["itm_remainingIssue"].ToString());
+                double remaining = AppData.ToNumber(reader["itm_remainingIssue"].ToString());
                 if (remaining != 0) {
                     grid[19, row].Value = remaining;
                 } else {
                     grid[19, row].Value = null;
                 }
-                if (AppData.dgb(reader["itm_remaining"].ToString()) != remaining) {
+                if (AppData.ToNumber(reader["itm_remaining"].ToString()) != remaining) {
                     hasDifferences = true;
                 }
             }
@@ -194,13 +194,13 @@ public sealed partial class RecordGridPanel : UserControl {
                 grid[20, row].Value = reader["drw_name"].ToString();
             }
             if (isProductionMode) {
-                grid[22, row].Value = AppData.dgb(reader["itm_qtyOnFG"].ToString());
+                grid[22, row].Value = AppData.ToNumber(reader["itm_qtyOnFG"].ToString());
             } else {
-                quantityAtHome = AppData.dgb(reader["drw_reqProdFgApprovedQty"].ToString());
+                quantityAtHome = AppData.ToNumber(reader["drw_reqProdFgApprovedQty"].ToString());
                 if (quantityAtHome < 1) {
                     quantityAtHome = 1;
                 }
-                quantityAtHome = AppData.dgb(reader["itm_qtyOnFG"].ToString()) / quantityAtHome;
+                quantityAtHome = AppData.ToNumber(reader["itm_qtyOnFG"].ToString()) / quantityAtHome;
                 grid[21, row].Value = quantityAtHome;
             }
             grid[23, row].Value = reader["drw_reqProdFgRevision"].ToString();
@@ -219,7 +219,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[29, row].Value = reader["openQtyRetracted"].ToString();
             grid[30, row].Value = reader["openQtyRetractedIssue"].ToString();
             grid[32, row].Value = companyId;
-            grid[31, row].Value = AppData.dgb(reader["notStarted"].ToString());
+            grid[31, row].Value = AppData.ToNumber(reader["notStarted"].ToString());
             if (viewMode == 1) {
                 //Refresh rows with rows beneath
                 if (hasDifferences) {
@@ -261,7 +261,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid.CurrentCell = grid[5, grid.RowCount - 1];
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grid.Rows[grid.RowCount - 1].Selected = true;
-            rowCountTextBox.Text = ((int)AppData.dgb(rowCountTextBox.Text) + 1).ToString();
+            rowCountTextBox.Text = ((int)AppData.ToNumber(rowCountTextBox.Text) + 1).ToString();
         }
     }
 
@@ -322,7 +322,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid.Columns[21].Visible = false;
             grid.Columns[23].Visible = false;
             grid.Columns[22].HeaderText = "Qty";
-            grid.Columns[22].DefaultCellStyle.Format = AppData.cgz;
+            grid.Columns[22].DefaultCellStyle.Format = AppData.CurrencyFormat;
             grid.Columns[22].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[22].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         } else {
@@ -334,7 +334,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid.Columns[18].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[20].HeaderText = "FG partnumber";
             grid.Columns[21].HeaderText = "Qty on FG";
-            grid.Columns[21].DefaultCellStyle.Format = AppData.cgz;
+            grid.Columns[21].DefaultCellStyle.Format = AppData.CurrencyFormat;
             grid.Columns[21].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[21].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             grid.Columns[23].HeaderText = "FG revision";
@@ -359,12 +359,12 @@ public sealed partial class RecordGridPanel : UserControl {
         grid.Columns[29].HeaderText = customColumn4Header;
         grid.Columns[30].HeaderText = customColumn5Header;
         grid.Columns[31].HeaderText = "Qty Not Started";
-        grid.Columns[31].DefaultCellStyle.Format = AppData.cgz;
+        grid.Columns[31].DefaultCellStyle.Format = AppData.CurrencyFormat;
         grid.Columns[31].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
         grid.Columns[31].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
         grid.Columns[31].Width = 50;
         grid.Columns[31].Visible = false;
-        if (AppData.dgp() == 1) {
+        if (AppData.GetUserMode() == 1) {
             //Hide some columns
             grid.Columns[16].Visible = false;
             grid.Columns[12].Visible = false;
@@ -377,19 +377,19 @@ public sealed partial class RecordGridPanel : UserControl {
         }
         grid.Columns[32].Visible = false;
         grid.Columns[33].Visible = false;
-        AppData.chu((UserControl)this, grid);
-        AppData.chv(this.Name, grid);
+        AppData.LoadColumnWidths((UserControl)this, grid);
+        AppData.LoadColumnOrder(this.Name, grid);
 
         if (isLocked) {
             grid.ReadOnly = true;
         }
-        AppData.chu(grid, false);
+        AppData.SetColumnsSortable(grid, false);
     }
     private void LoadParents() {
         //Drill down search
         lockButton.Enabled = false;
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
         string quantityCondition = string.Empty;
         if (isProductionMode) {
@@ -433,7 +433,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[4, row].Value = grid[3, row].Value + " kit(s) of";
             grid[8, row].Value = "<<<--Requested, Assembly for program " + reader["customerCode"] + ">>>";
             if (viewMode == 4) {
-                grid[32, row].Value = (int)AppData.dgb(reader["pms_masterDrawing"].ToString());
+                grid[32, row].Value = (int)AppData.ToNumber(reader["pms_masterDrawing"].ToString());
             }
             //Color the search line parents
             grid.Rows[row].DefaultCellStyle.BackColor = Color.Lavender;
@@ -456,7 +456,7 @@ public sealed partial class RecordGridPanel : UserControl {
         if (insertAt > 0) {
             parentPartnumber = string.Concat(grid[3, insertAt - 1].Value);
         }
-        AppData.chv(this, 5, addLineButton.Location);
+        AppData.ShowProgress(this, 5, addLineButton.Location);
         Application.DoEvents();
         string classText = string.Empty;
         double ratio;
@@ -471,27 +471,27 @@ public sealed partial class RecordGridPanel : UserControl {
         string joinFilter = " AND drw_id=itm_drawing";
         string beginsText = beginsTextBox.Text.Replace('*', '%');
         string upToText = upToTextBox.Text.Replace('*', '%');
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
-        if (!AppData.chu(connection)) {
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
+        if (!AppData.OpenConnection(connection)) {
             return;
         }
         if (hasSearchText) {
-            searchFilter = "drw_number LIKE '" + AppData.dgu(beginsText) + "%' AND drw_name LIKE '" + AppData.dgu(upToText) + "%'";
+            searchFilter = "drw_number LIKE '" + AppData.EscapeSql(beginsText) + "%' AND drw_name LIKE '" + AppData.EscapeSql(upToText) + "%'";
             if (isProductionMode) {
                 searchFilter += " AND drw_reqProdFgApprovedDate IS NOT NULL ";
             }
             if (viewMode == 2 || viewMode == 3) {
                 if (viewMode == 2) {
-                    searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT itm_master FROM subParts WHERE itm_drawing='" + AppData.dgu(drillValue) + "')";
+                    searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT itm_master FROM subParts WHERE itm_drawing='" + AppData.EscapeSql(drillValue) + "')";
                 }
                 if (viewMode == 3) {
-                    searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT pms_masterDrawing FROM pmStudies WHERE drw_reqProdFgPartnumber='" + AppData.dgu(drillValue) + "')";
+                    searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT pms_masterDrawing FROM pmStudies WHERE drw_reqProdFgPartnumber='" + AppData.EscapeSql(drillValue) + "')";
                 }
 
             } else if (remarkFilter != string.Empty) {
                 //We are on a wo detail screen
-                searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT itm_master FROM subParts WHERE itm_drawing='" + AppData.dgu(remarkFilter) + "')";
+                searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT itm_master FROM subParts WHERE itm_drawing='" + AppData.EscapeSql(remarkFilter) + "')";
             }
         } else {
             if (isProductionMode) {
@@ -500,10 +500,10 @@ public sealed partial class RecordGridPanel : UserControl {
                 searchFilter = "1=1";
             }
             if (viewMode == 2) {
-                searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT itm_master FROM subParts WHERE itm_drawing='" + AppData.dgu(drillValue) + "')";
+                searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT itm_master FROM subParts WHERE itm_drawing='" + AppData.EscapeSql(drillValue) + "')";
             }
             if (viewMode == 3) {
-                searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT pms_masterDrawing FROM pmStudies WHERE drw_reqProdFgPartnumber='" + AppData.dgu(drillValue) + "')";
+                searchFilter = searchFilter + " AND pms_masterDrawing IN (SELECT pms_masterDrawing FROM pmStudies WHERE drw_reqProdFgPartnumber='" + AppData.EscapeSql(drillValue) + "')";
                 joinFilter = string.Empty;
             }
         }
@@ -515,7 +515,7 @@ public sealed partial class RecordGridPanel : UserControl {
         if (levelFilter < 0) {
             levelCondition = " AND NOT drw_class = " + levelFilter;
         }
-        string companyCondition = "(pms_company=" + AppData.cgk + ")";
+        string companyCondition = "(pms_company=" + AppData.CurrentSiteId + ")";
         if (companyId > 0) {
             companyCondition = "(drw_masterCompany=" + companyId + " AND itm_master=" + companyId + levelCondition + ")";
         }
@@ -543,7 +543,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid.Rows[row].Cells[1] = new DataGridViewButtonCell();
             grid[1, row].Value = "-";
             grid[1, row].ToolTipText = "You can drag this line to add it to another structure";
-            grid[2, row].Value = (int)(AppData.dgb(reader["drw_id"].ToString()));
+            grid[2, row].Value = (int)(AppData.ToNumber(reader["drw_id"].ToString()));
             grid[5, row].Value = reader["drw_number"].ToString();
             grid[6, row].Value = reader["drw_name"].ToString();
             grid[7, row].Value = reader["localRevision"].ToString();
@@ -557,45 +557,45 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[11, row].Value = partnumber;
             classText = reader["avlCustCode"].ToString();
             if (classText.Trim() == string.Empty) {
-                classText = AppData.cic(partnumber);
+                classText = AppData.ClassLabel(partnumber);
             }
             grid[10, row].Value = classText;
             grid[15, row].Value = reader["drw_oldRevision"].ToString();
-            quantityAtHome = AppData.dgb(reader["itm_quantityAtHome"].ToString());
+            quantityAtHome = AppData.ToNumber(reader["itm_quantityAtHome"].ToString());
             grid[16, row].Value = quantityAtHome;
-            if (quantityAtHome != AppData.dgb(reader["itm_quantityOnProperStock"].ToString())) {
+            if (quantityAtHome != AppData.ToNumber(reader["itm_quantityOnProperStock"].ToString())) {
                 hasDifferences = true;
             }
             if (isProductionMode) {
-                covered = AppData.dgb(reader["itm_quantityCovered"].ToString());
+                covered = AppData.ToNumber(reader["itm_quantityCovered"].ToString());
                 if (covered != 0) {
                     grid[17, row].Value = covered;
                 }
-                if (covered != AppData.dgb(reader["itm_quantityCoveredIssue"].ToString())) {
+                if (covered != AppData.ToNumber(reader["itm_quantityCoveredIssue"].ToString())) {
                     hasDifferences = true;
                 }
-                remaining = AppData.dgb(reader["itm_remaining"].ToString());
+                remaining = AppData.ToNumber(reader["itm_remaining"].ToString());
                 if (remaining != 0) {
                     grid[19, row].Value = remaining;
                 }
-                if (remaining != AppData.dgb(reader["itm_remainingIssue"].ToString())) {
+                if (remaining != AppData.ToNumber(reader["itm_remainingIssue"].ToString())) {
                     hasDifferences = true;
                 }
-                grid[22, row].Value = AppData.dgb(reader["itm_qtyOnFG"].ToString());
+                grid[22, row].Value = AppData.ToNumber(reader["itm_qtyOnFG"].ToString());
             } else {
                 grid[12, row].Value = reader["drw_notApprovedQty"].ToString();
-                covered = AppData.dgb(reader["itm_quantityCovered"].ToString());
+                covered = AppData.ToNumber(reader["itm_quantityCovered"].ToString());
                 if (covered != 0) {
                     grid[17, row].Value = covered;
                 }
-                if (covered != AppData.dgb(reader["itm_quantityCoveredIssue"].ToString())) {
+                if (covered != AppData.ToNumber(reader["itm_quantityCoveredIssue"].ToString())) {
                     hasDifferences = true;
                 }
-                remaining = AppData.dgb(reader["itm_remaining"].ToString());
+                remaining = AppData.ToNumber(reader["itm_remaining"].ToString());
                 if (remaining != 0) {
                     grid[19, row].Value = remaining;
                 }
-                if (remaining != AppData.dgb(reader["itm_remainingRetracted"].ToString())) {
+                if (remaining != AppData.ToNumber(reader["itm_remainingRetracted"].ToString())) {
                     hasDifferences = true;
                 }
                 grid[18, row].Value = quantityAtHome - covered;
@@ -609,11 +609,11 @@ public sealed partial class RecordGridPanel : UserControl {
                 if (fgRevision != string.Empty) {
                     grid[20, row].Value = string.Concat(grid[20, row].Value, " rev ", fgRevision, " [x]");
                 }
-                ratio = AppData.dgb(reader["drw_reqProdFgApprovedQty"].ToString());
+                ratio = AppData.ToNumber(reader["drw_reqProdFgApprovedQty"].ToString());
                 if (ratio == 0) {
                     ratio = 1;
                 }
-                ratio = AppData.dgb(reader["itm_qtyOnFG"].ToString()) / ratio;
+                ratio = AppData.ToNumber(reader["itm_qtyOnFG"].ToString()) / ratio;
                 grid[21, row].Value = ratio;
                 grid[23, row].Value = reader["drw_reqProdFgRevision"].ToString();
                 attachment = reader["itm_attachmentUrl"].ToString().Trim();
@@ -638,7 +638,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[28, row].Value = reader["openQtyIssue"].ToString();
             grid[29, row].Value = reader["openQtyRetracted"].ToString();
             grid[30, row].Value = reader["openQtyRetractedIssue"].ToString();
-            grid[31, row].Value = AppData.dgb(reader["notStarted"].ToString());
+            grid[31, row].Value = AppData.ToNumber(reader["notStarted"].ToString());
             if (hasDifferences) {
                 grid.Rows[row].Cells[13] = new DataGridViewButtonCell();
                 AppData.RemoveShiftedCell(grid.Rows[row], 13);
@@ -655,7 +655,7 @@ public sealed partial class RecordGridPanel : UserControl {
         if (row > 0) {
             grid.Columns[1].Visible = true;
         }
-        if (anyDifferences && AppData.cgw) {
+        if (anyDifferences && AppData.MultiSiteEnabled) {
             grid.Columns[13].Visible = true;
         }
         if (anyAttachment) {
@@ -665,7 +665,7 @@ public sealed partial class RecordGridPanel : UserControl {
         lockButton.Image = ImageResources.cwc();
         grid.ReadOnly = true;
         rowCountTextBox.Text = grid.RowCount.ToString();
-        AppData.chv(this, 0);
+        AppData.ShowProgress(this, 0);
     }
     private void UpdateRowCount() {
         //Calculate temporary requirement
@@ -713,13 +713,13 @@ public sealed partial class RecordGridPanel : UserControl {
     private void RecordGridPanel_Load(object sender, EventArgs e) {
         this.BringToFront();
         GridExtensions.SetNonPublicGridFlag(grid, true);
-        this.BackColor = AppData.chi;
-        grid.ColumnHeadersDefaultCellStyle.BackColor = AppData.chj;
+        this.BackColor = AppData.BackgroundColor;
+        grid.ColumnHeadersDefaultCellStyle.BackColor = AppData.HeaderColor;
         loadTimer.Enabled = true;
         siteComboBox.Location = siteButton.Location;
         siteComboBox.SendToBack();
         siteComboBox.Visible = false;
-        if (AppData.cgw) {
+        if (AppData.MultiSiteEnabled) {
             siteButton.Visible = true;
         } else {
             siteButton.Visible = false;
@@ -727,13 +727,13 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void LoadTimerTick(object sender, EventArgs e) {
         loadTimer.Enabled = false;
-        AppData.chx(true);
+        AppData.SetWaitCursor(true);
         LoadCustomColumnNames();
         //Favorite? Load and do search
         if (siteButton.Text == string.Empty) {
-            AppData.chu(siteButton, AppData.cgl);
+            AppData.SetSiteButtonText(siteButton, AppData.CurrentSiteName);
         }
-        siteButton.Visible = AppData.cgw;
+        siteButton.Visible = AppData.MultiSiteEnabled;
         if (isProductionMode) {
             splitLineMenuItem.Visible = true;
             addAvlMenuItem.Visible = true;
@@ -746,8 +746,8 @@ public sealed partial class RecordGridPanel : UserControl {
             beginsTextBox.Text = string.Empty;
             upToTextBox.Text = string.Empty;
             LoadParents();
-            AppData.chu(grid, false);
-            AppData.chx(false);
+            AppData.SetColumnsSortable(grid, false);
+            AppData.SetWaitCursor(false);
         } else {
             //Location search
             beginsTextBox.Text = codeFilter;
@@ -755,13 +755,13 @@ public sealed partial class RecordGridPanel : UserControl {
             RunSearch();
             pendingRefreshIds.Clear();
             pendingInsertIds.Clear();
-            AppData.chx(false);
+            AppData.SetWaitCursor(false);
         }
     }
     private void DrillDown(int row) {
         //Search and insert
         if (viewMode == 4) {
-            orderLineMaster = (int)AppData.dgb(string.Concat(grid[32, row].Value));
+            orderLineMaster = (int)AppData.ToNumber(string.Concat(grid[32, row].Value));
         } else {
             orderLineMaster = 0;
         }
@@ -834,14 +834,14 @@ public sealed partial class RecordGridPanel : UserControl {
             Point mousePosition;
             int row = e.RowIndex;
             int column = e.ColumnIndex;
-            int masterId = (int)AppData.dgb(string.Concat(grid[32, row].Value));
+            int masterId = (int)AppData.ToNumber(string.Concat(grid[32, row].Value));
             if (row < 0 || column < 0) {
                 return;
             }
-            int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
+            int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
             string number = string.Concat(grid[5, row].Value);
             if (column == 17 || column == 19) {
-                if (AppData.dgb(string.Concat(grid[column, row].Value)) <= 0) {
+                if (AppData.ToNumber(string.Concat(grid[column, row].Value)) <= 0) {
                     return;
                 }
                 if (column == 17) {
@@ -891,7 +891,7 @@ public sealed partial class RecordGridPanel : UserControl {
                     bool allowed = true;
                     openStructureMenuItem.Text = "Open Structure";
                     openStructureMenuItem.Enabled = true;
-                    if (blankLocation && AppData.cga.czd < 2 || !blankLocation && AppData.cga.czc < 2) {
+                    if (blankLocation && AppData.CurrentUser.Level < 2 || !blankLocation && AppData.CurrentUser.Level < 2) {
                         allowed = false;
                         openStructureMenuItem.Text = "Open Structure - Access denied";
                         openStructureMenuItem.Enabled = false;
@@ -903,13 +903,13 @@ public sealed partial class RecordGridPanel : UserControl {
                     parentLevel2MenuItem.Enabled = allowed;
                     level2AsLevel1MenuItem.Enabled = allowed;
 
-                    if (AppData.cga.cze < 2) {
+                    if (AppData.CurrentUser.Level < 2) {
                         splitLineMenuItem.Enabled = false;
                     }
                     rowContextMenu.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
                 } else if (cellText == "+") {
                     if (e.ColumnIndex == 13) {
-                        InsertSubparts((int)AppData.dgb(string.Concat(grid[2, row].Value)), row);
+                        InsertSubparts((int)AppData.ToNumber(string.Concat(grid[2, row].Value)), row);
                     } else {
                         DrillDown(row);
                     }
@@ -940,8 +940,8 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void InsertSubparts(int masterId, int row) {
         //Insert subparts
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         int insertRow = row;
         double quantity = 0;
         double covered = 0;
@@ -959,10 +959,10 @@ public sealed partial class RecordGridPanel : UserControl {
             }
             grid[15, insertRow].Value = reader["itm_location"] + " - " + term + " [x]";
             grid[15, insertRow].Style.BackColor = Color.Beige;
-            quantity = AppData.dgb(reader["itm_quantityOnProperStock"].ToString());
+            quantity = AppData.ToNumber(reader["itm_quantityOnProperStock"].ToString());
             grid[16, insertRow].Value = quantity;
             grid[16, insertRow].Style.BackColor = Color.Beige;
-            covered = AppData.dgb(reader["itm_quantityCovered"].ToString());
+            covered = AppData.ToNumber(reader["itm_quantityCovered"].ToString());
             if (covered != 0) {
                 grid[17, insertRow].Value = covered;
             }
@@ -970,15 +970,15 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[18, insertRow].Value = quantity - covered;
             grid[18, insertRow].Style.BackColor = Color.Beige;
             if (isProductionMode) {
-                remaining = AppData.dgb(reader["itm_remaining"].ToString());
+                remaining = AppData.ToNumber(reader["itm_remaining"].ToString());
             } else {
-                remaining = AppData.dgb(reader["itm_remainingIssue"].ToString());
+                remaining = AppData.ToNumber(reader["itm_remainingIssue"].ToString());
             }
             if (remaining != 0) {
                 grid[19, insertRow].Value = remaining;
             }
             grid[19, insertRow].Style.BackColor = Color.Beige;
-            grid[32, insertRow].Value = (int)(AppData.dgb(reader["itm_drawing"].ToString()));
+            grid[32, insertRow].Value = (int)(AppData.ToNumber(reader["itm_drawing"].ToString()));
 
         }
         connection.Close();
@@ -989,9 +989,9 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void OpenStructureClick(object sender, EventArgs e) {
         int row = grid.CurrentRow.Index;
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
         string title = "Engineer of " + grid[5, row].Value;
-        foreach (Label tab in AppData.cge.byh) {
+        foreach (Label tab in AppData.MainWindow.TabLabels) {
             if (tab != null && tab.Text == title) {
                 MessageBox.Show("You are already working with " + title + " in another window.");
                 return;
@@ -1003,13 +1003,13 @@ public sealed partial class RecordGridPanel : UserControl {
         ledger.Size = this.Size;
         ledger.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
 
-        AppData.chy(title);
+        AppData.OpenTab(title);
 
     }
 
     private void GridColumnWidthChanged(object sender, DataGridViewColumnEventArgs e) {
-        if (!AppData.dhk()) {
-            AppData.chu((UserControl)this, grid, e.Column.HeaderText, e.Column.Width);
+        if (!AppData.IsLoadingLayout()) {
+            AppData.SaveColumnWidth((UserControl)this, grid, e.Column.HeaderText, e.Column.Width);
         }
     }
     private void AddLineClick(object sender, EventArgs e) {
@@ -1018,8 +1018,8 @@ public sealed partial class RecordGridPanel : UserControl {
 
     private void LockButtonClick(object sender, EventArgs e) {
         //Protect/unprotect site
-        if (AppData.cga.czc < 2) {
-            AppData.chu(((System.Windows.Forms.Button)sender).Parent, 2, (((System.Windows.Forms.Button)sender).Location));
+        if (AppData.CurrentUser.Level < 2) {
+            AppData.ShowAccessNotice(((System.Windows.Forms.Button)sender).Parent, 2, (((System.Windows.Forms.Button)sender).Location));
             return;
         }
         if (isLocked) {
@@ -1078,22 +1078,22 @@ public sealed partial class RecordGridPanel : UserControl {
             MessageBox.Show("Empty sheet");
             return;
         }
-        AppData.chv(this, 1, spreadoutButton.Location);
+        AppData.ShowProgress(this, 1, spreadoutButton.Location);
         bool column3Visible = grid.Columns[3].Visible;
         bool column1Visible = grid.Columns[1].Visible;
         grid.Columns[3].Visible = false;
         grid.Columns[1].Visible = false;
-        AppData.chu(grid, string.Empty, string.Empty);
+        AppData.PrintGrid(grid, string.Empty, string.Empty);
         grid.Columns[3].Visible = column3Visible;
         grid.Columns[1].Visible = column1Visible;
-        AppData.chv(this, 1, spreadoutButton.Location);
+        AppData.ShowProgress(this, 1, spreadoutButton.Location);
     }
 
     private void AddAvlClick(object sender, EventArgs e) {
         int row = grid.CurrentRow.Index;
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
         string title = "Engineer of " + grid[5, row].Value;
-        foreach (Label tab in AppData.cge.byh) {
+        foreach (Label tab in AppData.MainWindow.TabLabels) {
             if (tab != null && tab.Text == title) {
                 MessageBox.Show("You are already working with " + title + " in another window.");
                 return;
@@ -1106,14 +1106,14 @@ public sealed partial class RecordGridPanel : UserControl {
         orderGrid.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
         orderGrid.BringToFront();
 
-        AppData.chy(title);
+        AppData.OpenTab(title);
     }
 
     private void TempRequirementClick(object sender, EventArgs e) {
         int row = grid.CurrentRow.Index;
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
         string title = "Engineer of " + grid[5, row].Value;
-        foreach (Label tab in AppData.cge.byh) {
+        foreach (Label tab in AppData.MainWindow.TabLabels) {
             if (tab != null && tab.Text == title) {
                 MessageBox.Show("You are already working with " + title + " in another window.");
                 return;
@@ -1124,14 +1124,14 @@ public sealed partial class RecordGridPanel : UserControl {
         editor.Size = this.Size;
         editor.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
         editor.BringToFront();
-        AppData.chy(title);
+        AppData.OpenTab(title);
 
     }
 
     private void GridCellEndEdit(object sender, DataGridViewCellEventArgs e) {
         valueAfterEdit = string.Concat(grid[e.ColumnIndex, e.RowIndex].Value);
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         if (!cellEdited) {
             return;
         }
@@ -1151,7 +1151,7 @@ public sealed partial class RecordGridPanel : UserControl {
                 return;
             }
             connection.Open();
-            command.CommandText = "UPDATE subParts SET itm_specialTerm='" + AppData.dgu(newPartnumber) + "' WHERE itm_drawing IN (SELECT drw_id FROM drawings WHERE drw_number='" + AppData.dgu(oldPartnumber) + "')";
+            command.CommandText = "UPDATE subParts SET itm_specialTerm='" + AppData.EscapeSql(newPartnumber) + "' WHERE itm_drawing IN (SELECT drw_id FROM drawings WHERE drw_number='" + AppData.EscapeSql(oldPartnumber) + "')";
             int updated = command.ExecuteNonQuery();
             connection.Close();
             grid[4, row].Value = newPartnumber + " kit(s) of";
@@ -1160,45 +1160,45 @@ public sealed partial class RecordGridPanel : UserControl {
             }
             return;
         }
-        int itemId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
-        double quantity = AppData.dgb(string.Concat(grid[16, row].Value));
+        int itemId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
+        double quantity = AppData.ToNumber(string.Concat(grid[16, row].Value));
         double previousQuantity = 0;
         string location = string.Concat(grid[15, row].Value);
         try {
             connection.Open();
             if (e.ColumnIndex == 16) {
                 //Edit local quantity
-                grid[16, row].Value = AppData.dgb(AppData.chu(grid[16, row].Value, "###0.#####"));
+                grid[16, row].Value = AppData.ToNumber(AppData.FormatValue(grid[16, row].Value, "###0.#####"));
                 command.CommandText = "SELECT * FROM subparts WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 DbDataReader reader = command.ExecuteReader();
                 if (reader.Read()) {
-                    previousQuantity = AppData.dgb(reader["itm_quantityOnProperStock"].ToString());
+                    previousQuantity = AppData.ToNumber(reader["itm_quantityOnProperStock"].ToString());
                 }
                 reader.Close();
-                command.CommandText = "UPDATE subParts SET itm_quantityOnProperStock=" + AppData.chu(quantity) + " WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
+                command.CommandText = "UPDATE subParts SET itm_quantityOnProperStock=" + AppData.FormatNumber(quantity) + " WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 if (command.ExecuteNonQuery() < 1) {
                     //Insert
-                    command.CommandText = "INSERT INTO subparts(itm_drawing,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",''," + AppData.chu(quantity) + ",0,0)";
+                    command.CommandText = "INSERT INTO subparts(itm_drawing,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",''," + AppData.FormatNumber(quantity) + ",0,0)";
                     command.ExecuteNonQuery();
                 }
-                command.CommandText = "INSERT INTO subPartsHistory(itm_id,itm_lastUpdateDate,itm_remaining,itm_quantityCovered,itm_master) VALUES (" + itemId + "," + AppData.chu(DateTime.Now) + "," + AppData.chu(quantity - previousQuantity) + "," + AppData.chu(previousQuantity) + "," + companyId + ")";
+                command.CommandText = "INSERT INTO subPartsHistory(itm_id,itm_lastUpdateDate,itm_remaining,itm_quantityCovered,itm_master) VALUES (" + itemId + "," + AppData.FormatSqlDate(DateTime.Now) + "," + AppData.FormatNumber(quantity - previousQuantity) + "," + AppData.FormatNumber(previousQuantity) + "," + companyId + ")";
                 command.ExecuteNonQuery();
-                AppData.chu(command, itemId);
+                AppData.UpdateRecordTotals(command, itemId);
             } else if (e.ColumnIndex == 15) {
                 //Edit location
-                command.CommandText = "UPDATE subParts SET itm_location='" + AppData.dgu(location) + "' WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
+                command.CommandText = "UPDATE subParts SET itm_location='" + AppData.EscapeSql(location) + "' WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 if (command.ExecuteNonQuery() < 1) {
                     //Insert
-                    command.CommandText = "INSERT INTO subparts(itm_drawing,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",'" + AppData.dgu(location) + "'," + AppData.chu(quantity) + ",0,0)";
+                    command.CommandText = "INSERT INTO subparts(itm_drawing,itm_master,itm_location,itm_quantityOnProperStock,itm_quantityCovered,itm_remaining) VALUES (" + itemId + "," + companyId + ",'" + AppData.EscapeSql(location) + "'," + AppData.FormatNumber(quantity) + ",0,0)";
                     command.ExecuteNonQuery();
                 }
             } else {
-                command.CommandText = "UPDATE subParts SET itm_revision='" + AppData.dgu(string.Concat(grid[7, row].Value)) + "',itm_notStarted=" + AppData.dha(string.Concat(grid[31, row].Value)) + " WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
+                command.CommandText = "UPDATE subParts SET itm_revision='" + AppData.EscapeSql(string.Concat(grid[7, row].Value)) + "',itm_notStarted=" + AppData.EscapeNumber(string.Concat(grid[31, row].Value)) + " WHERE itm_drawing=" + itemId + " AND itm_master=" + companyId;
                 command.ExecuteNonQuery();
             }
 
         } catch (Exception err) {
-            grid[e.ColumnIndex, row].Value = e.ColumnIndex == 16 ? (object)AppData.dgb(valueBeforeEdit) : valueBeforeEdit;
+            grid[e.ColumnIndex, row].Value = e.ColumnIndex == 16 ? (object)AppData.ToNumber(valueBeforeEdit) : valueBeforeEdit;
             MessageBox.Show("The change could not be saved: " + err.Message);
         }
         if (connection.State == ConnectionState.Open) {
@@ -1215,7 +1215,7 @@ public sealed partial class RecordGridPanel : UserControl {
     }
 
     private void ShowSplitPanel(Point location) {
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
         //Delete existing one
         foreach (Control control in this.Controls) {
             if (control.Name == "bf") {
@@ -1262,33 +1262,33 @@ public sealed partial class RecordGridPanel : UserControl {
     private void EditingControlKeyPress(object sender, KeyPressEventArgs e) {
         //Only numbers for certain columns
         int column = ((DataGridViewTextBoxEditingControl)sender).EditingControlDataGridView.CurrentCell.ColumnIndex;
-        if (column == 16 && (!char.IsNumber(e.KeyChar) && e.KeyChar != AppData.cha && e.KeyChar != (char)8)) {
+        if (column == 16 && (!char.IsNumber(e.KeyChar) && e.KeyChar != AppData.DecimalSeparator && e.KeyChar != (char)8)) {
             e.KeyChar = (char)0;
             return;
         }
         cellEdited = true;
     }
     private void RemoveClick(object sender, EventArgs e) {
-        int tabCount = mainForm.byb;
+        int tabCount = mainForm.TabCount;
         int row = grid.CurrentRow.Index;
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
         int index = 0;
         string number = string.Concat(grid[5, row].Value);
         //Detect already opened structures
         for (index = 1; index < tabCount + 1; index++) {
-            if (mainForm.byh[index].Text == number) {
+            if (mainForm.TabLabels[index].Text == number) {
                 MessageBox.Show("Master assembly structure " + number + " has already been opened, please select one of them (click on its tab)");
                 return;
             }
         }
         //Search drawing if already in a plant
         index = 0;
-        if (AppData.cgv && AppData.cgw) {
-            DbConnection connection = AppData.dfy();
+        if (AppData.SharedPartsEnabled && AppData.MultiSiteEnabled) {
+            DbConnection connection = AppData.CreateConnection();
             connection.Open();
-            DbCommand command = AppData.dhy(connection);
-            command.CommandText = "SELECT Count(*) FROM subparts WHERE itm_drawing=" + drawingId + " AND itm_master=" + AppData.cgk;
-            index = (int)AppData.dgb(string.Concat(command.ExecuteScalar()));
+            DbCommand command = AppData.CreateCommand(connection);
+            command.CommandText = "SELECT Count(*) FROM subparts WHERE itm_drawing=" + drawingId + " AND itm_master=" + AppData.CurrentSiteId;
+            index = (int)AppData.ToNumber(string.Concat(command.ExecuteScalar()));
             command.Dispose();
             connection.Close();
             connection.Dispose();
@@ -1301,23 +1301,23 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void DeleteDrawing(bool deleteEverything) {
         //Find drawings for selected one
-        int tabCount = mainForm.byb;
+        int tabCount = mainForm.TabCount;
         int index = 0;
         int row = grid.CurrentRow.Index;
         string number = string.Concat(grid[5, row].Value);
         for (index = 1; index < tabCount + 1; index++) {
-            if (mainForm.byh[index].Text == number) {
+            if (mainForm.TabLabels[index].Text == number) {
                 MessageBox.Show("Master assembly structure " + number + " has already been opened, please select one of them (click on its tab)");
                 return;
             }
         }
-        AppData.chv(this, 5, addLineButton.Location);
+        AppData.ShowProgress(this, 5, addLineButton.Location);
         //Search this plant
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
         string references = string.Empty;
         string message = string.Empty;
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
         DbDataReader reader;
         string plantFilter = string.Empty;
@@ -1326,7 +1326,7 @@ public sealed partial class RecordGridPanel : UserControl {
             plantFilter = " AND pms_company=" + companyId;
         }
         command.CommandText = "SELECT drw_id FROM drawings,pmStudies WHERE drw_id=pms_masterDrawing AND drw_id=" + drawingId + " AND pms_activated='Y'" + plantFilter;
-        if ((int)AppData.dgb(string.Concat(command.ExecuteScalar())) > 0) {
+        if ((int)AppData.ToNumber(string.Concat(command.ExecuteScalar())) > 0) {
             references += "<<<You have an active product mix analysis for it>>>";
         }
         plantFilter = string.Empty;
@@ -1335,7 +1335,7 @@ public sealed partial class RecordGridPanel : UserControl {
             plantFilter = " AND so_masterCompany=" + companyId;
         }
         command.CommandText = "SELECT soi_id FROM soitems,soheaders WHERE soi_drawing=" + drawingId + " AND soi_orderId=so_id" + plantFilter;
-        if ((int)AppData.dgb(string.Concat(command.ExecuteScalar())) > 0) {
+        if ((int)AppData.ToNumber(string.Concat(command.ExecuteScalar())) > 0) {
             references += "<<<The partnumber is requested by a sales order>>>";
         }
         plantFilter = string.Empty;
@@ -1344,7 +1344,7 @@ public sealed partial class RecordGridPanel : UserControl {
             plantFilter = " AND pms_company = " + companyId;
         }
         command.CommandText = "SELECT so_id FROM soheaders,pmStudies WHERE so_id=ospol_orderId AND pms_masterDrawing=" + drawingId + plantFilter;
-        if ((int)AppData.dgb(string.Concat(command.ExecuteScalar())) > 0) {
+        if ((int)AppData.ToNumber(string.Concat(command.ExecuteScalar())) > 0) {
             references += "<<<The assembly has product mix analyses where it is requested>>>";
         }
         plantFilter = string.Empty;
@@ -1353,7 +1353,7 @@ public sealed partial class RecordGridPanel : UserControl {
             plantFilter = " AND pms_company=" + companyId;
         }
         command.CommandText = "SELECT pf_id FROM pmProposals LEFT JOIN pmStudies ON (pmProposals.pf_pm =pmStudies.pms_Id) WHERE pms_masterDrawing=" + drawingId + plantFilter;
-        if ((int)AppData.dgb(string.Concat(command.ExecuteScalar())) > 0) {
+        if ((int)AppData.ToNumber(string.Concat(command.ExecuteScalar())) > 0) {
             references += "<<<You have purchase planning proposals for it>>>";
         }
         plantFilter = string.Empty;
@@ -1362,14 +1362,14 @@ public sealed partial class RecordGridPanel : UserControl {
             plantFilter = " AND pms_company = " + companyId;
         }
         command.CommandText = "SELECT pfp_id FROM pmProposalParts LEFT JOIN pmStudies ON (pmProposalParts.pfp_po =pmStudies.pms_Id) WHERE pms_masterDrawing=" + drawingId + plantFilter;
-        if ((int)AppData.dgb(string.Concat(command.ExecuteScalar())) > 0) {
+        if ((int)AppData.ToNumber(string.Concat(command.ExecuteScalar())) > 0) {
             references += "<<<You have manufacturing planning proposals for it>>>";
         }
         if (references != string.Empty) {
             message = "Sorry, there are inter-references and it cannot be deleted:\n\n" + references;
         } else {
             connection.Close();
-            AppData.chv(this, 0);
+            AppData.ShowProgress(this, 0);
             message = number + "?";
             if (!deleteEverything) {
                 message = " from " + siteButton.Text + " only and from any intermediate level of any other product structures?";
@@ -1378,7 +1378,7 @@ public sealed partial class RecordGridPanel : UserControl {
                 return;
             }
             message = string.Empty;
-            AppData.chv(this, 5, addLineButton.Location);
+            AppData.ShowProgress(this, 5, addLineButton.Location);
             List<int> itemIds;
             itemIds = new List<int>();
             connection.Open();
@@ -1394,7 +1394,7 @@ public sealed partial class RecordGridPanel : UserControl {
                     reader = command.ExecuteReader();
                     itemIds.Clear();
                     while (reader.Read()) {
-                        itemIds.Add((int)(AppData.dgb(reader["itm_id"].ToString())));
+                        itemIds.Add((int)(AppData.ToNumber(reader["itm_id"].ToString())));
                     }
                     reader.Close();
                     foreach (int itemId in itemIds) {
@@ -1413,7 +1413,7 @@ public sealed partial class RecordGridPanel : UserControl {
                     reader = command.ExecuteReader();
                     itemIds.Clear();
                     while (reader.Read()) {
-                        itemIds.Add((int)(AppData.dgb(reader["itm_id"].ToString())));
+                        itemIds.Add((int)(AppData.ToNumber(reader["itm_id"].ToString())));
                     }
                     reader.Close();
                     foreach (int itemId in itemIds) {
@@ -1465,7 +1465,7 @@ public sealed partial class RecordGridPanel : UserControl {
                     command.ExecuteNonQuery();
                 }
                 command.Transaction.Commit();
-                AppData.chw(500);
+                AppData.Wait(500);
                 grid.Rows.Remove(grid.CurrentRow);
                 message = string.Empty;
 
@@ -1476,11 +1476,11 @@ public sealed partial class RecordGridPanel : UserControl {
             }
         }
         if (!deleteEverything) {
-            AppData.chu(command, drawingId);
+            AppData.UpdateRecordTotals(command, drawingId);
         }
         connection.Close();
-        AppData.chw(500);
-        AppData.chv(this, 0);
+        AppData.Wait(500);
+        AppData.ShowProgress(this, 0);
         if (message != string.Empty) {
             MessageBox.Show(message, "Sorry!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
@@ -1488,9 +1488,9 @@ public sealed partial class RecordGridPanel : UserControl {
 
     private void OpenAvlClick(object sender, EventArgs e) {
         int row = grid.CurrentRow.Index;
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
         string title = "Engineer of " + grid[5, row].Value;
-        foreach (Label tab in AppData.cge.byh) {
+        foreach (Label tab in AppData.MainWindow.TabLabels) {
             if (tab != null && tab.Text == title) {
                 MessageBox.Show("You are already working with " + title + " in another window.");
                 return;
@@ -1502,7 +1502,7 @@ public sealed partial class RecordGridPanel : UserControl {
         panel.Size = this.Size;
         panel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
         panel.BringToFront();
-        AppData.chy(title);
+        AppData.OpenTab(title);
     }
 
     public void RefreshAndActivate() {
@@ -1527,7 +1527,7 @@ public sealed partial class RecordGridPanel : UserControl {
 
     private void GridColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
         //Column mouse click
-        AppData.chu(true);
+        AppData.SetWaitCursor(true);
         CollapseAllSubparts();
         //Inner
         if (!grid.Columns[3].Visible) {
@@ -1544,7 +1544,7 @@ public sealed partial class RecordGridPanel : UserControl {
             sortColumn = e.ColumnIndex;
             grid.Sort(new RowComparer(SortOrder.Ascending, sortColumn));
         }
-        AppData.chu(false);
+        AppData.SetWaitCursor(false);
 
     }
 
@@ -1557,8 +1557,8 @@ public sealed partial class RecordGridPanel : UserControl {
     private void PeggingClick(object sender, EventArgs e) {
         //Go to pegging
         int row = grid.CurrentRow.Index;
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, row].Value));
-        double quantity = AppData.dgb(string.Concat(grid[16, row].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
+        double quantity = AppData.ToNumber(string.Concat(grid[16, row].Value));
         AmountEditor editor = new AmountEditor(drawingId, companyId, quantity);
         editor.Left = 50;
         editor.Top = 100;
@@ -1611,7 +1611,7 @@ public sealed partial class RecordGridPanel : UserControl {
                 return;
             }
         }
-        if (AppData.dgb(string.Concat(grid[17, row].Value)) != 0) {
+        if (AppData.ToNumber(string.Concat(grid[17, row].Value)) != 0) {
             //Covered
             cellRectangle = (RectangleF)grid.GetCellDisplayRectangle(17, row, true);
             if (cellRectangle.Y > 0) {
@@ -1620,7 +1620,7 @@ public sealed partial class RecordGridPanel : UserControl {
                 e.Graphics.DrawImage(ImageResources.cvs(), cellRectangle.Location);
             }
         }
-        if (AppData.dgb(string.Concat(grid[19, row].Value)) != 0) {
+        if (AppData.ToNumber(string.Concat(grid[19, row].Value)) != 0) {
             //Issued
             cellRectangle = (RectangleF)grid.GetCellDisplayRectangle(19, row, false);
             if (cellRectangle.Y > 0) {
@@ -1642,8 +1642,8 @@ public sealed partial class RecordGridPanel : UserControl {
         //Populate list of sites
         siteComboBox.Items.Clear();
         int index = 0;
-        for (index = 0; index < AppData.cgc.Count; index++) {
-            siteComboBox.Items.Add(AppData.cgc[index]);
+        for (index = 0; index < AppData.SiteNames.Count; index++) {
+            siteComboBox.Items.Add(AppData.SiteNames[index]);
         }
         if (siteComboBox.Items.Count > 1) {
             siteComboBox.DroppedDown = true;
@@ -1653,8 +1653,8 @@ public sealed partial class RecordGridPanel : UserControl {
 
     private void SiteComboSelectionCommitted(object sender, EventArgs e) {
         siteComboBox.Visible = false;
-        AppData.chu(siteButton, siteComboBox.Text);
-        companyId = AppData.cgb[siteComboBox.SelectedIndex];
+        AppData.SetSiteButtonText(siteButton, siteComboBox.Text);
+        companyId = AppData.SiteIds[siteComboBox.SelectedIndex];
         LoadTimerTick(null, null);
     }
 
@@ -1749,7 +1749,7 @@ public sealed partial class RecordGridPanel : UserControl {
             flags[18] = 'N';
         }
 
-        AppData.chu("AssemblyColumnsVisible", new string(flags), string.Empty);
+        AppData.SaveSetting("AssemblyColumnsVisible", new string(flags), string.Empty);
         ApplyColumnVisibility();
         columnsPanel.Visible = false;
     }
@@ -1758,7 +1758,7 @@ public sealed partial class RecordGridPanel : UserControl {
         //Configure visible columns
         string settings = string.Empty;
         string extra = string.Empty;
-        AppData.chu("AssemblyColumnsVisible", out settings, out extra);
+        AppData.LoadSetting("AssemblyColumnsVisible", out settings, out extra);
         settings = settings.PadRight(20, 'Y');
         partnumberCheckBox.Checked = settings.Substring(0, 1) == "Y";
         if (customColumn1Header == "X-Select") {
@@ -1866,7 +1866,7 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void Level2AsLevel1Click(object sender, EventArgs e) {
         //Make parent's parent a 1
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
         int currentClass = 0;
         if (parentLevel2MenuItem.Checked) {
             //First parent
@@ -1885,7 +1885,7 @@ public sealed partial class RecordGridPanel : UserControl {
 
     private void ParentLevel2Click(object sender, EventArgs e) {
         //Make parent a 1
-        int drawingId = (int)AppData.dgb(string.Concat(grid[2, grid.CurrentRow.Index].Value));
+        int drawingId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
         int currentClass = 0;
         if (parentLevel2MenuItem.Checked) {
             //First parent
@@ -1903,8 +1903,8 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private bool ChangeDrawingClass(int drawingId, int currentClass, int newClass) {
         //Change from level to list
-        DbConnection connection = AppData.dfy();
-        DbCommand command = AppData.dhy(connection);
+        DbConnection connection = AppData.CreateConnection();
+        DbCommand command = AppData.CreateCommand(connection);
         string companyCondition = " AND drw_masterCompany=" + companyId;
         if (newClass == -2 || currentClass == -2) {
             //No company
@@ -1975,7 +1975,7 @@ public sealed partial class RecordGridPanel : UserControl {
 
     private void ColumnOrderTimerTick(object sender, EventArgs e) {
         columnOrderTimer.Enabled = false;
-        AppData.chu(this.Name, grid);
+        AppData.SaveColumnOrder(this.Name, grid);
     }
 
     private sealed class RowComparer : IComparer {

@@ -238,7 +238,7 @@ public sealed partial class RecordManagerControl
 		catch (Exception ex)
 		{
 			loading = false;
-			AppData.SetBusy(false);
+			AppData.SetWaitCursor(false);
 			editable = false;
 			ApplyEditable();
 			MessageBox.Show(ex.Message);
@@ -249,7 +249,7 @@ public sealed partial class RecordManagerControl
 	private void LoadRecord()
 	{
 		loading = true;
-		AppData.SetBusy(true);
+		AppData.SetWaitCursor(true);
 		removedLineIds.Clear();
 		loadedItems.Clear();
 		closedOrder = false;
@@ -331,7 +331,7 @@ public sealed partial class RecordManagerControl
 		titleLabel.Text = RecordTitle();
 		ApplyEditable();
 		AppData.LoadColumnWidths(this, mainGrid);
-		AppData.SetBusy(false);
+		AppData.SetWaitCursor(false);
 		loading = false;
 		deleteButton.Enabled = IsCopy && editable;
 		deleteMenuItem.Enabled = deleteButton.Enabled;
@@ -348,9 +348,9 @@ public sealed partial class RecordManagerControl
 	{
 		if (mode == 2)
 		{
-			return AppData.CurrentUser.ManageLevel;
+			return AppData.CurrentUser.Level;
 		}
-		return AppData.CurrentUser.EditLevel;
+		return AppData.CurrentUser.Level;
 	}
 
 	private string OrderNumber()
@@ -767,11 +767,11 @@ public sealed partial class RecordManagerControl
 			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
-		AppData.ToggleProgressIndicator(this, 1, saveButton.Location);
+		AppData.ShowProgress(this, 1, saveButton.Location);
 		ShowLinesOnly(true);
 		AppData.PrintGrid(mainGrid, titleLabel.Text, viewComboBox.Text);
 		ShowLinesOnly(false);
-		AppData.ToggleProgressIndicator(this, 1, saveButton.Location);
+		AppData.ShowProgress(this, 1, saveButton.Location);
 	}
 
 	// Exports the lines to a spreadsheet; InsertRow_Click is the variant that sends it by mail.
@@ -1163,7 +1163,7 @@ public sealed partial class RecordManagerControl
 	// 7 changed.
 	private void LoadLinks()
 	{
-		AppData.SetBusy(true);
+		AppData.SetWaitCursor(true);
 		linkGrid.Rows.Clear();
 		linkGrid.ColumnCount = 8;
 		linkGrid.Columns[0].Visible = false;
@@ -1217,7 +1217,7 @@ public sealed partial class RecordManagerControl
 		}
 		connection.Close();
 		AppData.LoadColumnWidths(this, linkGrid);
-		AppData.SetBusy(false);
+		AppData.SetWaitCursor(false);
 	}
 
 	private int LinkStatus(int row)
@@ -1305,7 +1305,7 @@ public sealed partial class RecordManagerControl
 		{
 			if (string.Concat(linkGrid[7, row].Value) == "1")
 			{
-				string date = linkGrid[3, row].Value is DateTime ? AppData.ToSqlDate((DateTime)linkGrid[3, row].Value) : "NULL";
+				string date = linkGrid[3, row].Value is DateTime ? AppData.FormatSqlDate((DateTime)linkGrid[3, row].Value) : "NULL";
 				command.CommandText = "UPDATE jobs SET job_qty=" + (int)AppData.ToNumber(string.Concat(linkGrid[4, row].Value)) + ", job_date=" + date + " WHERE job_id=" + linkGrid[0, row].Value;
 				command.ExecuteNonQuery();
 				linkGrid[7, row].Value = string.Empty;
@@ -1313,7 +1313,7 @@ public sealed partial class RecordManagerControl
 		}
 		AppData.RecalculateItem(connection, ItemOf(linkRow));
 		connection.Close();
-		AppData.RecordList.RefreshEntry(ItemOf(linkRow));
+		AppData.MainWindow.RefreshEntry(ItemOf(linkRow));
 		linkDeleteButton.Visible = false;
 	}
 
@@ -1326,7 +1326,7 @@ public sealed partial class RecordManagerControl
 			quantity -= (int)AppData.ToNumber(string.Concat(linkGrid[4, row].Value));
 		}
 		DateTime date = mainGrid[8, linkRow].Value is DateTime ? (DateTime)mainGrid[8, linkRow].Value : DateTime.Today;
-		AddLink("'" + OrderNumber() + "-" + (linkGrid.RowCount + 1) + "', " + Math.Max(1, quantity) + ", " + AppData.ToSqlDate(date));
+		AddLink("'" + OrderNumber() + "-" + (linkGrid.RowCount + 1) + "', " + Math.Max(1, quantity) + ", " + AppData.FormatSqlDate(date));
 	}
 
 	// Adds a production order for the line's part to the order: label, quantity and date as SQL values.
@@ -1339,7 +1339,7 @@ public sealed partial class RecordManagerControl
 		command.ExecuteNonQuery();
 		AppData.RecalculateItem(connection, ItemOf(linkRow));
 		connection.Close();
-		AppData.RecordList.RefreshEntry(ItemOf(linkRow));
+		AppData.MainWindow.RefreshEntry(ItemOf(linkRow));
 		LoadLinks();
 	}
 
@@ -1381,7 +1381,7 @@ public sealed partial class RecordManagerControl
 	private void LinkCopyMenuItem_Click(object sender, EventArgs e)
 	{
 		int row = linkGrid.CurrentCell.RowIndex;
-		string date = linkGrid[3, row].Value is DateTime ? AppData.ToSqlDate((DateTime)linkGrid[3, row].Value) : "NULL";
+		string date = linkGrid[3, row].Value is DateTime ? AppData.FormatSqlDate((DateTime)linkGrid[3, row].Value) : "NULL";
 		AddLink("'" + OrderNumber() + "-" + (linkGrid.RowCount + 1) + "', " + (int)AppData.ToNumber(string.Concat(linkGrid[4, row].Value)) + ", " + date);
 	}
 
@@ -1437,7 +1437,7 @@ public sealed partial class RecordManagerControl
 	// "Copy as new order": the same customer, lines and totals, saved as a new order.
 	private void GridExtraMenuItem_Click(object sender, EventArgs e)
 	{
-		if (mode == 5 || recordId < 1 || AppData.CurrentUser.EditLevel < 2)
+		if (mode == 5 || recordId < 1 || AppData.CurrentUser.Level < 2)
 		{
 			return;
 		}
@@ -1470,7 +1470,7 @@ public sealed partial class RecordManagerControl
 		}
 		titleLabel.Text = RecordTitle();
 		ApplyEditable();
-		AppData.SetCaption(titleLabel.Text);
+		AppData.OpenTab(titleLabel.Text);
 		loading = false;
 		Header_Changed(sender, e);
 	}
@@ -1527,18 +1527,18 @@ public sealed partial class RecordManagerControl
 		{
 			connection.Open();
 			command.Transaction = connection.BeginTransaction();
-			string dueDate = dueDatePicker.Format == DateTimePickerFormat.Custom ? "NULL" : AppData.ToSqlDate(dueDatePicker.Value.Date);
+			string dueDate = dueDatePicker.Format == DateTimePickerFormat.Custom ? "NULL" : AppData.FormatSqlDate(dueDatePicker.Value.Date);
 			string totals = AppData.EscapeNumber(subtotalTextBox.Text) + ", " + AppData.EscapeNumber(ratePercentTextBox.Text) + ", " + AppData.EscapeNumber(rateAmountTextBox.Text);
 			if (isNew)
 			{
-				command.CommandText = "INSERT INTO soheaders (so_customer, so_ref, so_date, so_dueDate, so_masterCompany, so_subtotal, so_vatPercent, so_vatAmount) VALUES (" + customerId + ", '" + AppData.EscapeSql(numberTextBox.Text) + "', " + AppData.ToSqlDate(recordDatePicker.Value.Date) + ", " + dueDate + ", " + AppData.CurrentSiteId + ", " + totals + ")";
+				command.CommandText = "INSERT INTO soheaders (so_customer, so_ref, so_date, so_dueDate, so_masterCompany, so_subtotal, so_vatPercent, so_vatAmount) VALUES (" + customerId + ", '" + AppData.EscapeSql(numberTextBox.Text) + "', " + AppData.FormatSqlDate(recordDatePicker.Value.Date) + ", " + dueDate + ", " + AppData.CurrentSiteId + ", " + totals + ")";
 				command.ExecuteNonQuery();
 				command.CommandText = TextLookup.Get(-690249328);
 				id = AppData.ToInt(command.ExecuteScalar());
 			}
 			else
 			{
-				command.CommandText = "UPDATE soheaders SET so_customer=" + customerId + ", so_ref='" + AppData.EscapeSql(numberTextBox.Text) + "', so_date=" + AppData.ToSqlDate(recordDatePicker.Value.Date) + ", so_dueDate=" + dueDate + ", so_subtotal=" + AppData.EscapeNumber(subtotalTextBox.Text) + ", so_vatPercent=" + AppData.EscapeNumber(ratePercentTextBox.Text) + ", so_vatAmount=" + AppData.EscapeNumber(rateAmountTextBox.Text) + " WHERE so_id=" + id;
+				command.CommandText = "UPDATE soheaders SET so_customer=" + customerId + ", so_ref='" + AppData.EscapeSql(numberTextBox.Text) + "', so_date=" + AppData.FormatSqlDate(recordDatePicker.Value.Date) + ", so_dueDate=" + dueDate + ", so_subtotal=" + AppData.EscapeNumber(subtotalTextBox.Text) + ", so_vatPercent=" + AppData.EscapeNumber(ratePercentTextBox.Text) + ", so_vatAmount=" + AppData.EscapeNumber(rateAmountTextBox.Text) + " WHERE so_id=" + id;
 				command.ExecuteNonQuery();
 			}
 			foreach (int lineId in removedLineIds)
@@ -1556,7 +1556,7 @@ public sealed partial class RecordManagerControl
 				int lineId = (int)AppData.ToNumber(string.Concat(mainGrid[0, row].Value));
 				string quantity = AppData.EscapeNumber(string.Concat(mainGrid[5, row].Value));
 				string price = AppData.EscapeNumber(string.Concat(mainGrid[6, row].Value));
-				string lineDue = mainGrid[8, row].Value is DateTime ? AppData.ToSqlDate((DateTime)mainGrid[8, row].Value) : "NULL";
+				string lineDue = mainGrid[8, row].Value is DateTime ? AppData.FormatSqlDate((DateTime)mainGrid[8, row].Value) : "NULL";
 				if (lineId > 0)
 				{
 					command.CommandText = "UPDATE soitems SET soi_drawing=" + itemId + ", soi_qty=" + quantity + ", soi_price=" + price + ", soi_dueDate=" + lineDue + " WHERE soi_id=" + lineId;
@@ -1605,7 +1605,7 @@ public sealed partial class RecordManagerControl
 		LoadRecord();
 		if (isNew)
 		{
-			AppData.SetCaption(titleLabel.Text);
+			AppData.OpenTab(titleLabel.Text);
 		}
 		return true;
 	}
@@ -1617,7 +1617,7 @@ public sealed partial class RecordManagerControl
 		List<int> items = new List<int>();
 		int id = subRecordId;
 		string invoiceId = partnerTextBox.Text.Trim() == string.Empty ? "0" : AppData.EscapeNumber(partnerTextBox.Text);
-		string invoiceDate = invoiceId == "0" ? "NULL" : AppData.ToSqlDate(deliveryDatePicker.Value.Date);
+		string invoiceDate = invoiceId == "0" ? "NULL" : AppData.FormatSqlDate(deliveryDatePicker.Value.Date);
 		if (IsCopy)
 		{
 			bool hasQuantity = false;
@@ -1639,7 +1639,7 @@ public sealed partial class RecordManagerControl
 			command.Transaction = connection.BeginTransaction();
 			if (IsCopy)
 			{
-				command.CommandText = "INSERT INTO despatches (dsp_orderId, dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, dsp_sourceSeq) SELECT " + recordId + ", COALESCE(MAX(dsp_seq),0)+1, " + AppData.ToSqlDate(headerDatePicker.Value.Date) + ", " + invoiceId + ", " + invoiceDate + ", " + despatchSite + ", " + copySourceSeq + " FROM despatches WHERE dsp_orderId=" + recordId;
+				command.CommandText = "INSERT INTO despatches (dsp_orderId, dsp_seq, dsp_date, dsp_invoiceId, dsp_invoiceDate, dsp_masterCompany, dsp_sourceSeq) SELECT " + recordId + ", COALESCE(MAX(dsp_seq),0)+1, " + AppData.FormatSqlDate(headerDatePicker.Value.Date) + ", " + invoiceId + ", " + invoiceDate + ", " + despatchSite + ", " + copySourceSeq + " FROM despatches WHERE dsp_orderId=" + recordId;
 				command.ExecuteNonQuery();
 				command.CommandText = TextLookup.Get(-690249328);
 				id = AppData.ToInt(command.ExecuteScalar());
@@ -1667,7 +1667,7 @@ public sealed partial class RecordManagerControl
 			}
 			else
 			{
-				command.CommandText = "UPDATE despatches SET dsp_date=" + AppData.ToSqlDate(headerDatePicker.Value.Date) + ", dsp_invoiceId=" + invoiceId + ", dsp_invoiceDate=" + invoiceDate + " WHERE dsp_id=" + id;
+				command.CommandText = "UPDATE despatches SET dsp_date=" + AppData.FormatSqlDate(headerDatePicker.Value.Date) + ", dsp_invoiceId=" + invoiceId + ", dsp_invoiceDate=" + invoiceDate + " WHERE dsp_id=" + id;
 				command.ExecuteNonQuery();
 			}
 			SaveNotes(command, "DSP", id);
@@ -1714,7 +1714,7 @@ public sealed partial class RecordManagerControl
 		foreach (int itemId in items)
 		{
 			AppData.RecalculateItem(connection, itemId);
-			AppData.RecordList.RefreshEntry(itemId);
+			AppData.MainWindow.RefreshEntry(itemId);
 		}
 	}
 

@@ -120,7 +120,7 @@ public sealed class RecordPopup : UserControl
 		grid.Columns[3].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 		grid.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 		grid.Columns[3].Visible = true;
-		AppData.ApplyGridStyle(grid, false);
+		AppData.SetColumnsSortable(grid, false);
 		dbConnection.Open();
 		dbCommand.CommandText = TextLookup.Get(-690309970) + stockItemId + TextLookup.Get(-690309883);
 		DbDataReader dbDataReader = dbCommand.ExecuteReader();
@@ -140,7 +140,7 @@ public sealed class RecordPopup : UserControl
 			{
 				grid[2, row].Value = date;
 			}
-			grid[3, row].Value = AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690309799)]);
+			grid[3, row].Value = AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690309799)]);
 			row++;
 		}
 		dbConnection.Close();
@@ -191,20 +191,20 @@ public sealed class RecordPopup : UserControl
 		while (dbDataReader.Read())
 		{
 			grid.Rows.Add();
-			grid[0, row].Value = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690250061)]);
+			grid[0, row].Value = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690250061)]);
 			grid[1, row].Value = 2;
 			grid[2, row].Value = TextLookup.Get(-690311102);
 			grid[3, row].Value = "" + dbDataReader[TextLookup.Get(-690249890)];
-			amount = AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249906)]);
-			grid[4, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
-			amount -= AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249793)]);
-			amount -= AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249810)]);
-			grid[5, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
+			amount = AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249906)]);
+			grid[4, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
+			amount -= AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249793)]);
+			amount -= AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249810)]);
+			grid[5, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
 			if (DateTime.TryParse("" + dbDataReader[TextLookup.Get(-690249842)], out date) && date.Year > 2000 && date.Year < 2049)
 			{
 				grid[6, row].Value = date;
 			}
-			status = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690250040)]);
+			status = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690250040)]);
 			if (status == 1)
 			{
 				grid[7, row].Value = TextLookup.Get(-690249730);
@@ -221,20 +221,20 @@ public sealed class RecordPopup : UserControl
 		while (dbDataReader.Read())
 		{
 			grid.Rows.Add();
-			grid[0, row].Value = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690250061)]);
+			grid[0, row].Value = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690250061)]);
 			grid[1, row].Value = 3;
 			grid[2, row].Value = TextLookup.Get(-690308275);
 			grid[3, row].Value = "" + dbDataReader[TextLookup.Get(-690249890)];
-			amount = AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249906)]);
-			grid[4, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
-			amount -= AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249793)]);
-			amount -= AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249810)]);
-			grid[5, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
+			amount = AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249906)]);
+			grid[4, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
+			amount -= AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249793)]);
+			amount -= AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249810)]);
+			grid[5, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
 			if (DateTime.TryParse("" + dbDataReader[TextLookup.Get(-690249842)], out date) && date.Year > 2000 && date.Year < 2049)
 			{
 				grid[6, row].Value = date;
 			}
-			status = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690250040)]);
+			status = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690250040)]);
 			if (status == 1)
 			{
 				grid[7, row].Value = TextLookup.Get(-690249730);
@@ -252,7 +252,7 @@ public sealed class RecordPopup : UserControl
 		while (dbDataReader.Read())
 		{
 			grid.Rows.Add();
-			grid[0, row].Value = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690252057)]);
+			grid[0, row].Value = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690252057)]);
 			grid[1, row].Value = 1;
 			grid[2, row].Value = TextLookup.Get(-690308950);
 			text = "" + dbDataReader[TextLookup.Get(-690238469)];
@@ -264,10 +264,10 @@ public sealed class RecordPopup : UserControl
 			{
 				grid[3, row].Value = text;
 			}
-			amount = AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690238542)]);
-			grid[4, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
-			amount -= AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690238554)]);
-			grid[5, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
+			amount = AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690238542)]);
+			grid[4, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
+			amount -= AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690238554)]);
+			grid[5, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
 			if (DateTime.TryParse("" + dbDataReader[TextLookup.Get(-690238500)], out date) && date.Year > 2000 && date.Year < 2049)
 			{
 				grid[6, row].Value = date;
@@ -321,8 +321,8 @@ public sealed class RecordPopup : UserControl
 		while (dbDataReader.Read())
 		{
 			grid.Rows.Add();
-			grid[0, row].Value = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690250061)]);
-			if ((int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690261497)]) > -1)
+			grid[0, row].Value = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690250061)]);
+			if ((int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690261497)]) > -1)
 			{
 				grid[1, row].Value = 3;
 				grid[2, row].Value = TextLookup.Get(-690308670);
@@ -333,8 +333,8 @@ public sealed class RecordPopup : UserControl
 				grid[2, row].Value = TextLookup.Get(-690311102);
 			}
 			grid[3, row].Value = "" + dbDataReader[TextLookup.Get(-690249890)];
-			amount = AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249906)]);
-			grid[5, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
+			amount = AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249906)]);
+			grid[5, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
 			if (DateTime.TryParse("" + dbDataReader[TextLookup.Get(-690249842)], out date) && date.Year > 2000 && date.Year < 2049)
 			{
 				grid[6, row].Value = date;
@@ -348,8 +348,8 @@ public sealed class RecordPopup : UserControl
 		while (dbDataReader.Read())
 		{
 			grid.Rows.Add();
-			grid[0, row].Value = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690250061)]);
-			if ((int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690261497)]) > -1)
+			grid[0, row].Value = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690250061)]);
+			if ((int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690261497)]) > -1)
 			{
 				grid[1, row].Value = 3;
 				grid[2, row].Value = TextLookup.Get(-690308670);
@@ -360,8 +360,8 @@ public sealed class RecordPopup : UserControl
 				grid[2, row].Value = TextLookup.Get(-690311102);
 			}
 			grid[3, row].Value = "" + dbDataReader[TextLookup.Get(-690249890)];
-			amount = AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690249906)]);
-			grid[5, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
+			amount = AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690249906)]);
+			grid[5, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
 			if (DateTime.TryParse("" + dbDataReader[TextLookup.Get(-690249842)], out date) && date.Year > 2000 && date.Year < 2049)
 			{
 				grid[6, row].Value = date;
@@ -377,7 +377,7 @@ public sealed class RecordPopup : UserControl
 		{
 			hasDemandRows = true;
 			grid.Rows.Add();
-			grid[0, row].Value = (int)AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690261497)]);
+			grid[0, row].Value = (int)AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690261497)]);
 			grid[1, row].Value = 0;
 			grid[2, row].Value = TextLookup.Get(-690250926);
 			text = ("" + dbDataReader[TextLookup.Get(-690257189)]).Trim();
@@ -389,14 +389,14 @@ public sealed class RecordPopup : UserControl
 			{
 				grid[3, row].Value = text;
 			}
-			amount = AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690257873)]);
-			grid[4, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
-			amount -= AppData.ToDouble("" + dbDataReader[TextLookup.Get(-690257890)]);
+			amount = AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690257873)]);
+			grid[4, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
+			amount -= AppData.ToNumber("" + dbDataReader[TextLookup.Get(-690257890)]);
 			if (amount < 0.0)
 			{
 				amount = 0.0;
 			}
-			grid[5, row].Value = AppData.FormatNumber(amount, TextLookup.Get(-690257793));
+			grid[5, row].Value = AppData.FormatValue(amount, TextLookup.Get(-690257793));
 			if (DateTime.TryParse("" + dbDataReader[TextLookup.Get(-690257807)], out date) && date.Year > 2000 && date.Year < 2049)
 			{
 				grid[6, row].Value = date;
@@ -504,7 +504,7 @@ public sealed class RecordPopup : UserControl
 	private void Grid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
 	{
 		int rowIndex = e.RowIndex;
-		int rowKind = (int)AppData.ToDouble("" + grid[1, rowIndex].Value);
+		int rowKind = (int)AppData.ToNumber("" + grid[1, rowIndex].Value);
 		if (kind == AmountKind.Stock || (kind == AmountKind.Outgoing && rowKind != 0))
 		{
 			grid[8, rowIndex].Value = 0;
@@ -552,8 +552,8 @@ public sealed class RecordPopup : UserControl
 		int columnIndex = e.ColumnIndex;
 		if (rowIndex >= 0 && columnIndex >= 0 && columnIndex == 2 && TextLookup.Get(-690251366) == ("" + grid[8, rowIndex].Value))
 		{
-			int rowKind = (int)AppData.ToDouble("" + grid[1, rowIndex].Value);
-			int recordId = (int)AppData.ToDouble("" + grid[0, rowIndex].Value);
+			int rowKind = (int)AppData.ToNumber("" + grid[1, rowIndex].Value);
+			int recordId = (int)AppData.ToNumber("" + grid[0, rowIndex].Value);
 			string text = TextLookup.Get(-690307916);
 			if (rowKind == 1)
 			{

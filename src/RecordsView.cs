@@ -85,7 +85,7 @@ public sealed class RecordsView : UserControl
 
 	private int itemId;
 
-	private int userId = AppData.CurrentUserId;
+	private int userId = AppData.CurrentSiteId;
 
 	private List<int> flaggedItems = new List<int>();
 
@@ -313,7 +313,7 @@ public sealed class RecordsView : UserControl
 			MessageBox.Show(TextLookup.Get(-690241382));
 			return;
 		}
-		AppData.SetBusy(true);
+		AppData.SetWaitCursor(true);
 		AppData.SetWaitCursor(true);
 		itemIds.Clear();
 		itemStocks.Clear();
@@ -382,7 +382,7 @@ public sealed class RecordsView : UserControl
 		grid.Columns[16].Width = 80;
 		grid.Columns[16].ReadOnly = true;
 		grid.Columns[17].Visible = false;
-		AppData.ApplyGridStyle(grid, false);
+		AppData.SetColumnsSortable(grid, false);
 		DbConnection dbConnection = AppData.CreateConnection();
 		DbCommand dbCommand = AppData.CreateCommand(dbConnection);
 		dbConnection.Open();
@@ -408,8 +408,8 @@ public sealed class RecordsView : UserControl
 		while (dbDataReader.Read())
 		{
 			grid.Rows.Add();
-			grid[0, num].Value = (object)(int)AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690250061)]));
-			index = (int)AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690257021)]));
+			grid[0, num].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690250061)]));
+			index = (int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690257021)]));
 			grid[1, num].Value = (object)index;
 			grid[2, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243853)]);
 			grid[3, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243869)]);
@@ -421,15 +421,15 @@ public sealed class RecordsView : UserControl
 			{
 				titleLabel.Text = TextLookup.Get(-690240052) + dbDataReader[TextLookup.Get(-690249890)];
 			}
-			grid[8, num].Value = (object)AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690251103)]));
+			grid[8, num].Value = (object)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690251103)]));
 			if (itemIds.IndexOf(index) < 0)
 			{
 				itemIds.Add(index);
-				itemStocks.Add(AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690251103)])));
+				itemStocks.Add(AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690251103)])));
 			}
-			grid[9, num].Value = (object)AppData.FormatNumber(string.Concat(dbDataReader[TextLookup.Get(-690249906)]), TextLookup.Get(-690257793));
+			grid[9, num].Value = (object)AppData.FormatValue(string.Concat(dbDataReader[TextLookup.Get(-690249906)]), TextLookup.Get(-690257793));
 			DateTime.TryParse(string.Concat(dbDataReader[TextLookup.Get(-690249842)]), out result);
-			if ((int)AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690238933)])) > 0)
+			if ((int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238933)])) > 0)
 			{
 				flaggedItems.Add(index);
 			}
@@ -442,7 +442,7 @@ public sealed class RecordsView : UserControl
 				grid[6, num].Value = (object)string.Empty;
 				result = DateTime.Today;
 			}
-			grid[15, num].Value = (object)(int)AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690238949)]));
+			grid[15, num].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238949)]));
 			grid[12, num].Value = (object)result.Ticks;
 			grid[11, num].Value = (object)0;
 			num = checked(num + 1);
@@ -457,16 +457,16 @@ public sealed class RecordsView : UserControl
 			double num3 = 0.0;
 			while (dbDataReader.Read())
 			{
-				index = (int)AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690238654)]));
+				index = (int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238654)]));
 				if (itemIds.IndexOf(index) > -1)
 				{
-					num2 = AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690238542)])) - AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690238554)]));
+					num2 = AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238542)])) - AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238554)]));
 					if (num2 <= 0.0)
 					{
 						continue;
 					}
 					grid.Rows.Add();
-					grid[0, num].Value = (object)(int)AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690252057)]));
+					grid[0, num].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690252057)]));
 					grid[1, num].Value = (object)index;
 					grid[2, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243853)]);
 					grid[3, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243869)]);
@@ -474,7 +474,7 @@ public sealed class RecordsView : UserControl
 					grid[5, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690238571)]);
 					grid[17, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690251923)]);
 					grid[7, num].Value = (object)(TextLookup.Get(-690238586) + dbDataReader[TextLookup.Get(-690238469)]);
-					num3 = AppData.ToDouble(string.Concat(dbDataReader[TextLookup.Get(-690238484)]));
+					num3 = AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238484)]));
 					if (num3 < 0.0001)
 					{
 						num3 = 1.0;
@@ -510,9 +510,9 @@ public sealed class RecordsView : UserControl
 		dbConnection.Dispose();
 		grid.Sort(new RowComparer(SortOrder.Ascending));
 		CalculateBalances();
-		AppData.RestoreColumnWidths(this, grid);
+		AppData.LoadColumnWidths(this, grid);
 		AppData.SetWaitCursor(false);
-		AppData.SetBusy(false);
+		AppData.SetWaitCursor(false);
 	}
 
 	private void CalculateBalances()
@@ -527,10 +527,10 @@ public sealed class RecordsView : UserControl
 		num = 0;
 		while (num < grid.RowCount)
 		{
-			if (num2 != (int)AppData.ToDouble(string.Concat(grid[1, num].Value)))
+			if (num2 != (int)AppData.ToNumber(string.Concat(grid[1, num].Value)))
 			{
 				flag = false;
-				num2 = (int)AppData.ToDouble(string.Concat(grid[1, num].Value));
+				num2 = (int)AppData.ToNumber(string.Concat(grid[1, num].Value));
 				index = itemIds.IndexOf(num2);
 				num4 = itemStocks[index];
 			}
@@ -541,12 +541,12 @@ public sealed class RecordsView : UserControl
 				grid[4, num].Value = (object)string.Empty;
 				grid[5, num].Value = (object)string.Empty;
 			}
-			num4 -= AppData.ToDouble(string.Concat(grid[9, num].Value));
-			num4 = AppData.ToDouble(AppData.FormatNumber(string.Concat(num4), AppData.QuantityFormat));
-			num4 += AppData.ToDouble(string.Concat(grid[10, num].Value));
-			num4 = AppData.ToDouble(AppData.FormatNumber(string.Concat(num4), AppData.QuantityFormat));
+			num4 -= AppData.ToNumber(string.Concat(grid[9, num].Value));
+			num4 = AppData.ToNumber(AppData.FormatValue(string.Concat(num4), AppData.QuantityFormat));
+			num4 += AppData.ToNumber(string.Concat(grid[10, num].Value));
+			num4 = AppData.ToNumber(AppData.FormatValue(string.Concat(num4), AppData.QuantityFormat));
 			grid[11, num].Value = (object)num4;
-			num5 = (int)AppData.ToDouble(string.Concat(grid[15, num].Value));
+			num5 = (int)AppData.ToNumber(string.Concat(grid[15, num].Value));
 			grid[15, num].Value = (object)string.Empty;
 			if (num4 < 0.0)
 			{
@@ -600,14 +600,14 @@ public sealed class RecordsView : UserControl
 			List<int> list = new List<int>();
 			for (num = 0; num < grid.RowCount; num = checked(num + 1))
 			{
-				if (AppData.ToDouble(string.Concat(grid[11, num].Value)) < 0.0)
+				if (AppData.ToNumber(string.Concat(grid[11, num].Value)) < 0.0)
 				{
-					list.Add((int)AppData.ToDouble(string.Concat(grid[1, num].Value)));
+					list.Add((int)AppData.ToNumber(string.Concat(grid[1, num].Value)));
 				}
 			}
 			for (num = checked(grid.RowCount - 1); num > -1; num = checked(num + -1))
 			{
-				if (list.IndexOf((int)AppData.ToDouble(string.Concat(grid[1, num].Value))) < 0)
+				if (list.IndexOf((int)AppData.ToNumber(string.Concat(grid[1, num].Value))) < 0)
 				{
 					grid.Rows.RemoveAt(num);
 				}
@@ -628,7 +628,7 @@ public sealed class RecordsView : UserControl
 			{
 				if (string.Concat(grid[2, num].Value) != string.Empty)
 				{
-					num2 = (int)AppData.ToDouble(string.Concat(grid[1, num].Value));
+					num2 = (int)AppData.ToNumber(string.Concat(grid[1, num].Value));
 					text = string.Concat(grid[2, num].Value);
 					text2 = string.Concat(grid[3, num].Value);
 					text3 = string.Concat(grid[4, num].Value);
@@ -727,7 +727,7 @@ public sealed class RecordsView : UserControl
 			AppData.MainWindow.CloseActivePage();
 			return;
 		}
-		AppData.SetCaption(previousCaption);
+		AppData.OpenTab(previousCaption);
 		if (Parent.Name == TextLookup.Get(-690239463))
 		{
 			((ReportPanel)Parent).ShowAndRefresh();
@@ -759,7 +759,7 @@ public sealed class RecordsView : UserControl
 			text = string.Concat(grid[14, num2].Value);
 			if (text == TextLookup.Get(-690251374))
 			{
-				num = (int)AppData.ToDouble(string.Concat(grid[1, num2].Value));
+				num = (int)AppData.ToNumber(string.Concat(grid[1, num2].Value));
 				checked
 				{
 					dbCommand.CommandText = TextLookup.Get(-690239317) + num + TextLookup.Get(-690226672) + userId;
@@ -855,12 +855,12 @@ public sealed class RecordsView : UserControl
 			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
-		AppData.ToggleProgress(toolPanel, 1, printButton.Location);
+		AppData.ShowProgress(toolPanel, 1, printButton.Location);
 		bool visible = grid.Columns[13].Visible;
 		grid.Columns[13].Visible = false;
 		AppData.PrintGrid(grid, string.Empty, string.Empty);
 		grid.Columns[13].Visible = visible;
-		AppData.ToggleProgress(toolPanel, 1, printButton.Location);
+		AppData.ShowProgress(toolPanel, 1, printButton.Location);
 	}
 
 	private void ClearDateButton_Click(object sender, EventArgs e)

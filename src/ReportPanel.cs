@@ -79,7 +79,7 @@ public sealed class ReportPanel : UserControl {
 
     public ReportPanel() {
       InitializeComponent();
-      triggerButton = AppData.cgt;
+      triggerButton = AppData.CurrentNavButton;
     }
 
     #region "PLAIN ACTIONS"
@@ -108,7 +108,7 @@ public sealed class ReportPanel : UserControl {
     #region "SECONDARY ACTIONS"
 
     private void ReportPanel_Load(object sender, EventArgs e) {
-      this.BackColor = AppData.chi;
+      this.BackColor = AppData.BackgroundColor;
       gv.ColumnHeadersDefaultCellStyle.BackColor = this.BackColor;
       loadTimer.Enabled = true;
       GridExtensions.SetNonPublicGridFlag(gv, true);
@@ -116,7 +116,7 @@ public sealed class ReportPanel : UserControl {
       gridCheck.Left = 10;
       gridToggle.Left = 10;
 
-      if (AppData.cgw) {
+      if (AppData.MultiSiteEnabled) {
         ShowCustomerName();
       } else {
         customerButton.Visible = false;
@@ -124,16 +124,16 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void ShowCustomerName() {
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.Get(-690294139) + AppData.cgk;
+      oCmd.CommandText = TextLookup.Get(-690294139) + AppData.CurrentSiteId;
       DbDataReader r = oCmd.ExecuteReader();
 
       if (r.Read()) {
         string cn = string.Concat(r[TextLookup.Get(-690246922)]).Trim();
-        AppData.chu(customerButton, cn);
+        AppData.SetSiteButtonText(customerButton, cn);
         customerButton.Visible = true;
       }
 
@@ -191,7 +191,7 @@ public sealed class ReportPanel : UserControl {
           pnlHistoricalShowBy.Visible = true;
           break;
       }
-      AppData.dfw();
+      AppData.DoEvents();
     }
 
     #endregion
@@ -199,7 +199,7 @@ public sealed class ReportPanel : UserControl {
     #region "REPORTS"
 
     private void LoadCustomerSales() {
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 2;
@@ -214,19 +214,19 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[1].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[1].Visible = true;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
 
       DateTimePicker dt = new DateTimePicker();
       dt.Value = fromDt.Value.AddDays(-1);
-      string fromDtQ = AppData.chu(dt);
+      string fromDtQ = AppData.FormatSqlDate(dt);
       dt.Value = thruDt.Value.AddDays(1);
-      string thruDtQ = AppData.chu(dt);
+      string thruDtQ = AppData.FormatSqlDate(dt);
       dt.Dispose();
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690293962) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
@@ -241,20 +241,20 @@ public sealed class ReportPanel : UserControl {
         gv.Rows.Add();
 
         gv[0, rn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
-        gv[1, rn].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690294535)]));
+        gv[1, rn].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690294535)]));
       }
 
       totalLbl.Text = TextLookup.Get(-690294550);
       tb1.Text = string.Empty;
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
 
       oConn.Close();
     }
 
     private void LoadSalesDespatch() {
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 11;
@@ -286,7 +286,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[7].HeaderText = TextLookup.Get(-690251976);
       gv.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[7].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[7].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[7].DefaultCellStyle.Format = AppData.CurrencyFormat;
       gv.Columns[7].Width = 50;
 
       gv.Columns[8].HeaderText = TextLookup.Get(-690294430);
@@ -308,19 +308,19 @@ public sealed class ReportPanel : UserControl {
       bool thereIsInnerSale = false;
       double tableFactor = 0;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
 
       DateTimePicker dtp = new DateTimePicker();
       dtp.Value = fromDt.Value.AddDays(-1);
-      string fromDtQ = AppData.chu(dtp);
+      string fromDtQ = AppData.FormatSqlDate(dtp);
       dtp.Value = thruDt.Value.AddDays(1);
-      string thruDtQ = AppData.chu(dtp);
+      string thruDtQ = AppData.FormatSqlDate(dtp);
       dtp.Dispose();
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690293962) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
@@ -355,8 +355,8 @@ public sealed class ReportPanel : UserControl {
         gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
         gv[6, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        qty = AppData.dgb(string.Concat(r[TextLookup.Get(-690287453)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690252945)]));
+        qty = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690287453)]));
+        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
         if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
           tableFactor = AppData.CustomerRates[remTableID];
           if (tableFactor > 0 && tableFactor != 1) {
@@ -368,31 +368,31 @@ public sealed class ReportPanel : UserControl {
         }
         gv[7, rrn].Value = qty;
 
-        price = AppData.dgb(string.Concat(r[TextLookup.Get(-690238542)]));
+        price = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238542)]));
         gv[8, rrn].Value = price;
         total = total + price * qty;
 
-        gv[9, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.Get(-690238554)]));
+        gv[9, rrn].Value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238554)]));
 
         rrn++;
       }
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)total, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[10].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
 
       customerButton.Visible = false;
     }
 
     private void LoadOpenSalesOrders() {
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 10;
@@ -420,7 +420,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[6].HeaderText = TextLookup.Get(-690251976);
       gv.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[6].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[6].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[6].DefaultCellStyle.Format = AppData.CurrencyFormat;
       gv.Columns[6].Width = 50;
 
       gv.Columns[7].HeaderText = TextLookup.Get(-690251934);
@@ -443,16 +443,16 @@ public sealed class ReportPanel : UserControl {
       double tablenr = 0;
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690293962) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
       oCmd.CommandText = TextLookup.Get(-690293733) + extraWhere + TextLookup.Get(-690293420) +
-                         AppData.chu(DateTime.Now) + TextLookup.Get(-690293375);
+                         AppData.FormatSqlDate(DateTime.Now) + TextLookup.Get(-690293375);
 
       DbDataReader r = oCmd.ExecuteReader();
 
@@ -479,8 +479,8 @@ public sealed class ReportPanel : UserControl {
         gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
         gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690287453)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690252945)]));
+        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690287453)]));
+        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
         if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
           tablenr = AppData.CustomerRates[remTableID];
           if (tablenr > 0 && tablenr != 1) {
@@ -492,30 +492,30 @@ public sealed class ReportPanel : UserControl {
         }
         gv[6, rrn].Value = rem;
 
-        price = AppData.dgb(string.Concat(r[TextLookup.Get(-690238542)]));
+        price = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238542)]));
         gv[7, rrn].Value = price;
         total = total + price * rem;
 
-        gv[8, rrn].Value = AppData.dgb(string.Concat(r[TextLookup.Get(-690238554)]));
+        gv[8, rrn].Value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238554)]));
         rrn++;
       }
 
-      tb1.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)total, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[9].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
 
       totalLbl.Text = TextLookup.Get(-690293311);
       oConn.Close();
     }
 
     private void LoadRemainingByDate() {
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 22;
@@ -559,7 +559,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[16].HeaderText = TextLookup.Get(-690285058);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.CurrencyFormat;
       gv.Columns[16].Width = 50;
 
       gv.Columns[17].HeaderText = TextLookup.Get(-690251911);
@@ -580,11 +580,11 @@ public sealed class ReportPanel : UserControl {
       Font a = new Font(this.Font.FontFamily, 12f);
       bool remainingPlaceOrder = false;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.Get(-690292216) + AppData.cgk + TextLookup.Get(-690291778);
+      oCmd.CommandText = TextLookup.Get(-690292216) + AppData.CurrentSiteId + TextLookup.Get(-690291778);
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -621,7 +621,7 @@ public sealed class ReportPanel : UserControl {
           rrows++;
         }
 
-        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[1, rrows].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
         gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
         rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
@@ -633,16 +633,16 @@ public sealed class ReportPanel : UserControl {
         gv[5, rrows].Value = group;
         gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251103)]));
+        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
         gv[10, rrows].Value = source;
 
         gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
+        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
 
-        if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251179) && remTableID > 0 && remTableID < AppData.chs.Count) {
-          tablenumber = AppData.chs[remTableID];
+        if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251179) && remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
+          tablenumber = AppData.SupplierRates[remTableID];
           if (tablenumber > 0 && tablenumber != 1) {
             gv[18, rrows].Value = TextLookup.Get(-690292921);
             gv[18, rrows].Style.Font = a;
@@ -671,7 +671,7 @@ public sealed class ReportPanel : UserControl {
       } catch {
       }
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
 
       if (HaveMinus > 0) {
         tb1.Text = tb1.Text + TextLookup.Get(-690292857) + HaveMinus + TextLookup.Get(-690292746);
@@ -681,17 +681,17 @@ public sealed class ReportPanel : UserControl {
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
-      AppData.chu(gv, false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
+      AppData.SetColumnsSortable(gv, false);
 
-      if (AppData.cgw) {
+      if (AppData.MultiSiteEnabled) {
         customerButton.Visible = true;
       }
     }
 
     private void LoadDespatchedHistory() {
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 22;
@@ -731,7 +731,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[16].HeaderText = TextLookup.Get(-690291719);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.CurrencyFormat;
       gv.Columns[16].Width = 80;
 
       gv.Columns[17].HeaderText = TextLookup.Get(-690291736);
@@ -753,18 +753,18 @@ public sealed class ReportPanel : UserControl {
       bool thereIsInnerSale = false;
       double tablenr = 0;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
       DateTimePicker dtp = new DateTimePicker();
       dtp.Value = fromDt.Value.AddDays(-1);
-      string fromDtQ = AppData.chu(dtp);
+      string fromDtQ = AppData.FormatSqlDate(dtp);
       dtp.Value = thruDt.Value.AddDays(1);
-      string thruDtQ = AppData.chu(dtp);
+      string thruDtQ = AppData.FormatSqlDate(dtp);
       dtp.Dispose();
 
-      oCmd.CommandText = TextLookup.Get(-690291755) + fromDtQ + TextLookup.Get(-690292421) + thruDtQ + TextLookup.Get(-690292444) + AppData.cgk + " ORDER BY drw_number, drw_revision";
+      oCmd.CommandText = TextLookup.Get(-690291755) + fromDtQ + TextLookup.Get(-690292421) + thruDtQ + TextLookup.Get(-690292444) + AppData.CurrentSiteId + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -804,13 +804,13 @@ public sealed class ReportPanel : UserControl {
 
         gv[8, rrn].Value = string.Concat(r[TextLookup.Get(-690261414)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251934)]));
+        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251934)]));
         gv[10, rrn].Value = source;
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
-        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
-          tablenr = AppData.chs[remTableID];
+        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
+        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
+          tablenr = AppData.SupplierRates[remTableID];
           if (tablenr > 0 && tablenr != 1) {
             gv[18, rrn].Value = TextLookup.Get(-690292921);
             gv[18, rrn].Style.Font = a;
@@ -829,7 +829,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[18].Visible = true;
@@ -838,12 +838,12 @@ public sealed class ReportPanel : UserControl {
 
       totalLbl.Text = TextLookup.Get(-690292330);
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
     }
 
     private void LoadAllOpenOrders() {
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 22;
@@ -886,7 +886,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[16].HeaderText = TextLookup.Get(-690291719);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.CurrencyFormat;
       gv.Columns[16].Width = 80;
 
       gv.Columns[17].HeaderText = TextLookup.Get(-690291736);
@@ -908,11 +908,11 @@ public sealed class ReportPanel : UserControl {
       bool thereIsInnerSale = false;
       double tablenr = 0;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.Get(-690292239) + AppData.cgk + " ORDER BY drw_number, drw_revision";
+      oCmd.CommandText = TextLookup.Get(-690292239) + AppData.CurrentSiteId + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -942,13 +942,13 @@ public sealed class ReportPanel : UserControl {
         gv[8, rrn].Value = string.Concat(r[TextLookup.Get(-690261414)]);
         gv[9, rrn].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251934)]));
+        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251934)]));
         gv[10, rrn].Value = source;
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
-        if (remTableID > 0 && remTableID < AppData.chs.Count) {
-          tablenr = AppData.chs[remTableID];
+        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
+        if (remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
+          tablenr = AppData.SupplierRates[remTableID];
           if (tablenr > 0 && tablenr != 1) {
             gv[18, rrn].Value = TextLookup.Get(-690292921);
             gv[18, rrn].Style.Font = a;
@@ -967,7 +967,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
 
       if (thereIsInnerSale) {
         gv.Columns[18].Visible = true;
@@ -976,14 +976,14 @@ public sealed class ReportPanel : UserControl {
 
       totalLbl.Text = TextLookup.Get(-690290912);
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
 
       customerButton.Visible = false;
     }
 
     private void LoadRemainingOrders() {
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 22;
@@ -1023,7 +1023,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[16].HeaderText = TextLookup.Get(-690285058);
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.CurrencyFormat;
       gv.Columns[16].Width = 50;
 
       gv.Columns[17].HeaderText = TextLookup.Get(-690251911);
@@ -1050,11 +1050,11 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[20].Visible = false;
       gv.Columns[21].Visible = false;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.Get(-690290821) + AppData.cgk + TextLookup.Get(-690291778);
+      oCmd.CommandText = TextLookup.Get(-690290821) + AppData.CurrentSiteId + TextLookup.Get(-690291778);
       DbDataReader r = oCmd.ExecuteReader();
 
       double source = 0;
@@ -1071,7 +1071,7 @@ public sealed class ReportPanel : UserControl {
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[1, rrows].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
         gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
         rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
@@ -1096,16 +1096,16 @@ public sealed class ReportPanel : UserControl {
 
         gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        source = AppData.dgb(string.Concat(r[TextLookup.Get(-690251103)]));
+        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
         gv[10, rrows].Value = source;
 
         gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        rem = AppData.dgb(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690284068)]));
+        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
 
-        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.chs.Count) {
-          tablenumber = AppData.chs[remTableID];
+        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
+          tablenumber = AppData.SupplierRates[remTableID];
           if (tablenumber > 0 && tablenumber != 1) {
             gv[18, rrows].Value = TextLookup.Get(-690292921);
             gv[18, rrows].Style.Font = a;
@@ -1128,7 +1128,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.chu((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
 
       if (HaveMinus > 0) {
         tb1.Text = tb1.Text + TextLookup.Get(-690292857) + HaveMinus + TextLookup.Get(-690292746);
@@ -1138,10 +1138,10 @@ public sealed class ReportPanel : UserControl {
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
 
-      if (AppData.cgw) {
+      if (AppData.MultiSiteEnabled) {
         customerButton.Visible = true;
       }
     }
@@ -1149,7 +1149,7 @@ public sealed class ReportPanel : UserControl {
     private void LoadStockRequirements() {
       bool thereIsInnerSale = false;
 
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 22;
@@ -1245,7 +1245,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[16].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
       gv.Columns[16].SortMode = DataGridViewColumnSortMode.NotSortable;
-      gv.Columns[16].DefaultCellStyle.Format = AppData.cgz;
+      gv.Columns[16].DefaultCellStyle.Format = AppData.CurrencyFormat;
 
       gv.Columns[18].Visible = false;
 
@@ -1275,7 +1275,7 @@ public sealed class ReportPanel : UserControl {
           gv.Columns[11].HeaderText = TextLookup.Get(-690249730);
           totalLbl.Text = TextLookup.Get(-690291483);
 
-          whatIdOrder = TextLookup.Get(-690291510) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690291510) + AppData.CurrentSiteId;
           break;
         case 2:
           gv.Columns[19].Visible = false;
@@ -1285,7 +1285,7 @@ public sealed class ReportPanel : UserControl {
           thereIsInnerSale = true;
           totalLbl.Text = TextLookup.Get(-690291269);
 
-          whatIdOrder = TextLookup.Get(-690291294) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690291294) + AppData.CurrentSiteId;
           break;
         case 3:
           gv.Columns[19].Visible = false;
@@ -1293,27 +1293,27 @@ public sealed class ReportPanel : UserControl {
           thereIsInnerSale = true;
           totalLbl.Text = TextLookup.Get(-690298350);
 
-          whatIdOrder = TextLookup.Get(-690298255) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690298255) + AppData.CurrentSiteId;
           break;
         default:
           gv.Columns[11].Visible = false;
           totalLbl.Text = TextLookup.Get(-690298064);
 
-          whatIdOrder = TextLookup.Get(-690298100) + AppData.cgk;
+          whatIdOrder = TextLookup.Get(-690298100) + AppData.CurrentSiteId;
           break;
       }
 
-      if (AppData.cga.czk < 2) {
+      if (AppData.CurrentUser.Level < 2) {
         gv.Columns[19].Visible = false;
         gv.Columns[21].Visible = false;
       }
 
-      if (AppData.cga.cze < 2) {
+      if (AppData.CurrentUser.Level < 2) {
         gv.Columns[21].Visible = false;
       }
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
       oCmd.CommandText = TextLookup.Get(-690297962) + whatIdOrder + TextLookup.Get(-690298614);
@@ -1335,7 +1335,7 @@ public sealed class ReportPanel : UserControl {
         gv[0, rrows].Value = TextLookup.Get(-690253701);
         gv[0, rrows].ToolTipText = TextLookup.Get(-690298523);
 
-        gv[1, rrows].Value = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[1, rrows].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
         gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
         rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
@@ -1360,40 +1360,40 @@ public sealed class ReportPanel : UserControl {
 
         gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        required = AppData.dgb(string.Concat(r[TextLookup.Get(-690251103)]));
-        gv[10, rrows].Value = AppData.dgb(AppData.chu((object)required, TextLookup.Get(-690323272)));
+        required = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
+        gv[10, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)required, TextLookup.Get(-690323272)));
 
-        onHand = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690260225)]));
+        onHand = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690260225)]));
 
         gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        supplied = AppData.dgb(string.Concat(r[TextLookup.Get(-690251122)]));
-        gv[11, rrows].Value = AppData.dgb(AppData.chu((object)supplied, TextLookup.Get(-690298547)));
+        supplied = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251122)]));
+        gv[11, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)supplied, TextLookup.Get(-690298547)));
 
         gv[14, rrows].Value = onHand;
 
-        claimed = AppData.dgb(string.Concat(r[TextLookup.Get(-690251012)]));
-        claimed = claimed + AppData.dgb(string.Concat(r[TextLookup.Get(-690251032)]));
-        gv[12, rrows].Value = AppData.dgb(AppData.chu((object)claimed, TextLookup.Get(-690298547)));
+        claimed = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251012)]));
+        claimed = claimed + AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251032)]));
+        gv[12, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)claimed, TextLookup.Get(-690298547)));
 
         if (!gridCheck.Checked) {
           claimed = 0;
         }
 
-        gv[13, rrows].Value = AppData.dgb(AppData.chu((object)(required - supplied + claimed), TextLookup.Get(-690298547)));
+        gv[13, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(required - supplied + claimed), TextLookup.Get(-690298547)));
 
         gv[6, rrows].Value = string.Concat(r[TextLookup.Get(-690246922)]);
         gv[7, rrows].Value = string.Concat(r[TextLookup.Get(-690240023)]);
 
         if (rTypeMo == 1 || rTypeMo == 2) {
-          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand + supplied - (required + claimed)), TextLookup.Get(-690298547)));
+          gv[15, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand + supplied - (required + claimed)), TextLookup.Get(-690298547)));
         } else {
-          gv[15, rrows].Value = AppData.dgb(AppData.chu((object)(onHand - (required + claimed)), TextLookup.Get(-690298547)));
+          gv[15, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand - (required + claimed)), TextLookup.Get(-690298547)));
         }
 
         if (gv.Columns[19].Visible) {
           gv[19, rrows] = new DataGridViewImageCell();
-          if ((int)AppData.dgb(string.Concat(r[TextLookup.Get(-690238933)])) > 0) {
+          if ((int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238933)])) > 0) {
             gv[19, rrows].Value = ImageResources.cut();
             gv[20, rrows].Value = TextLookup.Get(-690251374);
           } else {
@@ -1414,8 +1414,8 @@ public sealed class ReportPanel : UserControl {
       RemoveCoveredRows();
       oConn.Close();
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
 
       justDelete.Visible = false;
 
@@ -1430,7 +1430,7 @@ public sealed class ReportPanel : UserControl {
 
       x = gv.RowCount - 1;
       for (; x > -1; x--) {
-        if (AppData.dgb(string.Concat(gv[15, x].Value)) <= 0) {
+        if (AppData.ToNumber(string.Concat(gv[15, x].Value)) <= 0) {
           gv.Rows.RemoveAt(x);
         }
       }
@@ -1479,18 +1479,18 @@ public sealed class ReportPanel : UserControl {
       int remTableID = 0;
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690293962) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690293962) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
 
       DateTimePicker dtp = new DateTimePicker();
       dtp.Value = fromDt.Value.AddDays(-1);
-      string fromDtQ = AppData.chu(dtp);
+      string fromDtQ = AppData.FormatSqlDate(dtp);
       dtp.Value = thruDt.Value.AddDays(1);
-      string thruDtQ = AppData.chu(dtp);
+      string thruDtQ = AppData.FormatSqlDate(dtp);
       dtp.Dispose();
 
       oConn.Open();
@@ -1515,9 +1515,9 @@ public sealed class ReportPanel : UserControl {
 
         gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
+        value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
 
-        remTableID = (int)AppData.dgb(string.Concat(r[TextLookup.Get(-690252945)]));
+        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
         if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
           tablenumber = AppData.CustomerRates[remTableID];
           if (tablenumber > 0 && tablenumber != 1) {
@@ -1535,7 +1535,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690296967) + AppData.chu((object)total, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
       if (thereIsInnerSale) {
         gv.Columns[5].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690297017);
@@ -1548,7 +1548,7 @@ public sealed class ReportPanel : UserControl {
       double value = 0;
       double total = 0;
 
-      AppData.chx(true);
+      AppData.SetWaitCursor(true);
       gv.Rows.Clear();
 
       gv.ColumnCount = 7;
@@ -1586,19 +1586,19 @@ public sealed class ReportPanel : UserControl {
 
       int rrn = 0;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
 
       DateTimePicker dtp = new DateTimePicker();
       dtp.Value = fromDt.Value.AddDays(-1);
-      string fromDtQ = AppData.chu(dtp);
+      string fromDtQ = AppData.FormatSqlDate(dtp);
       dtp.Value = thruDt.Value.AddDays(1);
-      string thruDtQ = AppData.chu(dtp);
+      string thruDtQ = AppData.FormatSqlDate(dtp);
       dtp.Dispose();
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690296845) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690296845) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
@@ -1630,7 +1630,7 @@ public sealed class ReportPanel : UserControl {
 
         gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
+        value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[5, rrn].Value = value;
         total = total + value;
 
@@ -1639,10 +1639,10 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690296967) + AppData.chu((object)total, TextLookup.Get(-690292201));
+      tb1.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
 
-      AppData.chu(this, gv);
-      AppData.chx(false);
+      AppData.LoadColumnWidths(this, gv);
+      AppData.SetWaitCursor(false);
     }
 
     private void LoadDueDates() {
@@ -1683,23 +1683,23 @@ public sealed class ReportPanel : UserControl {
 
       int rrn = 0;
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
 
-      string fromDtQ = AppData.chu(fromDt);
-      string thruDtQ = AppData.chu(thruDt);
+      string fromDtQ = AppData.FormatSqlDate(fromDt);
+      string thruDtQ = AppData.FormatSqlDate(thruDt);
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690296845) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690296845) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
       oConn.Open();
 
       oCmd.CommandText = TextLookup.Get(-690297441) + extraWhere + TextLookup.Get(-690296086) + fromDtQ +
                          TextLookup.Get(-690296012) + thruDtQ + TextLookup.Get(-690296049) +
-                         AppData.dhn(TextLookup.Get(-690295992)) + TextLookup.Get(-690295881) +
-                         AppData.dhn(TextLookup.Get(-690295917)) + TextLookup.Get(-690295934);
+                         AppData.QuoteColumn(TextLookup.Get(-690295992)) + TextLookup.Get(-690295881) +
+                         AppData.QuoteColumn(TextLookup.Get(-690295917)) + TextLookup.Get(-690295934);
 
       DbDataReader r = oCmd.ExecuteReader();
       DateTime tempdDT = DateTime.Now;
@@ -1723,14 +1723,14 @@ public sealed class ReportPanel : UserControl {
 
         gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
+        value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[5, rrn].Value = value;
         total = total + value;
       }
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690296773) + AppData.chu((object)total, TextLookup.Get(-690292201)) + TextLookup.Get(-690296807);
+      tb1.Text = TextLookup.Get(-690296773) + AppData.FormatValue((object)total, TextLookup.Get(-690292201)) + TextLookup.Get(-690296807);
       tb1.TextAlign = HorizontalAlignment.Right;
     }
 
@@ -1769,15 +1769,15 @@ public sealed class ReportPanel : UserControl {
       int rrn = 0;
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690296588) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690296588) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
 
-      string fromDtQ = AppData.chu(fromDt);
-      string thruDtQ = AppData.chu(thruDt);
+      string fromDtQ = AppData.FormatSqlDate(fromDt);
+      string thruDtQ = AppData.FormatSqlDate(thruDt);
 
       oConn.Open();
 
@@ -1803,7 +1803,7 @@ public sealed class ReportPanel : UserControl {
 
         gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
+        value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[5, rrn].Value = value;
         total = total + value;
 
@@ -1812,7 +1812,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690295147) + AppData.chu((object)total, TextLookup.Get(-690292201));
+      tb1.Text = TextLookup.Get(-690295147) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
     }
 
     private void LoadReferencedDocuments() {
@@ -1853,15 +1853,15 @@ public sealed class ReportPanel : UserControl {
       int rrn = 0;
 
       string extraWhere = string.Empty;
-      if (AppData.cgw) {
-        extraWhere = TextLookup.Get(-690296588) + AppData.cgk + TextLookup.Get(-690241044);
+      if (AppData.MultiSiteEnabled) {
+        extraWhere = TextLookup.Get(-690296588) + AppData.CurrentSiteId + TextLookup.Get(-690241044);
       }
 
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
 
-      string fromDtQ = AppData.chu(fromDt);
-      string thruDtQ = AppData.chu(thruDt);
+      string fromDtQ = AppData.FormatSqlDate(fromDt);
+      string thruDtQ = AppData.FormatSqlDate(thruDt);
 
       oConn.Open();
 
@@ -1888,7 +1888,7 @@ public sealed class ReportPanel : UserControl {
 
         gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        value = AppData.dgb(string.Concat(r[TextLookup.Get(-690297084)]));
+        value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
         gv[6, rrn].Value = value;
         total = total + value;
 
@@ -1897,7 +1897,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690295577) + AppData.chu((object)total, TextLookup.Get(-690292201));
+      tb1.Text = TextLookup.Get(-690295577) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
     }
 
     #endregion
@@ -1931,7 +1931,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void RunReport_Click(object sender, EventArgs e) {
-      AppData.chu(gv, true);
+      AppData.SetColumnsSortable(gv, true);
 
       if (fromDt.Value > thruDt.Value) {
         fromDt.Value = thruDt.Value;
@@ -2067,8 +2067,8 @@ public sealed class ReportPanel : UserControl {
           }
         }
 
-        int pl = (int)AppData.dgb(string.Concat(gv[1, RowClicked].Value));
-        TransactionPanel q = new TransactionPanel(pl, AppData.cgk);
+        int pl = (int)AppData.ToNumber(string.Concat(gv[1, RowClicked].Value));
+        TransactionPanel q = new TransactionPanel(pl, AppData.CurrentSiteId);
         this.Controls.Add(q);
         q.Location = this.PointToClient(Control.MousePosition);
         q.Left = q.Left - (q.Width + 5);
@@ -2102,7 +2102,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void GroupToggle_Click(object sender, EventArgs e) {
-      AppData.chu(true);
+      AppData.SetWaitCursor(true);
       int x = 0;
       if (gridToggle.Text == TextLookup.Get(-690295443)) {
         x = 0;
@@ -2123,7 +2123,7 @@ public sealed class ReportPanel : UserControl {
         gridToggle.Text = TextLookup.Get(-690295443);
       }
 
-      AppData.chu(false);
+      AppData.SetWaitCursor(false);
     }
 
     #endregion
@@ -2223,8 +2223,8 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void Gv_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e) {
-      if (!AppData.dhk()) {
-        AppData.chu(this, gv, e.Column.HeaderText, e.Column.Width);
+      if (!AppData.IsLoadingLayout()) {
+        AppData.SaveColumnWidth(this, gv, e.Column.HeaderText, e.Column.Width);
       }
     }
 
@@ -2246,8 +2246,8 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void JustDelete_Click(object sender, EventArgs e) {
-      DbConnection oConn = AppData.dfy();
-      DbCommand oCmd = AppData.dhy(oConn);
+      DbConnection oConn = AppData.CreateConnection();
+      DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
       int LimiterNo = 9999999;
@@ -2257,7 +2257,7 @@ public sealed class ReportPanel : UserControl {
 
       int RecNo = 0; int x = 0; string rem = string.Empty;
 
-      oCmd.CommandText = TextLookup.Get(-690302382) + LimiterNo + TextLookup.Get(-690226672) + AppData.cgk;
+      oCmd.CommandText = TextLookup.Get(-690302382) + LimiterNo + TextLookup.Get(-690226672) + AppData.CurrentSiteId;
 
       oCmd.ExecuteNonQuery();
       x = 0;
@@ -2266,10 +2266,10 @@ public sealed class ReportPanel : UserControl {
         rem = string.Concat(gv[20, x].Value);
 
         if (rem == TextLookup.Get(-690251374)) {
-          RecNo = (int)AppData.dgb(string.Concat(gv[1, x].Value));
+          RecNo = (int)AppData.ToNumber(string.Concat(gv[1, x].Value));
 
           oCmd.CommandText = TextLookup.Get(-690302320) + LimiterNo + TextLookup.Get(-690302239) + RecNo +
-                             TextLookup.Get(-690226672) + AppData.cgk;
+                             TextLookup.Get(-690226672) + AppData.CurrentSiteId;
           oCmd.ExecuteNonQuery();
         }
       }
@@ -2281,7 +2281,7 @@ public sealed class ReportPanel : UserControl {
 
     private void Back_Click(object sender, EventArgs e) {
       gv.Columns.Clear();
-      AppData.chu(gv, true);
+      AppData.SetColumnsSortable(gv, true);
       pnlSide.Visible = true;
       pnlHeader.Visible = false;
       pnlTools.Visible = false;
@@ -2323,9 +2323,9 @@ public sealed class ReportPanel : UserControl {
         gv.Columns[19].Visible = false;
       }
 
-      AppData.chv(this, (byte)10, gridSpreadSheet.Location);
-      AppData.chu(gv, string.Empty, string.Empty);
-      AppData.chv(this, (byte)0);
+      AppData.ShowProgress(this, (byte)10, gridSpreadSheet.Location);
+      AppData.PrintGrid(gv, string.Empty, string.Empty);
+      AppData.ShowProgress(this, (byte)0);
 
       if (gv.ColumnCount >= 19) {
         gv.Columns[19].Visible = toggleColColumn;

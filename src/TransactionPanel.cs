@@ -32,7 +32,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		string errorText = string.Empty;
 		DateTime startDate = startDatePicker.Value;
 
-		if ((AppData.CleanSql(description.Trim())) == string.Empty) {
+		if ((AppData.EscapeSql(description.Trim())) == string.Empty) {
 			MessageBox.Show("Tuote-/palveluseloste puuttuu");
 			return;
 		}
@@ -54,7 +54,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 
 		try {
 
-			command.CommandText = "INSERT INTO hinnatauluhinta (tuoteselaus, hinta_alv0, hinta_alv_yla, hinnatauluhinta_tunn, vientiera_tunn) VALUES (@description, " + price + ", " + AppData.ToSqlDate(startDate) + ", " + priceTableId + ", " + batchId + ")";
+			command.CommandText = "INSERT INTO hinnatauluhinta (tuoteselaus, hinta_alv0, hinta_alv_yla, hinnatauluhinta_tunn, vientiera_tunn) VALUES (@description, " + price + ", " + AppData.FormatSqlDate(startDate) + ", " + priceTableId + ", " + batchId + ")";
 			System.Data.Common.DbParameter descriptionParameter = command.CreateParameter();
 			descriptionParameter.ParameterName = "@description";
 			descriptionParameter.Value = description.Trim();

@@ -117,7 +117,7 @@ public sealed class UpdateBrowserPanel : UserControl
 		{
 			((MainForm2)this.formActive).mailRecv_Load();
 		}else if(this.formActive.Name=="mailSend"){
-			((MainForm)this.formActive).atachFileDel(null, null);
+			((MainForm)this.formActive).DeleteMailAttachment(null, null);
 		}
 		base.Dispose();
 	}
@@ -159,7 +159,7 @@ public sealed class RecordGridPanel2 : UserControl
 	public RecordGridPanel2()
 	{
 		this.InitializeComponent();
-		this.buttonDataRenewEnter = AppData.CustomerEnterButton;
+		this.buttonDataRenewEnter = AppData.CurrentNavButton;
 	}
 	protected override void Dispose(bool disposing)
 	{
@@ -395,7 +395,7 @@ public sealed class RecordGridPanel2 : UserControl
 
 		AppData.SetWaitCursor(false);
 
-		AppData.AdjustColumns(this, gridDataRenew);
+		AppData.LoadColumnWidths(this, gridDataRenew);
 	}
 
 	private void AppendDataGridView(string dataName, string headerText, int width)
@@ -414,7 +414,7 @@ public sealed class RecordGridPanel2 : UserControl
 		this.BackColor = AppData.PanelBackColor;
 		this.gridDataRenew.ColumnHeadersDefaultCellStyle.BackColor = AppData.HeaderBackColor;
 		GridExtensions.SetNonPublicGridFlag(gridDataRenew, true);
-		if (AppData.MainEntry.Authority < 2)
+		if (AppData.CurrentUser.Level < 2)
 		{
 			gridDataRenewContextMenuKeep.Text = TextLookup.Get(-690253721);
 			gridDataRenewContextMenuDelete.Enabled = false;
@@ -440,7 +440,7 @@ public sealed class RecordGridPanel2 : UserControl
 	{
 		int slipID = (int)AppData.ToNumber(string.Concat(this.gridDataRenew[0, this.gridDataRenew.CurrentRow.Index].Value));
 		string selectSlipNumber = "MI" + this.gridDataRenew[16, this.gridDataRenew.CurrentRow.Index].Value;
-		foreach (Label outportLabel in AppData.UnitControl.OutputLabels)
+		foreach (Label outportLabel in AppData.MainWindow.TabLabels)
 		{
 			if (outportLabel != null)
 			{
@@ -460,14 +460,14 @@ public sealed class RecordGridPanel2 : UserControl
 		d.SetSelectedKind(this.fileMode);
 		d.SetRecordId(slipID);
 		d.BringToFront();
-		AppData.SetSlipNumber(selectSlipNumber);
+		AppData.OpenTab(selectSlipNumber);
 	}
 
 	private void gridFG_ColumnWidthChanged(Object sender, DataGridViewColumnEventArgs e)
 	{
 		if (!AppData.IsLoadingLayout())
 		{
-			AppData.AdjustColumns(this, gridDataRenew, e.Column.HeaderText, e.Column.Width);
+			AppData.SaveColumnWidth(this, gridDataRenew, e.Column.HeaderText, e.Column.Width);
 		}
 	}
 
@@ -597,8 +597,8 @@ public sealed class RecordGridPanel2 : UserControl
 			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
-		AppData.ShowGridMenu(this, 1, this.buttonDataRenewNext.Location);
-		AppData.AdjustColumns(this.gridDataRenew, string.Empty, string.Empty);
-		AppData.ShowGridMenu(this, 1, this.buttonDataRenewNext.Location);
+		AppData.ShowProgress(this, 1, this.buttonDataRenewNext.Location);
+		AppData.PrintGrid(this.gridDataRenew, string.Empty, string.Empty);
+		AppData.ShowProgress(this, 1, this.buttonDataRenewNext.Location);
     }
 }

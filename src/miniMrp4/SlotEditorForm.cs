@@ -29,7 +29,7 @@ namespace miniMrp4
 
         private void SlotEditorForm_Load(Object sender, EventArgs args)
         {
-            BackColor = AppData.chi;
+            BackColor = AppData.BackgroundColor;
             infoPanelLocation = infoPanel.Location;
             infoPanelSize = infoPanel.Size;
             LoadSlots();
@@ -38,8 +38,8 @@ namespace miniMrp4
 
         private void LoadSlots()
         {
-            System.Data.Common.DbConnection connection = AppData.dfy();
-            System.Data.Common.DbCommand command = AppData.dhy(connection);
+            System.Data.Common.DbConnection connection = AppData.CreateConnection();
+            System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
             connection.Open();
             command.CommandText = TextLookup.Get(-690229947);
             System.Data.Common.DbDataReader reader = command.ExecuteReader();
@@ -49,7 +49,7 @@ namespace miniMrp4
             string code = string.Empty;
             while (reader.Read())
             {
-                slot = (int)AppData.dgb(reader[TextLookup.Get(-690229862)] + "");
+                slot = (int)AppData.ToNumber(reader[TextLookup.Get(-690229862)] + "");
                 if (slot > 0 && slot < 7)
                 {
                     name = reader[TextLookup.Get(-690247156)] + "";
@@ -63,11 +63,11 @@ namespace miniMrp4
             }
             connection.Close();
 
-            ((CheckBox)Controls[TextLookup.Get(-690327111) + AppData.cgk]).Checked = true;
-            ((Button)Controls[TextLookup.Get(-690327071) + AppData.cgk]).Visible = false;
+            ((CheckBox)Controls[TextLookup.Get(-690327111) + AppData.CurrentSiteId]).Checked = true;
+            ((Button)Controls[TextLookup.Get(-690327071) + AppData.CurrentSiteId]).Visible = false;
 
-            activeHighlightPanel.Left = ((TextBox)Controls[TextLookup.Get(-690327142) + AppData.cgk]).Left - 3;
-            activeHighlightPanel.Top = ((TextBox)Controls[TextLookup.Get(-690327142) + AppData.cgk]).Top - 3;
+            activeHighlightPanel.Left = ((TextBox)Controls[TextLookup.Get(-690327142) + AppData.CurrentSiteId]).Left - 3;
+            activeHighlightPanel.Top = ((TextBox)Controls[TextLookup.Get(-690327142) + AppData.CurrentSiteId]).Top - 3;
             activeLabel.Top = activeHighlightPanel.Top - 14;
             activeLabel.Left = activeHighlightPanel.Right - activeLabel.Width;
         }
@@ -92,7 +92,7 @@ namespace miniMrp4
             int index = ((Button)sender).Name.IndexOf(TextLookup.Get(-690327134));
             if (index > -1)
             {
-                int slot = (int)AppData.dgb(((Button)sender).Name.Substring(index + 1, 1));
+                int slot = (int)AppData.ToNumber(((Button)sender).Name.Substring(index + 1, 1));
                 ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Text += TextLookup.Get(-690299768);
                 string name = Controls[TextLookup.Get(-690327142) + slot].Text;
                 string line1 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(0).ToString();
@@ -104,13 +104,13 @@ namespace miniMrp4
                 string line7 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(6).ToString();
                 string line8 = ((TextBox)Controls[TextLookup.Get(-690327160) + slot]).Lines.GetValue(7).ToString();
                 string code = Controls[TextLookup.Get(-690327053) + slot].Text;
-                System.Data.Common.DbConnection connection = AppData.dfy();
-                System.Data.Common.DbCommand command = AppData.dhy(connection);
+                System.Data.Common.DbConnection connection = AppData.CreateConnection();
+                System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
                 connection.Open();
-                command.CommandText = TextLookup.Get(-690299663) + AppData.dgu(name) + TextLookup.Get(-690327086) + AppData.dgu(line1) + TextLookup.Get(-690327103) + AppData.dgu(line2) + TextLookup.Get(-690325968) + AppData.dgu(line3) + TextLookup.Get(-690325985) + AppData.dgu(line4) + TextLookup.Get(-690326002) + AppData.dgu(line5) + TextLookup.Get(-690325891) + AppData.dgu(line6) + TextLookup.Get(-690325908) + AppData.dgu(line7) + TextLookup.Get(-690325925) + AppData.dgu(line8) + TextLookup.Get(-690325942) + AppData.dgu(code) + TextLookup.Get(-690299589) + slot;
+                command.CommandText = TextLookup.Get(-690299663) + AppData.EscapeSql(name) + TextLookup.Get(-690327086) + AppData.EscapeSql(line1) + TextLookup.Get(-690327103) + AppData.EscapeSql(line2) + TextLookup.Get(-690325968) + AppData.EscapeSql(line3) + TextLookup.Get(-690325985) + AppData.EscapeSql(line4) + TextLookup.Get(-690326002) + AppData.EscapeSql(line5) + TextLookup.Get(-690325891) + AppData.EscapeSql(line6) + TextLookup.Get(-690325908) + AppData.EscapeSql(line7) + TextLookup.Get(-690325925) + AppData.EscapeSql(line8) + TextLookup.Get(-690325942) + AppData.EscapeSql(code) + TextLookup.Get(-690299589) + slot;
                 if (command.ExecuteNonQuery() < 1)
                 {
-                    command.CommandText = TextLookup.Get(-690325834) + slot + TextLookup.Get(-690242465) + AppData.dgu(name) + TextLookup.Get(-690249318) + AppData.dgu(line1) + TextLookup.Get(-690249318) + AppData.dgu(line2) + TextLookup.Get(-690249318) + AppData.dgu(line3) + TextLookup.Get(-690249318) + AppData.dgu(line4) + TextLookup.Get(-690249318) + AppData.dgu(line5) + TextLookup.Get(-690249318) + AppData.dgu(line6) + TextLookup.Get(-690249318) + AppData.dgu(line7) + TextLookup.Get(-690249318) + AppData.dgu(line8) + TextLookup.Get(-690249318) + AppData.dgu(code) + TextLookup.Get(-690242378);
+                    command.CommandText = TextLookup.Get(-690325834) + slot + TextLookup.Get(-690242465) + AppData.EscapeSql(name) + TextLookup.Get(-690249318) + AppData.EscapeSql(line1) + TextLookup.Get(-690249318) + AppData.EscapeSql(line2) + TextLookup.Get(-690249318) + AppData.EscapeSql(line3) + TextLookup.Get(-690249318) + AppData.EscapeSql(line4) + TextLookup.Get(-690249318) + AppData.EscapeSql(line5) + TextLookup.Get(-690249318) + AppData.EscapeSql(line6) + TextLookup.Get(-690249318) + AppData.EscapeSql(line7) + TextLookup.Get(-690249318) + AppData.EscapeSql(line8) + TextLookup.Get(-690249318) + AppData.EscapeSql(code) + TextLookup.Get(-690242378);
                     command.ExecuteNonQuery();
                 }
                 connection.Close();
@@ -120,10 +120,10 @@ namespace miniMrp4
 
                 if (((CheckBox)Controls[TextLookup.Get(-690327111) + slot]).Checked)
                 {
-                    if (slot != AppData.cgk)
+                    if (slot != AppData.CurrentSiteId)
                     {
-                        AppData.dgl(slot);
-                        AppData.cgl = code;
+                        AppData.SetCurrentSite(slot);
+                        AppData.CurrentSiteName = code;
                     }
                     activeHighlightPanel.Left = Controls[TextLookup.Get(-690327142) + slot].Left - 3;
                     activeHighlightPanel.Top = Controls[TextLookup.Get(-690327142) + slot].Top - 3;
@@ -134,7 +134,7 @@ namespace miniMrp4
 
                 if (slot > 1 && name != string.Empty)
                 {
-                    AppData.cgw = true;
+                    AppData.MultiSiteEnabled = true;
                 }
             }
         }

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
-// The busy indicator (AppData.chv with LoadingSpinner) on a page.
+// The busy indicator (AppData.ShowProgress with LoadingSpinner) on a page.
 public class BusyIndicatorTests : ProgramTest
 {
     [Fact]
@@ -12,17 +12,17 @@ public class BusyIndicatorTests : ProgramTest
         Navigate(form, "Database maintenance");
         MainView page = Find<MainView>(form, delegate (MainView view) { return true; });
 
-        AppData.chv(page, 5, new Point(120, 80));
+        AppData.ShowProgress(page, 5, new Point(120, 80));
         Pump(200);
         LoadingSpinner spinner = Find<LoadingSpinner>(page, "LoadingSpinner");
         Assert.Equal(new Point(120, 80), spinner.Location);
         Assert.True(Application.UseWaitCursor);
-        AppData.chv(page, 0);
+        AppData.ShowProgress(page, 0);
         Pump(200);
         Assert.Null(Find<LoadingSpinner>(page, "LoadingSpinner"));
         Assert.False(Application.UseWaitCursor);
 
-        AppData.chv(page, 1);
+        AppData.ShowProgress(page, 1);
         Pump(300);
         Assert.NotNull(Find<LoadingSpinner>(page, "LoadingSpinner"));
         Pump(1000);

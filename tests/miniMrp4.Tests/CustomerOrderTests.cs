@@ -570,7 +570,7 @@ public class CustomerOrderTests : ProgramTest
     [Fact]
     public void ThePartsListQuantityPopupOpensACustomerOrder()
     {
-        AppData.chz(1002);
+        AppData.RecalculateItem(1002);
         Navigate(form, "Parts (planning)");
         Pump(300);
         RecordGridPanel page = Find<RecordGridPanel>(form, delegate (RecordGridPanel p) { return p.Visible; });

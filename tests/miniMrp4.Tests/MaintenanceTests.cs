@@ -52,7 +52,7 @@ public class MaintenanceTests : ProgramTest
             Click("backupButton");
             Assert.Equal(new[] { "The backup has been made." }, dialogs.Texts);
         }
-        Assert.Equal(folder, AppData.cio());
+        Assert.Equal(folder, AppData.GetBackupFolder());
         Execute("UPDATE sites SET name='changed' WHERE site_id=3");
         Restore(file);
         Assert.Equal("Backup check", Scalar("SELECT name FROM sites WHERE site_id=3"));
@@ -71,7 +71,7 @@ public class MaintenanceTests : ProgramTest
             Assert.Equal(2, dialogs.FileDialogs);
         }
         Assert.False(File.Exists(file));
-        Assert.Equal(string.Empty, AppData.cio());
+        Assert.Equal(string.Empty, AppData.GetBackupFolder());
     }
 
     [Fact]

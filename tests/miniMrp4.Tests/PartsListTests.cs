@@ -268,7 +268,7 @@ public class PartsListTests : ProgramTest
     {
         Execute("UPDATE sites SET name='Plant 2' WHERE site_id=2");
         AppData.LoadCurrentCompany();
-        AppData.dgl(2);
+        AppData.SetCurrentSite(2);
         Navigate(form, "New part");
         Pump(500);
         LedgerPanel card = Find<LedgerPanel>(form, delegate (LedgerPanel c) { return c.Visible; });
@@ -290,7 +290,7 @@ public class PartsListTests : ProgramTest
         Execute("INSERT INTO jobLineQuantities (plq_job, plq_drawing, plq_qtyRequired) VALUES (1, 1002, 12)");
         Execute("INSERT INTO soheaders (so_id, so_ref) VALUES (1, 'Ref 7')");
         Execute("INSERT INTO soitems (soi_orderId, soi_drawing, soi_qty, soi_delivered) VALUES (1, 1002, 30, 5)");
-        AppData.chz(1002);
+        AppData.RecalculateItem(1002);
         RecordGridPanel page = Open("Parts (planning)");
         int row = Row(page, "A-200");
         Assert.Equal(13.0, Grid(page)[17, row].Value);
@@ -305,7 +305,7 @@ public class PartsListTests : ProgramTest
         Pump(500);
         Assert.NotNull(Find<RecordManagerControl>(page, delegate (RecordManagerControl m) { return true; }));
         page.Controls.Remove(Find<RecordManagerControl>(page, delegate (RecordManagerControl m) { return true; }));
-        AppData.SetCaption("Parts (planning)");
+        AppData.OpenTab("Parts (planning)");
 
         CellClick(page, "GridCellClick", 17, row);
         popup = Find<RecordPopup>(page, delegate (RecordPopup p) { return !p.IsDisposed; });
@@ -336,7 +336,7 @@ public class PartsListTests : ProgramTest
         Execute("INSERT INTO partSuppliers (psu_drawing, psu_supplier, psu_partNumber, psu_preferred) VALUES (1002, 1, 'BS-M8', 1)");
         Execute("INSERT INTO soheaders (so_id) VALUES (1)");
         Execute("INSERT INTO soitems (soi_orderId, soi_drawing, soi_qty, soi_dueDate) VALUES (1, 1002, 130, '2027-01-10')");
-        AppData.chz(1002);
+        AppData.RecalculateItem(1002);
         RecordGridPanel page = Open("Parts (production)");
 
         RowMenu(page, "A-100", "tempRequirementMenuItem");
@@ -360,7 +360,7 @@ public class PartsListTests : ProgramTest
         Pump(500);
         Assert.Equal("A-100|B-300", string.Join("|", Field<DataGridView>(bom, "dataGridView1")[6, 0].Value, Field<DataGridView>(bom, "dataGridView1")[6, 1].Value));
         page.Controls.Remove(bom);
-        AppData.SetCaption("Parts (production)");
+        AppData.OpenTab("Parts (production)");
 
         RowMenu(page, "A-200", "openAvlMenuItem");
         DetailPanel2 avl = Find<DetailPanel2>(page, delegate (DetailPanel2 d) { return true; });
@@ -404,7 +404,7 @@ public class PartsListTests : ProgramTest
         RecordGridPanel page = Open("Parts (planning)");
         int row = Row(page, "A-200");
         Execute("UPDATE subParts SET itm_location='Z9', itm_quantityOnProperStock=40 WHERE itm_drawing=1002");
-        AppData.chz(1002);
+        AppData.RecalculateItem(1002);
         AppData.MainWindow.RefreshEntry(1002);
         RowMenu(page, "A-100", "openAvlMenuItem");
         Field<Button>(Find<DetailPanel2>(page, delegate (DetailPanel2 d) { return true; }), "closeButton").PerformClick();

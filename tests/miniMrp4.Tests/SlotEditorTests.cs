@@ -62,7 +62,7 @@ public class SlotEditorTests : ProgramTest
         });
         Assert.Equal("Firma B|Str 1|12345 Ort|FB", Scalar("SELECT CONCAT_WS('|', name, adr1, adr2, code) FROM sites WHERE site_id=2"));
         Assert.Equal("O'Brien Ltd|Quay 5|OB", Scalar("SELECT CONCAT_WS('|', name, adr1, code) FROM sites WHERE site_id=5"));
-        Assert.Equal(1, AppData.cgk);
+        Assert.Equal(1, AppData.CurrentSiteId);
         // The slots named in the dialog are offered by the pages' site lists at once.
         Assert.Equal(new[] { "MC", "FB", "OB" }, AppData.SiteNames);
     }
@@ -74,21 +74,21 @@ public class SlotEditorTests : ProgramTest
         {
             Fill(dialog, 1, "My company", "", "MC");
             Find<Button>(dialog, "btnSave_1").PerformClick();
-            Assert.False(AppData.cgw);
+            Assert.False(AppData.MultiSiteEnabled);
             Fill(dialog, 3, "Plant Three", "", "P3");
             Tick(dialog, 3);
             Assert.False(Find<CheckBox>(dialog, "checkBoxActive_1").Checked);
             Find<Button>(dialog, "btnSave_3").PerformClick();
         });
-        Assert.Equal(3, AppData.cgk);
-        Assert.Equal("P3", AppData.cgl);
-        Assert.True(AppData.cgw);
+        Assert.Equal(3, AppData.CurrentSiteId);
+        Assert.Equal("P3", AppData.CurrentSiteName);
+        Assert.True(AppData.MultiSiteEnabled);
         Assert.Equal("Company 3: P3", Find<Label>(form, "siteLabel").Text);
-        AppData.cgk = 1;
-        AppData.cgw = false;
+        AppData.CurrentSiteId = 1;
+        AppData.MultiSiteEnabled = false;
         AppData.LoadCurrentCompany();
-        Assert.Equal(3, AppData.cgk);
-        Assert.Equal("P3", AppData.cgl);
-        Assert.True(AppData.cgw);
+        Assert.Equal(3, AppData.CurrentSiteId);
+        Assert.Equal("P3", AppData.CurrentSiteName);
+        Assert.True(AppData.MultiSiteEnabled);
     }
 }
