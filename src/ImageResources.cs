@@ -49,21 +49,21 @@ public static class ImageResources
     }
 
     // Forgets the images made so far.
-    public static void reset()
+    public static void Reset()
     {
         images.Clear();
     }
 
     // The alternate (top-left) picture of the busy indicator.
-    public static Bitmap cws()
+    public static Bitmap SpinnerAlternateImage()
     {
-        return Blank("cws", 40, 40);
+        return Blank("SpinnerAlternateImage", 40, 40);
     }
 
     // The busy indicator's spinner.
-    public static Bitmap dii()
+    public static Bitmap SpinnerImage()
     {
-        return Blank("dii", 40, 40);
+        return Blank("SpinnerImage", 40, 40);
     }
 
     public static Bitmap AddImage()
@@ -99,89 +99,44 @@ public static class ImageResources
     }
 
     // The site button.
-    public static Bitmap cxy()
+    public static Bitmap SiteImage()
     {
-        return Blank("cxy", 24, 24);
+        return Blank("SiteImage", 24, 24);
     }
 
     // Refresh.
-    public static Bitmap cxj()
+    public static Bitmap RefreshImage()
     {
-        return Blank("cxj", 24, 24);
-    }
-
-    // Print.
-    public static Bitmap cvm()
-    {
-        return Blank("cvm", 24, 24);
+        return Blank("RefreshImage", 24, 24);
     }
 
     // Export, variant.
-    public static Bitmap cxe()
+    public static Bitmap ExportSelectionImage()
     {
-        return Blank("cxe", 24, 24);
+        return Blank("ExportSelectionImage", 24, 24);
     }
 
     // Production order step.
-    public static Bitmap cvo()
+    public static Bitmap StepImage()
     {
-        return Blank("cvo", 24, 24);
-    }
-
-    // Export.
-    public static Bitmap cxf()
-    {
-        return Blank("cxf", 24, 24);
-    }
-
-    // Close.
-    public static Bitmap cxs()
-    {
-        return Blank("cxs", 24, 24);
-    }
-
-    // Menu.
-    public static Bitmap cxw()
-    {
-        return Blank("cxw", 24, 24);
+        return Blank("StepImage", 24, 24);
     }
 
     // Logo.
-    public static Bitmap cuz()
+    public static Bitmap LogoImage()
     {
-        return Blank("cuz", 100, 50);
+        return Blank("LogoImage", 100, 50);
     }
 
     // A part has attachments (grid cell).
-    public static Bitmap cxd()
+    public static Bitmap AttachmentCellImage()
     {
-        return Drawn("cxd", new Point(10, 4), new Point(10, 12), new Point(7, 14), new Point(4, 12), new Point(4, 3), new Point(6, 1), new Point(8, 3), new Point(8, 10));
+        return Drawn("AttachmentCellImage", new Point(10, 4), new Point(10, 12), new Point(7, 14), new Point(4, 12), new Point(4, 3), new Point(6, 1), new Point(8, 3), new Point(8, 10));
     }
 
-    public static Bitmap saveImage()
+    public static Bitmap ListImage()
     {
-        return Blank("saveImage", 24, 24);
-    }
-
-    public static Bitmap listImage()
-    {
-        return Blank("listImage", 24, 24);
-    }
-
-    public static Bitmap printImage()
-    {
-        return Blank("printImage", 24, 24);
-    }
-
-    // The site button.
-    public static Bitmap materialImage()
-    {
-        return Blank("materialImage", 24, 24);
-    }
-
-    public static Bitmap SaveIcon()
-    {
-        return Blank("SaveIcon", 24, 24);
+        return Blank("ListImage", 24, 24);
     }
 
     public static Bitmap WebIcon()
@@ -194,77 +149,52 @@ public static class ImageResources
         return Blank("MailIcon", 24, 24);
     }
 
-    public static Bitmap CloseIcon()
-    {
-        return Blank("CloseIcon", 24, 24);
-    }
-
-    public static Bitmap MenuIcon()
-    {
-        return Blank("MenuIcon", 24, 24);
-    }
-
-    public static Bitmap GetSiteIcon()
-    {
-        return Blank("GetSiteIcon", 24, 24);
-    }
-
     // Locked.
-    public static Bitmap cwc()
+    public static Bitmap LockedImage()
     {
-        return Blank("cwc", 24, 24);
+        return Blank("LockedImage", 24, 24);
     }
 
     // Unlocked.
-    public static Bitmap cyd()
+    public static Bitmap UnlockedImage()
     {
-        return Blank("cyd", 24, 24);
+        return Blank("UnlockedImage", 24, 24);
     }
 
     // Marker drawn over a quantity cell.
-    public static Bitmap cvs()
+    public static Bitmap QuantityMarkerImage()
     {
-        return Blank("cvs", 25, 25);
+        return Blank("QuantityMarkerImage", 25, 25);
     }
 
     // Attachments.
-    public static Bitmap cvb()
+    public static Bitmap AttachmentImage()
     {
-        return Blank("cvb", 24, 24);
+        return Blank("AttachmentImage", 24, 24);
     }
 
-    // Save.
-    public static Bitmap cxp()
+    // Delete.
+    public static Bitmap DeleteImage()
     {
-        return Blank("cxp", 24, 24);
+        return Blank("DeleteImage", 24, 24);
     }
 
     // Print the document.
-    public static Bitmap cum()
+    public static Bitmap PrintDocumentImage()
     {
-        return Blank("cum", 24, 24);
-    }
-
-    public static Bitmap cwd()
-    {
-        return Blank("cwd", 24, 24);
+        return Blank("PrintDocumentImage", 24, 24);
     }
 
     // Banner.
-    public static Bitmap cus()
+    public static Bitmap BannerImage()
     {
-        return Blank("cus", 200, 40);
-    }
-
-    public static Bitmap cvg()
-    {
-        return Blank("cvg", 24, 24);
+        return Blank("BannerImage", 200, 40);
     }
 
     // Notes.
-    public static Bitmap cvk()
+    public static Bitmap NotesImage()
     {
-        return Blank("cvk", 24, 24);
+        return Blank("NotesImage", 24, 24);
     }
 
     // Marker drawn over a linked cell.
@@ -300,28 +230,16 @@ public static class ImageResources
         return Blank("UncheckedImage", 16, 16);
     }
 
-    // A marked row (grid cell).
-    public static Bitmap cut()
-    {
-        return Drawn("cut", checkMark);
-    }
-
-    // An unmarked row (grid cell).
-    public static Bitmap cuu()
-    {
-        return Blank("cuu", 16, 16);
-    }
-
     // Opens a popup (grid cell).
-    public static Bitmap cva()
+    public static Bitmap PopupCellImage()
     {
-        return Blank("cva", 16, 16);
+        return Blank("PopupCellImage", 16, 16);
     }
 
     // Back.
-    public static Bitmap cxz()
+    public static Bitmap BackImage()
     {
-        return Blank("cxz", 24, 24);
+        return Blank("BackImage", 24, 24);
     }
 
     public static Bitmap InfoIcon()

@@ -19,7 +19,7 @@ spinnerPicture = new System.Windows.Forms.PictureBox();
 this.SuspendLayout();
 closeTimer.Interval = 1;
 closeTimer.Tick += new System.EventHandler(CloseTimer_Tick);
-alternatePicture.Image = ImageResources.cws();
+alternatePicture.Image = ImageResources.SpinnerAlternateImage();
 alternatePicture.Location = new System.Drawing.Point(46, 0);
 alternatePicture.Name = TextLookup.Get(-690317479);
 alternatePicture.Size = new System.Drawing.Size(40, 40);
@@ -27,7 +27,7 @@ alternatePicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage
 alternatePicture.TabIndex = 1;
 alternatePicture.TabStop = false;
 alternatePicture.Click += new System.EventHandler(AlternatePicture_Click);
-spinnerPicture.Image = ImageResources.dii();
+spinnerPicture.Image = ImageResources.SpinnerImage();
 spinnerPicture.Location = new System.Drawing.Point(0, 0);
 spinnerPicture.Name = TextLookup.Get(-690317492);
 spinnerPicture.Size = new System.Drawing.Size(40, 40);

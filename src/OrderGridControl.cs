@@ -664,7 +664,7 @@ public sealed class OrderGridControl : UserControl
         button2.BackColor = Color.White;
         button2.Enabled = false;
         button2.ForeColor = Color.Black;
-        button2.Image = (Image)ImageResources.cxy();
+        button2.Image = (Image)ImageResources.SiteImage();
         button2.ImageAlign = ContentAlignment.BottomLeft;
         button2.Location = new Point(3, 277);
         button2.Name = TextLookup.Get(-690243997);
@@ -1368,7 +1368,7 @@ public sealed class OrderGridControl : UserControl
         textBoxNaam.TabIndex = 85;
         //button_refresh
         button_refresh.BackColor = Color.White;
-        button_refresh.Image = (Image)ImageResources.cxj();
+        button_refresh.Image = (Image)ImageResources.RefreshImage();
         button_refresh.Location = new Point(9, 3);
         button_refresh.Name = TextLookup.Get(-690252994);
         button_refresh.Size = new Size(44, 44);
@@ -1378,7 +1378,7 @@ public sealed class OrderGridControl : UserControl
         button_refresh.Click += new EventHandler(button_refresh_Click);
         //button_print
         button_print.BackColor = Color.White;
-        button_print.Image = (Image)ImageResources.cvm();
+        button_print.Image = (Image)ImageResources.PrintImage();
         button_print.Location = new Point(9, 48);
         button_print.Name = TextLookup.Get(-690235317);
         button_print.Size = new Size(44, 44);
@@ -1388,7 +1388,7 @@ public sealed class OrderGridControl : UserControl
         button_print.Click += new EventHandler(button_print_Click);
         //button_verstuur
         button_verstuur.BackColor = Color.White;
-        button_verstuur.Image = (Image)ImageResources.cxe();
+        button_verstuur.Image = (Image)ImageResources.ExportSelectionImage();
         button_verstuur.Location = new Point(9, 138);
         button_verstuur.Name = TextLookup.Get(-690235257);
         button_verstuur.Size = new Size(44, 44);
@@ -1398,7 +1398,7 @@ public sealed class OrderGridControl : UserControl
         button_verstuur.Click += new EventHandler(button_apply_Click);
         //button_notBulk
         button_notBulk.BackColor = Color.White;
-        button_notBulk.Image = (Image)ImageResources.cvo();
+        button_notBulk.Image = (Image)ImageResources.StepImage();
         button_notBulk.Location = new Point(9, 183);
         button_notBulk.Name = TextLookup.Get(-690285323);
         button_notBulk.Size = new Size(44, 44);
@@ -1409,7 +1409,7 @@ public sealed class OrderGridControl : UserControl
         button_notBulk.Click += new EventHandler(button_notBulk_Click);
         //button_apply
         button_apply.BackColor = Color.White;
-        button_apply.Image = (Image)ImageResources.cxf();
+        button_apply.Image = (Image)ImageResources.ExportImage();
         button_apply.Location = new Point(9, 93);
         button_apply.Name = TextLookup.Get(-690235222);
         button_apply.Size = new Size(44, 44);
@@ -1421,7 +1421,7 @@ public sealed class OrderGridControl : UserControl
         button_cancel.BackColor = Color.White;
         button_cancel.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
         button_cancel.ForeColor = Color.White;
-        button_cancel.Image = (Image)ImageResources.cxs();
+        button_cancel.Image = (Image)ImageResources.CloseImage();
         button_cancel.Location = new Point(10, 2);
         button_cancel.Name = TextLookup.Get(-690243982);
         button_cancel.Size = new Size(36, 29);
@@ -1442,7 +1442,7 @@ public sealed class OrderGridControl : UserControl
         title_panel1.TabIndex = 86;
         //button9
         button9.BackColor = Color.White;
-        button9.Image = (Image)ImageResources.cxw();
+        button9.Image = (Image)ImageResources.MenuImage();
         button9.Location = new Point(47, 2);
         button9.Name = TextLookup.Get(-690253295);
         button9.Size = new Size(42, 29);
@@ -1451,7 +1451,7 @@ public sealed class OrderGridControl : UserControl
         button9.Click += new EventHandler(button9_Click);
         //pictureBox1
         pictureBox1.BackColor = Color.White;
-        pictureBox1.Image = (Image)ImageResources.cuz();
+        pictureBox1.Image = (Image)ImageResources.LogoImage();
         pictureBox1.Location = new Point(87, 3);
         pictureBox1.Name = TextLookup.Get(-690285360);
         pictureBox1.Size = new Size(201, 67);
@@ -1988,7 +1988,7 @@ public sealed class OrderGridControl : UserControl
                 {
                     dataGridView1[10, row] = new DataGridViewImageCell();
                     AppData.RemoveShiftedCell(dataGridView1.Rows[row], 10);
-                    dataGridView1[10, row].Value = ImageResources.cxd();
+                    dataGridView1[10, row].Value = ImageResources.AttachmentCellImage();
                 }
                 else
                 {

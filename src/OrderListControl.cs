@@ -723,7 +723,7 @@ public sealed class OrderListControl : UserControl
 
     private void jobListButton(object sender, EventArgs e)
     {
-        ImageResources.reset();
+        ImageResources.Reset();
         datagrid.Columns[3].Visible = false;
         ExportForm dlg = new ExportForm();
         this.Controls.Add(dlg);
@@ -966,7 +966,7 @@ public sealed class OrderListControl : UserControl
         // 
         this.productsBttn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.productsBttn.BackColor = System.Drawing.Color.White;
-        this.productsBttn.Image = ((System.Drawing.Image)(ImageResources.cvm()));
+        this.productsBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
         this.productsBttn.Location = new System.Drawing.Point(2, 1);
         this.productsBttn.Name = TextLookup.Get(-690253036);
         this.productsBttn.Size = new System.Drawing.Size(44, 44);
@@ -978,7 +978,7 @@ public sealed class OrderListControl : UserControl
         // 
         this.updateBttn.BackColor = System.Drawing.Color.White;
         this.updateBttn.Enabled = false;
-        this.updateBttn.Image = ((System.Drawing.Image)(ImageResources.saveImage()));
+        this.updateBttn.Image = ((System.Drawing.Image)(ImageResources.SaveImage()));
         this.updateBttn.Location = new System.Drawing.Point(2, 48);
         this.updateBttn.Name = TextLookup.Get(-690245767);
         this.updateBttn.Size = new System.Drawing.Size(44, 44);
@@ -989,7 +989,7 @@ public sealed class OrderListControl : UserControl
         // matListBttn
         // 
         this.matListBttn.BackColor = System.Drawing.Color.White;
-        this.matListBttn.Image = ((System.Drawing.Image)(ImageResources.listImage()));
+        this.matListBttn.Image = ((System.Drawing.Image)(ImageResources.ListImage()));
         this.matListBttn.Location = new System.Drawing.Point(2, 143);
         this.matListBttn.Name = TextLookup.Get(-690235257);
         this.matListBttn.Size = new System.Drawing.Size(44, 44);
@@ -1000,7 +1000,7 @@ public sealed class OrderListControl : UserControl
         // printBttn
         // 
         this.printBttn.BackColor = System.Drawing.Color.White;
-        this.printBttn.Image = ((System.Drawing.Image)(ImageResources.printImage()));
+        this.printBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
         this.printBttn.Location = new System.Drawing.Point(2, 96);
         this.printBttn.Name = TextLookup.Get(-690235222);
         this.printBttn.Size = new System.Drawing.Size(44, 44);
@@ -1013,7 +1013,7 @@ public sealed class OrderListControl : UserControl
         this.matBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
         this.matBttn.AutoSize = true;
         this.matBttn.BackColor = System.Drawing.Color.White;
-        this.matBttn.Image = ((System.Drawing.Image)(ImageResources.materialImage()));
+        this.matBttn.Image = ((System.Drawing.Image)(ImageResources.SiteImage()));
         this.matBttn.ImageAlign = System.Drawing.ContentAlignment.BottomLeft;
         this.matBttn.Location = new System.Drawing.Point(16, 283);
         this.matBttn.Name = TextLookup.Get(-690243997);

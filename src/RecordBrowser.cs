@@ -91,7 +91,7 @@ public sealed class RecordBrowser : UserControl {
 		this.criteriaButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 		this.criteriaButton.AutoSize = true;
 		this.criteriaButton.BackColor = System.Drawing.Color.White;
-		this.criteriaButton.Image = ImageResources.cxy();
+		this.criteriaButton.Image = ImageResources.SiteImage();
 		this.criteriaButton.ImageAlign = System.Drawing.ContentAlignment.BottomLeft;
 		this.criteriaButton.Location = new System.Drawing.Point(3, 414);
 		this.criteriaButton.Name = "bCriteria";

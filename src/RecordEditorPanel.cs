@@ -767,7 +767,7 @@ public sealed class RecordEditorPanel : UserControl
         this.saveButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         this.saveButton.BackColor = Color.White;
         this.saveButton.Enabled = false;
-        this.saveButton.Image = ImageResources.SaveIcon();
+        this.saveButton.Image = ImageResources.SaveImage();
         this.saveButton.Location = new Point(343, 384);
         this.saveButton.Name = TextLookup.Get(-690245767);
         this.saveButton.Size = new Size(44, 44);
@@ -1109,7 +1109,7 @@ public sealed class RecordEditorPanel : UserControl
         this.closeButton.BackColor = Color.White;
         this.closeButton.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         this.closeButton.ForeColor = Color.White;
-        this.closeButton.Image = ImageResources.CloseIcon();
+        this.closeButton.Image = ImageResources.CloseImage();
         this.closeButton.Location = new Point(3, 3);
         this.closeButton.Name = TextLookup.Get(-690243982);
         this.closeButton.Size = new Size(42, 29);
@@ -1135,7 +1135,7 @@ public sealed class RecordEditorPanel : UserControl
         // menuButton
         // 
         this.menuButton.BackColor = Color.White;
-        this.menuButton.Image = ImageResources.MenuIcon();
+        this.menuButton.Image = ImageResources.MenuImage();
         this.menuButton.Location = new Point(48, 3);
         this.menuButton.Name = TextLookup.Get(-690253295);
         this.menuButton.Size = new Size(42, 29);

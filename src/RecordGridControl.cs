@@ -141,7 +141,7 @@ public sealed class RecordGridControl: UserControl
         btnSite.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
         btnSite.AutoSize = true;
         btnSite.BackColor = System.Drawing.Color.White;
-        btnSite.Image = ImageResources.GetSiteIcon();
+        btnSite.Image = ImageResources.SiteImage();
         btnSite.ImageAlign = ContentAlignment.BottomLeft;
         btnSite.Location = new Point(19, 429);
         btnSite.Name = TextLookup.Get(-690243997);
@@ -171,7 +171,7 @@ public sealed class RecordGridControl: UserControl
         txtCount.TextAlign = HorizontalAlignment.Center;
         btnPrint.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
         btnPrint.BackColor = System.Drawing.Color.White;
-        btnPrint.Image = ImageResources.cvm();
+        btnPrint.Image = ImageResources.PrintImage();
         btnPrint.Location = new Point(783, 75);
         btnPrint.Name = TextLookup.Get(-690253036);
         btnPrint.Size = new Size(44, 44);
@@ -180,7 +180,7 @@ public sealed class RecordGridControl: UserControl
         btnPrint.Click += BtnPrint_Click;
         btnRefresh.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
         btnRefresh.BackColor = System.Drawing.Color.White;
-        btnRefresh.Image = ImageResources.cxj();
+        btnRefresh.Image = ImageResources.RefreshImage();
         btnRefresh.Location = new Point(783, 25);
         btnRefresh.Name = TextLookup.Get(-690252994);
         btnRefresh.Size = new Size(44, 44);

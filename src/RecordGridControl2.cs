@@ -171,7 +171,7 @@ public sealed class RecordGridControl2 : UserControl
 		rowCountTextBox.TextAlign = HorizontalAlignment.Center;
 		refreshButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 		refreshButton.BackColor = Color.White;
-		refreshButton.Image = ImageResources.cxj();
+		refreshButton.Image = ImageResources.RefreshImage();
 		refreshButton.Location = new Point(782, 10);
 		refreshButton.Name = TextLookup.Get(-690252994);
 		refreshButton.Size = new Size(44, 44);
@@ -181,7 +181,7 @@ public sealed class RecordGridControl2 : UserControl
 		sourceButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 		sourceButton.AutoSize = true;
 		sourceButton.BackColor = Color.White;
-		sourceButton.Image = ImageResources.cxy();
+		sourceButton.Image = ImageResources.SiteImage();
 		sourceButton.ImageAlign = ContentAlignment.BottomLeft;
 		sourceButton.Location = new Point(15, 406);
 		sourceButton.Name = TextLookup.Get(-690243997);
@@ -192,7 +192,7 @@ public sealed class RecordGridControl2 : UserControl
 		sourceButton.Click += new EventHandler(OnSourceButtonClick);
 		exportButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 		exportButton.BackColor = Color.White;
-		exportButton.Image = ImageResources.cvm();
+		exportButton.Image = ImageResources.PrintImage();
 		exportButton.Location = new Point(782, 60);
 		exportButton.Name = TextLookup.Get(-690253036);
 		exportButton.Size = new Size(44, 44);

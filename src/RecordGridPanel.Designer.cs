@@ -374,7 +374,7 @@ public sealed partial class RecordGridPanel : UserControl {
         // 
         this.lockButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.lockButton.BackColor = System.Drawing.Color.White;
-        this.lockButton.Image = ImageResources.cwc();
+        this.lockButton.Image = ImageResources.LockedImage();
         this.lockButton.Location = new System.Drawing.Point(910, 41);
         this.lockButton.Name = "cjh";
         this.lockButton.Size = new System.Drawing.Size(44, 44);
@@ -387,7 +387,7 @@ public sealed partial class RecordGridPanel : UserControl {
         // 
         this.spreadoutButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.spreadoutButton.BackColor = System.Drawing.Color.White;
-        this.spreadoutButton.Image = ImageResources.cxf();
+        this.spreadoutButton.Image = ImageResources.ExportImage();
         this.spreadoutButton.Location = new System.Drawing.Point(910, 131);
         this.spreadoutButton.Name = "cji";
         this.spreadoutButton.Size = new System.Drawing.Size(44, 44);
@@ -465,7 +465,7 @@ public sealed partial class RecordGridPanel : UserControl {
         this.siteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
         this.siteButton.AutoSize = true;
         this.siteButton.BackColor = System.Drawing.Color.White;
-        this.siteButton.Image = ImageResources.cxy();
+        this.siteButton.Image = ImageResources.SiteImage();
         this.siteButton.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
         this.siteButton.Location = new System.Drawing.Point(10, 451);
         this.siteButton.Name = "cjs";
@@ -861,7 +861,7 @@ public sealed partial class RecordGridPanel : UserControl {
         // 
         this.configureButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.configureButton.BackColor = System.Drawing.Color.White;
-        this.configureButton.Image = ImageResources.cxw();
+        this.configureButton.Image = ImageResources.MenuImage();
         this.configureButton.Location = new System.Drawing.Point(910, 10);
         this.configureButton.Name = "cky";
         this.configureButton.Size = new System.Drawing.Size(42, 29);

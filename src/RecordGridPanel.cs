@@ -550,7 +550,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid[8, row].Value = reader["itm_location"].ToString();
             if (reader["itm_attachmentUrl"].ToString() != string.Empty) {
                 grid.Rows[row].Cells[9] = new DataGridViewImageCell();
-                grid.Rows[row].Cells[9].Value = ImageResources.cxd();
+                grid.Rows[row].Cells[9].Value = ImageResources.AttachmentCellImage();
                 anyAttachment = true;
             }
             partnumber = reader["drw_name"].ToString();
@@ -662,7 +662,7 @@ public sealed partial class RecordGridPanel : UserControl {
             grid.Columns[9].Visible = true;
         }
         isLocked = true;
-        lockButton.Image = ImageResources.cwc();
+        lockButton.Image = ImageResources.LockedImage();
         grid.ReadOnly = true;
         rowCountTextBox.Text = grid.RowCount.ToString();
         AppData.ShowProgress(this, 0);
@@ -1023,7 +1023,7 @@ public sealed partial class RecordGridPanel : UserControl {
             return;
         }
         if (isLocked) {
-            lockButton.Image = ImageResources.cyd();
+            lockButton.Image = ImageResources.UnlockedImage();
             grid.ReadOnly = false;
             grid.Columns[3].ReadOnly = true;
             grid.Columns[5].ReadOnly = true;
@@ -1059,7 +1059,7 @@ public sealed partial class RecordGridPanel : UserControl {
             }
             isLocked = false;
         } else {
-            lockButton.Image = ImageResources.cwc();
+            lockButton.Image = ImageResources.LockedImage();
             grid.ReadOnly = true;
             isLocked = true;
         }
@@ -1617,7 +1617,7 @@ public sealed partial class RecordGridPanel : UserControl {
             if (cellRectangle.Y > 0) {
                 cellRectangle.Y += 3;
                 cellRectangle.X += 5;
-                e.Graphics.DrawImage(ImageResources.cvs(), cellRectangle.Location);
+                e.Graphics.DrawImage(ImageResources.QuantityMarkerImage(), cellRectangle.Location);
             }
         }
         if (AppData.ToNumber(string.Concat(grid[19, row].Value)) != 0) {
@@ -1626,7 +1626,7 @@ public sealed partial class RecordGridPanel : UserControl {
             if (cellRectangle.Y > 0) {
                 cellRectangle.Y += 3;
                 cellRectangle.X += 5;
-                e.Graphics.DrawImage(ImageResources.cvs(), cellRectangle.Location);
+                e.Graphics.DrawImage(ImageResources.QuantityMarkerImage(), cellRectangle.Location);
             }
         }
     }

@@ -782,7 +782,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		openListButton.BackColor = System.Drawing.Color.White;
 		openListButton.Font = new System.Drawing.Font(TextLookup.Get(-690244811), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
 		openListButton.ForeColor = System.Drawing.Color.White;
-		openListButton.Image = (System.Drawing.Image)ImageResources.cxs();
+		openListButton.Image = (System.Drawing.Image)ImageResources.CloseImage();
 		openListButton.Location = new System.Drawing.Point(11, 3);
 		openListButton.Name = TextLookup.Get(-690243982);
 		openListButton.Size = new System.Drawing.Size(36, 29);
@@ -792,7 +792,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		openListButton.Click += new System.EventHandler(OpenListButton_Click);
 		attachmentButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
 		attachmentButton.BackColor = System.Drawing.Color.White;
-		attachmentButton.Image = (System.Drawing.Image)ImageResources.cvb();
+		attachmentButton.Image = (System.Drawing.Image)ImageResources.AttachmentImage();
 		attachmentButton.Location = new System.Drawing.Point(2, 430);
 		attachmentButton.Name = TextLookup.Get(-690235385);
 		attachmentButton.Size = new System.Drawing.Size(44, 44);
@@ -803,7 +803,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		attachmentButton.VisibleChanged += new System.EventHandler(AttachmentButton_VisibleChanged);
 		attachmentButton.Click += new System.EventHandler(AttachmentButton_Click);
 		saveButton.BackColor = System.Drawing.Color.White;
-		saveButton.Image = ImageResources.cvm();
+		saveButton.Image = ImageResources.PrintImage();
 		saveButton.Location = new System.Drawing.Point(2, 119);
 		saveButton.Name = TextLookup.Get(-690235317);
 		saveButton.Size = new System.Drawing.Size(44, 44);
@@ -812,7 +812,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		saveButton.UseVisualStyleBackColor = false;
 		saveButton.Click += new System.EventHandler(SaveButton_Click);
 		addRowButton.BackColor = System.Drawing.Color.White;
-		addRowButton.Image = (System.Drawing.Image)ImageResources.cxf();
+		addRowButton.Image = (System.Drawing.Image)ImageResources.ExportImage();
 		addRowButton.Location = new System.Drawing.Point(2, 164);
 		addRowButton.Name = TextLookup.Get(-690235222);
 		addRowButton.Size = new System.Drawing.Size(44, 44);
@@ -821,7 +821,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		addRowButton.UseVisualStyleBackColor = false;
 		addRowButton.Click += new System.EventHandler(AddRow_Click);
 		deleteButton.BackColor = System.Drawing.Color.White;
-		deleteButton.Image = (System.Drawing.Image)ImageResources.cxp();
+		deleteButton.Image = (System.Drawing.Image)ImageResources.DeleteImage();
 		deleteButton.Location = new System.Drawing.Point(2, 253);
 		deleteButton.Name = TextLookup.Get(-690235237);
 		deleteButton.Size = new System.Drawing.Size(44, 44);
@@ -830,7 +830,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		deleteButton.UseVisualStyleBackColor = false;
 		deleteButton.Click += new System.EventHandler(DeleteButton_Click);
 		insertRowButton.BackColor = System.Drawing.Color.White;
-		insertRowButton.Image = (System.Drawing.Image)ImageResources.cxe();
+		insertRowButton.Image = (System.Drawing.Image)ImageResources.ExportSelectionImage();
 		insertRowButton.Location = new System.Drawing.Point(2, 209);
 		insertRowButton.Name = TextLookup.Get(-690235257);
 		insertRowButton.Size = new System.Drawing.Size(44, 44);
@@ -839,7 +839,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		insertRowButton.UseVisualStyleBackColor = false;
 		insertRowButton.Click += new System.EventHandler(InsertRow_Click);
 		printButton.BackColor = System.Drawing.Color.White;
-		printButton.Image = (System.Drawing.Image)ImageResources.cum();
+		printButton.Image = (System.Drawing.Image)ImageResources.PrintDocumentImage();
 		printButton.Location = new System.Drawing.Point(2, 305);
 		printButton.Name = TextLookup.Get(-690235151);
 		printButton.Size = new System.Drawing.Size(44, 44);
@@ -850,7 +850,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		exportButton.BackColor = System.Drawing.Color.White;
 		exportButton.Enabled = false;
 		exportButton.ForeColor = System.Drawing.Color.Blue;
-		exportButton.Image = (System.Drawing.Image)ImageResources.cwd();
+		exportButton.Image = (System.Drawing.Image)ImageResources.ExportImage();
 		exportButton.Location = new System.Drawing.Point(2, 75);
 		exportButton.Name = TextLookup.Get(-690235080);
 		exportButton.Size = new System.Drawing.Size(44, 44);
@@ -991,7 +991,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		rowDatePicker.CloseUp += new System.EventHandler(RowDatePicker_CloseUp);
 		rowDatePicker.Leave += new System.EventHandler(RowDatePicker_Leave);
 		bannerPictureBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-		bannerPictureBox.Image = (System.Drawing.Image)ImageResources.cus();
+		bannerPictureBox.Image = (System.Drawing.Image)ImageResources.BannerImage();
 		bannerPictureBox.Location = new System.Drawing.Point(670, 288);
 		bannerPictureBox.Name = TextLookup.Get(-690233651);
 		bannerPictureBox.Size = new System.Drawing.Size(223, 47);
@@ -1001,14 +1001,14 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		bannerPictureBox.Visible = false;
 		bannerPictureBox.Click += new System.EventHandler(BannerPictureBox_Click);
 		refreshButton.BackColor = System.Drawing.Color.White;
-		refreshButton.Image = (System.Drawing.Image)ImageResources.cxw();
+		refreshButton.Image = (System.Drawing.Image)ImageResources.MenuImage();
 		refreshButton.Location = new System.Drawing.Point(50, 3);
 		refreshButton.Name = TextLookup.Get(-690253295);
 		refreshButton.Size = new System.Drawing.Size(42, 29);
 		refreshButton.TabIndex = 84;
 		refreshButton.UseVisualStyleBackColor = false;
 		refreshButton.Click += new System.EventHandler(RefreshButton_Click);
-		viewRefreshButton.Image = (System.Drawing.Image)ImageResources.cvg();
+		viewRefreshButton.Image = (System.Drawing.Image)ImageResources.RefreshImage();
 		viewRefreshButton.Location = new System.Drawing.Point(212, 52);
 		viewRefreshButton.Name = TextLookup.Get(-690233544);
 		viewRefreshButton.Size = new System.Drawing.Size(20, 20);
@@ -1017,7 +1017,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		viewRefreshButton.Click += new System.EventHandler(ViewRefreshButton_Click);
 		notesButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
 		notesButton.BackColor = System.Drawing.Color.White;
-		notesButton.Image = (System.Drawing.Image)ImageResources.cvk();
+		notesButton.Image = (System.Drawing.Image)ImageResources.NotesImage();
 		notesButton.Location = new System.Drawing.Point(11, 536);
 		notesButton.Name = TextLookup.Get(-690233558);
 		notesButton.Size = new System.Drawing.Size(27, 30);
@@ -1030,7 +1030,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		statusButton.BackColor = System.Drawing.Color.White;
 		statusButton.Enabled = false;
 		statusButton.ForeColor = System.Drawing.Color.Black;
-		statusButton.Image = (System.Drawing.Image)ImageResources.cxy();
+		statusButton.Image = (System.Drawing.Image)ImageResources.SiteImage();
 		statusButton.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 		statusButton.Location = new System.Drawing.Point(44, 536);
 		statusButton.Name = TextLookup.Get(-690243997);

@@ -1394,17 +1394,17 @@ public sealed class ReportPanel : UserControl {
         if (gv.Columns[19].Visible) {
           gv[19, rrows] = new DataGridViewImageCell();
           if ((int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238933)])) > 0) {
-            gv[19, rrows].Value = ImageResources.cut();
+            gv[19, rrows].Value = ImageResources.CheckedImage();
             gv[20, rrows].Value = TextLookup.Get(-690251374);
           } else {
-            gv[19, rrows].Value = ImageResources.cuu();
+            gv[19, rrows].Value = ImageResources.UncheckedImage();
             gv[20, rrows].Value = TextLookup.Get(-690238518);
           }
         }
 
         if (gv.Columns[21].Visible) {
           gv[21, rrows] = new DataGridViewImageCell();
-          gv[21, rrows].Value = ImageResources.cva();
+          gv[21, rrows].Value = ImageResources.PopupCellImage();
         }
 
         rrows++;
@@ -2030,12 +2030,12 @@ public sealed class ReportPanel : UserControl {
 
           string tagVal = TextLookup.Get(-690238518);
           if (!imgOnOff) {
-            img = ImageResources.cut();
+            img = ImageResources.CheckedImage();
             tagVal = TextLookup.Get(-690251374);
 
             imgOnOff = true;
           } else {
-            img = ImageResources.cuu();
+            img = ImageResources.UncheckedImage();
             tagVal = TextLookup.Get(-690238518);
 
             imgOnOff = false;
@@ -2049,10 +2049,10 @@ public sealed class ReportPanel : UserControl {
             }
           }
         } else if (string.Concat(gv[20, RowClicked].Value) == TextLookup.Get(-690251374)) {
-          gv[19, RowClicked].Value = ImageResources.cuu();
+          gv[19, RowClicked].Value = ImageResources.UncheckedImage();
           gv[20, RowClicked].Value = TextLookup.Get(-690238518);
         } else {
-          gv[19, RowClicked].Value = ImageResources.cut();
+          gv[19, RowClicked].Value = ImageResources.CheckedImage();
           gv[20, RowClicked].Value = TextLookup.Get(-690251374);
         }
 
@@ -3093,7 +3093,7 @@ public sealed class ReportPanel : UserControl {
       // justDelete
       // 
       justDelete.BackColor = Color.White;
-      justDelete.Image = ImageResources.cxp();
+      justDelete.Image = ImageResources.DeleteImage();
       justDelete.Location = new Point(2, 149);
       justDelete.Name = TextLookup.Get(-690240544);
       justDelete.Size = new Size(44, 44);
@@ -3106,7 +3106,7 @@ public sealed class ReportPanel : UserControl {
       // 
       excelToolxSelect.BackColor = Color.White;
       excelToolxSelect.Enabled = false;
-      excelToolxSelect.Image = ImageResources.cxe();
+      excelToolxSelect.Image = ImageResources.ExportSelectionImage();
       excelToolxSelect.Location = new Point(2, 101);
       excelToolxSelect.Name = TextLookup.Get(-690235257);
       excelToolxSelect.Size = new Size(44, 44);
@@ -3118,7 +3118,7 @@ public sealed class ReportPanel : UserControl {
       // 
       excelToolx.BackColor = Color.White;
       excelToolx.Enabled = false;
-      excelToolx.Image = ImageResources.cxf();
+      excelToolx.Image = ImageResources.ExportImage();
       excelToolx.Location = new Point(2, 53);
       excelToolx.Name = TextLookup.Get(-690235222);
       excelToolx.Size = new Size(44, 44);
@@ -3129,7 +3129,7 @@ public sealed class ReportPanel : UserControl {
       // gridSpreadSheet
       // 
       gridSpreadSheet.BackColor = Color.White;
-      gridSpreadSheet.Image = ImageResources.cvm();
+      gridSpreadSheet.Image = ImageResources.PrintImage();
       gridSpreadSheet.Location = new Point(2, 5);
       gridSpreadSheet.Name = TextLookup.Get(-690235317);
       gridSpreadSheet.Size = new Size(44, 44);
@@ -3142,7 +3142,7 @@ public sealed class ReportPanel : UserControl {
       backButton.BackColor = Color.White;
       backButton.Font = new Font(TextLookup.Get(-690244811), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
       backButton.ForeColor = Color.White;
-      backButton.Image = ImageResources.cxz();
+      backButton.Image = ImageResources.BackImage();
       backButton.Location = new Point(10, 3);
       backButton.Name = TextLookup.Get(-690243982);
       backButton.Size = new Size(36, 29);
@@ -3169,7 +3169,7 @@ public sealed class ReportPanel : UserControl {
       // sourceType
       // 
       sourceType.BackColor = Color.White;
-      sourceType.Image = ImageResources.cxw();
+      sourceType.Image = ImageResources.MenuImage();
       sourceType.Location = new Point(48, 3);
       sourceType.Name = TextLookup.Get(-690253295);
       sourceType.Size = new Size(42, 29);
@@ -3238,7 +3238,7 @@ public sealed class ReportPanel : UserControl {
       customerButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
       customerButton.AutoSize = true;
       customerButton.BackColor = Color.White;
-      customerButton.Image = ImageResources.cxy();
+      customerButton.Image = ImageResources.SiteImage();
       customerButton.ImageAlign = ContentAlignment.BottomLeft;
       customerButton.Location = new Point(330, 450);
       customerButton.Name = TextLookup.Get(-690243997);

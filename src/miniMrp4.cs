@@ -246,7 +246,7 @@ public sealed class RecordGridPanel2 : UserControl
 		// 
 		this.buttonDataRenewPrev.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 		this.buttonDataRenewPrev.BackColor = System.Drawing.Color.White;
-		this.buttonDataRenewPrev.Image = ImageResources.cxj();
+		this.buttonDataRenewPrev.Image = ImageResources.RefreshImage();
 		this.buttonDataRenewPrev.Location = new System.Drawing.Point(839, 10);
 		this.buttonDataRenewPrev.Name = "buttonDataRenewPrev";
 		this.buttonDataRenewPrev.Size = new System.Drawing.Size(44, 44);
@@ -258,7 +258,7 @@ public sealed class RecordGridPanel2 : UserControl
 		// 
 		this.buttonDataRenewNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 		this.buttonDataRenewNext.BackColor = System.Drawing.Color.White;
-		this.buttonDataRenewNext.Image = ImageResources.cvm();
+		this.buttonDataRenewNext.Image = ImageResources.PrintImage();
 		this.buttonDataRenewNext.Location = new System.Drawing.Point(839, 67);
 		this.buttonDataRenewNext.Name = "buttonDataRenewNext";
 		this.buttonDataRenewNext.Size = new System.Drawing.Size(44, 44);
