@@ -343,9 +343,9 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 
 		if (column == 1 && row >= 0) {
 			if (this.Parent.Name == "bc" | this.Parent.Name == "ReportPanel") {
-				int hth = (int)AppData.ToNumber(priceGrid[0, row].Value + string.Empty);
+				int priceId = (int)AppData.ToNumber(priceGrid[0, row].Value + string.Empty);
 				int pageNumber = (int)AppData.ToNumber(priceGrid[4, row].Value + string.Empty);
-				OpenOrderGrid(hth, pageNumber);
+				OpenOrderGrid(priceId, pageNumber);
 				this.Parent.Controls.Remove(this);
 				this.Dispose();
 			}
@@ -356,17 +356,17 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 	private void OpenOrderGrid(int recordId, int pageNumber)
 	{
 
-		OrderGridControl hthui = new OrderGridControl(batchId);
-		hthui.SetSelectedRecordId(recordId);
-		hthui.SetPageNumber(pageNumber);
-		hthui.SetCurrentRecordId(priceTableId);
+		OrderGridControl orderGrid = new OrderGridControl(batchId);
+		orderGrid.SetSelectedRecordId(recordId);
+		orderGrid.SetPageNumber(pageNumber);
+		orderGrid.SetCurrentRecordId(priceTableId);
 
-		hthui.Size = this.Parent.Size;
-		hthui.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+		orderGrid.Size = this.Parent.Size;
+		orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
-		// hthui sitten isäntään
-		this.Parent.Controls.Add(hthui);
-		hthui.BringToFront();
+		// orderGrid sitten isäntään
+		this.Parent.Controls.Add(orderGrid);
+		orderGrid.BringToFront();
 	}
 
 	private void CloseButton_Click(object sender, System.EventArgs e)
@@ -386,11 +386,11 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 	private void PriceGrid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
 	{
 		int row = e.RowIndex;
-		RectangleF re = (RectangleF)priceGrid.GetCellDisplayRectangle(1, row, false);
-		if (re.Y > 0) {
-			re.Y += 3;
-			re.X += 5;
-			e.Graphics.DrawImage(ImageResources.InfoIcon(), re.Location);
+		RectangleF cellRectangle = (RectangleF)priceGrid.GetCellDisplayRectangle(1, row, false);
+		if (cellRectangle.Y > 0) {
+			cellRectangle.Y += 3;
+			cellRectangle.X += 5;
+			e.Graphics.DrawImage(ImageResources.InfoIcon(), cellRectangle.Location);
 		}
 	}
 
