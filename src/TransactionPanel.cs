@@ -373,7 +373,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 	{
 
 		if (this.Parent.Name == "bc")
-			((RecordGridPanel)(object)this.Parent).RefreshAndActivate();
+			((RecordGridPanel)this.Parent).RefreshAndActivate();
 
 		this.Parent.Controls.Remove(this);
 		this.Dispose();
@@ -657,7 +657,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		//
 		//transferButton
 		//
-		transferButton.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
+		transferButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 		transferButton.AutoSize = true;
 		transferButton.BackColor = System.Drawing.Color.White;
 		transferButton.Image = ImageResources.TransferIcon();
