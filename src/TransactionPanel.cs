@@ -42,7 +42,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 			return;
 		}
 
-		if (customerNumberTextBox.Visible) {
+		if (startDateTextBox.Visible) {
 			startDate = new DateTime(2000, 1, 1);
 		}
 
@@ -83,12 +83,12 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 
 	private void DateMaskLabel_Click(object sender, System.EventArgs e)
 	{
-		customerNumberTextBox.Visible = true;
+		startDateTextBox.Visible = true;
 	}
 
 	private void StartDatePicker_DropDown(object sender, System.EventArgs e)
 	{
-		customerNumberTextBox.Visible = false;
+		startDateTextBox.Visible = false;
 	}
 
 	private void PriceTextBox_TextChanged(object sender, System.EventArgs e)
@@ -322,7 +322,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 	private void AddProductButton_Click(object sender, System.EventArgs e)
 	{
 		addProductHintLabel.Visible = false;
-		customerNumberTextBox.Visible = true;
+		startDateTextBox.Visible = true;
 		descriptionTextBox.Text = string.Empty;
 		priceTextBox.Text = string.Empty;
 
@@ -423,7 +423,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		productTextLabel = new System.Windows.Forms.Label();
 		addPriceButton = new System.Windows.Forms.Button();
 		priceTextBox = new System.Windows.Forms.TextBox();
-		customerNumberTextBox = new System.Windows.Forms.TextBox();
+		startDateTextBox = new System.Windows.Forms.TextBox();
 		descriptionTextBox = new System.Windows.Forms.TextBox();
 		startDateLabel = new System.Windows.Forms.Label();
 		priceLabel = new System.Windows.Forms.Label();
@@ -476,7 +476,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		newPricePanel.Controls.Add(productTextLabel);
 		newPricePanel.Controls.Add(addPriceButton);
 		newPricePanel.Controls.Add(priceTextBox);
-		newPricePanel.Controls.Add(customerNumberTextBox);
+		newPricePanel.Controls.Add(startDateTextBox);
 		newPricePanel.Controls.Add(descriptionTextBox);
 		newPricePanel.Controls.Add(startDateLabel);
 		newPricePanel.Controls.Add(priceLabel);
@@ -527,13 +527,13 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 		priceTextBox.TextChanged += new System.EventHandler(PriceTextBox_TextChanged);
 		priceTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(PriceTextBox_KeyPress);
 		//
-		//customerNumberTextBox
+		//startDateTextBox
 		//
-		customerNumberTextBox.Location = new System.Drawing.Point(164, 20);
-		customerNumberTextBox.Name = "t_ui_asiakasnumero";
-		customerNumberTextBox.ReadOnly = true;
-		customerNumberTextBox.Size = new System.Drawing.Size(105, 20);
-		customerNumberTextBox.TabIndex = 92;
+		startDateTextBox.Location = new System.Drawing.Point(164, 20);
+		startDateTextBox.Name = "t_ui_asiakasnumero";
+		startDateTextBox.ReadOnly = true;
+		startDateTextBox.Size = new System.Drawing.Size(105, 20);
+		startDateTextBox.TabIndex = 92;
 		//
 		//descriptionTextBox
 		//
@@ -696,7 +696,7 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 	private Label productTextLabel;
 	private Button addPriceButton;
 	private TextBox priceTextBox;
-	private TextBox customerNumberTextBox;
+	private TextBox startDateTextBox;
 	private TextBox descriptionTextBox;
 	private Label startDateLabel;
 	private Label priceLabel;
