@@ -99,9 +99,8 @@ public sealed class RecordPopup : UserControl
 		titleLabel.Text = TextLookup.Get(-690310023);
 		DbConnection dbConnection = AppData.CreateConnection();
 		DbCommand dbCommand = AppData.CreateCommand(dbConnection);
-		int column = 0;
 		grid.ColumnCount = 9;
-		for (column = 0; column < grid.ColumnCount; column++)
+		for (int column = 0; column < grid.ColumnCount; column++)
 		{
 			grid.Columns[column].Visible = false;
 		}
@@ -258,7 +257,7 @@ public sealed class RecordPopup : UserControl
 			text = "" + dbDataReader[TextLookup.Get(-690238469)];
 			if (AppData.IsNumeric(text))
 			{
-				grid[3, row].Value = (text.PadLeft(4, '0') ?? "");
+				grid[3, row].Value = text.PadLeft(4, '0');
 			}
 			else
 			{
