@@ -108,14 +108,10 @@ public sealed partial class RecordGridPanel : UserControl {
     }
 
     private void RefreshPendingRows() {
-        int index = 0;
-        int row = 0;
         int drawingId = 0;
-        index = 0;
-        for (index = 0; index < pendingRefreshIds.Count; index++) {
+        for (int index = 0; index < pendingRefreshIds.Count; index++) {
             drawingId = pendingRefreshIds[index];
-            row = 0;
-            for (row = 0; row < grid.RowCount; row++) {
+            for (int row = 0; row < grid.RowCount; row++) {
                 if ((int)(AppData.ToNumber(string.Concat(grid[2, row].Value))) == drawingId) {
                     RefreshRow(row, drawingId);
                     break;
@@ -239,11 +235,9 @@ public sealed partial class RecordGridPanel : UserControl {
         if (pendingInsertIds.Count < 1) {
             return;
         }
-        int index = 0;
         int drawingId = 0;
         int row = 0;
-        index = 0;
-        for (index = 0; index < pendingInsertIds.Count; index++) {
+        for (int index = 0; index < pendingInsertIds.Count; index++) {
             drawingId = pendingInsertIds[index];
             grid.Rows.Add();
             row = grid.Rows.Count - 1;
@@ -271,8 +265,7 @@ public sealed partial class RecordGridPanel : UserControl {
         grid.Columns.Clear();
         grid.ColumnCount = 34;
         grid.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.False;
-        int column = 0;
-        for (column = 0; column < 34; column++) {
+        for (int column = 0; column < 34; column++) {
             grid.Columns[column].Width = 50;
         }
         grid.Columns[0].HeaderText = string.Empty;
@@ -669,10 +662,8 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void UpdateRowCount() {
         //Calculate temporary requirement
-        int row = 0;
         int count = 0;
-        row = 0;
-        for (row = 0; row < grid.RowCount; row++) {
+        for (int row = 0; row < grid.RowCount; row++) {
             if (string.Concat(grid[3, row].Value) == string.Empty) {
                 count++;
             }
@@ -773,17 +764,14 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void DrillUp(int row) {
         //Drill to top
-        int index = 0;
         int childCount = 0;
-        index = row + 1;
-        for (index = row + 1; index < grid.RowCount; index++) {
+        for (int index = row + 1; index < grid.RowCount; index++) {
             if (string.Concat(grid[1, index].Value) != "-") {
                 break;
             }
             childCount++;
         }
-        index = row + childCount;
-        for (index = row + childCount; index > row; index--) {
+        for (int index = row + childCount; index > row; index--) {
             grid.Rows.RemoveAt(index);
         }
         grid[0, row].Value = "+";
@@ -1047,8 +1035,7 @@ public sealed partial class RecordGridPanel : UserControl {
             if (viewMode == 2) {
                 //Partnumber edit
                 grid.Columns[3].ReadOnly = false;
-                int row = 0;
-                for (row = 0; row < grid.RowCount; row++) {
+                for (int row = 0; row < grid.RowCount; row++) {
                     if (string.Concat(grid[0, row].Value) == "+") {
                         grid[3, row].ReadOnly = false;
                     } else {
@@ -1238,10 +1225,8 @@ public sealed partial class RecordGridPanel : UserControl {
         } else {
             hasSearchText = true;
         }
-        int row = 0;
         if (viewMode == 2 || viewMode == 3) {
-            row = 0;
-            for (row = 0; row < grid.RowCount; row++) {
+            for (int row = 0; row < grid.RowCount; row++) {
                 if (string.Concat(grid[0, row].Value) == "-") {
                     //Remove children
                     DrillUp(row);
@@ -1302,10 +1287,9 @@ public sealed partial class RecordGridPanel : UserControl {
     private void DeleteDrawing(bool deleteEverything) {
         //Find drawings for selected one
         int tabCount = mainForm.TabCount;
-        int index = 0;
         int row = grid.CurrentRow.Index;
         string number = string.Concat(grid[5, row].Value);
-        for (index = 1; index < tabCount + 1; index++) {
+        for (int index = 1; index < tabCount + 1; index++) {
             if (mainForm.TabLabels[index].Text == number) {
                 MessageBox.Show("Master assembly structure " + number + " has already been opened, please select one of them (click on its tab)");
                 return;
@@ -1641,8 +1625,7 @@ public sealed partial class RecordGridPanel : UserControl {
     private void PopulateSites() {
         //Populate list of sites
         siteComboBox.Items.Clear();
-        int index = 0;
-        for (index = 0; index < AppData.SiteNames.Count; index++) {
+        for (int index = 0; index < AppData.SiteNames.Count; index++) {
             siteComboBox.Items.Add(AppData.SiteNames[index]);
         }
         if (siteComboBox.Items.Count > 1) {
