@@ -784,7 +784,7 @@ public sealed partial class RecordGridPanel : UserControl {
             //Partnumber or requested drawing
             OrderGridControl orderGrid = new OrderGridControl(companyId);
             orderGrid.Size = this.Size;
-            orderGrid.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+            orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(orderGrid);
             orderGrid.SetCurrentRecordId(masterId);
             orderGrid.SetSelectedRecordId(recordId);
@@ -795,7 +795,7 @@ public sealed partial class RecordGridPanel : UserControl {
             //Location
             DetailOverlay overlay = new DetailOverlay(3);
             overlay.Size = this.Size;
-            overlay.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+            overlay.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(overlay);
             overlay.ajt(recordId);
             overlay.BringToFront();
@@ -805,7 +805,7 @@ public sealed partial class RecordGridPanel : UserControl {
             //General
             RecordManagerControl manager = new RecordManagerControl(2);
             manager.Size = this.Size;
-            manager.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+            manager.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(manager);
             manager.sr(recordId);
             manager.BringToFront();
@@ -989,7 +989,7 @@ public sealed partial class RecordGridPanel : UserControl {
         this.Controls.Add(ledger);
         ledger.BringToFront();
         ledger.Size = this.Size;
-        ledger.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+        ledger.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
         AppData.OpenTab(title);
 
@@ -1090,7 +1090,7 @@ public sealed partial class RecordGridPanel : UserControl {
         orderGrid.SetCurrentRecordId(drawingId);
         this.Controls.Add(orderGrid);
         orderGrid.Size = this.Size;
-        orderGrid.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+        orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         orderGrid.BringToFront();
 
         AppData.OpenTab(title);
@@ -1109,7 +1109,7 @@ public sealed partial class RecordGridPanel : UserControl {
         SubjectEditor editor = new SubjectEditor(drawingId, companyId);
         this.Controls.Add(editor);
         editor.Size = this.Size;
-        editor.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+        editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.BringToFront();
         AppData.OpenTab(title);
 
@@ -1484,7 +1484,7 @@ public sealed partial class RecordGridPanel : UserControl {
         DetailPanel2 panel = new DetailPanel2(drawingId);
         this.Controls.Add(panel);
         panel.Size = this.Size;
-        panel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left) | AnchorStyles.Right)));
+        panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         panel.BringToFront();
         AppData.OpenTab(title);
     }
