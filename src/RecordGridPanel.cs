@@ -661,7 +661,7 @@ public sealed partial class RecordGridPanel : UserControl {
         AppData.ShowProgress(this, 0);
     }
     private void UpdateRowCount() {
-        //Calculate temporary requirement
+        //Count the lines that are not drill-down parents
         int count = 0;
         for (int row = 0; row < grid.RowCount; row++) {
             if (string.Concat(grid[3, row].Value) == string.Empty) {
@@ -1565,7 +1565,7 @@ public sealed partial class RecordGridPanel : UserControl {
     }
 
     private void DrillUpAll() {
-        //Drill down all
+        //Drill up all
         for (int row = 0; row < grid.Rows.Count; row++) {
             if (string.Concat(grid[0, row].Value) == "-") {
                 //Remove children
