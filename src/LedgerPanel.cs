@@ -240,7 +240,7 @@ public sealed class LedgerPanel : UserControl
         AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
-        int r = -1;
+        int row = -1;
         linkedGrid.Rows.Clear();
         linkedGrid.ColumnCount = 4;
         linkedGrid.Columns[0].HeaderText = TextLookup.Get(-690287083);
@@ -258,12 +258,12 @@ public sealed class LedgerPanel : UserControl
             DbDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
-                r++;
+                row++;
                 linkedGrid.Rows.Add();
-                linkedGrid[0, r].Value = string.Concat(reader[TextLookup.Get(-690243853)]);
-                linkedGrid[1, r].Value = string.Concat(reader[TextLookup.Get(-690243869)]);
-                linkedGrid[2, r].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284157)]));
-                linkedGrid[3, r].Value = string.Concat(reader[TextLookup.Get(-690282972)]);
+                linkedGrid[0, row].Value = string.Concat(reader[TextLookup.Get(-690243853)]);
+                linkedGrid[1, row].Value = string.Concat(reader[TextLookup.Get(-690243869)]);
+                linkedGrid[2, row].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284157)]));
+                linkedGrid[3, row].Value = string.Concat(reader[TextLookup.Get(-690282972)]);
             }
         }
         catch { }
@@ -277,10 +277,10 @@ public sealed class LedgerPanel : UserControl
         AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
-        double tot = 0;
-        DateTime d = DateTime.Now;
-        int ir = 0;
-        int r = 0;
+        double total = 0;
+        DateTime date = DateTime.Now;
+        int row = 0;
+        int count = 0;
         if (ordersCursor >= 999999999)
         {
             ordersGrid.Rows.Clear();
@@ -326,31 +326,31 @@ public sealed class LedgerPanel : UserControl
         try
         {
             DbDataReader reader = cmd.ExecuteReader();
-            ir = 0;
+            row = 0;
             while (reader.Read())
             {
-                ir--;
-                if (ir < 0)
+                row--;
+                if (row < 0)
                 {
                     ordersGrid.Rows.Insert(0, 10);
-                    ir = 9;
+                    row = 9;
                 }
-                r++;
+                count++;
                 ordersCursor = (int)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252057)])));
-                ordersGrid[0, ir].Value = ordersCursor.ToString().PadLeft(4, '0');
-                ordersGrid[1, ir].Value = string.Concat(reader[TextLookup.Get(-690238469)]);
-                ordersGrid[2, ir].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
-                ordersGrid[3, ir].Value = string.Concat(reader[TextLookup.Get(-690238571)]);
-                ordersGrid[4, ir].Value = string.Concat(reader[TextLookup.Get(-690287436)]).Trim() + TextLookup.Get(-690231713) + AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690287453)]), TextLookup.Get(-690287467));
-                tot = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238542)]));
-                ordersGrid[5, ir].Value = tot;
-                ordersGrid[6, ir].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238554)]));
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690238187)]), out d))
-                    if (d.Year > 2000 && d.Year < 2049)
-                        ordersGrid[7, ir].Value = d;
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690238500)]), out d))
-                    if (d.Year > 2000 && d.Year < 2049)
-                        ordersGrid[8, ir].Value = d;
+                ordersGrid[0, row].Value = ordersCursor.ToString().PadLeft(4, '0');
+                ordersGrid[1, row].Value = string.Concat(reader[TextLookup.Get(-690238469)]);
+                ordersGrid[2, row].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
+                ordersGrid[3, row].Value = string.Concat(reader[TextLookup.Get(-690238571)]);
+                ordersGrid[4, row].Value = string.Concat(reader[TextLookup.Get(-690287436)]).Trim() + TextLookup.Get(-690231713) + AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690287453)]), TextLookup.Get(-690287467));
+                total = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238542)]));
+                ordersGrid[5, row].Value = total;
+                ordersGrid[6, row].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238554)]));
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690238187)]), out date))
+                    if (date.Year > 2000 && date.Year < 2049)
+                        ordersGrid[7, row].Value = date;
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690238500)]), out date))
+                    if (date.Year > 2000 && date.Year < 2049)
+                        ordersGrid[8, row].Value = date;
             }
         }
         catch (Exception x)
@@ -358,14 +358,14 @@ public sealed class LedgerPanel : UserControl
             MessageBox.Show(x.Message);
         }
         conn.Close();
-        if (r < pageSize)
+        if (count < pageSize)
             ordersMoreButton.Visible = false;
         else
             ordersMoreButton.Visible = true;
         // Remove extra rows //
-        while (ir > 0)
+        while (row > 0)
         {
-            ir--;
+            row--;
             ordersGrid.Rows.RemoveAt(0);
         }
         // End Remove extra rows //
@@ -380,8 +380,8 @@ public sealed class LedgerPanel : UserControl
         AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
-        int ir = 0;
-        int r = 0;
+        int row = 0;
+        int count = 0;
         if (jobsCursor >= 999999999)
         {
             jobsGrid.Rows.Clear();
@@ -411,29 +411,29 @@ public sealed class LedgerPanel : UserControl
         try
         {
             DbDataReader reader = cmd.ExecuteReader();
-            DateTime d = DateTime.Now;
-            ir = 0;
+            DateTime date = DateTime.Now;
+            row = 0;
             while (reader.Read())
             {
-                ir--;
-                if (ir < 0)
+                row--;
+                if (row < 0)
                 {
                     jobsGrid.Rows.Insert(0, 10);
-                    ir = 9;
+                    row = 9;
                 }
-                r++;
+                count++;
                 jobsCursor = (int)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261497)])));
-                jobsGrid[0, ir].Value = string.Concat(jobsCursor).PadLeft(4, '0');
-                jobsGrid[1, ir].Value = string.Concat(reader[TextLookup.Get(-690257189)]);
-                jobsGrid[2, ir].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
-                jobsGrid[3, ir].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257873)]));
-                jobsGrid[4, ir].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257890)]));
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257204)]), out d))
-                    if (d.Year > 2000 && d.Year < 2049)
-                        jobsGrid[5, ir].Value = d;
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690256994)]), out d))
-                    if (d.Year > 2000 && d.Year < 2049)
-                        jobsGrid[6, ir].Value = d;
+                jobsGrid[0, row].Value = string.Concat(jobsCursor).PadLeft(4, '0');
+                jobsGrid[1, row].Value = string.Concat(reader[TextLookup.Get(-690257189)]);
+                jobsGrid[2, row].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
+                jobsGrid[3, row].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257873)]));
+                jobsGrid[4, row].Value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257890)]));
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257204)]), out date))
+                    if (date.Year > 2000 && date.Year < 2049)
+                        jobsGrid[5, row].Value = date;
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690256994)]), out date))
+                    if (date.Year > 2000 && date.Year < 2049)
+                        jobsGrid[6, row].Value = date;
             }
         }
         catch (Exception x)
@@ -441,14 +441,14 @@ public sealed class LedgerPanel : UserControl
             MessageBox.Show(x.Message);
         }
         conn.Close();
-        if (r < pageSize)
+        if (count < pageSize)
             jobsMoreButton.Visible = false;
         else
             jobsMoreButton.Visible = true;
         // Remove extra rows //
-        while (ir > 0)
+        while (row > 0)
         {
-            ir--;
+            row--;
             jobsGrid.Rows.RemoveAt(0);
         }
         // End Remove extra rows //
@@ -463,8 +463,8 @@ public sealed class LedgerPanel : UserControl
         AppData.SetWaitCursor(true);
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
-        int r = 0;
-        int ir = 0;
+        int count = 0;
+        int row = 0;
         if (ledgerCursor >= 999999999)
         {
             ledgerGrid.Rows.Clear();
@@ -499,20 +499,20 @@ public sealed class LedgerPanel : UserControl
         try
         {
             DbDataReader reader = cmd.ExecuteReader();
-            ir = 0;
+            row = 0;
             while (reader.Read())
             {
-                ir--;
-                if (ir < 0)
+                row--;
+                if (row < 0)
                 {
                     ledgerGrid.Rows.Insert(0, 10);
-                    ir = 9;
+                    row = 9;
                 }
-                r++;
+                count++;
                 ledgerCursor = (int)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261233)])));
                 double amt = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690261121)]));
-                DateTime d;
-                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690261135)]), out d)) ledgerGrid[1, ir].Value = d;
+                DateTime date;
+                if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690261135)]), out date)) ledgerGrid[1, row].Value = date;
                 string stamp = string.Concat(reader[TextLookup.Get(-690261150)]);
                 bool isCredit;
                 if (stamp == TextLookup.Get(-690261165))
@@ -542,27 +542,27 @@ public sealed class LedgerPanel : UserControl
                     else
                         isCredit = true;
                 }
-                ledgerGrid[2, ir].Value = stamp;
-                ledgerGrid[3, ir].Value = string.Concat(reader[TextLookup.Get(-690261034)]);
-                ledgerGrid[4, ir].Value = string.Concat(reader[TextLookup.Get(-690261049)]);
+                ledgerGrid[2, row].Value = stamp;
+                ledgerGrid[3, row].Value = string.Concat(reader[TextLookup.Get(-690261034)]);
+                ledgerGrid[4, row].Value = string.Concat(reader[TextLookup.Get(-690261049)]);
                 // Debit or Credit
                 if (!isCredit)
                 {
                     amt = Math.Abs(amt);
-                    ledgerGrid[5, ir].Value = amt;
+                    ledgerGrid[5, row].Value = amt;
                     amt = 0 - amt;
                 }
                 else
-                    ledgerGrid[6, ir].Value = amt;
+                    ledgerGrid[6, row].Value = amt;
                 stamp = string.Concat(reader[TextLookup.Get(-690261958)]);
                 double bal = AppData.ToNumber(stamp);
                 if (stamp != string.Empty)
-                    ledgerGrid[7, ir].Value = AppData.FormatValue(bal + amt, TextLookup.Get(-690251961));
+                    ledgerGrid[7, row].Value = AppData.FormatValue(bal + amt, TextLookup.Get(-690251961));
                 stamp = string.Concat(reader[TextLookup.Get(-690246922)]).Trim();
                 if (stamp == string.Empty)
                     stamp = string.Concat(reader[TextLookup.Get(-690247156)]);
-                ledgerGrid[8, ir].Value = stamp;
-                ledgerGrid[9, ir].Value = ledgerCursor;
+                ledgerGrid[8, row].Value = stamp;
+                ledgerGrid[9, row].Value = ledgerCursor;
             }
         }
         catch (Exception x)
@@ -570,21 +570,21 @@ public sealed class LedgerPanel : UserControl
             MessageBox.Show(x.Message);
         }
         conn.Close();
-        if (r < pageSize)
+        if (count < pageSize)
             ledgerMoreButton.Visible = false;
         else
             ledgerMoreButton.Visible = true;
         // Remove extra rows //
-        while (ir > 0)
+        while (row > 0)
         {
-            ir--;
+            row--;
             ledgerGrid.Rows.RemoveAt(0);
         }
         // End Remove extra rows //
         if (ledgerGrid.RowCount > 0)
             ledgerGrid.CurrentCell = ledgerGrid[1, ledgerGrid.RowCount - 1];
-        ir = 0;
-        for (; ir < ledgerGrid.RowCount; ir++) ledgerGrid[0, ir].Value = ir + 1;
+        row = 0;
+        for (; row < ledgerGrid.RowCount; row++) ledgerGrid[0, row].Value = row + 1;
         AppData.SetWaitCursor(false);
         AppData.LoadColumnWidths(this, ledgerGrid);
     }
