@@ -326,7 +326,6 @@ public sealed class LedgerPanel : UserControl
         try
         {
             DbDataReader reader = cmd.ExecuteReader();
-            row = 0;
             while (reader.Read())
             {
                 row--;
@@ -412,7 +411,6 @@ public sealed class LedgerPanel : UserControl
         {
             DbDataReader reader = cmd.ExecuteReader();
             DateTime date = DateTime.Now;
-            row = 0;
             while (reader.Read())
             {
                 row--;
@@ -499,7 +497,6 @@ public sealed class LedgerPanel : UserControl
         try
         {
             DbDataReader reader = cmd.ExecuteReader();
-            row = 0;
             while (reader.Read())
             {
                 row--;
@@ -583,8 +580,7 @@ public sealed class LedgerPanel : UserControl
         // End Remove extra rows //
         if (ledgerGrid.RowCount > 0)
             ledgerGrid.CurrentCell = ledgerGrid[1, ledgerGrid.RowCount - 1];
-        row = 0;
-        for (; row < ledgerGrid.RowCount; row++) ledgerGrid[0, row].Value = row + 1;
+        for (row = 0; row < ledgerGrid.RowCount; row++) ledgerGrid[0, row].Value = row + 1;
         AppData.SetWaitCursor(false);
         AppData.LoadColumnWidths(this, ledgerGrid);
     }
@@ -1299,8 +1295,7 @@ public sealed class LedgerPanel : UserControl
 
     private void LockSavedCodes()
     {
-        int i = 0;
-        for (; i < itemsGrid.RowCount; i++)
+        for (int i = 0; i < itemsGrid.RowCount; i++)
         {
             if (string.Concat(itemsGrid[11, i].Value) != string.Empty)
                 itemsGrid[11, i].ReadOnly = true;
@@ -1456,8 +1451,7 @@ public sealed class LedgerPanel : UserControl
     private void makePrimaryMenuItem_Click(object sender, EventArgs e)
     {
         int r = itemsGrid.CurrentRow.Index;
-        int i = 0;
-        for (i = 0; i < itemsGrid.RowCount; i++) itemsGrid[13, i].Value = TextLookup.Get(-690251191);
+        for (int i = 0; i < itemsGrid.RowCount; i++) itemsGrid[13, i].Value = TextLookup.Get(-690251191);
         itemsGrid[13, r].Value = TextLookup.Get(-690251366);
         itemsGrid.Sort(itemsGrid.Columns[13], ListSortDirection.Descending);
         UpdateBalanceFromItems();
@@ -1628,8 +1622,7 @@ public sealed class LedgerPanel : UserControl
         primaryItemNote = string.Empty;
         primaryItemRef = string.Empty;
         primaryItemTextBox.Text = string.Empty;
-        int i = 0;
-        for (i = 0; i < itemsGrid.RowCount; i++)
+        for (int i = 0; i < itemsGrid.RowCount; i++)
             itemsGrid[5, i].Value = string.Empty;
         itemsGrid.Columns[5].Visible = false;
         MarkDirty();
