@@ -810,18 +810,18 @@ public sealed class LedgerPanel : UserControl
         string error = string.Empty;
         Application.DoEvents();
         int targetId = -1;
-        int ri = 0;
+        int row = 0;
         string iName = AppData.EscapeSql(nameTextBox.Text.Trim());
         string iCode = AppData.EscapeSql(codeTextBox.Text.Trim());
         string iContact = AppData.EscapeSql(contactTextBox.Text);
         string iTerms = AppData.EscapeSql(termsComboBox.Text.Trim());
         string iAccount = AppData.EscapeSql(accountTextBox.Text.Trim());
         string iDays = AppData.EscapeSql(daysTextBox.Text.Trim());
-        string i1 = AppData.EscapeSql(address1TextBox.Text.Trim());
-        string i2 = AppData.EscapeSql(address2TextBox.Text.Trim());
-        string i3 = AppData.EscapeSql(address3TextBox.Text.Trim());
-        string i4 = AppData.EscapeSql(address4TextBox.Text.Trim());
-        string i5 = AppData.EscapeSql(address5TextBox.Text.Trim());
+        string iAddress1 = AppData.EscapeSql(address1TextBox.Text.Trim());
+        string iAddress2 = AppData.EscapeSql(address2TextBox.Text.Trim());
+        string iAddress3 = AppData.EscapeSql(address3TextBox.Text.Trim());
+        string iAddress4 = AppData.EscapeSql(address4TextBox.Text.Trim());
+        string iAddress5 = AppData.EscapeSql(address5TextBox.Text.Trim());
         int iSequence = (int)AppData.ToNumber(sequenceTextBox.Text);
         int iPercent = (int)AppData.ToNumber(percentTextBox.Text);
         if (iTerms == string.Empty)
@@ -867,9 +867,8 @@ public sealed class LedgerPanel : UserControl
                     notesChanged = true;
                 if (itemsGrid.RowCount > 0)
                 {
-                    ri = 0;
-                    for (; ri < itemsGrid.RowCount; ri++)
-                        itemsGrid[0, ri].Value = 0;
+                    for (row = 0; row < itemsGrid.RowCount; row++)
+                        itemsGrid[0, row].Value = 0;
                     itemsChanged = true;
                 }
                 if (address1TextBox.Text != string.Empty ||
@@ -914,7 +913,7 @@ public sealed class LedgerPanel : UserControl
 
             if (asNew)
             {
-                cmd.CommandText = TextLookup.Get(-690260539) + AppData.CurrentSiteId + TextLookup.Get(-690242252) + targetId + TextLookup.Get(-690242465) + iName + TextLookup.Get(-690249318) + iCode + TextLookup.Get(-690249318) + i1 + TextLookup.Get(-690249318) + iContact + TextLookup.Get(-690248029) + iPercent + TextLookup.Get(-690242465) + iTerms + TextLookup.Get(-690248029) + modeFlag + TextLookup.Get(-690225787) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259244) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690242252) + iSequence + TextLookup.Get(-690242465) + iDays + TextLookup.Get(-690249318) + AppData.EscapeSql(primaryItemTextBox.Text) + TextLookup.Get(-690249318) + modeText + TextLookup.Get(-690249318) + i2 + TextLookup.Get(-690249318) + i3 + TextLookup.Get(-690249318) + i4 + TextLookup.Get(-690249318) + i5 + TextLookup.Get(-690248029) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690255593);
+                cmd.CommandText = TextLookup.Get(-690260539) + AppData.CurrentSiteId + TextLookup.Get(-690242252) + targetId + TextLookup.Get(-690242465) + iName + TextLookup.Get(-690249318) + iCode + TextLookup.Get(-690249318) + iAddress1 + TextLookup.Get(-690249318) + iContact + TextLookup.Get(-690248029) + iPercent + TextLookup.Get(-690242465) + iTerms + TextLookup.Get(-690248029) + modeFlag + TextLookup.Get(-690225787) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259244) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690242252) + iSequence + TextLookup.Get(-690242465) + iDays + TextLookup.Get(-690249318) + AppData.EscapeSql(primaryItemTextBox.Text) + TextLookup.Get(-690249318) + modeText + TextLookup.Get(-690249318) + iAddress2 + TextLookup.Get(-690249318) + iAddress3 + TextLookup.Get(-690249318) + iAddress4 + TextLookup.Get(-690249318) + iAddress5 + TextLookup.Get(-690248029) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690242252) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690255593);
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = TextLookup.Get(-690259256) + targetId + TextLookup.Get(-690242252) + ownerId + TextLookup.Get(-690242465) + iAccount + TextLookup.Get(-690248029) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690275460);
@@ -930,7 +929,7 @@ public sealed class LedgerPanel : UserControl
                 oldRate = AppData.ToNumber(string.Concat(cmd.ExecuteScalar()));
                 if (oldRate != AppData.ToNumber(rateTextBox.Text))
                     historyNeeded = true;
-                cmd.CommandText = TextLookup.Get(-690259123) + iName + TextLookup.Get(-690259041) + iCode + TextLookup.Get(-690259058) + i1 + TextLookup.Get(-690258952) + iContact + TextLookup.Get(-690258981) + iPercent + TextLookup.Get(-690259001) + iTerms + TextLookup.Get(-690259918) + modeFlag + TextLookup.Get(-690259935) + iAccount + TextLookup.Get(-690259956) + AppData.FormatNumber(oldRate) + TextLookup.Get(-690259850) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259860) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690259881) + iSequence + TextLookup.Get(-690259899) + iDays + TextLookup.Get(-690259788) + AppData.EscapeSql(primaryItemTextBox.Text) + TextLookup.Get(-690259806) + modeText + TextLookup.Get(-690259824) + i2 + TextLookup.Get(-690259715) + i3 + TextLookup.Get(-690259734) + i4 + TextLookup.Get(-690259753) + i5 + TextLookup.Get(-690259772) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690259663) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690259681) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690226451) + targetId;
+                cmd.CommandText = TextLookup.Get(-690259123) + iName + TextLookup.Get(-690259041) + iCode + TextLookup.Get(-690259058) + iAddress1 + TextLookup.Get(-690258952) + iContact + TextLookup.Get(-690258981) + iPercent + TextLookup.Get(-690259001) + iTerms + TextLookup.Get(-690259918) + modeFlag + TextLookup.Get(-690259935) + iAccount + TextLookup.Get(-690259956) + AppData.FormatNumber(oldRate) + TextLookup.Get(-690259850) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690259860) + AppData.EscapeNumber(factorTextBox.Text) + TextLookup.Get(-690259881) + iSequence + TextLookup.Get(-690259899) + iDays + TextLookup.Get(-690259788) + AppData.EscapeSql(primaryItemTextBox.Text) + TextLookup.Get(-690259806) + modeText + TextLookup.Get(-690259824) + iAddress2 + TextLookup.Get(-690259715) + iAddress3 + TextLookup.Get(-690259734) + iAddress4 + TextLookup.Get(-690259753) + iAddress5 + TextLookup.Get(-690259772) + AppData.EscapeNumber(priceTextBox.Text) + TextLookup.Get(-690259663) + AppData.EscapeNumber(balanceTextBox.Text) + TextLookup.Get(-690259681) + AppData.EscapeNumber(markupTextBox.Text) + TextLookup.Get(-690226451) + targetId;
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = TextLookup.Get(-690259700) + iAccount + TextLookup.Get(-690259616) + AppData.EscapeNumber(rateTextBox.Text) + TextLookup.Get(-690226508) + targetId + TextLookup.Get(-690226672) + ownerId;
@@ -962,27 +961,26 @@ public sealed class LedgerPanel : UserControl
                 string note = string.Empty;
                 double qty = 0;
                 int first = 1;
-                ri = 0;
-                for (; ri < itemsGrid.RowCount; ri++)
+                for (row = 0; row < itemsGrid.RowCount; row++)
                 {
-                    id = (int)AppData.ToNumber(string.Concat(itemsGrid[0, ri].Value));
-                    if (!itemsGrid.Rows[ri].Visible)
+                    id = (int)AppData.ToNumber(string.Concat(itemsGrid[0, row].Value));
+                    if (!itemsGrid.Rows[row].Visible)
                     {
                         cmd.CommandText = TextLookup.Get(-690258355) + id;
                         cmd.ExecuteNonQuery();
                     }
                     else
                     {
-                        itemId = (int)AppData.ToNumber(string.Concat(itemsGrid[1, ri].Value));
-                        itemText = string.Concat(itemsGrid[6, ri].Value);
-                        note = string.Concat(itemsGrid[7, ri].Value);
+                        itemId = (int)AppData.ToNumber(string.Concat(itemsGrid[1, row].Value));
+                        itemText = string.Concat(itemsGrid[6, row].Value);
+                        note = string.Concat(itemsGrid[7, row].Value);
                         note = note.Replace(TextLookup.Get(-690242252), string.Empty);
-                        note = note + TextLookup.Get(-690242252) + (int)AppData.ToNumber(string.Concat(itemsGrid[12, ri].Value));
-                        qty = AppData.ToNumber(string.Concat(itemsGrid[8, ri].Value));
+                        note = note + TextLookup.Get(-690242252) + (int)AppData.ToNumber(string.Concat(itemsGrid[12, row].Value));
+                        qty = AppData.ToNumber(string.Concat(itemsGrid[8, row].Value));
                         if (qty <= 0)
                             qty = 1;
-                        price = AppData.ToNumber(string.Concat(itemsGrid[9, ri].Value));
-                        cost = AppData.ToNumber(string.Concat(itemsGrid[10, ri].Value));
+                        price = AppData.ToNumber(string.Concat(itemsGrid[9, row].Value));
+                        cost = AppData.ToNumber(string.Concat(itemsGrid[10, row].Value));
                         if (id > 0)
                         {
                             cmd.CommandText = TextLookup.Get(-690258277) + AppData.EscapeSql(itemText) + TextLookup.Get(-690258199) + AppData.EscapeSql(note) + TextLookup.Get(-690258219) + AppData.FormatNumber(qty) + TextLookup.Get(-690258113) + AppData.FormatNumber(price) + TextLookup.Get(-690258133) + AppData.FormatNumber(cost) + TextLookup.Get(-690258154) + first + TextLookup.Get(-690276228) + id;
@@ -995,7 +993,7 @@ public sealed class LedgerPanel : UserControl
 
                             cmd.CommandText = TextLookup.Get(-690249328);
                             id = (int)AppData.ToNumber(string.Concat(cmd.ExecuteScalar()));
-                            itemsGrid[0, ri].Value = string.Concat(id);
+                            itemsGrid[0, row].Value = string.Concat(id);
                         }
                         first = 0;
                     }
