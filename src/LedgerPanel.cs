@@ -1163,7 +1163,7 @@ public sealed class LedgerPanel : UserControl
         itemPickerGrid.ReadOnly = true;
 
         int count = 0;
-        string has = string.Empty;
+        string text = string.Empty;
         while (reader.Read())
         {
             itemPickerGrid.Rows.Add();
@@ -1172,24 +1172,24 @@ public sealed class LedgerPanel : UserControl
             itemPickerGrid[0, count].Value = string.Concat((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252945)])));
             itemPickerGrid[2, count].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
             itemPickerGrid[3, count].Value = string.Concat(reader[TextLookup.Get(-690246922)]);
-            has = string.Concat(reader[TextLookup.Get(-690247041)]).Trim();
-            if (has != string.Empty)
-                itemPickerGrid[4, count].Value = has;
-            has = string.Concat(reader[TextLookup.Get(-690247052)]).Trim();
-            if (has != string.Empty)
-                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + has;
-            has = string.Concat(reader[TextLookup.Get(-690247063)]).Trim();
-            if (has != string.Empty)
-                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + has;
-            has = string.Concat(reader[TextLookup.Get(-690247074)]).Trim();
-            if (has != string.Empty)
-                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + has;
-            has = string.Concat(reader[TextLookup.Get(-690247085)]).Trim();
-            if (has != string.Empty)
-                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + has;
-            has = string.Concat(reader[TextLookup.Get(-690247096)]).Trim();
-            if (has != string.Empty)
-                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + has;
+            text = string.Concat(reader[TextLookup.Get(-690247041)]).Trim();
+            if (text != string.Empty)
+                itemPickerGrid[4, count].Value = text;
+            text = string.Concat(reader[TextLookup.Get(-690247052)]).Trim();
+            if (text != string.Empty)
+                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + text;
+            text = string.Concat(reader[TextLookup.Get(-690247063)]).Trim();
+            if (text != string.Empty)
+                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + text;
+            text = string.Concat(reader[TextLookup.Get(-690247074)]).Trim();
+            if (text != string.Empty)
+                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + text;
+            text = string.Concat(reader[TextLookup.Get(-690247085)]).Trim();
+            if (text != string.Empty)
+                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + text;
+            text = string.Concat(reader[TextLookup.Get(-690247096)]).Trim();
+            if (text != string.Empty)
+                itemPickerGrid[4, count].Value += TextLookup.Get(-690225310) + text;
             itemPickerGrid[5, count].Value = string.Concat(reader[TextLookup.Get(-690246936)]);
             count++;
         }
@@ -1241,7 +1241,7 @@ public sealed class LedgerPanel : UserControl
         itemsGrid.Columns[12].HeaderText = TextLookup.Get(-690241207);
         itemsGrid.Columns[12].Width = 100;
         itemsGrid.Columns[13].Visible = false;
-        int r = 0;
+        int row = 0;
         double value = 0;
         int itemId = 0;
         bool hasPrimary = false;
@@ -1249,37 +1249,37 @@ public sealed class LedgerPanel : UserControl
         while (reader.Read())
         {
             itemsGrid.Rows.Add();
-            itemsGrid[2, r] = new DataGridViewButtonCell();
-            itemsGrid[0, r].Value = string.Concat(reader[TextLookup.Get(-690252057)]);
+            itemsGrid[2, row] = new DataGridViewButtonCell();
+            itemsGrid[0, row].Value = string.Concat(reader[TextLookup.Get(-690252057)]);
             itemId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690252945)]));
-            itemsGrid[1, r].Value = string.Concat(itemId);
+            itemsGrid[1, row].Value = string.Concat(itemId);
             if (itemId == primaryItemId)
             {
-                itemsGrid[5, r].Value = TextLookup.Get(-690265267);
+                itemsGrid[5, row].Value = TextLookup.Get(-690265267);
                 hasPrimary = true;
             }
-            itemsGrid[2, r].Value = TextLookup.Get(-690253701);
-            itemsGrid[3, r].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
-            itemsGrid[4, r].Value = string.Concat(reader[TextLookup.Get(-690246922)]);
-            itemsGrid[6, r].Value = string.Concat(reader[TextLookup.Get(-690240023)]);
+            itemsGrid[2, row].Value = TextLookup.Get(-690253701);
+            itemsGrid[3, row].Value = string.Concat(reader[TextLookup.Get(-690247156)]);
+            itemsGrid[4, row].Value = string.Concat(reader[TextLookup.Get(-690246922)]);
+            itemsGrid[6, row].Value = string.Concat(reader[TextLookup.Get(-690240023)]);
             parts = string.Concat(reader[TextLookup.Get(-690265277)], TextLookup.Get(-690242252)).Split(',');
-            itemsGrid[7, r].Value = parts[0];
-            itemsGrid[12, r].Value = parts[1];
+            itemsGrid[7, row].Value = parts[0];
+            itemsGrid[12, row].Value = parts[1];
             value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690238484)]));
             if (value == 0)
                 value = 1;
-            itemsGrid[8, r].Value = AppData.FormatValue(value, TextLookup.Get(-690257793));
+            itemsGrid[8, row].Value = AppData.FormatValue(value, TextLookup.Get(-690257793));
             value = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690265162)]));
             if (value == 0)
                 value = 1;
-            itemsGrid[9, r].Value = AppData.FormatValue(value, TextLookup.Get(-690257793));
-            itemsGrid[10, r].Value = AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690251053)]), AppData.CurrencyFormat);
-            itemsGrid[11, r].Value = string.Concat(reader[TextLookup.Get(-690246936)]);
-            if (r == 0)
-                itemsGrid[13, r].Value = TextLookup.Get(-690251366);
+            itemsGrid[9, row].Value = AppData.FormatValue(value, TextLookup.Get(-690257793));
+            itemsGrid[10, row].Value = AppData.FormatValue(string.Concat(reader[TextLookup.Get(-690251053)]), AppData.CurrencyFormat);
+            itemsGrid[11, row].Value = string.Concat(reader[TextLookup.Get(-690246936)]);
+            if (row == 0)
+                itemsGrid[13, row].Value = TextLookup.Get(-690251366);
             else
-                itemsGrid[13, r].Value = TextLookup.Get(-690251191);
-            r++;
+                itemsGrid[13, row].Value = TextLookup.Get(-690251191);
+            row++;
         }
         conn.Close();
         itemsGrid.Sort(itemsGrid.Columns[13], ListSortDirection.Descending);
@@ -1424,23 +1424,23 @@ public sealed class LedgerPanel : UserControl
 
     private void itemPickerGrid_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-        int ro = e.RowIndex;
-        int co = e.ColumnIndex;
-        if (co != 1 || ro < 0)
+        int pickerRow = e.RowIndex;
+        int column = e.ColumnIndex;
+        if (column != 1 || pickerRow < 0)
             return;
         itemsGrid.Rows.Add();
-        int r = itemsGrid.Rows.Count - 1;
-        itemsGrid[2, r] = new DataGridViewButtonCell();
-        itemsGrid[2, r].Value = TextLookup.Get(-690253701);
-        itemsGrid[0, r].Value = TextLookup.Get(-690251191);
-        itemsGrid[1, r].Value = itemPickerGrid[0, ro].Value;
-        itemsGrid[3, r].Value = itemPickerGrid[2, ro].Value;
-        itemsGrid[4, r].Value = itemPickerGrid[3, ro].Value;
-        itemsGrid[8, r].Value = TextLookup.Get(-690251366);
-        itemsGrid[9, r].Value = TextLookup.Get(-690251191);
-        itemsGrid[10, r].Value = TextLookup.Get(-690251191);
-        itemsGrid[11, r].Value = itemPickerGrid[5, ro].Value;
-        itemsGrid[13, r].Value = TextLookup.Get(-690251191);
+        int row = itemsGrid.Rows.Count - 1;
+        itemsGrid[2, row] = new DataGridViewButtonCell();
+        itemsGrid[2, row].Value = TextLookup.Get(-690253701);
+        itemsGrid[0, row].Value = TextLookup.Get(-690251191);
+        itemsGrid[1, row].Value = itemPickerGrid[0, pickerRow].Value;
+        itemsGrid[3, row].Value = itemPickerGrid[2, pickerRow].Value;
+        itemsGrid[4, row].Value = itemPickerGrid[3, pickerRow].Value;
+        itemsGrid[8, row].Value = TextLookup.Get(-690251366);
+        itemsGrid[9, row].Value = TextLookup.Get(-690251191);
+        itemsGrid[10, row].Value = TextLookup.Get(-690251191);
+        itemsGrid[11, row].Value = itemPickerGrid[5, pickerRow].Value;
+        itemsGrid[13, row].Value = TextLookup.Get(-690251191);
         itemsChanged = true;
         reloadItems = true;
         MarkDirty();
@@ -1448,9 +1448,9 @@ public sealed class LedgerPanel : UserControl
 
     private void makePrimaryMenuItem_Click(object sender, EventArgs e)
     {
-        int r = itemsGrid.CurrentRow.Index;
+        int row = itemsGrid.CurrentRow.Index;
         for (int i = 0; i < itemsGrid.RowCount; i++) itemsGrid[13, i].Value = TextLookup.Get(-690251191);
-        itemsGrid[13, r].Value = TextLookup.Get(-690251366);
+        itemsGrid[13, row].Value = TextLookup.Get(-690251366);
         itemsGrid.Sort(itemsGrid.Columns[13], ListSortDirection.Descending);
         UpdateBalanceFromItems();
         UpdateSequence();
@@ -1486,11 +1486,11 @@ public sealed class LedgerPanel : UserControl
         // remove a row
         try
         {
-            int rr = itemsGrid.SelectedRows[0].Index;
-            if (AppData.ToNumber(string.Concat(itemsGrid[0, rr].Value)) == 0)
-                itemsGrid.Rows.RemoveAt(rr);
+            int row = itemsGrid.SelectedRows[0].Index;
+            if (AppData.ToNumber(string.Concat(itemsGrid[0, row].Value)) == 0)
+                itemsGrid.Rows.RemoveAt(row);
             else
-                itemsGrid.Rows[rr].Visible = false;
+                itemsGrid.Rows[row].Visible = false;
             ResetPrimaryRow();
             UpdateBalanceFromItems();
             UpdateSequence();
@@ -1504,17 +1504,16 @@ public sealed class LedgerPanel : UserControl
     {
         if (itemsGrid.RowCount < 1)
             return;
-        bool w = false;
-        int r = 0;
-        for (r = 0; r < itemsGrid.RowCount; r++)
+        bool primarySet = false;
+        for (int row = 0; row < itemsGrid.RowCount; row++)
         {
-            if (!w && itemsGrid.Rows[r].Visible)
+            if (!primarySet && itemsGrid.Rows[row].Visible)
             {
-                itemsGrid[13, r].Value = TextLookup.Get(-690251366);
-                w = true;
+                itemsGrid[13, row].Value = TextLookup.Get(-690251366);
+                primarySet = true;
             }
             else
-                itemsGrid[13, r].Value = TextLookup.Get(-690251191);
+                itemsGrid[13, row].Value = TextLookup.Get(-690251191);
         }
         itemsGrid.Sort(itemsGrid.Columns[13], ListSortDirection.Descending);
     }
@@ -1551,41 +1550,41 @@ public sealed class LedgerPanel : UserControl
 
     private bool SaveItemCodes()
     {
-        string s = string.Empty;
+        string code = string.Empty;
         int i = 0;
-        bool b = true;
-        int z = 0;
+        bool valid = true;
+        int newCodeCount = 0;
         for (i = 0; i < itemsGrid.RowCount; i++)
         {
-            s = string.Concat(itemsGrid[11, i].Value);
-            if (s.Length > 0 && !itemsGrid[11, i].ReadOnly)
+            code = string.Concat(itemsGrid[11, i].Value);
+            if (code.Length > 0 && !itemsGrid[11, i].ReadOnly)
             {
-                z++;
-                if (s.Length != 3)
-                    b = false;
+                newCodeCount++;
+                if (code.Length != 3)
+                    valid = false;
                 else
-                    foreach (char c in s)
-                        if (c < 'A' || c > 'Z')
-                            b = false;
-                if (!b)
+                    foreach (char letter in code)
+                        if (letter < 'A' || letter > 'Z')
+                            valid = false;
+                if (!valid)
                 {
-                    MessageBox.Show(s + TextLookup.Get(-690265775));
+                    MessageBox.Show(code + TextLookup.Get(-690265775));
                     return false;
                 }
             }
         }
-        if (z < 1)
+        if (newCodeCount < 1)
             return true;
         if (MessageBox.Show(TextLookup.Get(-690264549), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
             return false;
         int id = 0;
         for (i = 0; i < itemsGrid.RowCount; i++)
         {
-            s = string.Concat(itemsGrid[11, i].Value);
-            if (s.Length > 0 && !itemsGrid[11, i].ReadOnly)
+            code = string.Concat(itemsGrid[11, i].Value);
+            if (code.Length > 0 && !itemsGrid[11, i].ReadOnly)
             {
                 id = (int)AppData.ToNumber(string.Concat(itemsGrid[1, i].Value));
-                AppData.AddItemCode(id, s, string.Empty, 1);
+                AppData.AddItemCode(id, code, string.Empty, 1);
                 itemsGrid[11, i].ReadOnly = true;
             }
         }
@@ -1599,11 +1598,11 @@ public sealed class LedgerPanel : UserControl
             return;
         if (itemsGrid.RowCount > 0)
         {
-            double c = AppData.ToNumber(string.Concat(itemsGrid[10, 0].Value));
-            double q = AppData.ToNumber(string.Concat(itemsGrid[8, 0].Value));
-            if (q <= 0)
-                q = 1;
-            balanceTextBox.Text = AppData.FormatValue(c / q, AppData.CurrencyFormat);
+            double cost = AppData.ToNumber(string.Concat(itemsGrid[10, 0].Value));
+            double quantity = AppData.ToNumber(string.Concat(itemsGrid[8, 0].Value));
+            if (quantity <= 0)
+                quantity = 1;
+            balanceTextBox.Text = AppData.FormatValue(cost / quantity, AppData.CurrencyFormat);
         }
         balanceLabel.Text = TextLookup.Get(-690264339);
     }
@@ -1626,14 +1625,14 @@ public sealed class LedgerPanel : UserControl
         MarkDirty();
     }
 
-    private void SetPrimaryItem(int i)
+    private void SetPrimaryItem(int row)
     {
         ClearPrimaryItem();
-        itemsGrid[5, i].Value = TextLookup.Get(-690265267);
+        itemsGrid[5, row].Value = TextLookup.Get(-690265267);
         itemsGrid.Columns[5].Visible = true;
-        primaryItemId = (int)AppData.ToNumber(string.Concat(itemsGrid[1, i].Value));
-        primaryItemNote = string.Concat(itemsGrid[6, i].Value).Replace(',', ' ');
-        primaryItemRef = string.Concat(itemsGrid[4, i].Value).Replace(TextLookup.Get(-690242252), string.Empty);
+        primaryItemId = (int)AppData.ToNumber(string.Concat(itemsGrid[1, row].Value));
+        primaryItemNote = string.Concat(itemsGrid[6, row].Value).Replace(',', ' ');
+        primaryItemRef = string.Concat(itemsGrid[4, row].Value).Replace(TextLookup.Get(-690242252), string.Empty);
         primaryItemTextBox.Text = primaryItemId + TextLookup.Get(-690242252) + primaryItemRef + TextLookup.Get(-690242252) + primaryItemNote;
         MarkDirty();
     }
