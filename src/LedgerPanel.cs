@@ -642,15 +642,15 @@ public sealed class LedgerPanel : UserControl
                 address3TextBox.Text = string.Concat(reader[TextLookup.Get(-690282960)]);
                 address4TextBox.Text = string.Concat(reader[TextLookup.Get(-690260253)]);
                 address5TextBox.Text = string.Concat(reader[TextLookup.Get(-690260265)]);
-                string[] arr;
-                string stamp = string.Concat(reader[TextLookup.Get(-690248263)]).Trim();
-                arr = stamp.Split(',');
-                if (arr.Length == 3)
+                string[] primaryItemParts;
+                string primaryItem = string.Concat(reader[TextLookup.Get(-690248263)]).Trim();
+                primaryItemParts = primaryItem.Split(',');
+                if (primaryItemParts.Length == 3)
                 {
-                    primaryItemTextBox.Text = stamp;
-                    primaryItemId = (int)AppData.ToNumber(arr[0]);
-                    primaryItemRef = arr[1];
-                    primaryItemNote = arr[2];
+                    primaryItemTextBox.Text = primaryItem;
+                    primaryItemId = (int)AppData.ToNumber(primaryItemParts[0]);
+                    primaryItemRef = primaryItemParts[1];
+                    primaryItemNote = primaryItemParts[2];
                 }
                 if (string.Concat(reader[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168))
                 {
@@ -768,15 +768,15 @@ public sealed class LedgerPanel : UserControl
 
         if (nameTextBox.Text != savedName || codeTextBox.Text != savedCode)
         {
-            string ch = string.Empty;
+            string changedFields = string.Empty;
             if (nameTextBox.Text != savedName)
-                ch += TextLookup.Get(-690260962);
+                changedFields += TextLookup.Get(-690260962);
             if (codeTextBox.Text != savedCode)
-                ch += TextLookup.Get(-690260981);
-            renameLabel.Text = TextLookup.Get(-690260869) + ch + TextLookup.Get(-690260890) + ch + TextLookup.Get(-690260819);
+                changedFields += TextLookup.Get(-690260981);
+            renameLabel.Text = TextLookup.Get(-690260869) + changedFields + TextLookup.Get(-690260890) + changedFields + TextLookup.Get(-690260819);
             renameRadioButton.Checked = true;
             saveAsNewRadioButton.Checked = false;
-            renameRadioButton.Text = TextLookup.Get(-690268626) + ch + TextLookup.Get(-690260864);
+            renameRadioButton.Text = TextLookup.Get(-690268626) + changedFields + TextLookup.Get(-690260864);
             renamePanel.Top = 130;
             renamePanel.Left = this.saveButton.Right - renamePanel.Width;
             renamePanel.Visible = true;
@@ -1125,10 +1125,10 @@ public sealed class LedgerPanel : UserControl
 
     private void NumberField_Leave(object sender, EventArgs e)
     {
-        string t = TextLookup.Get(-690257793);
+        string format = TextLookup.Get(-690257793);
         if (((TextBox)sender).Name == priceTextBox.Name)
-            t = AppData.CurrencyFormat;
-        ((TextBox)sender).Text = AppData.FormatValue((((TextBox)sender).Text ?? string.Empty), t);
+            format = AppData.CurrencyFormat;
+        ((TextBox)sender).Text = AppData.FormatValue((((TextBox)sender).Text ?? string.Empty), format);
     }
 
     private void closePickerButton_Click(object sender, EventArgs e)
@@ -1732,46 +1732,46 @@ public sealed class LedgerPanel : UserControl
             MessageBox.Show(TextLookup.Get(-690264361));
             return;
         }
-        DateTime d = new DateTime(2000, 1, 1);
+        DateTime date = new DateTime(2000, 1, 1);
         if (!stampDateTextBox.Visible)
-            d = stampDatePicker.Value;
-        bool isc = false;
+            date = stampDatePicker.Value;
+        bool saved = false;
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
-        int i = 0;
+        int newId = 0;
         conn.Open();
         cmd.Transaction = conn.BeginTransaction();
         try
         {
-            cmd.CommandText = TextLookup.Get(-690264286) + AppData.EscapeSql(stampTextBox.Text) + TextLookup.Get(-690248029) + id + TextLookup.Get(-690242252) + AppData.FormatSqlDate(d) + TextLookup.Get(-690264144) + recordId + TextLookup.Get(-690255593);
+            cmd.CommandText = TextLookup.Get(-690264286) + AppData.EscapeSql(stampTextBox.Text) + TextLookup.Get(-690248029) + id + TextLookup.Get(-690242252) + AppData.FormatSqlDate(date) + TextLookup.Get(-690264144) + recordId + TextLookup.Get(-690255593);
             cmd.ExecuteNonQuery();
             cmd.CommandText = TextLookup.Get(-690249328);
-            i = AppData.ToInt(cmd.ExecuteScalar());
-            if (i < 1)
+            newId = AppData.ToInt(cmd.ExecuteScalar());
+            if (newId < 1)
             {
                 cmd.Transaction.Rollback();
-                isc = false;
+                saved = false;
             }
             else
             {
                 cmd.Transaction.Commit();
-                isc = true;
+                saved = true;
             }
         }
         catch
         {
             cmd.Transaction.Rollback();
-            isc = false;
+            saved = false;
         }
         AppData.RecalculateItem(conn, recordId);
         conn.Close();
-        if (!isc)
+        if (!saved)
         {
             MessageBox.Show(TextLookup.Get(-690264158));
             return;
         }
         OrderGridControl grid = new OrderGridControl(ownerId);
-        grid.SetSelectedRecordId(i);
+        grid.SetSelectedRecordId(newId);
         grid.SetPageNumber((int)AppData.ToNumber(stampCountTextBox.Text ?? string.Empty));
         grid.SetCurrentRecordId(recordId);
         grid.Size = this.Size;
@@ -1940,7 +1940,7 @@ public sealed class LedgerPanel : UserControl
 
     private string GetUserName(int id)
     {
-        string t = string.Empty;
+        string name = string.Empty;
         DbConnection conn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(conn);
         conn.Open();
@@ -1949,12 +1949,12 @@ public sealed class LedgerPanel : UserControl
 
         if (reader.Read())
         {
-            t = string.Concat(reader[TextLookup.Get(-690246922)]);
-            if (t == string.Empty)
-                t = string.Concat(reader[TextLookup.Get(-690247156)]);
+            name = string.Concat(reader[TextLookup.Get(-690246922)]);
+            if (name == string.Empty)
+                name = string.Concat(reader[TextLookup.Get(-690247156)]);
         }
         conn.Close();
-        return t;
+        return name;
     }
 
     private void closeButton_Click(object sender, EventArgs e)
@@ -1996,13 +1996,13 @@ public sealed class LedgerPanel : UserControl
 
     private void percentTextBox_Leave(object sender, EventArgs e)
     {
-        int id = (int)AppData.ToNumber(percentTextBox.Text);
-        if (id <= 0)
+        int percent = (int)AppData.ToNumber(percentTextBox.Text);
+        if (percent <= 0)
         {
             percentTextBox.Text = string.Empty;
             return;
         }
-        percentTextBox.Text = string.Concat(id);
+        percentTextBox.Text = string.Concat(percent);
     }
 
     private void exportButton_Click(object sender, EventArgs e)
