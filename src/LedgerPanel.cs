@@ -2104,7 +2104,6 @@ public sealed class LedgerPanel : UserControl
     private void InitializeComponent()
     {
         this.components = new Container();
-        ComponentResourceManager resources = new ComponentResourceManager(typeof(LedgerPanel));
         this.termsComboBox = new ComboBox();
         this.contactLabel = new Label();
         this.termsLabel = new Label();

@@ -89,7 +89,6 @@ public sealed partial class RecordGridPanel : UserControl {
     }
     private void InitializeComponent() {
         this.components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordGridPanel));
         this.upToLabel = new System.Windows.Forms.Label();
         this.beginsLabel = new System.Windows.Forms.Label();
         this.upToTextBox = new System.Windows.Forms.TextBox();
