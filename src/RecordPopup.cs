@@ -79,17 +79,17 @@ public sealed class RecordPopup : UserControl
 			LoadStock();
 			break;
 		}
-		base.Visible = true;
-		if (base.Left < 10)
+		Visible = true;
+		if (Left < 10)
 		{
-			base.Left = 10;
+			Left = 10;
 		}
-		if (base.Bottom > base.Parent.Height)
+		if (Bottom > Parent.Height)
 		{
-			base.Top = base.Parent.Height - (base.Height + 10);
-			if (base.Top < 10)
+			Top = Parent.Height - (Height + 10);
+			if (Top < 10)
 			{
-				base.Top = 10;
+				Top = 10;
 			}
 		}
 	}
@@ -425,21 +425,21 @@ public sealed class RecordPopup : UserControl
 	private void TitleLabel_MouseUp(object sender, MouseEventArgs e)
 	{
 		dragging = false;
-		if (base.Top < 0)
+		if (Top < 0)
 		{
-			base.Top = 10;
+			Top = 10;
 		}
-		if (base.Left < 0)
+		if (Left < 0)
 		{
-			base.Left = 10;
+			Left = 10;
 		}
-		if (base.Right > base.Parent.Width)
+		if (Right > Parent.Width)
 		{
-			base.Left = base.Parent.Width - base.Width - 10;
+			Left = Parent.Width - Width - 10;
 		}
-		if (base.Bottom > base.Parent.Height)
+		if (Bottom > Parent.Height)
 		{
-			base.Top = base.Parent.Height - base.Height - 10;
+			Top = Parent.Height - Height - 10;
 		}
 	}
 
@@ -449,8 +449,8 @@ public sealed class RecordPopup : UserControl
 		{
 			int deltaX = PointToClient(Control.MousePosition).X - dragStartX;
 			int deltaY = PointToClient(Control.MousePosition).Y - dragStartY;
-			base.Left += deltaX;
-			base.Top += deltaY;
+			Left += deltaX;
+			Top += deltaY;
 			Application.DoEvents();
 		}
 	}
@@ -458,22 +458,22 @@ public sealed class RecordPopup : UserControl
 	private void ResizeGrip_MouseDown(object sender, MouseEventArgs e)
 	{
 		resizeStartX = PointToClient(Control.MousePosition).X;
-		resizeStartWidth = base.Width;
+		resizeStartWidth = Width;
 		resizeStartY = PointToClient(Control.MousePosition).Y;
-		resizeStartHeight = base.Height;
+		resizeStartHeight = Height;
 		resizing = true;
 	}
 
 	private void ResizeGrip_MouseUp(object sender, MouseEventArgs e)
 	{
 		resizing = false;
-		if (base.Width + base.Left > base.Parent.Width)
+		if (Width + Left > Parent.Width)
 		{
-			base.Width = base.Parent.Width - base.Left - 10;
+			Width = Parent.Width - Left - 10;
 		}
-		if (base.Height + base.Top > base.Parent.Height)
+		if (Height + Top > Parent.Height)
 		{
-			base.Height = base.Parent.Height - base.Top - 10;
+			Height = Parent.Height - Top - 10;
 		}
 	}
 
@@ -495,8 +495,8 @@ public sealed class RecordPopup : UserControl
 		{
 			return;
 		}
-		base.Width = newWidth;
-		base.Height = newHeight;
+		Width = newWidth;
+		Height = newHeight;
 		Application.DoEvents();
 	}
 
@@ -657,12 +657,12 @@ public sealed class RecordPopup : UserControl
 		AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-		base.Controls.Add(titleLabel);
-		base.Controls.Add(grid);
-		base.Controls.Add(resizeGrip);
-		base.Controls.Add(closeButton);
-		base.Name = TextLookup.Get(-690307850);
-		base.Size = new System.Drawing.Size(534, 150);
+		Controls.Add(titleLabel);
+		Controls.Add(grid);
+		Controls.Add(resizeGrip);
+		Controls.Add(closeButton);
+		Name = TextLookup.Get(-690307850);
+		Size = new System.Drawing.Size(534, 150);
 		((System.ComponentModel.ISupportInitialize)grid).EndInit();
 		ResumeLayout(performLayout: false);
 	}
