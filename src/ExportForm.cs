@@ -11,16 +11,16 @@ using System.Windows.Forms;
 // temporary file handed to the mail program as an attachment. The pages add it hidden and call it once.
 public class ExportForm : UserControl
 {
-    public void acb(DataGridView grid, string title, string footer, bool withHeader, bool variant)
+    public void acb(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail)
     {
-        acb(grid, title, footer, withHeader, variant, false);
+        acb(grid, title, footer, withHeader, sendByMail, false);
     }
 
-    public void acb(DataGridView grid, string title, string footer, bool withHeader, bool variant, bool openAfterExport)
+    public void acb(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail, bool openAfterExport)
     {
         string subject = title.Split('\r', '\n')[0].Replace("\"", string.Empty).Trim();
         string path;
-        if (variant)
+        if (sendByMail)
         {
             string name = subject;
             foreach (char c in Path.GetInvalidFileNameChars())
@@ -81,7 +81,7 @@ public class ExportForm : UserControl
             text.AppendLine(Field(line, separator));
         }
         File.WriteAllText(path, text.ToString(), new UTF8Encoding(true));
-        if (variant)
+        if (sendByMail)
         {
             AppData.MainWindow.MailAttachment = path;
             // The vendor's answer to the sent mail deletes the attachment (MainForm.DeleteMailAttachment).
@@ -111,13 +111,13 @@ public class ExportForm : UserControl
         return value;
     }
 
-    public void printOption(DataGridView grid, string title, string footer, bool withHeader, bool variant)
+    public void printOption(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail)
     {
-        acb(grid, title, footer, withHeader, variant);
+        acb(grid, title, footer, withHeader, sendByMail);
     }
 
-    public void ExportGrid(DataGridView grid, string title, string footer, bool withHeader, bool variant)
+    public void ExportGrid(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail)
     {
-        acb(grid, title, footer, withHeader, variant);
+        acb(grid, title, footer, withHeader, sendByMail);
     }
 }
