@@ -83,9 +83,9 @@ public sealed class RecordsView : UserControl
 
 	private string previousCaption = AppData.GetCaption();
 
-	private int itemId;
+	private int jobId;
 
-	private int userId = AppData.CurrentSiteId;
+	private int siteId = AppData.CurrentSiteId;
 
 	private List<int> flaggedItems = new List<int>();
 
@@ -100,11 +100,11 @@ public sealed class RecordsView : UserControl
 		InitializeComponent();
 	}
 
-	public RecordsView(int itemId, int userId)
+	public RecordsView(int jobId, int siteId)
 	{
 		InitializeComponent();
-		this.itemId = itemId;
-		this.userId = userId;
+		this.jobId = jobId;
+		this.siteId = siteId;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -360,7 +360,7 @@ public sealed class RecordsView : UserControl
 		grid.Columns[13].Width = 80;
 		grid.Columns[13].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 		grid.Columns[14].Visible = false;
-		if (itemId > 0 && dateTextBox.Text == string.Empty)
+		if (jobId > 0 && dateTextBox.Text == string.Empty)
 		{
 			grid.Columns[7].Visible = false;
 			grid.Columns[6].Visible = false;
@@ -396,11 +396,11 @@ public sealed class RecordsView : UserControl
 			text = string.Empty;
 		}
 		string text2 = string.Empty;
-		if (itemId > 0)
+		if (jobId > 0)
 		{
-			text2 = TextLookup.Get(-690241145) + itemId + TextLookup.Get(-690241044);
+			text2 = TextLookup.Get(-690241145) + jobId + TextLookup.Get(-690241044);
 		}
-		dbCommand.CommandText = TextLookup.Get(-690239542) + userId + TextLookup.Get(-690240086) + text2 + TextLookup.Get(-690239607) + userId + TextLookup.Get(-690239503) + text;
+		dbCommand.CommandText = TextLookup.Get(-690239542) + siteId + TextLookup.Get(-690240086) + text2 + TextLookup.Get(-690239607) + siteId + TextLookup.Get(-690239503) + text;
 		DbDataReader dbDataReader = dbCommand.ExecuteReader();
 		DateTime result = DateTime.Now;
 		int num = 0;
@@ -417,7 +417,7 @@ public sealed class RecordsView : UserControl
 			grid[5, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690240023)]);
 			grid[17, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690251923)]);
 			grid[7, num].Value = TextLookup.Get(-690240041) + dbDataReader[TextLookup.Get(-690249890)];
-			if (itemId > 0 && titleLabel.Text == string.Empty)
+			if (jobId > 0 && titleLabel.Text == string.Empty)
 			{
 				titleLabel.Text = TextLookup.Get(-690240052) + dbDataReader[TextLookup.Get(-690249890)];
 			}
@@ -451,7 +451,7 @@ public sealed class RecordsView : UserControl
 		if (dateTextBox.Text != string.Empty)
 		{
 			text = TextLookup.Get(-690238962) + AppData.FormatSqlDate(datePicker.Value);
-			dbCommand.CommandText = TextLookup.Get(-690238857) + " AND po_masterCompany=" + userId + text;
+			dbCommand.CommandText = TextLookup.Get(-690238857) + " AND po_masterCompany=" + siteId + text;
 			dbDataReader = dbCommand.ExecuteReader();
 			double num2 = 0.0;
 			double num3 = 0.0;
@@ -613,7 +613,7 @@ public sealed class RecordsView : UserControl
 				}
 			}
 		}
-		if (itemId > 0 && dateTextBox.Text == string.Empty)
+		if (jobId > 0 && dateTextBox.Text == string.Empty)
 		{
 			return;
 		}
@@ -751,7 +751,7 @@ public sealed class RecordsView : UserControl
 		int num = 0;
 		int num2 = 0;
 		string text = string.Empty;
-		dbCommand.CommandText = TextLookup.Get(-690239479) + userId;
+		dbCommand.CommandText = TextLookup.Get(-690239479) + siteId;
 		dbCommand.ExecuteNonQuery();
 		num2 = 0;
 		while (checked(num2) < grid.RowCount)
@@ -762,7 +762,7 @@ public sealed class RecordsView : UserControl
 				num = (int)AppData.ToNumber(string.Concat(grid[1, num2].Value));
 				checked
 				{
-					dbCommand.CommandText = TextLookup.Get(-690239317) + num + TextLookup.Get(-690226672) + userId;
+					dbCommand.CommandText = TextLookup.Get(-690239317) + num + TextLookup.Get(-690226672) + siteId;
 				}
 				dbCommand.ExecuteNonQuery();
 			}
@@ -840,7 +840,7 @@ public sealed class RecordsView : UserControl
 	{
 		loadTimer.Enabled = false;
 		datePicker.Value = DateTime.Now.AddMonths(1);
-		if (itemId > 0)
+		if (jobId > 0)
 		{
 			dateTextBox.Text = string.Empty;
 		}
