@@ -26,18 +26,18 @@ public sealed class RecordsView : UserControl
 
 		public int Compare(object x, object y)
 		{
-			DataGridViewRow dataGridViewRow = (DataGridViewRow)x;
-			DataGridViewRow dataGridViewRow2 = (DataGridViewRow)y;
-			int num = string.Compare(string.Concat(dataGridViewRow.Cells[2].Value), string.Concat(dataGridViewRow2.Cells[2].Value));
-			if (num == 0)
+			DataGridViewRow first = (DataGridViewRow)x;
+			DataGridViewRow second = (DataGridViewRow)y;
+			int result = string.Compare(string.Concat(first.Cells[2].Value), string.Concat(second.Cells[2].Value));
+			if (result == 0)
 			{
-				num = string.Compare(string.Concat(dataGridViewRow.Cells[12].Value), string.Concat(dataGridViewRow2.Cells[12].Value));
+				result = string.Compare(string.Concat(first.Cells[12].Value), string.Concat(second.Cells[12].Value));
 			}
-			if (num == 0)
+			if (result == 0)
 			{
-				num = string.Compare(string.Concat(dataGridViewRow.Cells[0].Value), string.Concat(dataGridViewRow2.Cells[0].Value));
+				result = string.Compare(string.Concat(first.Cells[0].Value), string.Concat(second.Cells[0].Value));
 			}
-			return num * direction;
+			return result * direction;
 		}
 	}
 
@@ -386,122 +386,122 @@ public sealed class RecordsView : UserControl
 		DbConnection dbConnection = AppData.CreateConnection();
 		DbCommand dbCommand = AppData.CreateCommand(dbConnection);
 		dbConnection.Open();
-		string text = string.Empty;
+		string dateFilter = string.Empty;
 		if (dateTextBox.Text != string.Empty)
 		{
-			text = TextLookup.Get(-690241121) + AppData.FormatSqlDate(datePicker.Value);
+			dateFilter = TextLookup.Get(-690241121) + AppData.FormatSqlDate(datePicker.Value);
 		}
 		else
 		{
-			text = string.Empty;
+			dateFilter = string.Empty;
 		}
-		string text2 = string.Empty;
+		string jobFilter = string.Empty;
 		if (jobId > 0)
 		{
-			text2 = TextLookup.Get(-690241145) + jobId + TextLookup.Get(-690241044);
+			jobFilter = TextLookup.Get(-690241145) + jobId + TextLookup.Get(-690241044);
 		}
-		dbCommand.CommandText = TextLookup.Get(-690239542) + siteId + TextLookup.Get(-690240086) + text2 + TextLookup.Get(-690239607) + siteId + TextLookup.Get(-690239503) + text;
+		dbCommand.CommandText = TextLookup.Get(-690239542) + siteId + TextLookup.Get(-690240086) + jobFilter + TextLookup.Get(-690239607) + siteId + TextLookup.Get(-690239503) + dateFilter;
 		DbDataReader dbDataReader = dbCommand.ExecuteReader();
-		DateTime result = DateTime.Now;
-		int num = 0;
-		int index = 0;
+		DateTime date = DateTime.Now;
+		int row = 0;
+		int itemId = 0;
 		while (dbDataReader.Read())
 		{
 			grid.Rows.Add();
-			grid[0, num].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690250061)]));
-			index = (int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690257021)]));
-			grid[1, num].Value = (object)index;
-			grid[2, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243853)]);
-			grid[3, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243869)]);
-			grid[4, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690247156)]);
-			grid[5, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690240023)]);
-			grid[17, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690251923)]);
-			grid[7, num].Value = TextLookup.Get(-690240041) + dbDataReader[TextLookup.Get(-690249890)];
+			grid[0, row].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690250061)]));
+			itemId = (int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690257021)]));
+			grid[1, row].Value = (object)itemId;
+			grid[2, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243853)]);
+			grid[3, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243869)]);
+			grid[4, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690247156)]);
+			grid[5, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690240023)]);
+			grid[17, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690251923)]);
+			grid[7, row].Value = TextLookup.Get(-690240041) + dbDataReader[TextLookup.Get(-690249890)];
 			if (jobId > 0 && titleLabel.Text == string.Empty)
 			{
 				titleLabel.Text = TextLookup.Get(-690240052) + dbDataReader[TextLookup.Get(-690249890)];
 			}
-			grid[8, num].Value = (object)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690251103)]));
-			if (itemIds.IndexOf(index) < 0)
+			grid[8, row].Value = (object)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690251103)]));
+			if (itemIds.IndexOf(itemId) < 0)
 			{
-				itemIds.Add(index);
+				itemIds.Add(itemId);
 				itemStocks.Add(AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690251103)])));
 			}
-			grid[9, num].Value = (object)AppData.FormatValue(string.Concat(dbDataReader[TextLookup.Get(-690249906)]), TextLookup.Get(-690257793));
-			DateTime.TryParse(string.Concat(dbDataReader[TextLookup.Get(-690249842)]), out result);
+			grid[9, row].Value = (object)AppData.FormatValue(string.Concat(dbDataReader[TextLookup.Get(-690249906)]), TextLookup.Get(-690257793));
+			DateTime.TryParse(string.Concat(dbDataReader[TextLookup.Get(-690249842)]), out date);
 			if ((int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238933)])) > 0)
 			{
-				flaggedItems.Add(index);
+				flaggedItems.Add(itemId);
 			}
-			if (result.Year > 2000 && result.Year < 2049)
+			if (date.Year > 2000 && date.Year < 2049)
 			{
-				grid[6, num].Value = (object)result.ToShortDateString();
+				grid[6, row].Value = (object)date.ToShortDateString();
 			}
 			else
 			{
-				grid[6, num].Value = (object)string.Empty;
-				result = DateTime.Today;
+				grid[6, row].Value = (object)string.Empty;
+				date = DateTime.Today;
 			}
-			grid[15, num].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238949)]));
-			grid[12, num].Value = (object)result.Ticks;
-			grid[11, num].Value = (object)0;
-			num = checked(num + 1);
+			grid[15, row].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238949)]));
+			grid[12, row].Value = (object)date.Ticks;
+			grid[11, row].Value = (object)0;
+			row = checked(row + 1);
 		}
 		dbDataReader.Close();
 		if (dateTextBox.Text != string.Empty)
 		{
-			text = TextLookup.Get(-690238962) + AppData.FormatSqlDate(datePicker.Value);
-			dbCommand.CommandText = TextLookup.Get(-690238857) + " AND po_masterCompany=" + siteId + text;
+			dateFilter = TextLookup.Get(-690238962) + AppData.FormatSqlDate(datePicker.Value);
+			dbCommand.CommandText = TextLookup.Get(-690238857) + " AND po_masterCompany=" + siteId + dateFilter;
 			dbDataReader = dbCommand.ExecuteReader();
-			double num2 = 0.0;
-			double num3 = 0.0;
+			double openQuantity = 0.0;
+			double factor = 0.0;
 			while (dbDataReader.Read())
 			{
-				index = (int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238654)]));
-				if (itemIds.IndexOf(index) > -1)
+				itemId = (int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238654)]));
+				if (itemIds.IndexOf(itemId) > -1)
 				{
-					num2 = AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238542)])) - AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238554)]));
-					if (num2 <= 0.0)
+					openQuantity = AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238542)])) - AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238554)]));
+					if (openQuantity <= 0.0)
 					{
 						continue;
 					}
 					grid.Rows.Add();
-					grid[0, num].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690252057)]));
-					grid[1, num].Value = (object)index;
-					grid[2, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243853)]);
-					grid[3, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243869)]);
-					grid[4, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690247156)]);
-					grid[5, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690238571)]);
-					grid[17, num].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690251923)]);
-					grid[7, num].Value = (object)(TextLookup.Get(-690238586) + dbDataReader[TextLookup.Get(-690238469)]);
-					num3 = AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238484)]));
-					if (num3 < 0.0001)
+					grid[0, row].Value = (object)(int)AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690252057)]));
+					grid[1, row].Value = (object)itemId;
+					grid[2, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243853)]);
+					grid[3, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690243869)]);
+					grid[4, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690247156)]);
+					grid[5, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690238571)]);
+					grid[17, row].Value = (object)string.Concat(dbDataReader[TextLookup.Get(-690251923)]);
+					grid[7, row].Value = (object)(TextLookup.Get(-690238586) + dbDataReader[TextLookup.Get(-690238469)]);
+					factor = AppData.ToNumber(string.Concat(dbDataReader[TextLookup.Get(-690238484)]));
+					if (factor < 0.0001)
 					{
-						num3 = 1.0;
+						factor = 1.0;
 					}
-					grid[10, num].Value = (object)(num2 * num3);
-					DateTime.TryParse(string.Concat(dbDataReader[TextLookup.Get(-690238500)]), out result);
-					if (result.Year > 2000 && result.Year < 2049)
+					grid[10, row].Value = (object)(openQuantity * factor);
+					DateTime.TryParse(string.Concat(dbDataReader[TextLookup.Get(-690238500)]), out date);
+					if (date.Year > 2000 && date.Year < 2049)
 					{
-						grid[6, num].Value = (object)result.ToShortDateString();
+						grid[6, row].Value = (object)date.ToShortDateString();
 					}
 					else
 					{
-						grid[6, num].Value = (object)string.Empty;
-						result = DateTime.Today;
+						grid[6, row].Value = (object)string.Empty;
+						date = DateTime.Today;
 					}
-					if (result <= DateTime.Today)
+					if (date <= DateTime.Today)
 					{
-						grid[6, num].Style.BackColor = Color.Coral;
-						result = datePicker.Value;
+						grid[6, row].Style.BackColor = Color.Coral;
+						date = datePicker.Value;
 					}
-					if (result <= DateTime.Today)
+					if (date <= DateTime.Today)
 					{
-						result = datePicker.Value;
+						date = datePicker.Value;
 					}
-					grid[12, num].Value = (object)(result.Ticks + 1);
-					grid[11, num].Value = (object)0;
-					num = checked(num + 1);
+					grid[12, row].Value = (object)(date.Ticks + 1);
+					grid[11, row].Value = (object)0;
+					row = checked(row + 1);
 				}
 			}
 			dbDataReader.Close();
@@ -517,99 +517,99 @@ public sealed class RecordsView : UserControl
 
 	private void CalculateBalances()
 	{
-		int num = 0;
-		int num2 = 0;
-		double num4 = 0.0;
-		int index = 0;
-		bool flag = false;
-		int num5 = 0;
-		DateTime now = DateTime.Now;
-		num = 0;
-		while (num < grid.RowCount)
+		int row = 0;
+		int itemId = 0;
+		double balance = 0.0;
+		int itemIndex = 0;
+		bool shortageMarked = false;
+		int leadDays = 0;
+		DateTime orderBefore = DateTime.Now;
+		row = 0;
+		while (row < grid.RowCount)
 		{
-			if (num2 != (int)AppData.ToNumber(string.Concat(grid[1, num].Value)))
+			if (itemId != (int)AppData.ToNumber(string.Concat(grid[1, row].Value)))
 			{
-				flag = false;
-				num2 = (int)AppData.ToNumber(string.Concat(grid[1, num].Value));
-				index = itemIds.IndexOf(num2);
-				num4 = itemStocks[index];
+				shortageMarked = false;
+				itemId = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
+				itemIndex = itemIds.IndexOf(itemId);
+				balance = itemStocks[itemIndex];
 			}
 			else
 			{
-				grid[2, num].Value = (object)string.Empty;
-				grid[3, num].Value = (object)string.Empty;
-				grid[4, num].Value = (object)string.Empty;
-				grid[5, num].Value = (object)string.Empty;
+				grid[2, row].Value = (object)string.Empty;
+				grid[3, row].Value = (object)string.Empty;
+				grid[4, row].Value = (object)string.Empty;
+				grid[5, row].Value = (object)string.Empty;
 			}
-			num4 -= AppData.ToNumber(string.Concat(grid[9, num].Value));
-			num4 = AppData.ToNumber(AppData.FormatValue(string.Concat(num4), AppData.QuantityFormat));
-			num4 += AppData.ToNumber(string.Concat(grid[10, num].Value));
-			num4 = AppData.ToNumber(AppData.FormatValue(string.Concat(num4), AppData.QuantityFormat));
-			grid[11, num].Value = (object)num4;
-			num5 = (int)AppData.ToNumber(string.Concat(grid[15, num].Value));
-			grid[15, num].Value = (object)string.Empty;
-			if (num4 < 0.0)
+			balance -= AppData.ToNumber(string.Concat(grid[9, row].Value));
+			balance = AppData.ToNumber(AppData.FormatValue(string.Concat(balance), AppData.QuantityFormat));
+			balance += AppData.ToNumber(string.Concat(grid[10, row].Value));
+			balance = AppData.ToNumber(AppData.FormatValue(string.Concat(balance), AppData.QuantityFormat));
+			grid[11, row].Value = (object)balance;
+			leadDays = (int)AppData.ToNumber(string.Concat(grid[15, row].Value));
+			grid[15, row].Value = (object)string.Empty;
+			if (balance < 0.0)
 			{
-				grid[11, num].Style.BackColor = Color.Coral;
-				if (!flag)
+				grid[11, row].Style.BackColor = Color.Coral;
+				if (!shortageMarked)
 				{
-					flag = true;
-					grid[13, num] = new DataGridViewImageCell();
-					if (num5 > 0)
+					shortageMarked = true;
+					grid[13, row] = new DataGridViewImageCell();
+					if (leadDays > 0)
 					{
-						grid[15, num].Value = (object)(string.Empty + num5);
+						grid[15, row].Value = (object)(string.Empty + leadDays);
 					}
-					if (DateTime.TryParse(string.Concat(grid[6, num].Value), out now))
+					if (DateTime.TryParse(string.Concat(grid[6, row].Value), out orderBefore))
 					{
-						now = now.AddDays(checked(-num5 - 1));
+						orderBefore = orderBefore.AddDays(checked(-leadDays - 1));
 					}
-					grid[16, num].Value = (object)now.ToShortDateString();
-					TimeSpan timeSpan = now - DateTime.Now;
+					grid[16, row].Value = (object)orderBefore.ToShortDateString();
+					TimeSpan timeSpan = orderBefore - DateTime.Now;
 					if (timeSpan.Days < 7)
 					{
-						grid[16, num].Style.BackColor = Color.Orange;
+						grid[16, row].Style.BackColor = Color.Orange;
 					}
-					if ((now - DateTime.Now).Days < 1)
+					if ((orderBefore - DateTime.Now).Days < 1)
 					{
-						grid[16, num].Style.BackColor = Color.Red;
-						grid[16, num].Style.ForeColor = Color.White;
+						grid[16, row].Style.BackColor = Color.Red;
+						grid[16, row].Style.ForeColor = Color.White;
 					}
-					if (flaggedItems.IndexOf(num2) > -1)
+					if (flaggedItems.IndexOf(itemId) > -1)
 					{
-						grid[13, num].Value = (object)ImageResources.CheckedImage();
-						grid[14, num].Value = TextLookup.Get(-690251374);
+						grid[13, row].Value = (object)ImageResources.CheckedImage();
+						grid[14, row].Value = TextLookup.Get(-690251374);
 					}
 					else
 					{
-						grid[13, num].Value = (object)ImageResources.UncheckedImage();
-						grid[14, num].Value = TextLookup.Get(-690238518);
+						grid[13, row].Value = (object)ImageResources.UncheckedImage();
+						grid[14, row].Value = TextLookup.Get(-690238518);
 					}
 				}
 			}
 			else
 			{
-				flag = false;
+				shortageMarked = false;
 			}
 			checked
 			{
-				num++;
+				row++;
 			}
 		}
 		if (shortagesMenuItem.Checked)
 		{
-			List<int> list = new List<int>();
-			for (num = 0; num < grid.RowCount; num = checked(num + 1))
+			List<int> shortItems = new List<int>();
+			for (row = 0; row < grid.RowCount; row = checked(row + 1))
 			{
-				if (AppData.ToNumber(string.Concat(grid[11, num].Value)) < 0.0)
+				if (AppData.ToNumber(string.Concat(grid[11, row].Value)) < 0.0)
 				{
-					list.Add((int)AppData.ToNumber(string.Concat(grid[1, num].Value)));
+					shortItems.Add((int)AppData.ToNumber(string.Concat(grid[1, row].Value)));
 				}
 			}
-			for (num = checked(grid.RowCount - 1); num > -1; num = checked(num + -1))
+			for (row = checked(grid.RowCount - 1); row > -1; row = checked(row + -1))
 			{
-				if (list.IndexOf((int)AppData.ToNumber(string.Concat(grid[1, num].Value))) < 0)
+				if (shortItems.IndexOf((int)AppData.ToNumber(string.Concat(grid[1, row].Value))) < 0)
 				{
-					grid.Rows.RemoveAt(num);
+					grid.Rows.RemoveAt(row);
 				}
 			}
 		}
@@ -617,41 +617,41 @@ public sealed class RecordsView : UserControl
 		{
 			return;
 		}
-		string text = string.Empty;
-		string text2 = string.Empty;
-		string text3 = string.Empty;
-		string text4 = string.Empty;
-		int index2 = 0;
+		string partNumber = string.Empty;
+		string partName = string.Empty;
+		string supplier = string.Empty;
+		string supplierCode = string.Empty;
+		int headerItemIndex = 0;
 		checked
 		{
-			for (num = grid.RowCount - 1; num > -1; num += -1)
+			for (row = grid.RowCount - 1; row > -1; row += -1)
 			{
-				if (string.Concat(grid[2, num].Value) != string.Empty)
+				if (string.Concat(grid[2, row].Value) != string.Empty)
 				{
-					num2 = (int)AppData.ToNumber(string.Concat(grid[1, num].Value));
-					text = string.Concat(grid[2, num].Value);
-					text2 = string.Concat(grid[3, num].Value);
-					text3 = string.Concat(grid[4, num].Value);
-					text4 = string.Concat(grid[5, num].Value);
-					grid[2, num].Value = (object)string.Empty;
-					grid[3, num].Value = (object)string.Empty;
-					grid[4, num].Value = (object)string.Empty;
-					grid[5, num].Value = (object)string.Empty;
-					grid.Rows.Insert(num, 2);
-					grid.Rows[num].Height = 4;
-					grid.Rows[num].DefaultCellStyle.BackColor = grid.BackgroundColor;
-					num++;
-					index2 = itemIds.IndexOf(num2);
-					if (num2 > -1)
+					itemId = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
+					partNumber = string.Concat(grid[2, row].Value);
+					partName = string.Concat(grid[3, row].Value);
+					supplier = string.Concat(grid[4, row].Value);
+					supplierCode = string.Concat(grid[5, row].Value);
+					grid[2, row].Value = (object)string.Empty;
+					grid[3, row].Value = (object)string.Empty;
+					grid[4, row].Value = (object)string.Empty;
+					grid[5, row].Value = (object)string.Empty;
+					grid.Rows.Insert(row, 2);
+					grid.Rows[row].Height = 4;
+					grid.Rows[row].DefaultCellStyle.BackColor = grid.BackgroundColor;
+					row++;
+					headerItemIndex = itemIds.IndexOf(itemId);
+					if (itemId > -1)
 					{
-						grid[11, num].Value = (object)itemStocks[index2];
+						grid[11, row].Value = (object)itemStocks[headerItemIndex];
 					}
-					grid[2, num].Value = (object)text;
-					grid[3, num].Value = (object)text2;
-					grid[4, num].Value = (object)text3;
-					grid[5, num].Value = (object)text4;
-					grid[7, num].Value = string.Empty;
-					grid.Rows[num].DefaultCellStyle.BackColor = Color.Beige;
+					grid[2, row].Value = (object)partNumber;
+					grid[3, row].Value = (object)partName;
+					grid[4, row].Value = (object)supplier;
+					grid[5, row].Value = (object)supplierCode;
+					grid[7, row].Value = string.Empty;
+					grid.Rows[row].DefaultCellStyle.BackColor = Color.Beige;
 				}
 			}
 		}
@@ -666,32 +666,32 @@ public sealed class RecordsView : UserControl
 		}
 		if (rowIndex == -1)
 		{
-			int num = 0;
+			int row = 0;
 			Bitmap image;
-			string value = TextLookup.Get(-690238518);
+			string mark = TextLookup.Get(-690238518);
 			if (!allChecked)
 			{
 				image = ImageResources.CheckedImage();
-				value = TextLookup.Get(-690251374);
+				mark = TextLookup.Get(-690251374);
 				allChecked = true;
 			}
 			else
 			{
 				image = ImageResources.UncheckedImage();
-				value = TextLookup.Get(-690238518);
+				mark = TextLookup.Get(-690238518);
 				allChecked = false;
 			}
-			num = 0;
+			row = 0;
 			checked
 			{
-				while (num < grid.RowCount)
+				while (row < grid.RowCount)
 				{
-					if (string.Concat(grid[14, num].Value) != string.Empty)
+					if (string.Concat(grid[14, row].Value) != string.Empty)
 					{
-						grid[13, num].Value = (object)image;
-						grid[14, num].Value = (object)value;
+						grid[13, row].Value = (object)image;
+						grid[14, row].Value = (object)mark;
 					}
-					num++;
+					row++;
 				}
 				saveButton.Enabled = true;
 			}
@@ -748,27 +748,27 @@ public sealed class RecordsView : UserControl
 		DbConnection dbConnection = AppData.CreateConnection();
 		DbCommand dbCommand = AppData.CreateCommand(dbConnection);
 		dbConnection.Open();
-		int num = 0;
-		int num2 = 0;
-		string text = string.Empty;
+		int itemId = 0;
+		int row = 0;
+		string mark = string.Empty;
 		dbCommand.CommandText = TextLookup.Get(-690239479) + siteId;
 		dbCommand.ExecuteNonQuery();
-		num2 = 0;
-		while (checked(num2) < grid.RowCount)
+		row = 0;
+		while (checked(row) < grid.RowCount)
 		{
-			text = string.Concat(grid[14, num2].Value);
-			if (text == TextLookup.Get(-690251374))
+			mark = string.Concat(grid[14, row].Value);
+			if (mark == TextLookup.Get(-690251374))
 			{
-				num = (int)AppData.ToNumber(string.Concat(grid[1, num2].Value));
+				itemId = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
 				checked
 				{
-					dbCommand.CommandText = TextLookup.Get(-690239317) + num + TextLookup.Get(-690226672) + siteId;
+					dbCommand.CommandText = TextLookup.Get(-690239317) + itemId + TextLookup.Get(-690226672) + siteId;
 				}
 				dbCommand.ExecuteNonQuery();
 			}
 			checked
 			{
-				num2++;
+				row++;
 			}
 		}
 		dbConnection.Close();
