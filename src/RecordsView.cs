@@ -524,7 +524,6 @@ public sealed class RecordsView : UserControl
 		bool shortageMarked = false;
 		int leadDays = 0;
 		DateTime orderBefore = DateTime.Now;
-		row = 0;
 		while (row < grid.RowCount)
 		{
 			if (itemId != (int)AppData.ToNumber(string.Concat(grid[1, row].Value)))
@@ -681,7 +680,6 @@ public sealed class RecordsView : UserControl
 				mark = TextLookup.Get(-690238518);
 				allChecked = false;
 			}
-			row = 0;
 			checked
 			{
 				while (row < grid.RowCount)
@@ -753,17 +751,13 @@ public sealed class RecordsView : UserControl
 		string mark = string.Empty;
 		dbCommand.CommandText = TextLookup.Get(-690239479) + siteId;
 		dbCommand.ExecuteNonQuery();
-		row = 0;
-		while (checked(row) < grid.RowCount)
+		while (row < grid.RowCount)
 		{
 			mark = string.Concat(grid[14, row].Value);
 			if (mark == TextLookup.Get(-690251374))
 			{
 				itemId = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
-				checked
-				{
-					dbCommand.CommandText = TextLookup.Get(-690239317) + itemId + TextLookup.Get(-690226672) + siteId;
-				}
+				dbCommand.CommandText = TextLookup.Get(-690239317) + itemId + TextLookup.Get(-690226672) + siteId;
 				dbCommand.ExecuteNonQuery();
 			}
 			checked
