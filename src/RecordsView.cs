@@ -59,7 +59,7 @@ public sealed class RecordsView : UserControl
 
 	private Button exportButton;
 
-	private Button exportAllButton;
+	private Button mailButton;
 
 	private Button saveButton;
 
@@ -127,7 +127,7 @@ public sealed class RecordsView : UserControl
 		toolPanel = new Panel();
 		printButton = new Button();
 		exportButton = new Button();
-		exportAllButton = new Button();
+		mailButton = new Button();
 		saveButton = new Button();
 		datePanel = new Panel();
 		clearDateButton = new Button();
@@ -198,7 +198,7 @@ public sealed class RecordsView : UserControl
 		toolPanel.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		toolPanel.Controls.Add(printButton);
 		toolPanel.Controls.Add(exportButton);
-		toolPanel.Controls.Add(exportAllButton);
+		toolPanel.Controls.Add(mailButton);
 		toolPanel.Controls.Add(saveButton);
 		toolPanel.Location = new Point(686, 35);
 		toolPanel.Name = TextLookup.Get(-690234979);
@@ -220,14 +220,14 @@ public sealed class RecordsView : UserControl
 		exportButton.TabIndex = 20;
 		exportButton.UseVisualStyleBackColor = false;
 		exportButton.Click += ExportButton_Click;
-		exportAllButton.BackColor = Color.White;
-		exportAllButton.Image = ImageResources.ExportAllImage();
-		exportAllButton.Location = new Point(2, 101);
-		exportAllButton.Name = TextLookup.Get(-690235257);
-		exportAllButton.Size = new Size(44, 44);
-		exportAllButton.TabIndex = 22;
-		exportAllButton.UseVisualStyleBackColor = false;
-		exportAllButton.Click += ExportButton_Click;
+		mailButton.BackColor = Color.White;
+		mailButton.Image = ImageResources.ExportAllImage();
+		mailButton.Location = new Point(2, 101);
+		mailButton.Name = TextLookup.Get(-690235257);
+		mailButton.Size = new Size(44, 44);
+		mailButton.TabIndex = 22;
+		mailButton.UseVisualStyleBackColor = false;
+		mailButton.Click += ExportButton_Click;
 		saveButton.BackColor = Color.White;
 		saveButton.Enabled = false;
 		saveButton.Image = ImageResources.SaveImage();

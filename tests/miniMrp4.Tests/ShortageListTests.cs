@@ -172,7 +172,7 @@ public class ShortageListTests : ProgramTest
 
         using (CommandStub mail = new CommandStub("xdg-email"))
         {
-            Field<Button>(view, "exportAllButton").PerformClick();
+            Field<Button>(view, "mailButton").PerformClick();
             string attachment = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "export.csv");
             Assert.Equal(new[] { "--subject  --attach " + attachment }, mail.Calls());
             Assert.Equal(lines, System.IO.File.ReadAllLines(attachment));
