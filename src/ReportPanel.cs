@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 public sealed class ReportPanel : UserControl {
     private bool allHaveCheck;
-    private int rTypeSo;
-    private int rTypeMo;
-    private int rTypeD;
-    private int rType;
+    private int salesReport;
+    private int stockReport;
+    private int financeReport;
+    private int category;
     private Button triggerButton;
-    private bool imgOnOff;
+    private bool allMarked;
     private IContainer components;
     private DataGridView gv;
     private Button excelToolxSelect;
@@ -85,12 +85,12 @@ public sealed class ReportPanel : UserControl {
     #region "PLAIN ACTIONS"
 
     public int GetCategory() {
-      return rType;
+      return category;
     }
 
     public void SetCategory(int value) {
       if (value > -1 && value < 5) {
-        rType = value;
+        category = value;
       }
     }
 
@@ -150,7 +150,7 @@ public sealed class ReportPanel : UserControl {
 
       pnlSide.Width = pnlSalesOrderFilter.Width + 8;
 
-      switch (rType) {
+      switch (category) {
         case 0:
           gridToggle.Visible = false;
           pnlFromDate.Visible = false;
@@ -1269,7 +1269,7 @@ public sealed class ReportPanel : UserControl {
 
       string whatIdOrder = string.Empty;
 
-      switch (rTypeMo) {
+      switch (stockReport) {
         case 1:
           gv.Columns[11].Visible = true;
           gv.Columns[11].HeaderText = TextLookup.Get(-690249730);
@@ -1385,7 +1385,7 @@ public sealed class ReportPanel : UserControl {
         gv[6, rrows].Value = string.Concat(r[TextLookup.Get(-690246922)]);
         gv[7, rrows].Value = string.Concat(r[TextLookup.Get(-690240023)]);
 
-        if (rTypeMo == 1 || rTypeMo == 2) {
+        if (stockReport == 1 || stockReport == 2) {
           gv[15, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand + supplied - (required + claimed)), TextLookup.Get(-690298547)));
         } else {
           gv[15, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand - (required + claimed)), TextLookup.Get(-690298547)));
@@ -1907,9 +1907,9 @@ public sealed class ReportPanel : UserControl {
     private void SalesRequirements_Click(object sender, EventArgs e) {
       pnlSide.Visible = false;
       if (((Label)sender).Name.IndexOf(TextLookup.Get(-690251923)) > -1) {
-        rTypeMo = 3;
+        stockReport = 3;
       } else {
-        rTypeMo = 0;
+        stockReport = 0;
       }
       gridCheck.Checked = false;
       RunReport_Click(null, null);
@@ -1920,9 +1920,9 @@ public sealed class ReportPanel : UserControl {
     private void WhRequirements_Click(object sender, EventArgs e) {
       pnlSide.Visible = false;
       if (((Label)sender).Name.IndexOf(TextLookup.Get(-690251923)) > -1) {
-        rTypeMo = 2;
+        stockReport = 2;
       } else {
-        rTypeMo = 1;
+        stockReport = 1;
       }
       gridCheck.Checked = true;
       RunReport_Click(null, null);
@@ -1937,7 +1937,7 @@ public sealed class ReportPanel : UserControl {
         fromDt.Value = thruDt.Value;
       }
 
-      switch (rType) {
+      switch (category) {
         case 0:
           LoadStockRequirements();
           break;
@@ -1945,7 +1945,7 @@ public sealed class ReportPanel : UserControl {
           LoadDespatchedHistory();
           break;
         case 2:
-          switch (rTypeSo) {
+          switch (salesReport) {
             case 0:
               LoadOpenSalesOrders();
               break;
@@ -1961,7 +1961,7 @@ public sealed class ReportPanel : UserControl {
           }
           break;
         case 3:
-          switch (rTypeD) {
+          switch (financeReport) {
             case 0:
               LoadInvoices();
               break;
@@ -2007,7 +2007,7 @@ public sealed class ReportPanel : UserControl {
         return;
       }
 
-      switch (rType) {
+      switch (category) {
         case 0:
           break;
         case 1:
@@ -2029,16 +2029,16 @@ public sealed class ReportPanel : UserControl {
           Bitmap img;
 
           string tagVal = TextLookup.Get(-690238518);
-          if (!imgOnOff) {
+          if (!allMarked) {
             img = ImageResources.CheckedImage();
             tagVal = TextLookup.Get(-690251374);
 
-            imgOnOff = true;
+            allMarked = true;
           } else {
             img = ImageResources.UncheckedImage();
             tagVal = TextLookup.Get(-690238518);
 
-            imgOnOff = false;
+            allMarked = false;
           }
 
           x = 0;
@@ -2183,7 +2183,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void OpenSalesOrders_Click(object sender, EventArgs e) {
-      rTypeSo = 0;
+      salesReport = 0;
       gridToggle.Visible = false;
       pnlSide.Visible = false;
 
@@ -2195,7 +2195,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void SalesDespatch_Click(object sender, EventArgs e) {
-      rTypeSo = 1;
+      salesReport = 1;
       pnlSide.Visible = false;
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
@@ -2209,7 +2209,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void CustomerSales_Click(object sender, EventArgs e) {
-      rTypeSo = 2;
+      salesReport = 2;
       pnlSide.Visible = false;
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
@@ -2251,7 +2251,7 @@ public sealed class ReportPanel : UserControl {
       oConn.Open();
 
       int LimiterNo = 9999999;
-      if (rTypeMo == 0) {
+      if (stockReport == 0) {
         LimiterNo = 8999999;
       }
 
@@ -2297,7 +2297,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void SalesOrderValues_Click(object sender, EventArgs e) {
-      rTypeSo = 3;
+      salesReport = 3;
       pnlSide.Visible = false;
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
@@ -2357,7 +2357,7 @@ public sealed class ReportPanel : UserControl {
     #endregion
 
     private void Invoices_Click(object sender, EventArgs e) {
-      rTypeD = 0;
+      financeReport = 0;
       pnlSide.Visible = false;
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
@@ -2370,7 +2370,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void DueDates_Click(object sender, EventArgs e) {
-      rTypeD = 2;
+      financeReport = 2;
       pnlSide.Visible = false;
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
@@ -2392,7 +2392,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void Documents_Click(object sender, EventArgs e) {
-      rTypeD = 1;
+      financeReport = 1;
       pnlSide.Visible = false;
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
@@ -2413,7 +2413,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void ReferencedDocuments_Click(object sender, EventArgs e) {
-      rTypeD = 3;
+      financeReport = 3;
       pnlSide.Visible = false;
       pnlFromDate.Visible = true;
       pnlThruDate.Visible = true;
