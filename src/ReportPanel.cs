@@ -132,8 +132,8 @@ public sealed class ReportPanel : UserControl {
       DbDataReader r = oCmd.ExecuteReader();
 
       if (r.Read()) {
-        string cn = string.Concat(r[TextLookup.Get(-690246922)]).Trim();
-        AppData.SetSiteButtonText(customerButton, cn);
+        string customerName = string.Concat(r[TextLookup.Get(-690246922)]).Trim();
+        AppData.SetSiteButtonText(customerButton, customerName);
         customerButton.Visible = true;
       }
 
@@ -234,14 +234,14 @@ public sealed class ReportPanel : UserControl {
                          TextLookup.Get(-690294601) + thruDtQ + TextLookup.Get(-690294640);
 
       DbDataReader r = oCmd.ExecuteReader();
-      int rn = -1;
+      int row = -1;
       while (r.Read()) {
-        rn++;
+        row++;
 
         gv.Rows.Add();
 
-        gv[0, rn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
-        gv[1, rn].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690294535)]));
+        gv[0, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[1, row].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690294535)]));
       }
 
       totalLbl.Text = TextLookup.Get(-690294550);
@@ -304,9 +304,9 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[10].Width = 15;
       gv.Columns[10].Visible = false;
 
-      Font a = new Font(this.Font.FontFamily, 12f);
-      bool thereIsInnerSale = false;
-      double tableFactor = 0;
+      Font markFont = new Font(this.Font.FontFamily, 12f);
+      bool currencyConverted = false;
+      double rate = 0;
 
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
@@ -330,58 +330,58 @@ public sealed class ReportPanel : UserControl {
       DbDataReader r = oCmd.ExecuteReader();
 
       double total = 0;
+      double quantity = 0;
       double price = 0;
-      double qty = 0;
-      int remTableID = 0;
-      int rrn = 0;
-      DateTime tempdDT;
+      int customerId = 0;
+      int row = 0;
+      DateTime date;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[0, rrn].Value = string.Concat(r[TextLookup.Get(-690238469)]);
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[0, row].Value = string.Concat(r[TextLookup.Get(-690238469)]);
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[2, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[2, row].Value = date;
         }
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[3, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238500)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[3, row].Value = date;
         }
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690261135)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[4, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690261135)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[4, row].Value = date;
         }
 
-        gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
-        gv[6, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
+        gv[5, row].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[6, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        qty = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690287453)]));
-        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
-        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
-          tableFactor = AppData.CustomerRates[remTableID];
-          if (tableFactor > 0 && tableFactor != 1) {
-            gv[10, rrn].Value = TextLookup.Get(-690292921);
-            gv[10, rrn].Style.Font = a;
-            qty = qty / tableFactor;
-            thereIsInnerSale = true;
+        price = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690287453)]));
+        customerId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
+        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && customerId > 0 && customerId < AppData.CustomerRates.Count) {
+          rate = AppData.CustomerRates[customerId];
+          if (rate > 0 && rate != 1) {
+            gv[10, row].Value = TextLookup.Get(-690292921);
+            gv[10, row].Style.Font = markFont;
+            price = price / rate;
+            currencyConverted = true;
           }
         }
-        gv[7, rrn].Value = qty;
+        gv[7, row].Value = price;
 
-        price = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238542)]));
-        gv[8, rrn].Value = price;
-        total = total + price * qty;
+        quantity = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238542)]));
+        gv[8, row].Value = quantity;
+        total = total + quantity * price;
 
-        gv[9, rrn].Value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238554)]));
+        gv[9, row].Value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238554)]));
 
-        rrn++;
+        row++;
       }
 
       oConn.Close();
 
       tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
 
-      if (thereIsInnerSale) {
+      if (currencyConverted) {
         gv.Columns[10].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
@@ -438,9 +438,9 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[9].Width = 20;
       gv.Columns[9].Visible = false;
 
-      Font a = new Font(this.Font.FontFamily, 12f);
-      bool thereIsInnerSale = false;
-      double tablenr = 0;
+      Font markFont = new Font(this.Font.FontFamily, 12f);
+      bool currencyConverted = false;
+      double rate = 0;
 
       string extraWhere = string.Empty;
       if (AppData.MultiSiteEnabled) {
@@ -456,53 +456,53 @@ public sealed class ReportPanel : UserControl {
 
       DbDataReader r = oCmd.ExecuteReader();
 
+      double quantity = 0;
       double price = 0;
-      double rem = 0;
       double total = 0;
-      int remTableID = 0;
-      int rrn = 0;
-      DateTime tempdDT;
+      int customerId = 0;
+      int row = 0;
+      DateTime date;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[0, rrn].Value = string.Concat(r[TextLookup.Get(-690238469)]);
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[0, row].Value = string.Concat(r[TextLookup.Get(-690238469)]);
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[2, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[2, row].Value = date;
         }
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238500)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[3, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238500)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[3, row].Value = date;
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
-        gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
+        gv[4, row].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[5, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690287453)]));
-        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
-        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
-          tablenr = AppData.CustomerRates[remTableID];
-          if (tablenr > 0 && tablenr != 1) {
-            gv[9, rrn].Value = TextLookup.Get(-690292921);
-            gv[9, rrn].Style.Font = a;
-            rem = rem / tablenr;
-            thereIsInnerSale = true;
+        price = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690287453)]));
+        customerId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
+        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && customerId > 0 && customerId < AppData.CustomerRates.Count) {
+          rate = AppData.CustomerRates[customerId];
+          if (rate > 0 && rate != 1) {
+            gv[9, row].Value = TextLookup.Get(-690292921);
+            gv[9, row].Style.Font = markFont;
+            price = price / rate;
+            currencyConverted = true;
           }
         }
-        gv[6, rrn].Value = rem;
+        gv[6, row].Value = price;
 
-        price = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238542)]));
-        gv[7, rrn].Value = price;
-        total = total + price * rem;
+        quantity = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238542)]));
+        gv[7, row].Value = quantity;
+        total = total + quantity * price;
 
-        gv[8, rrn].Value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238554)]));
-        rrn++;
+        gv[8, row].Value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238554)]));
+        row++;
       }
 
       tb1.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
 
-      if (thereIsInnerSale) {
+      if (currencyConverted) {
         gv.Columns[9].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
@@ -577,8 +577,8 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[20].Visible = false;
       gv.Columns[21].Visible = false;
 
-      Font a = new Font(this.Font.FontFamily, 12f);
-      bool remainingPlaceOrder = false;
+      Font markFont = new Font(this.Font.FontFamily, 12f);
+      bool currencyConverted = false;
 
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
@@ -587,81 +587,81 @@ public sealed class ReportPanel : UserControl {
       oCmd.CommandText = TextLookup.Get(-690292216) + AppData.CurrentSiteId + TextLookup.Get(-690291778);
       DbDataReader r = oCmd.ExecuteReader();
 
-      double source = 0;
-      double theValue = 0;
+      double stock = 0;
+      double totalValue = 0;
       double subTotal = 0;
-      double rem = 0;
-      double tablenumber = 0;
-      int HaveMinus = 0;
+      double unitCost = 0;
+      double rate = 0;
+      int negativeCount = 0;
       int groupRow = 0;
       string lastGroup = string.Empty;
       string group = string.Empty;
-      string rem2 = string.Empty;
-      int rrows = 0;
-      int remTableID = 0;
+      string revision = string.Empty;
+      int row = 0;
+      int supplierId = 0;
 
       while (r.Read()) {
         gv.Rows.Add();
 
         group = string.Concat(r[TextLookup.Get(-690250954)], TextLookup.Get(-690231713));
         if (group != lastGroup) {
-          gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
+          gv.Rows[row].Cells[0] = new DataGridViewButtonCell();
           gv[17, groupRow].Value = subTotal;
 
-          gv[0, rrows].Value = TextLookup.Get(-690257168);
-          gv.Rows[rrows].DefaultCellStyle.BackColor = Color.Beige;
-          gv[2, rrows].Value = group;
-          gv[5, rrows].Value = group;
+          gv[0, row].Value = TextLookup.Get(-690257168);
+          gv.Rows[row].DefaultCellStyle.BackColor = Color.Beige;
+          gv[2, row].Value = group;
+          gv[5, row].Value = group;
 
           subTotal = 0;
-          groupRow = rrows;
+          groupRow = row;
           lastGroup = group;
 
           gv.Rows.Add();
-          rrows++;
+          row++;
         }
 
-        gv[1, rrows].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
-        gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[1, row].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[2, row].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
-        if (rem2 != string.Empty) {
-          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
+        revision = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
+        if (revision != string.Empty) {
+          gv[2, row].Value = string.Concat(gv[2, row].Value, TextLookup.Get(-690256946), revision, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrows].Value = string.Concat(r[TextLookup.Get(-690243869)]);
-        gv[5, rrows].Value = group;
-        gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
+        gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
+        gv[5, row].Value = group;
+        gv[8, row].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
-        gv[10, rrows].Value = source;
+        stock = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
+        gv[10, row].Value = stock;
 
-        gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
+        gv[9, row].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
+        unitCost = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        supplierId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
 
-        if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251179) && remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
-          tablenumber = AppData.SupplierRates[remTableID];
-          if (tablenumber > 0 && tablenumber != 1) {
-            gv[18, rrows].Value = TextLookup.Get(-690292921);
-            gv[18, rrows].Style.Font = a;
-            rem = rem / tablenumber;
-            remainingPlaceOrder = true;
+        if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251179) && supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
+          rate = AppData.SupplierRates[supplierId];
+          if (rate > 0 && rate != 1) {
+            gv[18, row].Value = TextLookup.Get(-690292921);
+            gv[18, row].Style.Font = markFont;
+            unitCost = unitCost / rate;
+            currencyConverted = true;
           }
         }
 
-        gv[16, rrows].Value = rem;
-        gv[17, rrows].Value = rem * source;
+        gv[16, row].Value = unitCost;
+        gv[17, row].Value = unitCost * stock;
 
-        if (source < 0) {
-          HaveMinus++;
+        if (stock < 0) {
+          negativeCount++;
         } else {
-          theValue = theValue + rem * source;
-          subTotal = subTotal + rem * source;
+          totalValue = totalValue + unitCost * stock;
+          subTotal = subTotal + unitCost * stock;
         }
 
-        rrows++;
+        row++;
       }
 
       oConn.Close();
@@ -671,12 +671,12 @@ public sealed class ReportPanel : UserControl {
       } catch {
       }
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
-      if (HaveMinus > 0) {
-        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + HaveMinus + TextLookup.Get(-690292746);
+      if (negativeCount > 0) {
+        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
       }
-      if (remainingPlaceOrder) {
+      if (currencyConverted) {
         gv.Columns[18].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
@@ -749,9 +749,9 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[20].Visible = false;
       gv.Columns[21].Visible = false;
 
-      Font a = new Font(this.Font.FontFamily, 12f);
-      bool thereIsInnerSale = false;
-      double tablenr = 0;
+      Font markFont = new Font(this.Font.FontFamily, 12f);
+      bool currencyConverted = false;
+      double rate = 0;
 
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
@@ -767,30 +767,30 @@ public sealed class ReportPanel : UserControl {
       oCmd.CommandText = TextLookup.Get(-690291755) + fromDtQ + TextLookup.Get(-690292421) + thruDtQ + TextLookup.Get(-690292444) + AppData.CurrentSiteId + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
-      double source = 0;
-      double rem = 0;
-      double theValue = 0;
+      double quantity = 0;
+      double unitCost = 0;
+      double totalValue = 0;
       string orderType = string.Empty;
       string status = string.Empty;
-      int remTableID = 0;
-      int rrn = 0;
-      string rem2 = string.Empty;
+      int supplierId = 0;
+      int row = 0;
+      string revision = string.Empty;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690248378)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690248378)]);
+        gv[2, row].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
-        if (rem2 != string.Empty) {
-          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
+        revision = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
+        if (revision != string.Empty) {
+          gv[2, row].Value = string.Concat(gv[2, row].Value, TextLookup.Get(-690256946), revision, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
+        gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
         status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, rrn].Value = status;
+        gv[5, row].Value = status;
 
         orderType = string.Concat(r[TextLookup.Get(-690251157)]);
         if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
@@ -800,38 +800,38 @@ public sealed class ReportPanel : UserControl {
             orderType = TextLookup.Get(-690251082);
           }
         }
-        gv[4, rrn].Value = orderType;
+        gv[4, row].Value = orderType;
 
-        gv[8, rrn].Value = string.Concat(r[TextLookup.Get(-690261414)]);
+        gv[8, row].Value = string.Concat(r[TextLookup.Get(-690261414)]);
 
-        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251934)]));
-        gv[10, rrn].Value = source;
+        quantity = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251934)]));
+        gv[10, row].Value = quantity;
 
-        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
-        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
-          tablenr = AppData.SupplierRates[remTableID];
-          if (tablenr > 0 && tablenr != 1) {
-            gv[18, rrn].Value = TextLookup.Get(-690292921);
-            gv[18, rrn].Style.Font = a;
-            rem = rem / tablenr;
-            thereIsInnerSale = true;
+        unitCost = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        supplierId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
+        if (orderType == TextLookup.Get(-690251082) && supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
+          rate = AppData.SupplierRates[supplierId];
+          if (rate > 0 && rate != 1) {
+            gv[18, row].Value = TextLookup.Get(-690292921);
+            gv[18, row].Style.Font = markFont;
+            unitCost = unitCost / rate;
+            currencyConverted = true;
           }
         }
-        gv[16, rrn].Value = rem;
+        gv[16, row].Value = unitCost;
 
-        if (source >= 0) {
-          gv[17, rrn].Value = rem * source;
-          theValue = theValue + rem * source;
+        if (quantity >= 0) {
+          gv[17, row].Value = unitCost * quantity;
+          totalValue = totalValue + unitCost * quantity;
         }
-        rrn++;
+        row++;
       }
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
-      if (thereIsInnerSale) {
+      if (currencyConverted) {
         gv.Columns[18].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
@@ -904,9 +904,9 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[20].Visible = false;
       gv.Columns[21].Visible = false;
 
-      Font a = new Font(this.Font.FontFamily, 12f);
-      bool thereIsInnerSale = false;
-      double tablenr = 0;
+      Font markFont = new Font(this.Font.FontFamily, 12f);
+      bool currencyConverted = false;
+      double rate = 0;
 
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
@@ -915,61 +915,61 @@ public sealed class ReportPanel : UserControl {
       oCmd.CommandText = TextLookup.Get(-690292239) + AppData.CurrentSiteId + " ORDER BY drw_number, drw_revision";
       DbDataReader r = oCmd.ExecuteReader();
 
-      double source = 0;
-      double rem = 0;
-      double theValue = 0;
-      string rem2 = string.Empty;
+      double quantity = 0;
+      double unitCost = 0;
+      double totalValue = 0;
+      string revision = string.Empty;
       string status = string.Empty;
-      int rrn = 0;
-      int remTableID = 0;
+      int row = 0;
+      int supplierId = 0;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690248378)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690248378)]);
+        gv[2, row].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
-        if (rem2 != string.Empty) {
-          gv[2, rrn].Value = string.Concat(gv[2, rrn].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
+        revision = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
+        if (revision != string.Empty) {
+          gv[2, row].Value = string.Concat(gv[2, row].Value, TextLookup.Get(-690256946), revision, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690243869)]);
+        gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
         status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, rrn].Value = status;
+        gv[5, row].Value = status;
 
-        gv[8, rrn].Value = string.Concat(r[TextLookup.Get(-690261414)]);
-        gv[9, rrn].Value = string.Concat(r[TextLookup.Get(-690284146)]);
+        gv[8, row].Value = string.Concat(r[TextLookup.Get(-690261414)]);
+        gv[9, row].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251934)]));
-        gv[10, rrn].Value = source;
+        quantity = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251934)]));
+        gv[10, row].Value = quantity;
 
-        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
-        if (remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
-          tablenr = AppData.SupplierRates[remTableID];
-          if (tablenr > 0 && tablenr != 1) {
-            gv[18, rrn].Value = TextLookup.Get(-690292921);
-            gv[18, rrn].Style.Font = a;
-            rem = rem / tablenr;
-            thereIsInnerSale = true;
+        unitCost = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        supplierId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
+        if (supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
+          rate = AppData.SupplierRates[supplierId];
+          if (rate > 0 && rate != 1) {
+            gv[18, row].Value = TextLookup.Get(-690292921);
+            gv[18, row].Style.Font = markFont;
+            unitCost = unitCost / rate;
+            currencyConverted = true;
           }
         }
-        gv[16, rrn].Value = rem;
+        gv[16, row].Value = unitCost;
 
-        if (source >= 0) {
-          gv[17, rrn].Value = rem * source;
-          theValue = theValue + rem * source;
+        if (quantity >= 0) {
+          gv[17, row].Value = unitCost * quantity;
+          totalValue = totalValue + unitCost * quantity;
         }
-        rrn++;
+        row++;
       }
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
-      if (thereIsInnerSale) {
+      if (currencyConverted) {
         gv.Columns[18].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
@@ -1037,8 +1037,8 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[18].Width = 20;
       gv.Columns[18].Visible = false;
 
-      Font a = new Font(this.Font.FontFamily, 12f);
-      bool remainingPlaceOrder = false;
+      Font markFont = new Font(this.Font.FontFamily, 12f);
+      bool currencyConverted = false;
 
       gv.Columns[9].Visible = false;
       gv.Columns[11].Visible = false;
@@ -1057,32 +1057,32 @@ public sealed class ReportPanel : UserControl {
       oCmd.CommandText = TextLookup.Get(-690290821) + AppData.CurrentSiteId + TextLookup.Get(-690291778);
       DbDataReader r = oCmd.ExecuteReader();
 
-      double source = 0;
-      double theValue = 0;
-      double rem = 0;
-      double tablenumber = 1;
-      int HaveMinus = 0;
-      string rem2 = string.Empty;
-      int rrows = 0;
+      double stock = 0;
+      double totalValue = 0;
+      double unitCost = 0;
+      double rate = 1;
+      int negativeCount = 0;
+      string revision = string.Empty;
+      int row = 0;
       string orderType = string.Empty;
       string status = string.Empty;
-      int remTableID = 0;
+      int supplierId = 0;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrows].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
-        gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[1, row].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[2, row].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
-        if (rem2 != string.Empty) {
-          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
+        revision = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
+        if (revision != string.Empty) {
+          gv[2, row].Value = string.Concat(gv[2, row].Value, TextLookup.Get(-690256946), revision, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrows].Value = string.Concat(r[TextLookup.Get(-690243869)]);
+        gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
         status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, rrows].Value = status;
+        gv[5, row].Value = status;
 
         orderType = string.Concat(r[TextLookup.Get(-690251157)]);
         if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
@@ -1092,48 +1092,48 @@ public sealed class ReportPanel : UserControl {
             orderType = TextLookup.Get(-690251082);
           }
         }
-        gv[4, rrows].Value = orderType;
+        gv[4, row].Value = orderType;
 
-        gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
+        gv[8, row].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
-        source = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
-        gv[10, rrows].Value = source;
+        stock = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
+        gv[10, row].Value = stock;
 
-        gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
+        gv[9, row].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
-        rem = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
-        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
+        unitCost = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
+        supplierId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
 
-        if (orderType == TextLookup.Get(-690251082) && remTableID > 0 && remTableID < AppData.SupplierRates.Count) {
-          tablenumber = AppData.SupplierRates[remTableID];
-          if (tablenumber > 0 && tablenumber != 1) {
-            gv[18, rrows].Value = TextLookup.Get(-690292921);
-            gv[18, rrows].Style.Font = a;
-            rem = rem / tablenumber;
-            remainingPlaceOrder = true;
+        if (orderType == TextLookup.Get(-690251082) && supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
+          rate = AppData.SupplierRates[supplierId];
+          if (rate > 0 && rate != 1) {
+            gv[18, row].Value = TextLookup.Get(-690292921);
+            gv[18, row].Style.Font = markFont;
+            unitCost = unitCost / rate;
+            currencyConverted = true;
           }
         }
 
-        gv[16, rrows].Value = rem;
+        gv[16, row].Value = unitCost;
 
-        if (source < 0) {
-          HaveMinus++;
+        if (stock < 0) {
+          negativeCount++;
         } else {
-          theValue = theValue + rem * source;
+          totalValue = totalValue + unitCost * stock;
         }
-        gv[17, rrows].Value = rem * source;
+        gv[17, row].Value = unitCost * stock;
 
-        rrows++;
+        row++;
       }
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)theValue, TextLookup.Get(-690251844));
+      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
-      if (HaveMinus > 0) {
-        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + HaveMinus + TextLookup.Get(-690292746);
+      if (negativeCount > 0) {
+        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
       }
-      if (remainingPlaceOrder) {
+      if (currencyConverted) {
         gv.Columns[18].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690292785);
       }
@@ -1147,7 +1147,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void LoadStockRequirements() {
-      bool thereIsInnerSale = false;
+      bool madeInHouse = false;
 
       AppData.SetWaitCursor(true);
       gv.Rows.Clear();
@@ -1267,7 +1267,7 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[21].SortMode = DataGridViewColumnSortMode.NotSortable;
       gv.Columns[21].Visible = false;
 
-      string whatIdOrder = string.Empty;
+      string partFilter = string.Empty;
 
       switch (stockReport) {
         case 1:
@@ -1275,31 +1275,31 @@ public sealed class ReportPanel : UserControl {
           gv.Columns[11].HeaderText = TextLookup.Get(-690249730);
           totalLbl.Text = TextLookup.Get(-690291483);
 
-          whatIdOrder = TextLookup.Get(-690291510) + AppData.CurrentSiteId;
+          partFilter = TextLookup.Get(-690291510) + AppData.CurrentSiteId;
           break;
         case 2:
           gv.Columns[19].Visible = false;
           gv.Columns[21].Visible = true;
           gv.Columns[11].Visible = true;
           gv.Columns[11].HeaderText = TextLookup.Get(-690266752);
-          thereIsInnerSale = true;
+          madeInHouse = true;
           totalLbl.Text = TextLookup.Get(-690291269);
 
-          whatIdOrder = TextLookup.Get(-690291294) + AppData.CurrentSiteId;
+          partFilter = TextLookup.Get(-690291294) + AppData.CurrentSiteId;
           break;
         case 3:
           gv.Columns[19].Visible = false;
           gv.Columns[11].Visible = false;
-          thereIsInnerSale = true;
+          madeInHouse = true;
           totalLbl.Text = TextLookup.Get(-690298350);
 
-          whatIdOrder = TextLookup.Get(-690298255) + AppData.CurrentSiteId;
+          partFilter = TextLookup.Get(-690298255) + AppData.CurrentSiteId;
           break;
         default:
           gv.Columns[11].Visible = false;
           totalLbl.Text = TextLookup.Get(-690298064);
 
-          whatIdOrder = TextLookup.Get(-690298100) + AppData.CurrentSiteId;
+          partFilter = TextLookup.Get(-690298100) + AppData.CurrentSiteId;
           break;
       }
 
@@ -1316,7 +1316,7 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
-      oCmd.CommandText = TextLookup.Get(-690297962) + whatIdOrder + TextLookup.Get(-690298614);
+      oCmd.CommandText = TextLookup.Get(-690297962) + partFilter + TextLookup.Get(-690298614);
       DbDataReader r = oCmd.ExecuteReader();
 
       double required = 0;
@@ -1325,28 +1325,28 @@ public sealed class ReportPanel : UserControl {
       int onHand = 0;
       string orderType = string.Empty;
       string status = string.Empty;
-      int rrows = 0;
-      string rem2 = string.Empty;
+      int row = 0;
+      string revision = string.Empty;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv.Rows[rrows].Cells[0] = new DataGridViewButtonCell();
-        gv[0, rrows].Value = TextLookup.Get(-690253701);
-        gv[0, rrows].ToolTipText = TextLookup.Get(-690298523);
+        gv.Rows[row].Cells[0] = new DataGridViewButtonCell();
+        gv[0, row].Value = TextLookup.Get(-690253701);
+        gv[0, row].ToolTipText = TextLookup.Get(-690298523);
 
-        gv[1, rrows].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
-        gv[2, rrows].Value = string.Concat(r[TextLookup.Get(-690243853)]);
+        gv[1, row].Value = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690248378)]));
+        gv[2, row].Value = string.Concat(r[TextLookup.Get(-690243853)]);
 
-        rem2 = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
-        if (rem2 != string.Empty) {
-          gv[2, rrows].Value = string.Concat(gv[2, rrows].Value, TextLookup.Get(-690256946), rem2, TextLookup.Get(-690242835));
+        revision = string.Concat(r[TextLookup.Get(-690251093)]).Trim();
+        if (revision != string.Empty) {
+          gv[2, row].Value = string.Concat(gv[2, row].Value, TextLookup.Get(-690256946), revision, TextLookup.Get(-690242835));
         }
 
-        gv[3, rrows].Value = string.Concat(r[TextLookup.Get(-690243869)]);
+        gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
         status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, rrows].Value = status;
+        gv[5, row].Value = status;
 
         orderType = string.Concat(r[TextLookup.Get(-690251157)]);
         if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
@@ -1356,58 +1356,58 @@ public sealed class ReportPanel : UserControl {
             orderType = TextLookup.Get(-690251082);
           }
         }
-        gv[4, rrows].Value = orderType;
+        gv[4, row].Value = orderType;
 
-        gv[8, rrows].Value = string.Concat(r[TextLookup.Get(-690238067)]);
+        gv[8, row].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
         required = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
-        gv[10, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)required, TextLookup.Get(-690323272)));
+        gv[10, row].Value = AppData.ToNumber(AppData.FormatValue((object)required, TextLookup.Get(-690323272)));
 
         onHand = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690260225)]));
 
-        gv[9, rrows].Value = string.Concat(r[TextLookup.Get(-690284146)]);
+        gv[9, row].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
         supplied = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251122)]));
-        gv[11, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)supplied, TextLookup.Get(-690298547)));
+        gv[11, row].Value = AppData.ToNumber(AppData.FormatValue((object)supplied, TextLookup.Get(-690298547)));
 
-        gv[14, rrows].Value = onHand;
+        gv[14, row].Value = onHand;
 
         claimed = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251012)]));
         claimed = claimed + AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251032)]));
-        gv[12, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)claimed, TextLookup.Get(-690298547)));
+        gv[12, row].Value = AppData.ToNumber(AppData.FormatValue((object)claimed, TextLookup.Get(-690298547)));
 
         if (!gridCheck.Checked) {
           claimed = 0;
         }
 
-        gv[13, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(required - supplied + claimed), TextLookup.Get(-690298547)));
+        gv[13, row].Value = AppData.ToNumber(AppData.FormatValue((object)(required - supplied + claimed), TextLookup.Get(-690298547)));
 
-        gv[6, rrows].Value = string.Concat(r[TextLookup.Get(-690246922)]);
-        gv[7, rrows].Value = string.Concat(r[TextLookup.Get(-690240023)]);
+        gv[6, row].Value = string.Concat(r[TextLookup.Get(-690246922)]);
+        gv[7, row].Value = string.Concat(r[TextLookup.Get(-690240023)]);
 
         if (stockReport == 1 || stockReport == 2) {
-          gv[15, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand + supplied - (required + claimed)), TextLookup.Get(-690298547)));
+          gv[15, row].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand + supplied - (required + claimed)), TextLookup.Get(-690298547)));
         } else {
-          gv[15, rrows].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand - (required + claimed)), TextLookup.Get(-690298547)));
+          gv[15, row].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand - (required + claimed)), TextLookup.Get(-690298547)));
         }
 
         if (gv.Columns[19].Visible) {
-          gv[19, rrows] = new DataGridViewImageCell();
+          gv[19, row] = new DataGridViewImageCell();
           if ((int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690238933)])) > 0) {
-            gv[19, rrows].Value = ImageResources.CheckedImage();
-            gv[20, rrows].Value = TextLookup.Get(-690251374);
+            gv[19, row].Value = ImageResources.CheckedImage();
+            gv[20, row].Value = TextLookup.Get(-690251374);
           } else {
-            gv[19, rrows].Value = ImageResources.UncheckedImage();
-            gv[20, rrows].Value = TextLookup.Get(-690238518);
+            gv[19, row].Value = ImageResources.UncheckedImage();
+            gv[20, row].Value = TextLookup.Get(-690238518);
           }
         }
 
         if (gv.Columns[21].Visible) {
-          gv[21, rrows] = new DataGridViewImageCell();
-          gv[21, rrows].Value = ImageResources.PopupCellImage();
+          gv[21, row] = new DataGridViewImageCell();
+          gv[21, row].Value = ImageResources.PopupCellImage();
         }
 
-        rrows++;
+        row++;
       }
 
       r.Close();
@@ -1419,19 +1419,19 @@ public sealed class ReportPanel : UserControl {
 
       justDelete.Visible = false;
 
-      if (thereIsInnerSale) {
+      if (madeInHouse) {
         tb1.Text = TextLookup.Get(-690298559);
       }
       pnlHeader.Visible = true;
     }
 
     private void RemoveCoveredRows() {
-      int x = 0;
+      int row = 0;
 
-      x = gv.RowCount - 1;
-      for (; x > -1; x--) {
-        if (AppData.ToNumber(string.Concat(gv[15, x].Value)) <= 0) {
-          gv.Rows.RemoveAt(x);
+      row = gv.RowCount - 1;
+      for (; row > -1; row--) {
+        if (AppData.ToNumber(string.Concat(gv[15, row].Value)) <= 0) {
+          gv.Rows.RemoveAt(row);
         }
       }
     }
@@ -1469,14 +1469,14 @@ public sealed class ReportPanel : UserControl {
       gv.Columns[5].Width = 20;
       gv.Columns[5].Visible = false;
 
-      Font a = new Font(this.Font.FontFamily, 12f);
-      bool thereIsInnerSale = false;
-      double tablenumber = 0;
+      Font markFont = new Font(this.Font.FontFamily, 12f);
+      bool currencyConverted = false;
+      double rate = 0;
 
       gv.ReadOnly = true;
 
-      int rrn = 0;
-      int remTableID = 0;
+      int row = 0;
+      int customerId = 0;
 
       string extraWhere = string.Empty;
       if (AppData.MultiSiteEnabled) {
@@ -1499,44 +1499,44 @@ public sealed class ReportPanel : UserControl {
                          TextLookup.Get(-690297052) + thruDtQ + TextLookup.Get(-690292896);
 
       DbDataReader r = oCmd.ExecuteReader();
-      DateTime tempdDT = DateTime.Now;
+      DateTime date = DateTime.Now;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[0, rrn] = new DataGridViewButtonCell();
-        gv[0, rrn].Value = TextLookup.Get(-690253701);
+        gv[0, row] = new DataGridViewButtonCell();
+        gv[0, row].Value = TextLookup.Get(-690253701);
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690238469)]);
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690238469)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[2, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690238187)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[2, row].Value = date;
         }
 
-        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[3, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
         value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
 
-        remTableID = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
-        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && remTableID > 0 && remTableID < AppData.CustomerRates.Count) {
-          tablenumber = AppData.CustomerRates[remTableID];
-          if (tablenumber > 0 && tablenumber != 1) {
-            gv[5, rrn].Value = TextLookup.Get(-690292921);
-            gv[5, rrn].Style.Font = a;
-            value = value / tablenumber;
-            thereIsInnerSale = true;
+        customerId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690252945)]));
+        if (string.Concat(r[TextLookup.Get(-690287436)]).Trim() != string.Empty && customerId > 0 && customerId < AppData.CustomerRates.Count) {
+          rate = AppData.CustomerRates[customerId];
+          if (rate > 0 && rate != 1) {
+            gv[5, row].Value = TextLookup.Get(-690292921);
+            gv[5, row].Style.Font = markFont;
+            value = value / rate;
+            currencyConverted = true;
           }
         }
-        gv[4, rrn].Value = value;
+        gv[4, row].Value = value;
         total = total + value;
 
-        rrn++;
+        row++;
       }
 
       oConn.Close();
 
       tb1.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
-      if (thereIsInnerSale) {
+      if (currencyConverted) {
         gv.Columns[5].Visible = true;
         tb1.Text = tb1.Text + TextLookup.Get(-690297017);
       }
@@ -1584,7 +1584,7 @@ public sealed class ReportPanel : UserControl {
 
       gv.ReadOnly = true;
 
-      int rrn = 0;
+      int row = 0;
 
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
@@ -1607,34 +1607,34 @@ public sealed class ReportPanel : UserControl {
                          TextLookup.Get(-690297477) + thruDtQ + TextLookup.Get(-690297516);
 
       DbDataReader r = oCmd.ExecuteReader();
-      DateTime tempdDT = DateTime.Now;
+      DateTime date = DateTime.Now;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690257189)]);
 
         if (string.Concat(r[TextLookup.Get(-690267019)]).ToUpper() == TextLookup.Get(-690251179)) {
-          gv[6, rrn].Value = string.Empty;
+          gv[6, row].Value = string.Empty;
         } else {
-          gv[6, rrn].Value = TextLookup.Get(-690250024);
+          gv[6, row].Value = TextLookup.Get(-690250024);
         }
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[2, rrn].Value = tempdDT.ToShortDateString();
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257204)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[2, row].Value = date.ToShortDateString();
         }
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690256994)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[3, rrn].Value = tempdDT.ToShortDateString();
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690256994)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[3, row].Value = date.ToShortDateString();
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[4, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
         value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
-        gv[5, rrn].Value = value;
+        gv[5, row].Value = value;
         total = total + value;
 
-        rrn++;
+        row++;
       }
 
       oConn.Close();
@@ -1681,7 +1681,7 @@ public sealed class ReportPanel : UserControl {
 
       gv.ReadOnly = true;
 
-      int rrn = 0;
+      int row = 0;
 
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
@@ -1702,29 +1702,29 @@ public sealed class ReportPanel : UserControl {
                          AppData.QuoteColumn(TextLookup.Get(-690295917)) + TextLookup.Get(-690295934);
 
       DbDataReader r = oCmd.ExecuteReader();
-      DateTime tempdDT = DateTime.Now;
+      DateTime date = DateTime.Now;
 
       while (r.Read()) {
-        DateTime.TryParse(string.Concat(r[TextLookup.Get(-690256994)]), out tempdDT);
-        if (tempdDT.Year > 2000 && tempdDT.Year < 2049) {
+        DateTime.TryParse(string.Concat(r[TextLookup.Get(-690256994)]), out date);
+        if (date.Year > 2000 && date.Year < 2049) {
           gv.Rows.Insert(0, 1);
-          rrn = 0;
-          gv[3, rrn].Value = tempdDT.ToShortDateString();
+          row = 0;
+          gv[3, row].Value = date.ToShortDateString();
         } else {
           gv.Rows.Add();
-          rrn = gv.Rows.Count - 1;
+          row = gv.Rows.Count - 1;
         }
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690257189)]);
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257204)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[2, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257204)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[2, row].Value = date;
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[4, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
         value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
-        gv[5, rrn].Value = value;
+        gv[5, row].Value = value;
         total = total + value;
       }
 
@@ -1766,7 +1766,7 @@ public sealed class ReportPanel : UserControl {
 
       gv.ReadOnly = true;
 
-      int rrn = 0;
+      int row = 0;
 
       string extraWhere = string.Empty;
       if (AppData.MultiSiteEnabled) {
@@ -1785,29 +1785,29 @@ public sealed class ReportPanel : UserControl {
                          TextLookup.Get(-690295221) + thruDtQ;
 
       DbDataReader r = oCmd.ExecuteReader();
-      DateTime tempdDT = DateTime.Now;
+      DateTime date = DateTime.Now;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[0, rrn] = new DataGridViewButtonCell();
-        gv[0, rrn].Value = TextLookup.Get(-690253701);
+        gv[0, row] = new DataGridViewButtonCell();
+        gv[0, row].Value = TextLookup.Get(-690253701);
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690295129)]).PadLeft(4, '0') + TextLookup.Get(-690257168) +
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690257189)]);
+        gv[2, row].Value = string.Concat(r[TextLookup.Get(-690295129)]).PadLeft(4, '0') + TextLookup.Get(-690257168) +
                            string.Concat(r[TextLookup.Get(-690257326)]).PadLeft(3, '0');
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257093)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[3, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257093)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[3, row].Value = date;
         }
 
-        gv[4, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[4, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
         value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
-        gv[5, rrn].Value = value;
+        gv[5, row].Value = value;
         total = total + value;
 
-        rrn++;
+        row++;
       }
 
       oConn.Close();
@@ -1850,7 +1850,7 @@ public sealed class ReportPanel : UserControl {
 
       gv.ReadOnly = true;
 
-      int rrn = 0;
+      int row = 0;
 
       string extraWhere = string.Empty;
       if (AppData.MultiSiteEnabled) {
@@ -1869,30 +1869,30 @@ public sealed class ReportPanel : UserControl {
                          TextLookup.Get(-690295669) + thruDtQ;
 
       DbDataReader r = oCmd.ExecuteReader();
-      DateTime tempdDT = DateTime.Now;
+      DateTime date = DateTime.Now;
 
       while (r.Read()) {
         gv.Rows.Add();
 
-        gv[0, rrn] = new DataGridViewButtonCell();
-        gv[0, rrn].Value = TextLookup.Get(-690253701);
+        gv[0, row] = new DataGridViewButtonCell();
+        gv[0, row].Value = TextLookup.Get(-690253701);
 
-        gv[1, rrn].Value = string.Concat(r[TextLookup.Get(-690257189)]);
-        gv[2, rrn].Value = string.Concat(r[TextLookup.Get(-690295129)]).PadLeft(4, '0') + TextLookup.Get(-690257168) +
+        gv[1, row].Value = string.Concat(r[TextLookup.Get(-690257189)]);
+        gv[2, row].Value = string.Concat(r[TextLookup.Get(-690295129)]).PadLeft(4, '0') + TextLookup.Get(-690257168) +
                            string.Concat(r[TextLookup.Get(-690257326)]).PadLeft(3, '0');
-        gv[3, rrn].Value = string.Concat(r[TextLookup.Get(-690257056)]).PadLeft(4, '0');
+        gv[3, row].Value = string.Concat(r[TextLookup.Get(-690257056)]).PadLeft(4, '0');
 
-        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257072)]), out tempdDT) && tempdDT.Year > 2000 && tempdDT.Year < 2049) {
-          gv[4, rrn].Value = tempdDT;
+        if (DateTime.TryParse(string.Concat(r[TextLookup.Get(-690257072)]), out date) && date.Year > 2000 && date.Year < 2049) {
+          gv[4, row].Value = date;
         }
 
-        gv[5, rrn].Value = string.Concat(r[TextLookup.Get(-690247156)]);
+        gv[5, row].Value = string.Concat(r[TextLookup.Get(-690247156)]);
 
         value = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690297084)]));
-        gv[6, rrn].Value = value;
+        gv[6, row].Value = value;
         total = total + value;
 
-        rrn++;
+        row++;
       }
 
       oConn.Close();
@@ -1999,11 +1999,11 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void Gv_CellClick(object sender, DataGridViewCellEventArgs e) {
-      int ColumnClicked = e.ColumnIndex;
+      int columnClicked = e.ColumnIndex;
 
-      int RowClicked = e.RowIndex;
+      int rowClicked = e.RowIndex;
 
-      if (ColumnClicked != 19 && RowClicked < 0) {
+      if (columnClicked != 19 && rowClicked < 0) {
         return;
       }
 
@@ -2011,11 +2011,11 @@ public sealed class ReportPanel : UserControl {
         case 0:
           break;
         case 1:
-          if (ColumnClicked == 0) {
-            if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.Get(-690283883)) {
-              ToggleGroup(RowClicked, true);
-            } else if (string.Concat(gv[e.ColumnIndex, RowClicked].Value) == TextLookup.Get(-690257168)) {
-              ToggleGroup(RowClicked, false);
+          if (columnClicked == 0) {
+            if (string.Concat(gv[e.ColumnIndex, rowClicked].Value) == TextLookup.Get(-690283883)) {
+              ToggleGroup(rowClicked, true);
+            } else if (string.Concat(gv[e.ColumnIndex, rowClicked].Value) == TextLookup.Get(-690257168)) {
+              ToggleGroup(rowClicked, false);
             }
           }
           return;
@@ -2023,78 +2023,78 @@ public sealed class ReportPanel : UserControl {
           return;
       }
 
-      if (ColumnClicked == 19) {
-        if (RowClicked == -1) {
-          int x = 0;
-          Bitmap img;
+      if (columnClicked == 19) {
+        if (rowClicked == -1) {
+          int row = 0;
+          Bitmap markImage;
 
-          string tagVal = TextLookup.Get(-690238518);
+          string mark = TextLookup.Get(-690238518);
           if (!allMarked) {
-            img = ImageResources.CheckedImage();
-            tagVal = TextLookup.Get(-690251374);
+            markImage = ImageResources.CheckedImage();
+            mark = TextLookup.Get(-690251374);
 
             allMarked = true;
           } else {
-            img = ImageResources.UncheckedImage();
-            tagVal = TextLookup.Get(-690238518);
+            markImage = ImageResources.UncheckedImage();
+            mark = TextLookup.Get(-690238518);
 
             allMarked = false;
           }
 
-          x = 0;
-          for (x = 0; x < gv.RowCount; x++) {
-            if (string.Concat(gv[20, x].Value) != string.Empty) {
-              gv[19, x].Value = img;
-              gv[20, x].Value = tagVal;
+          row = 0;
+          for (row = 0; row < gv.RowCount; row++) {
+            if (string.Concat(gv[20, row].Value) != string.Empty) {
+              gv[19, row].Value = markImage;
+              gv[20, row].Value = mark;
             }
           }
-        } else if (string.Concat(gv[20, RowClicked].Value) == TextLookup.Get(-690251374)) {
-          gv[19, RowClicked].Value = ImageResources.UncheckedImage();
-          gv[20, RowClicked].Value = TextLookup.Get(-690238518);
+        } else if (string.Concat(gv[20, rowClicked].Value) == TextLookup.Get(-690251374)) {
+          gv[19, rowClicked].Value = ImageResources.UncheckedImage();
+          gv[20, rowClicked].Value = TextLookup.Get(-690238518);
         } else {
-          gv[19, RowClicked].Value = ImageResources.CheckedImage();
-          gv[20, RowClicked].Value = TextLookup.Get(-690251374);
+          gv[19, rowClicked].Value = ImageResources.CheckedImage();
+          gv[20, rowClicked].Value = TextLookup.Get(-690251374);
         }
 
         justDelete.Visible = true;
         return;
       }
 
-      if (ColumnClicked == 21) {
-        foreach (Control c in this.Controls) {
-          if (c.Name == TextLookup.Get(-690310136)) {
-            c.Dispose();
+      if (columnClicked == 21) {
+        foreach (Control control in this.Controls) {
+          if (control.Name == TextLookup.Get(-690310136)) {
+            control.Dispose();
           }
         }
 
-        int pl = (int)AppData.ToNumber(string.Concat(gv[1, RowClicked].Value));
-        TransactionPanel q = new TransactionPanel(pl, AppData.CurrentSiteId);
-        this.Controls.Add(q);
-        q.Location = this.PointToClient(Control.MousePosition);
-        q.Left = q.Left - (q.Width + 5);
+        int partId = (int)AppData.ToNumber(string.Concat(gv[1, rowClicked].Value));
+        TransactionPanel transactionPanel = new TransactionPanel(partId, AppData.CurrentSiteId);
+        this.Controls.Add(transactionPanel);
+        transactionPanel.Location = this.PointToClient(Control.MousePosition);
+        transactionPanel.Left = transactionPanel.Left - (transactionPanel.Width + 5);
 
-        if (q.Bottom > this.Height) {
-          q.Top = this.Height - q.Height;
+        if (transactionPanel.Bottom > this.Height) {
+          transactionPanel.Top = this.Height - transactionPanel.Height;
         }
-        q.BringToFront();
+        transactionPanel.BringToFront();
       }
     }
 
-    private void ToggleGroup(int startAt, bool yesNo) {
-      int x = 0;
+    private void ToggleGroup(int startAt, bool show) {
+      int row = 0;
 
-      string item = string.Concat(gv[5, startAt].Value);
+      string group = string.Concat(gv[5, startAt].Value);
 
-      x = startAt + 1;
+      row = startAt + 1;
 
-      for (; x < gv.RowCount; x++) {
-        if (!(string.Concat(gv[5, x].Value) == item)) {
+      for (; row < gv.RowCount; row++) {
+        if (!(string.Concat(gv[5, row].Value) == group)) {
           break;
         }
-        gv.Rows[x].Visible = yesNo;
+        gv.Rows[row].Visible = show;
       }
 
-      if (yesNo) {
+      if (show) {
         gv[0, startAt].Value = TextLookup.Get(-690257168);
       } else {
         gv[0, startAt].Value = TextLookup.Get(-690283883);
@@ -2103,21 +2103,21 @@ public sealed class ReportPanel : UserControl {
 
     private void GroupToggle_Click(object sender, EventArgs e) {
       AppData.SetWaitCursor(true);
-      int x = 0;
+      int row = 0;
       if (gridToggle.Text == TextLookup.Get(-690295443)) {
-        x = 0;
-        for (x = 0; x < gv.RowCount; x++) {
-          if (string.Concat(gv[0, x].Value) == TextLookup.Get(-690283883)) {
-            ToggleGroup(x, true);
+        row = 0;
+        for (row = 0; row < gv.RowCount; row++) {
+          if (string.Concat(gv[0, row].Value) == TextLookup.Get(-690283883)) {
+            ToggleGroup(row, true);
           }
         }
 
         gridToggle.Text = TextLookup.Get(-690295465);
       } else {
-        x = 0;
-        for (x = 0; x < gv.RowCount; x++) {
-          if (string.Concat(gv[0, x].Value) == TextLookup.Get(-690257168)) {
-            ToggleGroup(x, false);
+        row = 0;
+        for (row = 0; row < gv.RowCount; row++) {
+          if (string.Concat(gv[0, row].Value) == TextLookup.Get(-690257168)) {
+            ToggleGroup(row, false);
           }
         }
         gridToggle.Text = TextLookup.Get(-690295443);
@@ -2131,27 +2131,27 @@ public sealed class ReportPanel : UserControl {
     #region "MENU ITEMS"
 
     private void Export_Click(object sender, EventArgs e) {
-      ExportForm OurToExcell = new ExportForm();
-      this.Controls.Add(OurToExcell);
-      OurToExcell.Top = 0;
-      OurToExcell.Left = 0;
-      OurToExcell.Visible = false;
+      ExportForm exportForm = new ExportForm();
+      this.Controls.Add(exportForm);
+      exportForm.Top = 0;
+      exportForm.Left = 0;
+      exportForm.Visible = false;
 
-      bool toggleColColumn = false;
+      bool markColumnVisible = false;
 
       if (gv.ColumnCount >= 19) {
-        toggleColColumn = gv.Columns[19].Visible;
+        markColumnVisible = gv.Columns[19].Visible;
         gv.Columns[19].Visible = false;
       }
 
       if (((Button)sender).Name == TextLookup.Get(-690235257)) {
-        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, true);
+        exportForm.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, true);
       } else {
-        OurToExcell.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, false);
+        exportForm.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, false);
       }
 
       if (gv.ColumnCount >= 19) {
-        gv.Columns[19].Visible = toggleColColumn;
+        gv.Columns[19].Visible = markColumnVisible;
       }
     }
 
@@ -2229,7 +2229,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void Gv_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
-      int x = 0;
+      int row = 0;
 
       if (e.ColumnIndex == 22) {
         if (!allHaveCheck) {
@@ -2238,9 +2238,9 @@ public sealed class ReportPanel : UserControl {
           allHaveCheck = false;
         }
 
-        x = 0;
-        for (x = 0; x < gv.RowCount; x++) {
-          gv[e.ColumnIndex, x].Value = allHaveCheck;
+        row = 0;
+        for (row = 0; row < gv.RowCount; row++) {
+          gv[e.ColumnIndex, row].Value = allHaveCheck;
         }
       }
     }
@@ -2250,25 +2250,25 @@ public sealed class ReportPanel : UserControl {
       DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
 
-      int LimiterNo = 9999999;
+      int markValue = 9999999;
       if (stockReport == 0) {
-        LimiterNo = 8999999;
+        markValue = 8999999;
       }
 
-      int RecNo = 0; int x = 0; string rem = string.Empty;
+      int partId = 0; int row = 0; string mark = string.Empty;
 
-      oCmd.CommandText = TextLookup.Get(-690302382) + LimiterNo + TextLookup.Get(-690226672) + AppData.CurrentSiteId;
+      oCmd.CommandText = TextLookup.Get(-690302382) + markValue + TextLookup.Get(-690226672) + AppData.CurrentSiteId;
 
       oCmd.ExecuteNonQuery();
-      x = 0;
+      row = 0;
 
-      for (x = 0; x < gv.RowCount; x++) {
-        rem = string.Concat(gv[20, x].Value);
+      for (row = 0; row < gv.RowCount; row++) {
+        mark = string.Concat(gv[20, row].Value);
 
-        if (rem == TextLookup.Get(-690251374)) {
-          RecNo = (int)AppData.ToNumber(string.Concat(gv[1, x].Value));
+        if (mark == TextLookup.Get(-690251374)) {
+          partId = (int)AppData.ToNumber(string.Concat(gv[1, row].Value));
 
-          oCmd.CommandText = TextLookup.Get(-690302320) + LimiterNo + TextLookup.Get(-690302239) + RecNo +
+          oCmd.CommandText = TextLookup.Get(-690302320) + markValue + TextLookup.Get(-690302239) + partId +
                              TextLookup.Get(-690226672) + AppData.CurrentSiteId;
           oCmd.ExecuteNonQuery();
         }
@@ -2316,10 +2316,10 @@ public sealed class ReportPanel : UserControl {
         return;
       }
 
-      bool toggleColColumn = false;
+      bool markColumnVisible = false;
 
       if (gv.ColumnCount >= 19) {
-        toggleColColumn = gv.Columns[19].Visible;
+        markColumnVisible = gv.Columns[19].Visible;
         gv.Columns[19].Visible = false;
       }
 
@@ -2328,7 +2328,7 @@ public sealed class ReportPanel : UserControl {
       AppData.ShowProgress(this, (byte)0);
 
       if (gv.ColumnCount >= 19) {
-        gv.Columns[19].Visible = toggleColColumn;
+        gv.Columns[19].Visible = markColumnVisible;
       }
     }
 
@@ -2446,21 +2446,21 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void OpenRecords_Click(object sender, EventArgs e) {
-      RecordsView onMenu = new RecordsView();
-      onMenu.Top = 0;
-      onMenu.Left = 0;
-      onMenu.Size = this.Size;
-      onMenu.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-      this.Controls.Add(onMenu);
-      onMenu.BringToFront();
+      RecordsView recordsView = new RecordsView();
+      recordsView.Top = 0;
+      recordsView.Left = 0;
+      recordsView.Size = this.Size;
+      recordsView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+      this.Controls.Add(recordsView);
+      recordsView.BringToFront();
     }
 
-    protected override void Dispose(bool dis) {
-      if (dis && components != null) {
+    protected override void Dispose(bool disposing) {
+      if (disposing && components != null) {
         components.Dispose();
       }
 
-      base.Dispose(dis);
+      base.Dispose(disposing);
     }
 
     private void InitializeComponent() {
