@@ -2041,7 +2041,6 @@ public sealed class ReportPanel : UserControl {
             allMarked = false;
           }
 
-          row = 0;
           for (row = 0; row < gv.RowCount; row++) {
             if (string.Concat(gv[20, row].Value) != string.Empty) {
               gv[19, row].Value = markImage;
@@ -2105,7 +2104,6 @@ public sealed class ReportPanel : UserControl {
       AppData.SetWaitCursor(true);
       int row = 0;
       if (gridToggle.Text == TextLookup.Get(-690295443)) {
-        row = 0;
         for (row = 0; row < gv.RowCount; row++) {
           if (string.Concat(gv[0, row].Value) == TextLookup.Get(-690283883)) {
             ToggleGroup(row, true);
@@ -2114,7 +2112,6 @@ public sealed class ReportPanel : UserControl {
 
         gridToggle.Text = TextLookup.Get(-690295465);
       } else {
-        row = 0;
         for (row = 0; row < gv.RowCount; row++) {
           if (string.Concat(gv[0, row].Value) == TextLookup.Get(-690257168)) {
             ToggleGroup(row, false);
@@ -2238,7 +2235,6 @@ public sealed class ReportPanel : UserControl {
           allHaveCheck = false;
         }
 
-        row = 0;
         for (row = 0; row < gv.RowCount; row++) {
           gv[e.ColumnIndex, row].Value = allHaveCheck;
         }
@@ -2260,7 +2256,6 @@ public sealed class ReportPanel : UserControl {
       oCmd.CommandText = TextLookup.Get(-690302382) + markValue + TextLookup.Get(-690226672) + AppData.CurrentSiteId;
 
       oCmd.ExecuteNonQuery();
-      row = 0;
 
       for (row = 0; row < gv.RowCount; row++) {
         mark = string.Concat(gv[20, row].Value);
