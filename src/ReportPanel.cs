@@ -14,9 +14,9 @@ public sealed class ReportPanel : UserControl {
     private bool allMarked;
     private IContainer components;
     private DataGridView gv;
-    private Button excelToolxSelect;
-    private Button excelToolx;
-    private Button gridSpreadSheet;
+    private Button mailButton;
+    private Button exportButton;
+    private Button printButton;
     private Timer loadTimer;
     private Panel pnlSide;
     private Panel pnlWhRequirements;
@@ -46,7 +46,7 @@ public sealed class ReportPanel : UserControl {
     private CheckBox gridCheck;
     private TextBox tb1;
     private Button gridToggle;
-    private Button justDelete;
+    private Button saveButton;
     private Button backButton;
     private Label lnkSalesOrderValues;
     private Label lblSalesTitle;
@@ -54,8 +54,8 @@ public sealed class ReportPanel : UserControl {
     private Button sourceType;
     private ContextMenuStrip ContextMenuButton;
     private ToolStripSeparator toolStripSeparator1;
-    private ToolStripMenuItem toExcelToolStripMenuItem;
-    private ToolStripMenuItem toExcelOnlySelectedToolStripMenuItem;
+    private ToolStripMenuItem exportMenuItem;
+    private ToolStripMenuItem mailMenuItem;
     private Panel pnlHistoricalShowBy;
     private Label lnkShowHeaderA;
     private Label lblHistoricalTitle;
@@ -100,7 +100,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     public bool HasPendingSave() {
-      return justDelete.Visible;
+      return saveButton.Visible;
     }
 
     #endregion
@@ -156,7 +156,7 @@ public sealed class ReportPanel : UserControl {
           pnlFromDate.Visible = false;
           pnlThruDate.Visible = false;
           pnlM4Select.Visible = true;
-          justDelete.Visible = true;
+          saveButton.Visible = true;
           runReport.Visible = false;
           break;
         case 1:
@@ -1417,7 +1417,7 @@ public sealed class ReportPanel : UserControl {
       AppData.LoadColumnWidths(this, gv);
       AppData.SetWaitCursor(false);
 
-      justDelete.Visible = false;
+      saveButton.Visible = false;
 
       if (madeInHouse) {
         tb1.Text = TextLookup.Get(-690298559);
@@ -2055,7 +2055,7 @@ public sealed class ReportPanel : UserControl {
           gv[20, rowClicked].Value = TextLookup.Get(-690251374);
         }
 
-        justDelete.Visible = true;
+        saveButton.Visible = true;
         return;
       }
 
@@ -2241,7 +2241,7 @@ public sealed class ReportPanel : UserControl {
       }
     }
 
-    private void JustDelete_Click(object sender, EventArgs e) {
+    private void SaveButton_Click(object sender, EventArgs e) {
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
@@ -2271,7 +2271,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
       oConn.Dispose();
-      justDelete.Visible = false;
+      saveButton.Visible = false;
     }
 
     private void Back_Click(object sender, EventArgs e) {
@@ -2305,7 +2305,7 @@ public sealed class ReportPanel : UserControl {
       pnlTools.Visible = true;
     }
 
-    private void GridSpreadSheet_Click(object sender, EventArgs e) {
+    private void PrintButton_Click(object sender, EventArgs e) {
       if (gv.RowCount < 1) {
         MessageBox.Show(TextLookup.Get(-690302179));
         return;
@@ -2318,7 +2318,7 @@ public sealed class ReportPanel : UserControl {
         gv.Columns[19].Visible = false;
       }
 
-      AppData.ShowProgress(this, (byte)10, gridSpreadSheet.Location);
+      AppData.ShowProgress(this, (byte)10, printButton.Location);
       AppData.PrintGrid(gv, string.Empty, string.Empty);
       AppData.ShowProgress(this, (byte)0);
 
@@ -2331,22 +2331,22 @@ public sealed class ReportPanel : UserControl {
       ContextMenuButton.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
     }
 
-    private void ToExcel_Click(object sender, EventArgs e) {
-      Export_Click(excelToolx, null);
+    private void ExportMenuItem_Click(object sender, EventArgs e) {
+      Export_Click(exportButton, null);
     }
 
-    private void ToExcelSelected_Click(object sender, EventArgs e) {
-      Export_Click(excelToolxSelect, null);
+    private void MailMenuItem_Click(object sender, EventArgs e) {
+      Export_Click(mailButton, null);
     }
 
     private void BackButton_VisibleChanged(object sender, EventArgs e) {
-      excelToolx.Enabled = backButton.Visible;
-      excelToolxSelect.Enabled = backButton.Visible;
+      exportButton.Enabled = backButton.Visible;
+      mailButton.Enabled = backButton.Visible;
 
-      toExcelToolStripMenuItem.Enabled = backButton.Visible;
-      toExcelOnlySelectedToolStripMenuItem.Enabled = backButton.Visible;
+      exportMenuItem.Enabled = backButton.Visible;
+      mailMenuItem.Enabled = backButton.Visible;
 
-      gridSpreadSheet.Enabled = backButton.Visible;
+      printButton.Enabled = backButton.Visible;
     }
 
     #endregion
@@ -2507,17 +2507,17 @@ public sealed class ReportPanel : UserControl {
       gridCheck = new CheckBox();
       tb1 = new TextBox();
       gridToggle = new Button();
-      justDelete = new Button();
-      excelToolxSelect = new Button();
-      excelToolx = new Button();
-      gridSpreadSheet = new Button();
+      saveButton = new Button();
+      mailButton = new Button();
+      exportButton = new Button();
+      printButton = new Button();
       backButton = new Button();
       totalLbl = new Label();
       sourceType = new Button();
       ContextMenuButton = new ContextMenuStrip(components);
       toolStripSeparator1 = new ToolStripSeparator();
-      toExcelToolStripMenuItem = new ToolStripMenuItem();
-      toExcelOnlySelectedToolStripMenuItem = new ToolStripMenuItem();
+      exportMenuItem = new ToolStripMenuItem();
+      mailMenuItem = new ToolStripMenuItem();
       pnlHeader = new Panel();
       pnlTools = new Panel();
       customerButton = new Button();
@@ -3085,52 +3085,52 @@ public sealed class ReportPanel : UserControl {
       gridToggle.Visible = false;
       gridToggle.Click += new EventHandler(GroupToggle_Click);
       // 
-      // justDelete
+      // saveButton
       // 
-      justDelete.BackColor = Color.White;
-      justDelete.Image = ImageResources.DeleteImage();
-      justDelete.Location = new Point(2, 149);
-      justDelete.Name = TextLookup.Get(-690240544);
-      justDelete.Size = new Size(44, 44);
-      justDelete.TabIndex = 32;
-      justDelete.UseVisualStyleBackColor = false;
-      justDelete.Visible = false;
-      justDelete.Click += new EventHandler(JustDelete_Click);
+      saveButton.BackColor = Color.White;
+      saveButton.Image = ImageResources.DeleteImage();
+      saveButton.Location = new Point(2, 149);
+      saveButton.Name = TextLookup.Get(-690240544);
+      saveButton.Size = new Size(44, 44);
+      saveButton.TabIndex = 32;
+      saveButton.UseVisualStyleBackColor = false;
+      saveButton.Visible = false;
+      saveButton.Click += new EventHandler(SaveButton_Click);
       // 
-      // excelToolxSelect
+      // mailButton
       // 
-      excelToolxSelect.BackColor = Color.White;
-      excelToolxSelect.Enabled = false;
-      excelToolxSelect.Image = ImageResources.ExportSelectionImage();
-      excelToolxSelect.Location = new Point(2, 101);
-      excelToolxSelect.Name = TextLookup.Get(-690235257);
-      excelToolxSelect.Size = new Size(44, 44);
-      excelToolxSelect.TabIndex = 22;
-      excelToolxSelect.UseVisualStyleBackColor = false;
-      excelToolxSelect.Click += new EventHandler(Export_Click);
+      mailButton.BackColor = Color.White;
+      mailButton.Enabled = false;
+      mailButton.Image = ImageResources.ExportSelectionImage();
+      mailButton.Location = new Point(2, 101);
+      mailButton.Name = TextLookup.Get(-690235257);
+      mailButton.Size = new Size(44, 44);
+      mailButton.TabIndex = 22;
+      mailButton.UseVisualStyleBackColor = false;
+      mailButton.Click += new EventHandler(Export_Click);
       // 
-      // excelToolx
+      // exportButton
       // 
-      excelToolx.BackColor = Color.White;
-      excelToolx.Enabled = false;
-      excelToolx.Image = ImageResources.ExportImage();
-      excelToolx.Location = new Point(2, 53);
-      excelToolx.Name = TextLookup.Get(-690235222);
-      excelToolx.Size = new Size(44, 44);
-      excelToolx.TabIndex = 20;
-      excelToolx.UseVisualStyleBackColor = false;
-      excelToolx.Click += new EventHandler(Export_Click);
+      exportButton.BackColor = Color.White;
+      exportButton.Enabled = false;
+      exportButton.Image = ImageResources.ExportImage();
+      exportButton.Location = new Point(2, 53);
+      exportButton.Name = TextLookup.Get(-690235222);
+      exportButton.Size = new Size(44, 44);
+      exportButton.TabIndex = 20;
+      exportButton.UseVisualStyleBackColor = false;
+      exportButton.Click += new EventHandler(Export_Click);
       // 
-      // gridSpreadSheet
+      // printButton
       // 
-      gridSpreadSheet.BackColor = Color.White;
-      gridSpreadSheet.Image = ImageResources.PrintImage();
-      gridSpreadSheet.Location = new Point(2, 5);
-      gridSpreadSheet.Name = TextLookup.Get(-690235317);
-      gridSpreadSheet.Size = new Size(44, 44);
-      gridSpreadSheet.TabIndex = 21;
-      gridSpreadSheet.UseVisualStyleBackColor = false;
-      gridSpreadSheet.Click += new EventHandler(GridSpreadSheet_Click);
+      printButton.BackColor = Color.White;
+      printButton.Image = ImageResources.PrintImage();
+      printButton.Location = new Point(2, 5);
+      printButton.Name = TextLookup.Get(-690235317);
+      printButton.Size = new Size(44, 44);
+      printButton.TabIndex = 21;
+      printButton.UseVisualStyleBackColor = false;
+      printButton.Click += new EventHandler(PrintButton_Click);
       // 
       // backButton
       // 
@@ -3174,7 +3174,7 @@ public sealed class ReportPanel : UserControl {
       // 
       // ContextMenuButton
       // 
-      ContextMenuButton.Items.AddRange(new ToolStripItem[] { toolStripSeparator1, toExcelToolStripMenuItem, toExcelOnlySelectedToolStripMenuItem });
+      ContextMenuButton.Items.AddRange(new ToolStripItem[] { toolStripSeparator1, exportMenuItem, mailMenuItem });
       ContextMenuButton.Name = TextLookup.Get(-690253271);
       ContextMenuButton.Size = new Size(144, 54);
       // 
@@ -3183,21 +3183,21 @@ public sealed class ReportPanel : UserControl {
       toolStripSeparator1.Name = TextLookup.Get(-690234621);
       toolStripSeparator1.Size = new Size(140, 6);
       // 
-      // toExcelToolStripMenuItem
+      // exportMenuItem
       // 
-      toExcelToolStripMenuItem.Enabled = false;
-      toExcelToolStripMenuItem.Name = TextLookup.Get(-690234521);
-      toExcelToolStripMenuItem.Size = new Size(143, 22);
-      toExcelToolStripMenuItem.Text = TextLookup.Get(-690234536);
-      toExcelToolStripMenuItem.Click += new EventHandler(ToExcel_Click);
+      exportMenuItem.Enabled = false;
+      exportMenuItem.Name = TextLookup.Get(-690234521);
+      exportMenuItem.Size = new Size(143, 22);
+      exportMenuItem.Text = TextLookup.Get(-690234536);
+      exportMenuItem.Click += new EventHandler(ExportMenuItem_Click);
       // 
-      // toExcelOnlySelectedToolStripMenuItem
+      // mailMenuItem
       // 
-      toExcelOnlySelectedToolStripMenuItem.Enabled = false;
-      toExcelOnlySelectedToolStripMenuItem.Name = TextLookup.Get(-690234548);
-      toExcelOnlySelectedToolStripMenuItem.Size = new Size(143, 22);
-      toExcelOnlySelectedToolStripMenuItem.Text = TextLookup.Get(-690234442);
-      toExcelOnlySelectedToolStripMenuItem.Click += new EventHandler(ToExcelSelected_Click);
+      mailMenuItem.Enabled = false;
+      mailMenuItem.Name = TextLookup.Get(-690234548);
+      mailMenuItem.Size = new Size(143, 22);
+      mailMenuItem.Text = TextLookup.Get(-690234442);
+      mailMenuItem.Click += new EventHandler(MailMenuItem_Click);
       // 
       // pnlHeader
       // 
@@ -3218,10 +3218,10 @@ public sealed class ReportPanel : UserControl {
       // pnlTools
       // 
       pnlTools.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-      pnlTools.Controls.Add(gridSpreadSheet);
-      pnlTools.Controls.Add(excelToolx);
-      pnlTools.Controls.Add(excelToolxSelect);
-      pnlTools.Controls.Add(justDelete);
+      pnlTools.Controls.Add(printButton);
+      pnlTools.Controls.Add(exportButton);
+      pnlTools.Controls.Add(mailButton);
+      pnlTools.Controls.Add(saveButton);
       pnlTools.Location = new Point(1169, 67);
       pnlTools.Name = TextLookup.Get(-690234979);
       pnlTools.Size = new Size(47, 226);

@@ -124,7 +124,7 @@ public class ReportTests : ProgramTest
         CellClick(page, 19, 1);
         Assert.Equal("P-100 [A]|N\nP-500|Y", Rows(page, 2, 20));
         Assert.True(page.HasPendingSave());
-        Field<Button>(page, "justDelete").PerformClick();
+        Field<Button>(page, "saveButton").PerformClick();
         Assert.False(page.HasPendingSave());
         Assert.Equal("0|9999999", Scalar("SELECT CONCAT_WS('|', (SELECT itm_mark FROM subParts WHERE itm_drawing=1001 AND itm_master=1), (SELECT itm_mark FROM subParts WHERE itm_drawing=1005 AND itm_master=1))"));
 
@@ -134,7 +134,7 @@ public class ReportTests : ProgramTest
         CellClick(page, 19, -1);
         Assert.Equal("P-100 [A]|Y\nP-500|Y", Rows(page, 2, 20));
         CellClick(page, 19, 1);
-        Field<Button>(page, "justDelete").PerformClick();
+        Field<Button>(page, "saveButton").PerformClick();
         Assert.Equal("9999999|0", Scalar("SELECT CONCAT_WS('|', (SELECT itm_mark FROM subParts WHERE itm_drawing=1001 AND itm_master=1), (SELECT itm_mark FROM subParts WHERE itm_drawing=1005 AND itm_master=1))"));
     }
 
@@ -282,7 +282,7 @@ public class ReportTests : ProgramTest
         System.IO.File.Delete(file);
         using (DialogAnswerer dialogs = new DialogAnswerer(file))
         {
-            Field<Button>(page, "excelToolx").PerformClick();
+            Field<Button>(page, "exportButton").PerformClick();
         }
         string[] lines = System.IO.File.ReadAllLines(file);
         Assert.Contains("P-200,Bracket,Buy,Hardware,,B2,4,2.00,8.00,*", lines);
@@ -299,7 +299,7 @@ public class ReportTests : ProgramTest
             preview.Close();
         })))
         {
-            Field<Button>(page, "gridSpreadSheet").PerformClick();
+            Field<Button>(page, "printButton").PerformClick();
         }
         Assert.Equal(1, pages);
 
@@ -313,7 +313,7 @@ public class ReportTests : ProgramTest
         Run(page, "2023-01-01", "2023-01-31");
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
-            Field<Button>(page, "gridSpreadSheet").PerformClick();
+            Field<Button>(page, "printButton").PerformClick();
             Assert.Equal(new[] { "The report has no rows to print." }, dialogs.Texts);
         }
 
