@@ -44,15 +44,15 @@ public sealed class ReportPanel : UserControl {
     private DateTimePicker thruDt;
     private Button runReport;
     private CheckBox gridCheck;
-    private TextBox tb1;
+    private TextBox summaryTextBox;
     private Button gridToggle;
     private Button saveButton;
     private Button backButton;
     private Label lnkSalesOrderValues;
     private Label lblSalesTitle;
     private Label totalLbl;
-    private Button sourceType;
-    private ContextMenuStrip ContextMenuButton;
+    private Button menuButton;
+    private ContextMenuStrip contextMenu;
     private ToolStripSeparator toolStripSeparator1;
     private ToolStripMenuItem exportMenuItem;
     private ToolStripMenuItem mailMenuItem;
@@ -68,7 +68,7 @@ public sealed class ReportPanel : UserControl {
     private Label lnkReferencedDocuments;
     private Panel pnlHeader;
     private Panel pnlTools;
-    private Button customerButton;
+    private Button siteButton;
     private Label lnkInternalSalesRequirements;
     private Label lnkInternalWhRequirements;
     private Label lblInternal;
@@ -117,13 +117,13 @@ public sealed class ReportPanel : UserControl {
       gridToggle.Left = 10;
 
       if (AppData.MultiSiteEnabled) {
-        ShowCustomerName();
+        ShowSiteName();
       } else {
-        customerButton.Visible = false;
+        siteButton.Visible = false;
       }
     }
 
-    private void ShowCustomerName() {
+    private void ShowSiteName() {
       DbConnection oConn = AppData.CreateConnection();
       DbCommand oCmd = AppData.CreateCommand(oConn);
       oConn.Open();
@@ -132,9 +132,9 @@ public sealed class ReportPanel : UserControl {
       DbDataReader r = oCmd.ExecuteReader();
 
       if (r.Read()) {
-        string customerName = string.Concat(r[TextLookup.Get(-690246922)]).Trim();
-        AppData.SetSiteButtonText(customerButton, customerName);
-        customerButton.Visible = true;
+        string siteCode = string.Concat(r[TextLookup.Get(-690246922)]).Trim();
+        AppData.SetSiteButtonText(siteButton, siteCode);
+        siteButton.Visible = true;
       }
 
       oConn.Close();
@@ -245,7 +245,7 @@ public sealed class ReportPanel : UserControl {
       }
 
       totalLbl.Text = TextLookup.Get(-690294550);
-      tb1.Text = string.Empty;
+      summaryTextBox.Text = string.Empty;
 
       AppData.LoadColumnWidths(this, gv);
       AppData.SetWaitCursor(false);
@@ -379,16 +379,16 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[10].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292785);
       }
       AppData.LoadColumnWidths(this, gv);
       AppData.SetWaitCursor(false);
 
-      customerButton.Visible = false;
+      siteButton.Visible = false;
     }
 
     private void LoadOpenSalesOrders() {
@@ -500,11 +500,11 @@ public sealed class ReportPanel : UserControl {
         row++;
       }
 
-      tb1.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[9].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292785);
       }
 
       AppData.LoadColumnWidths(this, gv);
@@ -671,14 +671,14 @@ public sealed class ReportPanel : UserControl {
       } catch {
       }
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
       if (negativeCount > 0) {
-        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
       }
       if (currencyConverted) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292785);
       }
 
       AppData.LoadColumnWidths(this, gv);
@@ -686,7 +686,7 @@ public sealed class ReportPanel : UserControl {
       AppData.SetColumnsSortable(gv, false);
 
       if (AppData.MultiSiteEnabled) {
-        customerButton.Visible = true;
+        siteButton.Visible = true;
       }
     }
 
@@ -829,11 +829,11 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292785);
       }
 
       totalLbl.Text = TextLookup.Get(-690292330);
@@ -967,11 +967,11 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292785);
       }
 
       totalLbl.Text = TextLookup.Get(-690290912);
@@ -979,7 +979,7 @@ public sealed class ReportPanel : UserControl {
       AppData.LoadColumnWidths(this, gv);
       AppData.SetWaitCursor(false);
 
-      customerButton.Visible = false;
+      siteButton.Visible = false;
     }
 
     private void LoadRemainingOrders() {
@@ -1128,21 +1128,21 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
 
       if (negativeCount > 0) {
-        tb1.Text = tb1.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
       }
       if (currencyConverted) {
         gv.Columns[18].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.Get(-690292785);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292785);
       }
 
       AppData.LoadColumnWidths(this, gv);
       AppData.SetWaitCursor(false);
 
       if (AppData.MultiSiteEnabled) {
-        customerButton.Visible = true;
+        siteButton.Visible = true;
       }
     }
 
@@ -1420,7 +1420,7 @@ public sealed class ReportPanel : UserControl {
       saveButton.Visible = false;
 
       if (madeInHouse) {
-        tb1.Text = TextLookup.Get(-690298559);
+        summaryTextBox.Text = TextLookup.Get(-690298559);
       }
       pnlHeader.Visible = true;
     }
@@ -1535,13 +1535,13 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
       if (currencyConverted) {
         gv.Columns[5].Visible = true;
-        tb1.Text = tb1.Text + TextLookup.Get(-690297017);
+        summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690297017);
       }
 
-      customerButton.Visible = false;
+      siteButton.Visible = false;
     }
 
     private void LoadInvoices() {
@@ -1639,7 +1639,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
+      summaryTextBox.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
 
       AppData.LoadColumnWidths(this, gv);
       AppData.SetWaitCursor(false);
@@ -1730,8 +1730,8 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690296773) + AppData.FormatValue((object)total, TextLookup.Get(-690292201)) + TextLookup.Get(-690296807);
-      tb1.TextAlign = HorizontalAlignment.Right;
+      summaryTextBox.Text = TextLookup.Get(-690296773) + AppData.FormatValue((object)total, TextLookup.Get(-690292201)) + TextLookup.Get(-690296807);
+      summaryTextBox.TextAlign = HorizontalAlignment.Right;
     }
 
     private void LoadDocuments() {
@@ -1812,7 +1812,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690295147) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
+      summaryTextBox.Text = TextLookup.Get(-690295147) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
     }
 
     private void LoadReferencedDocuments() {
@@ -1897,7 +1897,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      tb1.Text = TextLookup.Get(-690295577) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
+      summaryTextBox.Text = TextLookup.Get(-690295577) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
     }
 
     #endregion
@@ -2142,9 +2142,9 @@ public sealed class ReportPanel : UserControl {
       }
 
       if (((Button)sender).Name == TextLookup.Get(-690235257)) {
-        exportForm.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, true);
+        exportForm.acb(gv, totalLbl.Text, summaryTextBox.Text + TextLookup.Get(-690295361), true, true);
       } else {
-        exportForm.acb(gv, totalLbl.Text, tb1.Text + TextLookup.Get(-690295361), true, false);
+        exportForm.acb(gv, totalLbl.Text, summaryTextBox.Text + TextLookup.Get(-690295361), true, false);
       }
 
       if (gv.ColumnCount >= 19) {
@@ -2280,7 +2280,7 @@ public sealed class ReportPanel : UserControl {
       pnlSide.Visible = true;
       pnlHeader.Visible = false;
       pnlTools.Visible = false;
-      tb1.Text = string.Empty;
+      summaryTextBox.Text = string.Empty;
       totalLbl.Text = string.Empty;
       pnlFromDate.Visible = false;
       pnlThruDate.Visible = false;
@@ -2327,8 +2327,8 @@ public sealed class ReportPanel : UserControl {
       }
     }
 
-    private void SourceType_Click(object sender, EventArgs e) {
-      ContextMenuButton.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
+    private void MenuButton_Click(object sender, EventArgs e) {
+      contextMenu.Show(Control.MousePosition.X + 15, Control.MousePosition.Y + 15);
     }
 
     private void ExportMenuItem_Click(object sender, EventArgs e) {
@@ -2436,7 +2436,7 @@ public sealed class ReportPanel : UserControl {
       pnlHeader.Visible = true;
     }
 
-    private void CustomerFilter_Click(object sender, EventArgs e) {
+    private void SiteButton_Click(object sender, EventArgs e) {
       MessageBox.Show(TextLookup.Get(-690301991));
     }
 
@@ -2505,7 +2505,7 @@ public sealed class ReportPanel : UserControl {
       thruDt = new DateTimePicker();
       runReport = new Button();
       gridCheck = new CheckBox();
-      tb1 = new TextBox();
+      summaryTextBox = new TextBox();
       gridToggle = new Button();
       saveButton = new Button();
       mailButton = new Button();
@@ -2513,14 +2513,14 @@ public sealed class ReportPanel : UserControl {
       printButton = new Button();
       backButton = new Button();
       totalLbl = new Label();
-      sourceType = new Button();
-      ContextMenuButton = new ContextMenuStrip(components);
+      menuButton = new Button();
+      contextMenu = new ContextMenuStrip(components);
       toolStripSeparator1 = new ToolStripSeparator();
       exportMenuItem = new ToolStripMenuItem();
       mailMenuItem = new ToolStripMenuItem();
       pnlHeader = new Panel();
       pnlTools = new Panel();
-      customerButton = new Button();
+      siteButton = new Button();
       ContextMenu4 = new ContextMenuStrip(components);
       gridToCsv = new ToolStripMenuItem();
       ((ISupportInitialize)(gv)).BeginInit();
@@ -2532,7 +2532,7 @@ public sealed class ReportPanel : UserControl {
       pnlM4Select.SuspendLayout();
       pnlFromDate.SuspendLayout();
       pnlThruDate.SuspendLayout();
-      ContextMenuButton.SuspendLayout();
+      contextMenu.SuspendLayout();
       pnlHeader.SuspendLayout();
       pnlTools.SuspendLayout();
       ContextMenu4.SuspendLayout();
@@ -3064,14 +3064,14 @@ public sealed class ReportPanel : UserControl {
       gridCheck.UseVisualStyleBackColor = true;
       gridCheck.CheckedChanged += new EventHandler(GridCheck_CheckedChanged);
       // 
-      // tb1
+      // summaryTextBox
       // 
-      tb1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-      tb1.Location = new Point(10, 396);
-      tb1.Multiline = true;
-      tb1.Name = TextLookup.Get(-690301582);
-      tb1.Size = new Size(300, 88);
-      tb1.TabIndex = 29;
+      summaryTextBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+      summaryTextBox.Location = new Point(10, 396);
+      summaryTextBox.Multiline = true;
+      summaryTextBox.Name = TextLookup.Get(-690301582);
+      summaryTextBox.Size = new Size(300, 88);
+      summaryTextBox.TabIndex = 29;
       // 
       // gridToggle
       // 
@@ -3161,22 +3161,22 @@ public sealed class ReportPanel : UserControl {
       totalLbl.TabIndex = 84;
       totalLbl.TextAlign = ContentAlignment.MiddleLeft;
       // 
-      // sourceType
+      // menuButton
       // 
-      sourceType.BackColor = Color.White;
-      sourceType.Image = ImageResources.MenuImage();
-      sourceType.Location = new Point(48, 3);
-      sourceType.Name = TextLookup.Get(-690253295);
-      sourceType.Size = new Size(42, 29);
-      sourceType.TabIndex = 103;
-      sourceType.UseVisualStyleBackColor = false;
-      sourceType.Click += new EventHandler(SourceType_Click);
+      menuButton.BackColor = Color.White;
+      menuButton.Image = ImageResources.MenuImage();
+      menuButton.Location = new Point(48, 3);
+      menuButton.Name = TextLookup.Get(-690253295);
+      menuButton.Size = new Size(42, 29);
+      menuButton.TabIndex = 103;
+      menuButton.UseVisualStyleBackColor = false;
+      menuButton.Click += new EventHandler(MenuButton_Click);
       // 
-      // ContextMenuButton
+      // contextMenu
       // 
-      ContextMenuButton.Items.AddRange(new ToolStripItem[] { toolStripSeparator1, exportMenuItem, mailMenuItem });
-      ContextMenuButton.Name = TextLookup.Get(-690253271);
-      ContextMenuButton.Size = new Size(144, 54);
+      contextMenu.Items.AddRange(new ToolStripItem[] { toolStripSeparator1, exportMenuItem, mailMenuItem });
+      contextMenu.Name = TextLookup.Get(-690253271);
+      contextMenu.Size = new Size(144, 54);
       // 
       // toolStripSeparator1
       // 
@@ -3205,7 +3205,7 @@ public sealed class ReportPanel : UserControl {
       pnlHeader.Controls.Add(pnlFromDate);
       pnlHeader.Controls.Add(runReport);
       pnlHeader.Controls.Add(pnlThruDate);
-      pnlHeader.Controls.Add(sourceType);
+      pnlHeader.Controls.Add(menuButton);
       pnlHeader.Controls.Add(gridCheck);
       pnlHeader.Controls.Add(totalLbl);
       pnlHeader.Controls.Add(gridToggle);
@@ -3228,21 +3228,21 @@ public sealed class ReportPanel : UserControl {
       pnlTools.TabIndex = 105;
       pnlTools.Visible = false;
       // 
-      // customerButton
+      // siteButton
       // 
-      customerButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-      customerButton.AutoSize = true;
-      customerButton.BackColor = Color.White;
-      customerButton.Image = ImageResources.SiteImage();
-      customerButton.ImageAlign = ContentAlignment.BottomLeft;
-      customerButton.Location = new Point(330, 450);
-      customerButton.Name = TextLookup.Get(-690243997);
-      customerButton.Size = new Size(88, 31);
-      customerButton.TabIndex = 117;
-      customerButton.TextAlign = ContentAlignment.MiddleRight;
-      customerButton.UseVisualStyleBackColor = false;
-      customerButton.Visible = false;
-      customerButton.Click += new EventHandler(CustomerFilter_Click);
+      siteButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+      siteButton.AutoSize = true;
+      siteButton.BackColor = Color.White;
+      siteButton.Image = ImageResources.SiteImage();
+      siteButton.ImageAlign = ContentAlignment.BottomLeft;
+      siteButton.Location = new Point(330, 450);
+      siteButton.Name = TextLookup.Get(-690243997);
+      siteButton.Size = new Size(88, 31);
+      siteButton.TabIndex = 117;
+      siteButton.TextAlign = ContentAlignment.MiddleRight;
+      siteButton.UseVisualStyleBackColor = false;
+      siteButton.Visible = false;
+      siteButton.Click += new EventHandler(SiteButton_Click);
       // 
       // ContextMenu4
       // 
@@ -3260,10 +3260,10 @@ public sealed class ReportPanel : UserControl {
       // 
       AutoScaleDimensions = new SizeF(6F, 13F);
       AutoScaleMode = AutoScaleMode.Font;
-      Controls.Add(customerButton);
+      Controls.Add(siteButton);
       Controls.Add(pnlTools);
       Controls.Add(pnlHeader);
-      Controls.Add(tb1);
+      Controls.Add(summaryTextBox);
       Controls.Add(pnlSide);
       Controls.Add(gv);
       Name = TextLookup.Get(-690239463);
@@ -3286,7 +3286,7 @@ public sealed class ReportPanel : UserControl {
       pnlFromDate.PerformLayout();
       pnlThruDate.ResumeLayout(false);
       pnlThruDate.PerformLayout();
-      ContextMenuButton.ResumeLayout(false);
+      contextMenu.ResumeLayout(false);
       pnlHeader.ResumeLayout(false);
       pnlHeader.PerformLayout();
       pnlTools.ResumeLayout(false);

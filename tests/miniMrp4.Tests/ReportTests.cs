@@ -82,7 +82,7 @@ public class ReportTests : ProgramTest
 
     private static string Summary(ReportPanel page)
     {
-        return Field<TextBox>(page, "tb1").Text;
+        return Field<TextBox>(page, "summaryTextBox").Text;
     }
 
     // A date as the finance reports show it.
@@ -255,7 +255,7 @@ public class ReportTests : ProgramTest
         Execute("UPDATE sites SET name='Branch', code='BR' WHERE site_id=2");
         AppData.LoadCurrentCompany();
         ReportPanel page = Open("Reports: sales");
-        Button site = Field<Button>(page, "customerButton");
+        Button site = Field<Button>(page, "siteButton");
         Assert.True(site.Visible);
         Assert.Equal("MC", site.Text);
         using (DialogAnswerer dialogs = new DialogAnswerer())
