@@ -246,13 +246,13 @@ public sealed class OrderGridControl : UserControl
 
     private Size panelConceptSize;
 
-    private int _mOrderId;
+    private int partId;
 
-    private int ooNr;
+    private int jobId;
 
-    private int holdPoints;
+    private int jobStatus;
 
-    private bool bneedsRefreshMoveStatus;
+    private bool totalOnly;
 
     private Button externalRefreshButton;
 
@@ -262,19 +262,19 @@ public sealed class OrderGridControl : UserControl
 
     private bool hasPendingExpansion = true;
 
-    private int orderNr = 1;
+    private int siteId = 1;
 
-    private string NotTheseColumns = AppData.GetCaption();
+    private string previousCaption = AppData.GetCaption();
 
-    private string hdr = string.Empty;
+    private string clickedHeader = string.Empty;
 
-    private string ThisCustomer = string.Empty;
+    private string jobLabel = string.Empty;
 
-    private int printOrder = 1;
+    private int jobQuantity = 1;
 
     public int currentIndex = -1;
 
-    private List<int> ListprintedOperation = new List<int>();
+    private List<int> attachedParts = new List<int>();
 
     public OrderGridControl()
     {
@@ -282,9 +282,9 @@ public sealed class OrderGridControl : UserControl
         externalRefreshButton = AppData.CurrentNavButton;
     }
 
-    public OrderGridControl(int myDevice_1_2)
+    public OrderGridControl(int siteId)
     {
-        orderNr = myDevice_1_2;
+        this.siteId = siteId;
         InitializeComponent();
         externalRefreshButton = AppData.CurrentNavButton;
     }
@@ -1514,33 +1514,33 @@ public sealed class OrderGridControl : UserControl
 
     public int GetCurrentRecordId()
     {
-        return _mOrderId;
+        return partId;
     }
 
     public void SetCurrentRecordId(int value)
     {
-        _mOrderId = value;
+        partId = value;
     }
 
     public int GetPageNumber()
     {
-        return printOrder;
+        return jobQuantity;
     }
 
     public void SetPageNumber(int value)
     {
-        printOrder = value;
+        jobQuantity = value;
     }
 
     public void SetSelectedRecordId(int value)
     {
-        ooNr = value;
+        jobId = value;
     }
 
     public double GetTotalAmount()
     {
-        bneedsRefreshMoveStatus = true;
-        if (_mOrderId < 1)
+        totalOnly = true;
+        if (partId < 1)
         {
             return 0.0;
         }
@@ -1737,7 +1737,7 @@ public sealed class OrderGridControl : UserControl
         }
         reader.Close();
 
-        command.CommandText = string.Concat((object)TextLookup.Get(-690283917), (object)_mOrderId);
+        command.CommandText = string.Concat((object)TextLookup.Get(-690283917), (object)partId);
         reader = command.ExecuteReader();
         if (reader.Read())
         {
@@ -1761,7 +1761,7 @@ public sealed class OrderGridControl : UserControl
                 dataGridView1[11, 0].Value = TextLookup.Get(-690251199);
             }
             dataGridView1[21, row].Value = 1d;
-            dataGridView1[23, row].Value = (double)printOrder;
+            dataGridView1[23, row].Value = (double)jobQuantity;
             row++;
         }
         else
@@ -1788,7 +1788,7 @@ public sealed class OrderGridControl : UserControl
                 dataGridView1[3, row].Value = TextLookup.Get(-690257168);
                 parentItemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
                 reader.Close();
-                command.CommandText = string.Concat(new object[] { TextLookup.Get(-690283786), orderNr, TextLookup.Get(-690284358), parentItemId, orderBy });
+                command.CommandText = string.Concat(new object[] { TextLookup.Get(-690283786), siteId, TextLookup.Get(-690284358), parentItemId, orderBy });
                 reader = command.ExecuteReader();
                 while (reader.Read())
                 {
@@ -1917,11 +1917,11 @@ public sealed class OrderGridControl : UserControl
         {
             textBox_totalCJ_.Text = AppData.FormatValue((object)totalCost, TextLookup.Get(-690251844));
         }
-        if (!bneedsRefreshMoveStatus)
+        if (!totalOnly)
         {
-            if (ThisCustomer != string.Empty)
+            if (jobLabel != string.Empty)
             {
-                label10.Text = TextLookup.Get(-690282998) + ThisCustomer;
+                label10.Text = TextLookup.Get(-690282998) + jobLabel;
             }
             else
             {
@@ -1929,7 +1929,7 @@ public sealed class OrderGridControl : UserControl
             }
         }
         AppData.SetWaitCursor(false);
-        if (!bneedsRefreshMoveStatus && level >= 20)
+        if (!totalOnly && level >= 20)
         {
             button_notBulk.Visible = false;
             panel_lockThisNote.Visible = false;
@@ -1971,7 +1971,7 @@ public sealed class OrderGridControl : UserControl
     {
         if (dataGridView1.Columns[10].Visible && !attachmentsLoaded)
         {
-            ListprintedOperation.Clear();
+            attachedParts.Clear();
             DbConnection connection = AppData.CreateConnection();
             DbCommand command = AppData.CreateCommand(connection);
             connection.Open();
@@ -1979,12 +1979,12 @@ public sealed class OrderGridControl : UserControl
             DbDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
-                ListprintedOperation.Add((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690282519)])));
+                attachedParts.Add((int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690282519)])));
             }
             connection.Close();
             for (int row = 0; row < dataGridView1.RowCount; row++)
             {
-                if (ListprintedOperation.IndexOf((int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value))) > -1)
+                if (attachedParts.IndexOf((int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value))) > -1)
                 {
                     dataGridView1[10, row] = new DataGridViewImageCell();
                     AppData.RemoveShiftedCell(dataGridView1.Rows[row], 10);
@@ -2016,8 +2016,8 @@ public sealed class OrderGridControl : UserControl
         {
             label10.Text = TextLookup.Get(-690283503) + textBox2.Text;
         }
-        textBoxNaam.Text = TextLookup.Get(-690283398) + ThisCustomer;
-        if (ThisCustomer != string.Empty)
+        textBoxNaam.Text = TextLookup.Get(-690283398) + jobLabel;
+        if (jobLabel != string.Empty)
         {
             textBoxNaam.Visible = true;
             return;
@@ -2028,7 +2028,7 @@ public sealed class OrderGridControl : UserControl
     private void timer1_Tick(object sender, EventArgs e)
     {
         timer1.Enabled = false;
-        if (ooNr > 0)
+        if (jobId > 0)
         {
             LoadProductionOrder();
             textBox4.Enabled = false;
@@ -2038,7 +2038,7 @@ public sealed class OrderGridControl : UserControl
             }
             if (AppData.MultiSiteEnabled)
             {
-                AppData.SetSiteButtonText(button2, orderNr);
+                AppData.SetSiteButtonText(button2, siteId);
                 button2.Visible = true;
             }
             else
@@ -2052,7 +2052,7 @@ public sealed class OrderGridControl : UserControl
             expandSubAssemblies = true;
             button2.Visible = false;
         }
-        textBox4.Text = printOrder.ToString();
+        textBox4.Text = jobQuantity.ToString();
         textBox_orderQty.Text = textBox4.Text;
         AppData.ShowProgress((Control)this, (byte)10, button_notBulk.Location);
         fillForm(expandSubAssemblies);
@@ -2096,7 +2096,7 @@ public sealed class OrderGridControl : UserControl
         radioButton1.Checked = false;
         radioButton3.Checked = false;
         radioButton2.Checked = false;
-        switch (holdPoints)
+        switch (jobStatus)
         {
             case 0:
                 panel_lockThisNote.Visible = true;
@@ -2125,19 +2125,19 @@ public sealed class OrderGridControl : UserControl
         DbConnection connection = AppData.CreateConnection();
         DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
-        command.CommandText = string.Concat((object)TextLookup.Get(-690283094), (object)ooNr);
+        command.CommandText = string.Concat((object)TextLookup.Get(-690283094), (object)jobId);
         DbDataReader reader = command.ExecuteReader();
         if (reader.Read())
         {
-            ThisCustomer = string.Concat(reader[TextLookup.Get(-690249890)]);
-            AppData.OpenTab(TextLookup.Get(-690290132) + ThisCustomer);
-            holdPoints = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690250040)]));
-            if (holdPoints > 0)
+            jobLabel = string.Concat(reader[TextLookup.Get(-690249890)]);
+            AppData.OpenTab(TextLookup.Get(-690290132) + jobLabel);
+            jobStatus = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690250040)]));
+            if (jobStatus > 0)
             {
                 TsiMultiLevel.Enabled = false;
                 TsiSingleLevel.Enabled = false;
             }
-            printOrder = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249906)]));
+            jobQuantity = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249906)]));
             expandSubAssemblies = false;
             try
             {
@@ -2146,10 +2146,10 @@ public sealed class OrderGridControl : UserControl
             catch
             {
             }
-            orderNr = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690290167)]));
-            if (orderNr < 1 || orderNr > 6)
+            siteId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690290167)]));
+            if (siteId < 1 || siteId > 6)
             {
-                orderNr = 1;
+                siteId = 1;
             }
             int producedQuantity = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249793)]));
             int otherQuantity = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249810)]));
@@ -2157,18 +2157,18 @@ public sealed class OrderGridControl : UserControl
             textBox_otherQty.Text = string.Concat(otherQuantity);
             textBox_newProducedQty.Text = string.Empty;
             textBox_newOtherQty.Text = string.Empty;
-            if (holdPoints == 3)
+            if (jobStatus == 3)
             {
                 if (producedQuantity == 0)
                 {
-                    textBox_producedQty.Text = string.Concat(printOrder);
+                    textBox_producedQty.Text = string.Concat(jobQuantity);
                 }
                 textBox_newProducedQty.Enabled = false;
                 textBox_newOtherQty.Enabled = false;
             }
             else
             {
-                textBox_newProducedQty.Text = string.Concat(printOrder - producedQuantity - otherQuantity);
+                textBox_newProducedQty.Text = string.Concat(jobQuantity - producedQuantity - otherQuantity);
                 textBox_newOtherQty.Text = TextLookup.Get(-690251191);
             }
         }
@@ -2234,17 +2234,17 @@ public sealed class OrderGridControl : UserControl
             ((RecordGridPanel)this.Parent).RefreshAndActivate();
         }
         this.Parent.Controls.Remove(this);
-        AppData.OpenTab(NotTheseColumns);
+        AppData.OpenTab(previousCaption);
         base.Dispose();
     }
 
     private void button_refresh_Click(object sender, EventArgs e)
     {
         UpdateCaption();
-        printOrder = (int)AppData.ToNumber(textBox4.Text ?? string.Empty);
-        if (printOrder < 1)
+        jobQuantity = (int)AppData.ToNumber(textBox4.Text ?? string.Empty);
+        if (jobQuantity < 1)
         {
-            printOrder = 1;
+            jobQuantity = 1;
             textBox4.Text = TextLookup.Get(-690251366);
         }
         attachmentsLoaded = false;
@@ -2268,7 +2268,7 @@ public sealed class OrderGridControl : UserControl
 
     private void dataGridView1_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
     {
-        hdr = dataGridView1.Columns[e.ColumnIndex].HeaderText;
+        clickedHeader = dataGridView1.Columns[e.ColumnIndex].HeaderText;
     }
 
     private void button_apply_Click(object sender, EventArgs e)
@@ -2287,12 +2287,12 @@ public sealed class OrderGridControl : UserControl
         exportForm.Top = 0;
         exportForm.Left = 0;
         string header = string.Empty;
-        if (ThisCustomer != string.Empty)
+        if (jobLabel != string.Empty)
         {
             header = string.Concat(new string[]
             {
                 TextLookup.Get(-690290078),
-                ThisCustomer,
+                jobLabel,
                 TextLookup.Get(-690290096),
                 DateTime.Now.ToShortDateString(),
                 TextLookup.Get(-690231713),
@@ -2311,7 +2311,7 @@ public sealed class OrderGridControl : UserControl
             TextLookup.Get(-690290016),
             reference,
             TextLookup.Get(-690290028),
-            printOrder
+            jobQuantity
         });
         bool sendByMail = ((Button)sender).Name == TextLookup.Get(-690235257);
         exportForm.acb(dataGridView1, title, string.Empty, true, sendByMail, TsiPrintOption.Checked);
@@ -2370,25 +2370,25 @@ public sealed class OrderGridControl : UserControl
         {
             if (ReserveComponents())
             {
-                holdPoints = 1;
+                jobStatus = 1;
             }
         }
         else if (radioButton3.Checked)
         {
             if (ConsumeComponents())
             {
-                holdPoints = 2;
+                jobStatus = 2;
             }
         }
         else if (radioButton2.Checked)
         {
-            if (holdPoints < 2 && AppData.ToNumber(textBox_orderQty.Text) != AppData.ToNumber(textBox_newProducedQty.Text))
+            if (jobStatus < 2 && AppData.ToNumber(textBox_orderQty.Text) != AppData.ToNumber(textBox_newProducedQty.Text))
             {
-                if (holdPoints == 0)
+                if (jobStatus == 0)
                 {
                     question = string.Concat((object)TextLookup.Get(-690289928), (object)AppData.ToNumber(textBox_newProducedQty.Text), (object)TextLookup.Get(-690289885));
                 }
-                if (holdPoints == 1)
+                if (jobStatus == 1)
                 {
                     question = string.Concat((object)TextLookup.Get(-690289760), (object)AppData.ToNumber(textBox_newProducedQty.Text), (object)TextLookup.Get(-690290646));
                 }
@@ -2415,20 +2415,20 @@ public sealed class OrderGridControl : UserControl
             int newStatus = BookProduction();
             if (newStatus > 1)
             {
-                holdPoints = newStatus;
+                jobStatus = newStatus;
             }
             booked = true;
         }
         button_close_Click(null, null);
-        if (holdPoints == 3 || booked)
+        if (jobStatus == 3 || booked)
         {
             button_notBulk.Visible = false;
         }
-        AppData.MainWindow.QueueOrderRefresh(ooNr);
+        AppData.MainWindow.QueueOrderRefresh(jobId);
         if (radioButton2.Checked)
         {
-            AppData.RecalculateItem(_mOrderId);
-            AppData.MainWindow.RefreshEntry(_mOrderId);
+            AppData.RecalculateItem(partId);
+            AppData.MainWindow.RefreshEntry(partId);
         }
         AppData.ShowProgress((Control)this, (byte)1);
     }
@@ -2452,12 +2452,12 @@ public sealed class OrderGridControl : UserControl
                 {
                     itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
                     quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
-                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290319), ooNr, TextLookup.Get(-690242252), itemId, TextLookup.Get(-690242252), AppData.FormatNumber(quantity), TextLookup.Get(-690255593) });
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290319), jobId, TextLookup.Get(-690242252), itemId, TextLookup.Get(-690242252), AppData.FormatNumber(quantity), TextLookup.Get(-690255593) });
                     command.ExecuteNonQuery();
-                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290264), AppData.FormatNumber(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
+                    command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290264), AppData.FormatNumber(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), siteId });
                     if (command.ExecuteNonQuery() < 1)
                     {
-                        command.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690290199), AppData.FormatNumber(quantity), TextLookup.Get(-690290212) });
+                        command.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), siteId, TextLookup.Get(-690290199), AppData.FormatNumber(quantity), TextLookup.Get(-690290212) });
                         command.ExecuteNonQuery();
                     }
                     command.CommandText = string.Concat(new object[] { TextLookup.Get(-690290222), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
@@ -2469,7 +2469,7 @@ public sealed class OrderGridControl : UserControl
             {
                 allLevels = 1;
             }
-            command.CommandText = string.Concat(new object[] { TextLookup.Get(-690289125), allLevels, TextLookup.Get(-690227358), ooNr });
+            command.CommandText = string.Concat(new object[] { TextLookup.Get(-690289125), allLevels, TextLookup.Get(-690227358), jobId });
             command.ExecuteNonQuery();
             command.Transaction.Commit();
             success = true;
@@ -2511,28 +2511,28 @@ public sealed class OrderGridControl : UserControl
         writeCommand.Transaction = writeConnection.BeginTransaction();
         try
         {
-            readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288924), (object)ooNr);
+            readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288924), (object)jobId);
             DbDataReader reader = readCommand.ExecuteReader();
             if (reader.Read())
             {
-                holdPoints = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690250040)]));
-                ThisCustomer = string.Concat(reader[TextLookup.Get(-690249890)]);
+                jobStatus = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690250040)]));
+                jobLabel = string.Concat(reader[TextLookup.Get(-690249890)]);
             }
             reader.Close();
-            if (holdPoints == 1)
+            if (jobStatus == 1)
             {
-                readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288858), (object)ooNr);
+                readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288858), (object)jobId);
                 reader = readCommand.ExecuteReader();
                 while (reader.Read())
                 {
                     quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690249906)]));
                     itemId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257021)]));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.FormatNumber(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.FormatNumber(quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), siteId });
                     writeCommand.ExecuteNonQuery();
                     writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
                 }
-                writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690288658), (object)ooNr);
+                writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690288658), (object)jobId);
                 writeCommand.ExecuteNonQuery();
             }
             reader.Close();
@@ -2542,13 +2542,13 @@ public sealed class OrderGridControl : UserControl
                 {
                     itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
                     quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), itemId, TextLookup.Get(-690226672), orderNr });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), itemId, TextLookup.Get(-690226672), siteId });
                     stock = AppData.ToNumber(string.Concat(writeCommand.ExecuteScalar()));
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock - quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), orderNr });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock - quantity), TextLookup.Get(-690226508), itemId, TextLookup.Get(-690226672), siteId });
                     affected = writeCommand.ExecuteNonQuery();
                     if (affected < 1)
                     {
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.FormatNumber(0d - quantity), TextLookup.Get(-690275460) });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), siteId, TextLookup.Get(-690225787), AppData.FormatNumber(0d - quantity), TextLookup.Get(-690275460) });
                         writeCommand.ExecuteNonQuery();
                     }
                     writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
@@ -2557,19 +2557,19 @@ public sealed class OrderGridControl : UserControl
                     {
                         TextLookup.Get(-690289569), itemId,
                         TextLookup.Get(-690242252), AppData.FormatSqlDate(DateTime.Today),
-                        TextLookup.Get(-690289443), AppData.EscapeSql(ThisCustomer),
+                        TextLookup.Get(-690289443), AppData.EscapeSql(jobLabel),
                         TextLookup.Get(-690248029), AppData.FormatNumber(quantity),
                         TextLookup.Get(-690242465), AppData.EscapeSql(description),
-                        TextLookup.Get(-690248029), ooNr,
+                        TextLookup.Get(-690248029), jobId,
                         TextLookup.Get(-690242252), AppData.FormatNumber(stock),
-                        TextLookup.Get(-690242252), orderNr,
+                        TextLookup.Get(-690242252), siteId,
                         TextLookup.Get(-690255593)
                     });
                     writeCommand.ExecuteNonQuery();
                     AppData.MainWindow.RefreshEntry(itemId);
                 }
             }
-            writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690289460), (object)ooNr);
+            writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690289460), (object)jobId);
             writeCommand.ExecuteNonQuery();
             writeCommand.Transaction.Commit();
             success = true;
@@ -2596,7 +2596,7 @@ public sealed class OrderGridControl : UserControl
         int newProduced = (int)AppData.ToNumber(textBox_newProducedQty.Text);
         int newOther = (int)AppData.ToNumber(textBox_newOtherQty.Text);
         int newStatus = 3;
-        if (newProduced + newOther + producedQuantity + otherQuantity < printOrder)
+        if (newProduced + newOther + producedQuantity + otherQuantity < jobQuantity)
         {
             newStatus = 2;
         }
@@ -2620,9 +2620,9 @@ public sealed class OrderGridControl : UserControl
         writeCommand.Transaction = writeConnection.BeginTransaction();
         try
         {
-            if (holdPoints == 1)
+            if (jobStatus == 1)
             {
-                readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288858), (object)ooNr);
+                readCommand.CommandText = string.Concat((object)TextLookup.Get(-690288858), (object)jobId);
                 DbDataReader reader = readCommand.ExecuteReader();
                 while (reader.Read())
                 {
@@ -2630,14 +2630,14 @@ public sealed class OrderGridControl : UserControl
                     itemId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690257021)]));
                     writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288732), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
                     writeCommand.ExecuteNonQuery();
-                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.FormatNumber(quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690289234), itemId });
+                    writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288798), AppData.FormatNumber(quantity), TextLookup.Get(-690225893), siteId, TextLookup.Get(-690289234), itemId });
                     writeCommand.ExecuteNonQuery();
                 }
                 reader.Close();
-                writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690288658), (object)ooNr);
+                writeCommand.CommandText = string.Concat((object)TextLookup.Get(-690288658), (object)jobId);
                 writeCommand.ExecuteNonQuery();
             }
-            if (holdPoints < 2)
+            if (jobStatus < 2)
             {
                 for (row = 0; row < dataGridView1.RowCount; row++)
                 {
@@ -2645,12 +2645,12 @@ public sealed class OrderGridControl : UserControl
                     {
                         itemId = (int)AppData.ToNumber(string.Concat(dataGridView1[0, row].Value));
                         quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690226004), orderNr, TextLookup.Get(-690289234), itemId });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690226004), siteId, TextLookup.Get(-690289234), itemId });
                         stock = AppData.ToNumber(string.Concat(writeCommand.ExecuteScalar()));
-                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock - quantity), TextLookup.Get(-690225893), orderNr, TextLookup.Get(-690225946), itemId });
+                        writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock - quantity), TextLookup.Get(-690225893), siteId, TextLookup.Get(-690225946), itemId });
                         if (writeCommand.ExecuteNonQuery() < 1)
                         {
-                            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.FormatNumber(0d - quantity), TextLookup.Get(-690275460) });
+                            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), itemId, TextLookup.Get(-690242252), siteId, TextLookup.Get(-690225787), AppData.FormatNumber(0d - quantity), TextLookup.Get(-690275460) });
                             writeCommand.ExecuteNonQuery();
                         }
                         writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289652), AppData.FormatNumber(quantity), TextLookup.Get(-690226451), itemId });
@@ -2659,12 +2659,12 @@ public sealed class OrderGridControl : UserControl
                         {
                             TextLookup.Get(-690289259), itemId,
                             TextLookup.Get(-690242252), AppData.FormatSqlDate(DateTime.Today),
-                            TextLookup.Get(-690289443), AppData.EscapeSql(ThisCustomer),
+                            TextLookup.Get(-690289443), AppData.EscapeSql(jobLabel),
                             TextLookup.Get(-690248029), AppData.FormatNumber(quantity),
                             TextLookup.Get(-690242465), AppData.EscapeSql(description),
-                            TextLookup.Get(-690248029), ooNr,
+                            TextLookup.Get(-690248029), jobId,
                             TextLookup.Get(-690242252), AppData.FormatNumber(stock),
-                            TextLookup.Get(-690242252), orderNr,
+                            TextLookup.Get(-690242252), siteId,
                             TextLookup.Get(-690255593)
                         });
                         writeCommand.ExecuteNonQuery();
@@ -2672,17 +2672,17 @@ public sealed class OrderGridControl : UserControl
                     }
                 }
             }
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), _mOrderId, TextLookup.Get(-690226672), orderNr });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690227757), partId, TextLookup.Get(-690226672), siteId });
             stock = AppData.ToNumber(string.Concat(writeCommand.ExecuteScalar()));
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288108), AppData.FormatNumber((double)newProduced), TextLookup.Get(-690226451), _mOrderId });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288108), AppData.FormatNumber((double)newProduced), TextLookup.Get(-690226451), partId });
             writeCommand.ExecuteNonQuery();
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock + newProduced), TextLookup.Get(-690226508), _mOrderId, TextLookup.Get(-690226672), orderNr });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690289602), AppData.FormatNumber(stock + newProduced), TextLookup.Get(-690226508), partId, TextLookup.Get(-690226672), siteId });
             if (writeCommand.ExecuteNonQuery() < 1)
             {
-                writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), _mOrderId, TextLookup.Get(-690242252), orderNr, TextLookup.Get(-690225787), AppData.FormatNumber((double)newProduced), TextLookup.Get(-690275460) });
+                writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690225795), partId, TextLookup.Get(-690242252), siteId, TextLookup.Get(-690225787), AppData.FormatNumber((double)newProduced), TextLookup.Get(-690275460) });
                 writeCommand.ExecuteNonQuery();
             }
-            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288025), newStatus, TextLookup.Get(-690288061), producedQuantity + newProduced, TextLookup.Get(-690287955), otherQuantity + newOther, TextLookup.Get(-690227358), ooNr });
+            writeCommand.CommandText = string.Concat(new object[] { TextLookup.Get(-690288025), newStatus, TextLookup.Get(-690288061), producedQuantity + newProduced, TextLookup.Get(-690287955), otherQuantity + newOther, TextLookup.Get(-690227358), jobId });
             writeCommand.ExecuteNonQuery();
             description = TextLookup.Get(-690282895) + textBox2.Text;
             if (description.Length > 50)
@@ -2691,14 +2691,14 @@ public sealed class OrderGridControl : UserControl
             }
             writeCommand.CommandText = string.Concat(new object[]
             {
-                TextLookup.Get(-690289259), _mOrderId,
+                TextLookup.Get(-690289259), partId,
                 TextLookup.Get(-690242252), AppData.FormatSqlDate(DateTime.Today),
-                TextLookup.Get(-690287979), AppData.EscapeSql(ThisCustomer),
+                TextLookup.Get(-690287979), AppData.EscapeSql(jobLabel),
                 TextLookup.Get(-690248029), AppData.FormatNumber((double)newProduced),
                 TextLookup.Get(-690242465), AppData.EscapeSql(description),
-                TextLookup.Get(-690248029), ooNr,
+                TextLookup.Get(-690248029), jobId,
                 TextLookup.Get(-690242252), AppData.FormatNumber(stock),
-                TextLookup.Get(-690242252), orderNr,
+                TextLookup.Get(-690242252), siteId,
                 TextLookup.Get(-690255593)
             });
             writeCommand.ExecuteNonQuery();
@@ -2980,7 +2980,7 @@ public sealed class OrderGridControl : UserControl
             }
             dataGridView1.CurrentCell = dataGridView1[6, 0];
             dataGridView1.Sort(dataGridView1.Columns[1], ListSortDirection.Ascending);
-            hdr = string.Empty;
+            clickedHeader = string.Empty;
             UpdateCaption();
             dataGridView1.Rows[0].Visible = true;
             TsiSingleLevel.Enabled = true;
@@ -3030,7 +3030,7 @@ public sealed class OrderGridControl : UserControl
 
     private void TsiRecordsView_Click(object sender, EventArgs e)
     {
-        RecordsView recordsView = new RecordsView(ooNr, orderNr);
+        RecordsView recordsView = new RecordsView(jobId, siteId);
         recordsView.Top = 0;
         recordsView.Left = 0;
         recordsView.Size = this.Size;
