@@ -16,7 +16,7 @@ public sealed class OrderGridControl : UserControl
 
     private Button button_cancel;
 
-    private Button button_apply;
+    private Button button_export;
 
     private Button button_refresh;
 
@@ -34,7 +34,7 @@ public sealed class OrderGridControl : UserControl
 
     private Label label1;
 
-    private Button button_verstuur;
+    private Button button_mail;
 
     private Button button_notBulk;
 
@@ -409,9 +409,9 @@ public sealed class OrderGridControl : UserControl
         toolTip1 = new ToolTip(components);
         button_refresh = new Button();
         button_print = new Button();
-        button_verstuur = new Button();
+        button_mail = new Button();
         button_notBulk = new Button();
-        button_apply = new Button();
+        button_export = new Button();
         button_cancel = new Button();
         title_panel1 = new Panel();
         button9 = new Button();
@@ -1386,16 +1386,16 @@ public sealed class OrderGridControl : UserControl
         toolTip1.SetToolTip(button_print, TextLookup.Get(-690235202));
         button_print.UseVisualStyleBackColor = false;
         button_print.Click += new EventHandler(button_print_Click);
-        //button_verstuur
-        button_verstuur.BackColor = Color.White;
-        button_verstuur.Image = (Image)ImageResources.ExportSelectionImage();
-        button_verstuur.Location = new Point(9, 138);
-        button_verstuur.Name = TextLookup.Get(-690235257);
-        button_verstuur.Size = new Size(44, 44);
-        button_verstuur.TabIndex = 19;
-        toolTip1.SetToolTip(button_verstuur, TextLookup.Get(-690234442));
-        button_verstuur.UseVisualStyleBackColor = false;
-        button_verstuur.Click += new EventHandler(button_apply_Click);
+        //button_mail
+        button_mail.BackColor = Color.White;
+        button_mail.Image = (Image)ImageResources.ExportSelectionImage();
+        button_mail.Location = new Point(9, 138);
+        button_mail.Name = TextLookup.Get(-690235257);
+        button_mail.Size = new Size(44, 44);
+        button_mail.TabIndex = 19;
+        toolTip1.SetToolTip(button_mail, TextLookup.Get(-690234442));
+        button_mail.UseVisualStyleBackColor = false;
+        button_mail.Click += new EventHandler(button_export_Click);
         //button_notBulk
         button_notBulk.BackColor = Color.White;
         button_notBulk.Image = (Image)ImageResources.StepImage();
@@ -1407,16 +1407,16 @@ public sealed class OrderGridControl : UserControl
         button_notBulk.UseVisualStyleBackColor = false;
         button_notBulk.Visible = false;
         button_notBulk.Click += new EventHandler(button_notBulk_Click);
-        //button_apply
-        button_apply.BackColor = Color.White;
-        button_apply.Image = (Image)ImageResources.ExportImage();
-        button_apply.Location = new Point(9, 93);
-        button_apply.Name = TextLookup.Get(-690235222);
-        button_apply.Size = new Size(44, 44);
-        button_apply.TabIndex = 10;
-        toolTip1.SetToolTip(button_apply, TextLookup.Get(-690234536));
-        button_apply.UseVisualStyleBackColor = false;
-        button_apply.Click += new EventHandler(button_apply_Click);
+        //button_export
+        button_export.BackColor = Color.White;
+        button_export.Image = (Image)ImageResources.ExportImage();
+        button_export.Location = new Point(9, 93);
+        button_export.Name = TextLookup.Get(-690235222);
+        button_export.Size = new Size(44, 44);
+        button_export.TabIndex = 10;
+        toolTip1.SetToolTip(button_export, TextLookup.Get(-690234536));
+        button_export.UseVisualStyleBackColor = false;
+        button_export.Click += new EventHandler(button_export_Click);
         //button_cancel
         button_cancel.BackColor = Color.White;
         button_cancel.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
@@ -1433,9 +1433,9 @@ public sealed class OrderGridControl : UserControl
         title_panel1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         title_panel1.Controls.Add(button_refresh);
         title_panel1.Controls.Add(button_print);
-        title_panel1.Controls.Add(button_verstuur);
+        title_panel1.Controls.Add(button_mail);
         title_panel1.Controls.Add(button_notBulk);
-        title_panel1.Controls.Add(button_apply);
+        title_panel1.Controls.Add(button_export);
         title_panel1.Location = new Point(849, 74);
         title_panel1.Name = TextLookup.Get(-690240681);
         title_panel1.Size = new Size(63, 241);
@@ -2271,7 +2271,7 @@ public sealed class OrderGridControl : UserControl
         clickedHeader = dataGridView1.Columns[e.ColumnIndex].HeaderText;
     }
 
-    private void button_apply_Click(object sender, EventArgs e)
+    private void button_export_Click(object sender, EventArgs e)
     {
         ExportForm exportForm = new ExportForm();
         string reference = TextLookup.Get(-690290061);
@@ -2943,12 +2943,12 @@ public sealed class OrderGridControl : UserControl
 
     private void TsiSave2Excel_Click(object sender, EventArgs e)
     {
-        button_apply_Click(button_apply, null);
+        button_export_Click(button_export, null);
     }
 
     private void TsiSend2Mail_Click(object sender, EventArgs e)
     {
-        button_apply_Click(button_verstuur, null);
+        button_export_Click(button_mail, null);
     }
 
     private void TsiSingleLevel_Click(object sender, EventArgs e)
