@@ -771,7 +771,7 @@ public sealed class ReportPanel : UserControl {
       double unitCost = 0;
       double totalValue = 0;
       string orderType = string.Empty;
-      string status = string.Empty;
+      string partCategory = string.Empty;
       int supplierId = 0;
       int row = 0;
       string revision = string.Empty;
@@ -789,12 +789,12 @@ public sealed class ReportPanel : UserControl {
 
         gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, row].Value = status;
+        partCategory = string.Concat(r[TextLookup.Get(-690250954)]);
+        gv[5, row].Value = partCategory;
 
         orderType = string.Concat(r[TextLookup.Get(-690251157)]);
         if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
-          if (status == TextLookup.Get(-690260530)) {
+          if (partCategory == TextLookup.Get(-690260530)) {
             orderType = TextLookup.Get(-690251199);
           } else {
             orderType = TextLookup.Get(-690251082);
@@ -919,7 +919,7 @@ public sealed class ReportPanel : UserControl {
       double unitCost = 0;
       double totalValue = 0;
       string revision = string.Empty;
-      string status = string.Empty;
+      string partCategory = string.Empty;
       int row = 0;
       int supplierId = 0;
 
@@ -936,8 +936,8 @@ public sealed class ReportPanel : UserControl {
 
         gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, row].Value = status;
+        partCategory = string.Concat(r[TextLookup.Get(-690250954)]);
+        gv[5, row].Value = partCategory;
 
         gv[8, row].Value = string.Concat(r[TextLookup.Get(-690261414)]);
         gv[9, row].Value = string.Concat(r[TextLookup.Get(-690284146)]);
@@ -1065,7 +1065,7 @@ public sealed class ReportPanel : UserControl {
       string revision = string.Empty;
       int row = 0;
       string orderType = string.Empty;
-      string status = string.Empty;
+      string partCategory = string.Empty;
       int supplierId = 0;
 
       while (r.Read()) {
@@ -1081,8 +1081,8 @@ public sealed class ReportPanel : UserControl {
 
         gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, row].Value = status;
+        partCategory = string.Concat(r[TextLookup.Get(-690250954)]);
+        gv[5, row].Value = partCategory;
 
         orderType = string.Concat(r[TextLookup.Get(-690251157)]);
         if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
@@ -1324,7 +1324,7 @@ public sealed class ReportPanel : UserControl {
       double claimed = 0;
       int onHand = 0;
       string orderType = string.Empty;
-      string status = string.Empty;
+      string partCategory = string.Empty;
       int row = 0;
       string revision = string.Empty;
 
@@ -1345,8 +1345,8 @@ public sealed class ReportPanel : UserControl {
 
         gv[3, row].Value = string.Concat(r[TextLookup.Get(-690243869)]);
 
-        status = string.Concat(r[TextLookup.Get(-690250954)]);
-        gv[5, row].Value = status;
+        partCategory = string.Concat(r[TextLookup.Get(-690250954)]);
+        gv[5, row].Value = partCategory;
 
         orderType = string.Concat(r[TextLookup.Get(-690251157)]);
         if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
