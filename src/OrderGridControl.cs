@@ -1579,12 +1579,12 @@ public sealed class OrderGridControl : UserControl
         double totalCost = 0d;
         string dimensions = string.Empty;
         string[] dimensionParts;
-        string status = string.Empty;
-        string remark = string.Empty;
+        string makeType = string.Empty;
+        string category = string.Empty;
         string orderBy = TextLookup.Get(-690285263);
         bool isSubAssembly = false;
-        int unitIndex = 0;
-        double unitFactor = 0d;
+        int supplierId = 0;
+        double rate = 0d;
         DbConnection connection = AppData.CreateConnection();
         DbCommand command = AppData.CreateCommand(connection);
 
@@ -1822,25 +1822,25 @@ public sealed class OrderGridControl : UserControl
                     dataGridView1[6, row].Value = string.Concat(reader[TextLookup.Get(-690243853)]);
                     dataGridView1[7, row].Value = string.Concat(reader[TextLookup.Get(-690251093)]);
                     dataGridView1[9, row].Value = string.Concat(reader[TextLookup.Get(-690243869)]);
-                    remark = string.Concat(reader[TextLookup.Get(-690250954)]);
-                    dataGridView1[12, row].Value = remark;
-                    status = string.Concat(reader[TextLookup.Get(-690251157)]);
-                    if (status != TextLookup.Get(-690251199) && status != TextLookup.Get(-690283903))
+                    category = string.Concat(reader[TextLookup.Get(-690250954)]);
+                    dataGridView1[12, row].Value = category;
+                    makeType = string.Concat(reader[TextLookup.Get(-690251157)]);
+                    if (makeType != TextLookup.Get(-690251199) && makeType != TextLookup.Get(-690283903))
                     {
-                        if (status == TextLookup.Get(-690251082))
+                        if (makeType == TextLookup.Get(-690251082))
                         {
-                            status = string.Empty;
+                            makeType = string.Empty;
                         }
                         else if (string.Concat(reader[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168))
                         {
-                            status = TextLookup.Get(-690251199);
+                            makeType = TextLookup.Get(-690251199);
                         }
                         else
                         {
-                            status = string.Empty;
+                            makeType = string.Empty;
                         }
                     }
-                    dataGridView1[11, row].Value = status;
+                    dataGridView1[11, row].Value = makeType;
                     dataGridView1[14, row].Value = string.Concat(reader[TextLookup.Get(-690284146)]);
                     dataGridView1[13, row].Value = string.Concat(reader[TextLookup.Get(-690238067)]);
                     quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251103)]));
@@ -1870,13 +1870,13 @@ public sealed class OrderGridControl : UserControl
                     if (!isSubAssembly || !explode)
                     {
                         unitCost = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284056)]));
-                        unitIndex = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284068)]));
-                        if (status == string.Empty && unitIndex > 0 && unitIndex < AppData.SupplierRates.Count)
+                        supplierId = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284068)]));
+                        if (makeType == string.Empty && supplierId > 0 && supplierId < AppData.SupplierRates.Count)
                         {
-                            unitFactor = AppData.SupplierRates[unitIndex];
-                            if (unitFactor > 0d && unitFactor != 1d)
+                            rate = AppData.SupplierRates[supplierId];
+                            if (rate > 0d && rate != 1d)
                             {
-                                unitCost /= unitFactor;
+                                unitCost /= rate;
                             }
                         }
                         dataGridView1[28, row].Value = unitCost;
