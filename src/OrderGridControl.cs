@@ -1687,8 +1687,7 @@ public sealed class OrderGridControl : UserControl
         DbDataReader reader = command.ExecuteReader();
         if (reader.Read())
         {
-            string caption = string.Empty;
-            caption = string.Concat(reader[TextLookup.Get(-690284006)]);
+            string caption = string.Concat(reader[TextLookup.Get(-690284006)]);
             if (caption == TextLookup.Get(-690244757))
             {
                 checkBox2.Checked = false;
@@ -1733,7 +1732,6 @@ public sealed class OrderGridControl : UserControl
                 checkBox3.Text = caption;
                 checkBox3.Enabled = true;
             }
-            caption = string.Empty;
         }
         reader.Close();
 
