@@ -1426,9 +1426,7 @@ public sealed class ReportPanel : UserControl {
     }
 
     private void RemoveCoveredRows() {
-      int row = 0;
-
-      row = gv.RowCount - 1;
+      int row = gv.RowCount - 1;
       for (; row > -1; row--) {
         if (AppData.ToNumber(string.Concat(gv[15, row].Value)) <= 0) {
           gv.Rows.RemoveAt(row);
