@@ -1544,7 +1544,7 @@ public sealed class OrderGridControl : UserControl
         {
             return 0.0;
         }
-        fillForm(true);
+        FillForm(true);
         return AppData.ToNumber(textBox_totalCJ_.Text);
     }
 
@@ -1559,7 +1559,7 @@ public sealed class OrderGridControl : UserControl
         return false;
     }
 
-    private void fillForm(bool explode)
+    private void FillForm(bool explode)
     {
         AppData.SetWaitCursor(true);
         int dropPercent = 0;
@@ -2053,7 +2053,7 @@ public sealed class OrderGridControl : UserControl
         textBox4.Text = jobQuantity.ToString();
         textBox_orderQty.Text = textBox4.Text;
         AppData.ShowProgress((Control)this, (byte)10, button_notBulk.Location);
-        fillForm(expandSubAssemblies);
+        FillForm(expandSubAssemblies);
         if (!hasSubAssemblies)
         {
             TsiSingleLevel.Visible = false;
@@ -2246,7 +2246,7 @@ public sealed class OrderGridControl : UserControl
             textBox4.Text = TextLookup.Get(-690251366);
         }
         attachmentsLoaded = false;
-        fillForm(true);
+        FillForm(true);
         if (TsiPrintPlus.Checked)
         {
             TsiPrintPlus_Click(null, null);
@@ -2954,7 +2954,7 @@ public sealed class OrderGridControl : UserControl
         TsiSingleLevel.Checked = true;
         TsiMultiLevel.Checked = false;
         expandSubAssemblies = false;
-        fillForm(false);
+        FillForm(false);
         label10.Text = TextLookup.Get(-690287799);
     }
 
@@ -2963,7 +2963,7 @@ public sealed class OrderGridControl : UserControl
         TsiSingleLevel.Checked = false;
         TsiMultiLevel.Checked = true;
         expandSubAssemblies = true;
-        fillForm(true);
+        FillForm(true);
         label10.Text = TextLookup.Get(-690287708);
     }
 
