@@ -770,7 +770,7 @@ public sealed class ReportPanel : UserControl {
       double quantity = 0;
       double unitCost = 0;
       double totalValue = 0;
-      string orderType = string.Empty;
+      string makeType = string.Empty;
       string partCategory = string.Empty;
       int supplierId = 0;
       int row = 0;
@@ -792,15 +792,15 @@ public sealed class ReportPanel : UserControl {
         partCategory = string.Concat(r[TextLookup.Get(-690250954)]);
         gv[5, row].Value = partCategory;
 
-        orderType = string.Concat(r[TextLookup.Get(-690251157)]);
-        if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
+        makeType = string.Concat(r[TextLookup.Get(-690251157)]);
+        if (makeType != TextLookup.Get(-690251199) && makeType != TextLookup.Get(-690283903) && makeType != TextLookup.Get(-690251082)) {
           if (partCategory == TextLookup.Get(-690260530)) {
-            orderType = TextLookup.Get(-690251199);
+            makeType = TextLookup.Get(-690251199);
           } else {
-            orderType = TextLookup.Get(-690251082);
+            makeType = TextLookup.Get(-690251082);
           }
         }
-        gv[4, row].Value = orderType;
+        gv[4, row].Value = makeType;
 
         gv[8, row].Value = string.Concat(r[TextLookup.Get(-690261414)]);
 
@@ -809,7 +809,7 @@ public sealed class ReportPanel : UserControl {
 
         unitCost = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
         supplierId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
-        if (orderType == TextLookup.Get(-690251082) && supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
+        if (makeType == TextLookup.Get(-690251082) && supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
           rate = AppData.SupplierRates[supplierId];
           if (rate > 0 && rate != 1) {
             gv[18, row].Value = TextLookup.Get(-690292921);
@@ -1064,7 +1064,7 @@ public sealed class ReportPanel : UserControl {
       int negativeCount = 0;
       string revision = string.Empty;
       int row = 0;
-      string orderType = string.Empty;
+      string makeType = string.Empty;
       string partCategory = string.Empty;
       int supplierId = 0;
 
@@ -1084,15 +1084,15 @@ public sealed class ReportPanel : UserControl {
         partCategory = string.Concat(r[TextLookup.Get(-690250954)]);
         gv[5, row].Value = partCategory;
 
-        orderType = string.Concat(r[TextLookup.Get(-690251157)]);
-        if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
+        makeType = string.Concat(r[TextLookup.Get(-690251157)]);
+        if (makeType != TextLookup.Get(-690251199) && makeType != TextLookup.Get(-690283903) && makeType != TextLookup.Get(-690251082)) {
           if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168)) {
-            orderType = TextLookup.Get(-690251199);
+            makeType = TextLookup.Get(-690251199);
           } else {
-            orderType = TextLookup.Get(-690251082);
+            makeType = TextLookup.Get(-690251082);
           }
         }
-        gv[4, row].Value = orderType;
+        gv[4, row].Value = makeType;
 
         gv[8, row].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
@@ -1104,7 +1104,7 @@ public sealed class ReportPanel : UserControl {
         unitCost = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284056)]));
         supplierId = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690284068)]));
 
-        if (orderType == TextLookup.Get(-690251082) && supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
+        if (makeType == TextLookup.Get(-690251082) && supplierId > 0 && supplierId < AppData.SupplierRates.Count) {
           rate = AppData.SupplierRates[supplierId];
           if (rate > 0 && rate != 1) {
             gv[18, row].Value = TextLookup.Get(-690292921);
@@ -1323,7 +1323,7 @@ public sealed class ReportPanel : UserControl {
       double supplied = 0;
       double claimed = 0;
       int onHand = 0;
-      string orderType = string.Empty;
+      string makeType = string.Empty;
       string partCategory = string.Empty;
       int row = 0;
       string revision = string.Empty;
@@ -1348,15 +1348,15 @@ public sealed class ReportPanel : UserControl {
         partCategory = string.Concat(r[TextLookup.Get(-690250954)]);
         gv[5, row].Value = partCategory;
 
-        orderType = string.Concat(r[TextLookup.Get(-690251157)]);
-        if (orderType != TextLookup.Get(-690251199) && orderType != TextLookup.Get(-690283903) && orderType != TextLookup.Get(-690251082)) {
+        makeType = string.Concat(r[TextLookup.Get(-690251157)]);
+        if (makeType != TextLookup.Get(-690251199) && makeType != TextLookup.Get(-690283903) && makeType != TextLookup.Get(-690251082)) {
           if (string.Concat(r[TextLookup.Get(-690251923)]).ToUpper() == TextLookup.Get(-690251168)) {
-            orderType = TextLookup.Get(-690251199);
+            makeType = TextLookup.Get(-690251199);
           } else {
-            orderType = TextLookup.Get(-690251082);
+            makeType = TextLookup.Get(-690251082);
           }
         }
-        gv[4, row].Value = orderType;
+        gv[4, row].Value = makeType;
 
         gv[8, row].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
