@@ -2,11 +2,11 @@ using System;
 using System.Windows.Forms;
 
 public sealed partial class MainView : UserControl {
-    private Button sharedButton;
+    private Button navButton;
 
     public MainView() {
-        InitializeComponent(); // Call to the function in the other file
-        sharedButton = AppData.CurrentNavButton;
+        InitializeComponent();
+        navButton = AppData.CurrentNavButton;
     }
 
     private void backupButton_Click(object sender, EventArgs args)
