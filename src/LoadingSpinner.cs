@@ -34,10 +34,7 @@ closeTimer.Enabled = true;
 }
 private void LoadingSpinner_Load(object sender, EventArgs e)
 {
-Point origin;
-origin = new Point();
-origin.X = 0;
-origin.Y = 0;
+Point origin = new Point();
 this.BringToFront();
 if (atTopLeft)
 {
