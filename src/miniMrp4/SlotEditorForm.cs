@@ -13,7 +13,7 @@ namespace miniMrp4
 
         private void activeCheckBox_Click(Object sender, EventArgs args)
         {
-            int index = 0;
+            int index;
             for (index = 1; index < 7; index++)
             {
                 ((CheckBox)Controls[TextLookup.Get(-690327111) + index]).Checked = false;
@@ -43,10 +43,10 @@ namespace miniMrp4
             connection.Open();
             command.CommandText = TextLookup.Get(-690229947);
             System.Data.Common.DbDataReader reader = command.ExecuteReader();
-            int slot = 0;
-            string name = string.Empty;
-            string address = string.Empty;
-            string code = string.Empty;
+            int slot;
+            string name;
+            string address;
+            string code;
             while (reader.Read())
             {
                 slot = (int)AppData.ToNumber(reader[TextLookup.Get(-690229862)] + "");
