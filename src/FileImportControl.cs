@@ -553,8 +553,8 @@ public sealed class FileImportControl : UserControl
         this.stepMappingLabel.Font = this.stepFinishedLabel.Font;
         this.stepImportLabel.Font = this.stepFinishedLabel.Font;
         GridExtensions.SetNonPublicGridFlag(this.previewGrid, true);
-        string name = string.Empty;
-        string prefix = string.Empty;
+        string name;
+        string prefix;
         this.encodingComboBox.Items.Clear();
         foreach (Encoding encoding in this.encodings)
         {
@@ -596,9 +596,9 @@ public sealed class FileImportControl : UserControl
     {
         int codePage = this.encodings[this.encodingComboBox.SelectedIndex].CodePage;
         Encoding encoding = this.encodings[this.encodingComboBox.SelectedIndex];
-        int rowIndex = 0;
-        int columnIndex = 0;
-        string fileName = string.Empty;
+        int rowIndex;
+        int columnIndex;
+        string fileName;
         string path = AppData.DataFolder() + TextLookup.Get(-690244360);
         string destFileName = AppData.DataFolder() + TextLookup.Get(-690244377);
         OpenFileDialog dialog = new OpenFileDialog();
@@ -616,7 +616,7 @@ public sealed class FileImportControl : UserControl
             return;
         }
         this.wizardPanel.Visible = false;
-        char separator = ',';
+        char separator;
         string contents = TextLookup.Get(-690244258);
         if (dialog.FilterIndex == 2)
         {
@@ -986,11 +986,11 @@ public sealed class FileImportControl : UserControl
 
     private void ImportRows()
     {
-        int newId = 0;
-        int existingId = 0;
-        int existingIndex = 0;
+        int newId;
+        int existingId;
+        int existingIndex;
         Point point = new Point();
-        int rowIndex = 0;
+        int rowIndex;
         DbConnection connection = AppData.CreateConnection();
         DbCommand command = AppData.CreateCommand(connection);
         this.stepFinishedLabel.Font = this.stepImportLabel.Font;
@@ -998,17 +998,17 @@ public sealed class FileImportControl : UserControl
         this.stepImportLabel.BackColor = this.stepStartLabel.BackColor;
         Application.DoEvents();
         connection.Open();
-        string code = string.Empty;
-        string name = string.Empty;
-        string field2 = string.Empty;
-        string field3 = string.Empty;
-        string field4 = string.Empty;
-        string field5 = string.Empty;
-        string field6 = string.Empty;
-        string field7 = string.Empty;
-        string field8 = string.Empty;
-        string field9 = string.Empty;
-        string field10 = string.Empty;
+        string code;
+        string name;
+        string field2;
+        string field3;
+        string field4;
+        string field5;
+        string field6;
+        string field7;
+        string field8;
+        string field9;
+        string field10;
         point.X = this.Width / 2;
         point.Y = this.Height / 2;
         AppData.ShowProgress(this, (byte)255, point);
@@ -1131,7 +1131,7 @@ public sealed class FileImportControl : UserControl
 
     private void updateExistingCheckBox_Click(object sender, EventArgs e)
     {
-        string text = string.Empty;
+        string text;
         if (this.updateExistingCheckBox.Checked)
         {
             text = TextLookup.Get(-690279489);
