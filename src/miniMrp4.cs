@@ -123,13 +123,13 @@ public sealed class UpdateBrowserPanel : UserControl
 	}
 	private void mailSend_Load(Object sender,EventArgs e)
 	{
-		System.Version v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+		System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 		string pVer = TextLookup.Get(-690313651);
 		if (AppData.IsOemEdition)
 		{
 			pVer = TextLookup.Get(-690313659);
 		}
-		pVer = pVer + v.Major + v.Minor + string.Concat(v.Build).PadLeft(3, '0');
+		pVer = pVer + version.Major + version.Minor + string.Concat(version.Build).PadLeft(3, '0');
 		string pPage="mailInSend.asp";
 		if (this.formActive.Name == "mailSend")
 		{
@@ -365,30 +365,30 @@ public sealed class RecordGridPanel2 : UserControl
 		DbCommand cmd = AppData.CreateCommand(cn);
 		cn.Open();
         cmd.CommandText = TextLookup.Get(-690252901) + tableName + TextLookup.Get(-690253795);
-		int loopV = 0;
+		int rowIndex = 0;
 		DbDataReader objReader = cmd.ExecuteReader();
 		while (objReader.Read())
 		{
 			this.gridDataRenew.Rows.Add();
-			this.gridDataRenew[0, loopV].Value = string.Concat((int)AppData.ToNumber(string.Concat(objReader["指図ID"])));
-			this.gridDataRenew[1, loopV].Value = (int)AppData.ToNumber(string.Concat(objReader[TextLookup.Get(-690253818)]));
-			this.gridDataRenew[2, loopV] = new DataGridViewButtonCell();
-			this.gridDataRenew[2, loopV].Value = "削";
-			this.gridDataRenew[3, loopV].Value = string.Concat(objReader[TextLookup.Get(-690247156)]);
-			this.gridDataRenew[4, loopV].Value = string.Concat(objReader["製造指図番号"]);
-			this.gridDataRenew[5, loopV].Value = string.Concat(objReader["注文番号"]);
-			this.gridDataRenew[6, loopV].Value = string.Concat(objReader["伝票番号"]);
-			this.gridDataRenew[7, loopV].Value = string.Concat(objReader["顧客注文番号"]);
-			this.gridDataRenew[8, loopV].Value = string.Concat(objReader[TextLookup.Get(-690247085)]);
-			this.gridDataRenew[9, loopV].Value = string.Concat(objReader[TextLookup.Get(-690253709)]);
-			this.gridDataRenew[10, loopV].Value = string.Concat(objReader[TextLookup.Get(-690246980)]);
-			this.gridDataRenew[11, loopV].Value = string.Concat(objReader[TextLookup.Get(-690246995)]);
-			this.gridDataRenew[12, loopV].Value = string.Concat(objReader["単位"]);
-			this.gridDataRenew[13, loopV].Value = string.Concat(objReader[TextLookup.Get(-690247017)]);
-			this.gridDataRenew[14, loopV].Value = string.Concat(objReader["指図FLG"]);
-			this.gridDataRenew[15, loopV].Value = string.Concat(objReader["工事状況"]);
-			this.gridDataRenew[16, loopV].Value = string.Concat(objReader[TextLookup.Get(-690246922)]);
-			loopV++;
+			this.gridDataRenew[0, rowIndex].Value = string.Concat((int)AppData.ToNumber(string.Concat(objReader["指図ID"])));
+			this.gridDataRenew[1, rowIndex].Value = (int)AppData.ToNumber(string.Concat(objReader[TextLookup.Get(-690253818)]));
+			this.gridDataRenew[2, rowIndex] = new DataGridViewButtonCell();
+			this.gridDataRenew[2, rowIndex].Value = "削";
+			this.gridDataRenew[3, rowIndex].Value = string.Concat(objReader[TextLookup.Get(-690247156)]);
+			this.gridDataRenew[4, rowIndex].Value = string.Concat(objReader["製造指図番号"]);
+			this.gridDataRenew[5, rowIndex].Value = string.Concat(objReader["注文番号"]);
+			this.gridDataRenew[6, rowIndex].Value = string.Concat(objReader["伝票番号"]);
+			this.gridDataRenew[7, rowIndex].Value = string.Concat(objReader["顧客注文番号"]);
+			this.gridDataRenew[8, rowIndex].Value = string.Concat(objReader[TextLookup.Get(-690247085)]);
+			this.gridDataRenew[9, rowIndex].Value = string.Concat(objReader[TextLookup.Get(-690253709)]);
+			this.gridDataRenew[10, rowIndex].Value = string.Concat(objReader[TextLookup.Get(-690246980)]);
+			this.gridDataRenew[11, rowIndex].Value = string.Concat(objReader[TextLookup.Get(-690246995)]);
+			this.gridDataRenew[12, rowIndex].Value = string.Concat(objReader["単位"]);
+			this.gridDataRenew[13, rowIndex].Value = string.Concat(objReader[TextLookup.Get(-690247017)]);
+			this.gridDataRenew[14, rowIndex].Value = string.Concat(objReader["指図FLG"]);
+			this.gridDataRenew[15, rowIndex].Value = string.Concat(objReader["工事状況"]);
+			this.gridDataRenew[16, rowIndex].Value = string.Concat(objReader[TextLookup.Get(-690246922)]);
+			rowIndex++;
 		}
 		cn.Close();
 		this.gridDataRenew.Visible = true;
@@ -400,14 +400,14 @@ public sealed class RecordGridPanel2 : UserControl
 
 	private void AppendDataGridView(string dataName, string headerText, int width)
 	{
-		DataGridViewColumn column2 = new DataGridViewColumn();
-		DataGridViewCell cell2 = new DataGridViewTextBoxCell();
-		column2.CellTemplate = cell2;
-		column2.HeaderText = headerText;
-		column2.Name = dataName;
-		column2.Visible = true;
-		column2.Width = width;
-		this.gridDataRenew.Columns.Add(column2);
+		DataGridViewColumn column = new DataGridViewColumn();
+		DataGridViewCell cell = new DataGridViewTextBoxCell();
+		column.CellTemplate = cell;
+		column.HeaderText = headerText;
+		column.Name = dataName;
+		column.Visible = true;
+		column.Width = width;
+		this.gridDataRenew.Columns.Add(column);
 	}
 	private void renewData_Load(Object sender, EventArgs e)
 	{
@@ -440,26 +440,26 @@ public sealed class RecordGridPanel2 : UserControl
 	{
 		int slipID = (int)AppData.ToNumber(string.Concat(this.gridDataRenew[0, this.gridDataRenew.CurrentRow.Index].Value));
 		string selectSlipNumber = "MI" + this.gridDataRenew[16, this.gridDataRenew.CurrentRow.Index].Value;
-		foreach (Label outportLabel in AppData.MainWindow.TabLabels)
+		foreach (Label tabLabel in AppData.MainWindow.TabLabels)
 		{
-			if (outportLabel != null)
+			if (tabLabel != null)
 			{
-				if (outportLabel.Text == selectSlipNumber)
+				if (tabLabel.Text == selectSlipNumber)
 				{
 					System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690253745) + selectSlipNumber + TextLookup.Get(-690253646));
 					return;
 				}
 			}
 		}
-		RecordEditorPanel d = new RecordEditorPanel(this);
-		this.Controls.Add(d);
-		d.Size = this.Size;
-		d.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+		RecordEditorPanel editor = new RecordEditorPanel(this);
+		this.Controls.Add(editor);
+		editor.Size = this.Size;
+		editor.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 		            | System.Windows.Forms.AnchorStyles.Left)
 		            | System.Windows.Forms.AnchorStyles.Right)));
-		d.SetSelectedKind(this.fileMode);
-		d.SetRecordId(slipID);
-		d.BringToFront();
+		editor.SetSelectedKind(this.fileMode);
+		editor.SetRecordId(slipID);
+		editor.BringToFront();
 		AppData.OpenTab(selectSlipNumber);
 	}
 
@@ -476,7 +476,7 @@ public sealed class RecordGridPanel2 : UserControl
 		string checkTable = string.Empty;
 		string checkColumn = string.Empty;
 		string tableName = string.Empty;
-		string sT = string.Empty;
+		string dataKindText = string.Empty;
 		string usedByText = string.Empty;
 		string detailTable = string.Empty;
 		int slipID = (int)AppData.ToNumber(string.Concat(this.gridDataRenew[0, this.gridDataRenew.CurrentRow.Index].Value));
@@ -489,7 +489,7 @@ public sealed class RecordGridPanel2 : UserControl
 				checkTable = TextLookup.Get(-690253571);
 				checkColumn = TextLookup.Get(-690253588);
 				tableName = "製造指図";
-				sT = "指図データ";
+				dataKindText = "指図データ";
 				usedByText = TextLookup.Get(-690253602);
 				detailTable = TextLookup.Get(-690249487);
 				break;
@@ -497,13 +497,13 @@ public sealed class RecordGridPanel2 : UserControl
 				checkTable = TextLookup.Get(-690253624);
 				checkColumn = TextLookup.Get(-690253516);
 				tableName = "品目";
-				sT = "品目データ";
+				dataKindText = "品目データ";
 				usedByText = TextLookup.Get(-690253529);
 				detailTable = TextLookup.Get(-690249519);
 				break;
 			default:
 				tableName = "構成表";
-				sT = "構成データ";
+				dataKindText = "構成データ";
 				detailTable = TextLookup.Get(-690249423);
 				break;
 		}
@@ -524,7 +524,7 @@ public sealed class RecordGridPanel2 : UserControl
 		}
 		if (deleteOk)
 		{
-			if (System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690253494) + sT + TextLookup.Get(-690244757), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+			if (System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690253494) + dataKindText + TextLookup.Get(-690244757), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
 			{
 				return;
 			}
@@ -542,7 +542,7 @@ public sealed class RecordGridPanel2 : UserControl
 			this.gridDataRenew.Rows.Remove(this.gridDataRenew.CurrentRow);
 			return;
 		}
-		System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690252275) + sT + TextLookup.Get(-690252286) + usedByText + TextLookup.Get(-690252201));
+		System.Windows.Forms.MessageBox.Show(TextLookup.Get(-690252275) + dataKindText + TextLookup.Get(-690252286) + usedByText + TextLookup.Get(-690252201));
 	}
 
 	public void RefreshRow()
