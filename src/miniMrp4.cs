@@ -155,11 +155,11 @@ public sealed class RecordGridPanel2 : UserControl
 	private Label labelDataRenewNext;
 	private Button buttonDataRenewPrev;
 	private int fileMode;
-	private Button buttonDataRenewEnter;
+	private Button navButton;
 	public RecordGridPanel2()
 	{
 		this.InitializeComponent();
-		this.buttonDataRenewEnter = AppData.CurrentNavButton;
+		this.navButton = AppData.CurrentNavButton;
 	}
 	protected override void Dispose(bool disposing)
 	{
@@ -202,7 +202,7 @@ public sealed class RecordGridPanel2 : UserControl
 		this.gridDataRenew.Size = new System.Drawing.Size(825, 420);
 		this.gridDataRenew.TabIndex = 0;
 		this.gridDataRenew.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridDataRenew_CellClick);
-		this.gridDataRenew.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.gridFG_ColumnWidthChanged);
+		this.gridDataRenew.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.gridDataRenew_ColumnWidthChanged);
 		// 
 		// gridDataRenewContextMenu
 		// 
@@ -230,7 +230,7 @@ public sealed class RecordGridPanel2 : UserControl
 		this.gridDataRenewContextMenuDelete.Name = "gridDataRenewContextMenuDelete";
 		this.gridDataRenewContextMenuDelete.Size = new System.Drawing.Size(130, 22);
 		this.gridDataRenewContextMenuDelete.Text = TextLookup.Get(-690253068);
-		this.gridDataRenewContextMenuDelete.Click += new System.EventHandler(this.cMenuGridFGDelete_Click);
+		this.gridDataRenewContextMenuDelete.Click += new System.EventHandler(this.cMenuGridRenewDelete_Click);
 		// 
 		// labelDataRenewNext
 		// 
@@ -252,7 +252,7 @@ public sealed class RecordGridPanel2 : UserControl
 		this.buttonDataRenewPrev.Size = new System.Drawing.Size(44, 44);
 		this.buttonDataRenewPrev.TabIndex = 50;
 		this.buttonDataRenewPrev.UseVisualStyleBackColor = false;
-		this.buttonDataRenewPrev.Click += new System.EventHandler(this.buttonFG_Click);
+		this.buttonDataRenewPrev.Click += new System.EventHandler(this.buttonDataRenewPrev_Click);
 		// 
 		// buttonDataRenewNext
 		// 
@@ -264,7 +264,7 @@ public sealed class RecordGridPanel2 : UserControl
 		this.buttonDataRenewNext.Size = new System.Drawing.Size(44, 44);
 		this.buttonDataRenewNext.TabIndex = 48;
 		this.buttonDataRenewNext.UseVisualStyleBackColor = false;
-		this.buttonDataRenewNext.Click += new System.EventHandler(this.buttonEntry_Click);
+		this.buttonDataRenewNext.Click += new System.EventHandler(this.buttonDataRenewNext_Click);
 		// 
 		// renewData
 		// 
@@ -292,7 +292,7 @@ public sealed class RecordGridPanel2 : UserControl
 	public void ActivatePanel()
 	{
 		this.Parent.Controls.SetChildIndex(this, 0);
-		this.buttonDataRenewEnter.PerformClick();
+		this.navButton.PerformClick();
 	}
 	public bool HasActiveChild()
 	{
@@ -463,7 +463,7 @@ public sealed class RecordGridPanel2 : UserControl
 		AppData.OpenTab(selectSlipNumber);
 	}
 
-	private void gridFG_ColumnWidthChanged(Object sender, DataGridViewColumnEventArgs e)
+	private void gridDataRenew_ColumnWidthChanged(Object sender, DataGridViewColumnEventArgs e)
 	{
 		if (!AppData.IsLoadingLayout())
 		{
@@ -471,7 +471,7 @@ public sealed class RecordGridPanel2 : UserControl
 		}
 	}
 
-	private void cMenuGridFGDelete_Click(Object sender, EventArgs e)
+	private void cMenuGridRenewDelete_Click(Object sender, EventArgs e)
 	{
 		string checkTable = string.Empty;
 		string checkColumn = string.Empty;
@@ -586,11 +586,11 @@ public sealed class RecordGridPanel2 : UserControl
 		}
 		cn.Close();
 	}
-	private void buttonFG_Click(Object sender, EventArgs e)
+	private void buttonDataRenewPrev_Click(Object sender, EventArgs e)
 	{
 		this.LoadRecords(this.fileMode);
 	}
-    private void buttonEntry_Click(Object sender, EventArgs e)
+    private void buttonDataRenewNext_Click(Object sender, EventArgs e)
     {
 		if (this.gridDataRenew.RowCount < 1)
 		{
