@@ -34,15 +34,15 @@ public sealed partial class RecordManagerControl
 	private TextBox searchNameTextBox;
 	private TextBox searchCodeTextBox;
 	private Timer refreshTimer;
-	private ComboBox viewComboBox;
+	private ComboBox customerComboBox;
 	private Panel placeholderPanel;
-	private ContextMenuStrip historyContextMenu;
-	private ToolStripMenuItem historyOpenMenuItem;
-	private ToolStripSeparator historySeparator;
-	private ToolStripMenuItem historyClearMenuItem;
+	private ContextMenuStrip lineMenu;
+	private ToolStripMenuItem productionOrdersMenuItem;
+	private ToolStripSeparator lineMenuSeparator;
+	private ToolStripMenuItem deleteLineMenuItem;
 	private Panel linkPanel;
-	private Button linkConfirmButton;
-	private Button linkDeleteButton;
+	private Button linkAddButton;
+	private Button linkSaveButton;
 	private Label linkTitleLabel;
 	private Button linkCloseButton;
 	private DataGridView linkGrid;
@@ -62,10 +62,10 @@ public sealed partial class RecordManagerControl
 	private DateTimePicker headerDatePicker;
 	private Label headerDateLabel;
 	private Label partnerNameLabel;
-	private TextBox partnerTextBox;
-	private Button partnerLookupButton;
-	private DateTimePicker deliveryDatePicker;
-	private Label deliveryDateLabel;
+	private TextBox invoiceNumberTextBox;
+	private Button invoiceNumberButton;
+	private DateTimePicker invoiceDatePicker;
+	private Label invoiceDateLabel;
 	private Panel headerPanel;
 	private TextBox hiddenIdTextBox;
 	private TextBox partnerCodeTextBox;
@@ -91,25 +91,25 @@ public sealed partial class RecordManagerControl
 	private Panel referencePanel;
 	private TextBox referenceCodeTextBox;
 	private Label titleLabel;
-	private ContextMenuStrip gridContextMenu;
-	private ToolStripMenuItem gridToggleMenuItem;
-	private ToolStripSeparator gridSeparator1;
-	private ToolStripMenuItem addRowMenuItem;
-	private ToolStripMenuItem insertRowMenuItem;
-	private ToolStripSeparator gridSeparator2;
-	private ToolStripMenuItem gridExtraMenuItem;
-	private ToolStripSeparator gridSeparator3;
-	private ToolStripMenuItem deleteMenuItem;
-	private ToolStripMenuItem hiddenMenuItem;
+	private ContextMenuStrip optionsMenu;
+	private ToolStripMenuItem showPricesMenuItem;
+	private ToolStripSeparator optionsSeparator1;
+	private ToolStripMenuItem exportMenuItem;
+	private ToolStripMenuItem mailMenuItem;
+	private ToolStripSeparator optionsSeparator2;
+	private ToolStripMenuItem copyOrderMenuItem;
+	private ToolStripSeparator optionsSeparator3;
+	private ToolStripMenuItem saveMenuItem;
+	private ToolStripMenuItem notesMenuItem;
 	private ToolTip toolTip;
-	private Button openListButton;
+	private Button closeButton;
 	private Button attachmentButton;
-	private Button saveButton;
-	private Button addRowButton;
-	private Button deleteButton;
-	private Button insertRowButton;
-	private Button printButton;
+	private Button printListButton;
 	private Button exportButton;
+	private Button saveButton;
+	private Button mailButton;
+	private Button printButton;
+	private Button deliveryNoteButton;
 	private Panel confirmPanel;
 	private Button confirmOkButton;
 	private Button confirmCloseButton;
@@ -125,8 +125,8 @@ public sealed partial class RecordManagerControl
 	private Button notesCloseButton;
 	private DateTimePicker rowDatePicker;
 	private PictureBox bannerPictureBox;
-	private Button refreshButton;
-	private Button viewRefreshButton;
+	private Button optionsButton;
+	private Button customerRefreshButton;
 	private Button notesButton;
 	private Button statusButton;
 
@@ -257,10 +257,10 @@ public sealed partial class RecordManagerControl
 		SetUpGrid();
 		recordDatePicker.Value = DateTime.Today;
 		headerDatePicker.Value = DateTime.Today;
-		deliveryDatePicker.Value = DateTime.Today;
+		invoiceDatePicker.Value = DateTime.Today;
 		dueDatePicker.Format = DateTimePickerFormat.Custom;
 		numberTextBox.Text = string.Empty;
-		partnerTextBox.Text = string.Empty;
+		invoiceNumberTextBox.Text = string.Empty;
 		notesTextBox.Text = string.Empty;
 		double subtotal = 0;
 		double percent = 0;
@@ -333,9 +333,9 @@ public sealed partial class RecordManagerControl
 		AppData.LoadColumnWidths(this, mainGrid);
 		AppData.SetWaitCursor(false);
 		loading = false;
-		deleteButton.Enabled = IsCopy && editable;
-		deleteMenuItem.Enabled = deleteButton.Enabled;
-		exportButton.Enabled = editable && mode != 5 && recordId > 0;
+		saveButton.Enabled = IsCopy && editable;
+		saveMenuItem.Enabled = saveButton.Enabled;
+		deliveryNoteButton.Enabled = editable && mode != 5 && recordId > 0;
 		if (!found)
 		{
 			MessageBox.Show(TextLookup.Get(-690250909) + recordId.ToString().PadLeft(4, '0') + " was not found.");
@@ -412,7 +412,7 @@ public sealed partial class RecordManagerControl
 
 	private void LoadCustomers(DbCommand command)
 	{
-		viewComboBox.Items.Clear();
+		customerComboBox.Items.Clear();
 		customerIds.Clear();
 		command.CommandText = "SELECT id, name, code FROM customerAddress ORDER BY name";
 		DbDataReader reader = command.ExecuteReader();
@@ -420,10 +420,10 @@ public sealed partial class RecordManagerControl
 		{
 			string code = string.Concat(reader["code"]);
 			customerIds.Add(AppData.ToInt(reader["id"]));
-			viewComboBox.Items.Add(string.Concat(reader["name"]) + (code == string.Empty ? string.Empty : " (" + code + ")"));
+			customerComboBox.Items.Add(string.Concat(reader["name"]) + (code == string.Empty ? string.Empty : " (" + code + ")"));
 		}
 		reader.Close();
-		viewComboBox.SelectedIndex = customerIds.IndexOf(customerId);
+		customerComboBox.SelectedIndex = customerIds.IndexOf(customerId);
 	}
 
 	private void LoadLines(DbCommand command)
@@ -474,11 +474,11 @@ public sealed partial class RecordManagerControl
 				}
 				if (AppData.ToInt(reader["dsp_invoiceId"]) > 0)
 				{
-					partnerTextBox.Text = string.Concat(reader["dsp_invoiceId"]);
+					invoiceNumberTextBox.Text = string.Concat(reader["dsp_invoiceId"]);
 				}
 				if (DateTime.TryParse(string.Concat(reader["dsp_invoiceDate"]), out date))
 				{
-					deliveryDatePicker.Value = date;
+					invoiceDatePicker.Value = date;
 				}
 			}
 		}
@@ -573,8 +573,8 @@ public sealed partial class RecordManagerControl
 	private void ApplyEditable()
 	{
 		bool orderEditable = editable && mode != 5;
-		viewComboBox.Enabled = orderEditable;
-		viewRefreshButton.Enabled = orderEditable;
+		customerComboBox.Enabled = orderEditable;
+		customerRefreshButton.Enabled = orderEditable;
 		numberTextBox.ReadOnly = !orderEditable;
 		recordDatePicker.Enabled = orderEditable;
 		dueDatePicker.Visible = orderEditable;
@@ -591,9 +591,9 @@ public sealed partial class RecordManagerControl
 		headerPanel.Visible = mode == 5;
 		partnerPanel.Visible = mode == 5;
 		headerDatePicker.Enabled = editable;
-		deliveryDatePicker.Enabled = editable;
-		partnerTextBox.ReadOnly = !editable;
-		partnerLookupButton.Enabled = editable;
+		invoiceDatePicker.Enabled = editable;
+		invoiceNumberTextBox.ReadOnly = !editable;
+		invoiceNumberButton.Enabled = editable;
 		if (mode == 5 && mainGrid.Top < headerPanel.Bottom)
 		{
 			headerPanel.Left = mainGrid.Left;
@@ -618,15 +618,15 @@ public sealed partial class RecordManagerControl
 	{
 		if (!loading && editable)
 		{
-			deleteButton.Enabled = true;
-			deleteMenuItem.Enabled = true;
-			exportButton.Enabled = false;
+			saveButton.Enabled = true;
+			saveMenuItem.Enabled = true;
+			deliveryNoteButton.Enabled = false;
 		}
 	}
 
-	private void OpenListButton_Click(object sender, EventArgs e)
+	private void CloseButton_Click(object sender, EventArgs e)
 	{
-		if (deleteButton.Enabled && MessageBox.Show("Close without saving the changes?", string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+		if (saveButton.Enabled && MessageBox.Show("Close without saving the changes?", string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
 		{
 			return;
 		}
@@ -652,9 +652,9 @@ public sealed partial class RecordManagerControl
 		Dispose();
 	}
 
-	private void RefreshButton_Click(object sender, EventArgs e)
+	private void OptionsButton_Click(object sender, EventArgs e)
 	{
-		gridContextMenu.Show(MousePosition.X + 15, MousePosition.Y + 15);
+		optionsMenu.Show(MousePosition.X + 15, MousePosition.Y + 15);
 	}
 
 	private void NotesButton_Click(object sender, EventArgs e)
@@ -671,7 +671,7 @@ public sealed partial class RecordManagerControl
 		notesCloseButton.Visible = false;
 	}
 
-	private void HiddenMenuItem_Click(object sender, EventArgs e)
+	private void NotesMenuItem_Click(object sender, EventArgs e)
 	{
 		NotesButton_Click(sender, e);
 	}
@@ -760,38 +760,38 @@ public sealed partial class RecordManagerControl
 	}
 
 	// Prints the list of lines.
-	private void SaveButton_Click(object sender, EventArgs e)
+	private void PrintListButton_Click(object sender, EventArgs e)
 	{
 		if (LineCount() < 1)
 		{
 			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
-		AppData.ShowProgress(this, 1, saveButton.Location);
+		AppData.ShowProgress(this, 1, printListButton.Location);
 		ShowLinesOnly(true);
-		AppData.PrintGrid(mainGrid, titleLabel.Text, viewComboBox.Text);
+		AppData.PrintGrid(mainGrid, titleLabel.Text, customerComboBox.Text);
 		ShowLinesOnly(false);
-		AppData.ShowProgress(this, 1, saveButton.Location);
+		AppData.ShowProgress(this, 1, printListButton.Location);
 	}
 
-	// Exports the lines to a spreadsheet; InsertRow_Click is the variant that sends it by mail.
-	private void AddRow_Click(object sender, EventArgs e)
+	// Exports the lines to a spreadsheet; Mail_Click is the variant that sends it by mail.
+	private void Export_Click(object sender, EventArgs e)
 	{
 		ExportLines(false);
 	}
 
-	private void InsertRow_Click(object sender, EventArgs e)
+	private void Mail_Click(object sender, EventArgs e)
 	{
 		ExportLines(true);
 	}
 
-	private void ExportLines(bool variant)
+	private void ExportLines(bool byMail)
 	{
 		ExportForm exportForm = new ExportForm();
 		Controls.Add(exportForm);
 		exportForm.Visible = false;
 		ShowLinesOnly(true);
-		exportForm.acb(mainGrid, titleLabel.Text + "\r\n" + viewComboBox.Text, string.Empty, true, variant);
+		exportForm.acb(mainGrid, titleLabel.Text + "\r\n" + customerComboBox.Text, string.Empty, true, byMail);
 		ShowLinesOnly(false);
 	}
 
@@ -812,7 +812,7 @@ public sealed partial class RecordManagerControl
 		}
 	}
 
-	private void ViewComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+	private void CustomerComboBox_SelectionChangeCommitted(object sender, EventArgs e)
 	{
 		customerId = SelectedCustomer();
 		Header_Changed(sender, e);
@@ -820,11 +820,11 @@ public sealed partial class RecordManagerControl
 
 	private int SelectedCustomer()
 	{
-		return viewComboBox.SelectedIndex < 0 ? 0 : customerIds[viewComboBox.SelectedIndex];
+		return customerComboBox.SelectedIndex < 0 ? 0 : customerIds[customerComboBox.SelectedIndex];
 	}
 
 	// Reads the customers again (one may have been added in the address book meanwhile).
-	private void ViewRefreshButton_Click(object sender, EventArgs e)
+	private void CustomerRefreshButton_Click(object sender, EventArgs e)
 	{
 		customerId = SelectedCustomer();
 		DbConnection connection = AppData.CreateConnection();
@@ -1020,9 +1020,9 @@ public sealed partial class RecordManagerControl
 		if (e.ColumnIndex == 2)
 		{
 			mainGrid.CurrentCell = mainGrid[3, row];
-			historyOpenMenuItem.Enabled = mode != 5 && recordId > 0 && ItemOf(row) > 0;
-			historyClearMenuItem.Enabled = editable && mode != 5 && ItemOf(row) > 0;
-			historyContextMenu.Show(MousePosition.X + 15, MousePosition.Y + 15);
+			productionOrdersMenuItem.Enabled = mode != 5 && recordId > 0 && ItemOf(row) > 0;
+			deleteLineMenuItem.Enabled = editable && mode != 5 && ItemOf(row) > 0;
+			lineMenu.Show(MousePosition.X + 15, MousePosition.Y + 15);
 		}
 		else if (e.ColumnIndex == 3 && editable && mode != 5 && AppData.ToNumber(string.Concat(mainGrid[9, row].Value)) == 0)
 		{
@@ -1121,7 +1121,7 @@ public sealed partial class RecordManagerControl
 	}
 
 	// Deletes the current line; a line with deliveries stays.
-	private void HistoryClearMenuItem_Click(object sender, EventArgs e)
+	private void DeleteLineMenuItem_Click(object sender, EventArgs e)
 	{
 		int row = mainGrid.CurrentCell == null ? -1 : mainGrid.CurrentCell.RowIndex;
 		if (row < 0 || ItemOf(row) < 1)
@@ -1144,7 +1144,7 @@ public sealed partial class RecordManagerControl
 	}
 
 	// The production orders of the order for the current line's part.
-	private void HistoryOpenMenuItem_Click(object sender, EventArgs e)
+	private void ProductionOrdersMenuItem_Click(object sender, EventArgs e)
 	{
 		linkRow = mainGrid.CurrentCell == null ? -1 : mainGrid.CurrentCell.RowIndex;
 		if (linkRow < 0 || ItemOf(linkRow) < 1)
@@ -1153,8 +1153,8 @@ public sealed partial class RecordManagerControl
 		}
 		LoadLinks();
 		linkTitleLabel.Text = TextLookup.Get(-690235815) + ": " + mainGrid[3, linkRow].Value;
-		linkConfirmButton.Enabled = editable;
-		linkDeleteButton.Visible = false;
+		linkAddButton.Enabled = editable;
+		linkSaveButton.Visible = false;
 		linkPanel.Visible = true;
 		linkPanel.BringToFront();
 	}
@@ -1256,7 +1256,7 @@ public sealed partial class RecordManagerControl
 			int row = linkGrid.CurrentCell.RowIndex;
 			linkGrid[3, row].Value = rowDatePicker.Value.Date;
 			linkGrid[7, row].Value = "1";
-			linkDeleteButton.Visible = true;
+			linkSaveButton.Visible = true;
 		}
 		rowDatePicker.Visible = false;
 	}
@@ -1278,7 +1278,7 @@ public sealed partial class RecordManagerControl
 		{
 			// Mono raises no CurrentCellDirtyStateChanged while a cell is typed in.
 			linkGrid[7, e.RowIndex].Value = "1";
-			linkDeleteButton.Visible = true;
+			linkSaveButton.Visible = true;
 		}
 	}
 
@@ -1287,12 +1287,12 @@ public sealed partial class RecordManagerControl
 		if (linkGrid.CurrentCell != null && linkGrid.IsCurrentCellDirty)
 		{
 			linkGrid[7, linkGrid.CurrentCell.RowIndex].Value = "1";
-			linkDeleteButton.Visible = true;
+			linkSaveButton.Visible = true;
 		}
 	}
 
 	// Saves the changed quantities and dates of the production orders.
-	private void LinkDeleteButton_Click(object sender, EventArgs e)
+	private void LinkSaveButton_Click(object sender, EventArgs e)
 	{
 		if (!linkGrid.EndEdit())
 		{
@@ -1314,11 +1314,11 @@ public sealed partial class RecordManagerControl
 		AppData.RecalculateItem(connection, ItemOf(linkRow));
 		connection.Close();
 		AppData.MainWindow.RefreshEntry(ItemOf(linkRow));
-		linkDeleteButton.Visible = false;
+		linkSaveButton.Visible = false;
 	}
 
 	// A new production order for the line's part: what the line still needs beyond its production orders.
-	private void LinkConfirmButton_Click(object sender, EventArgs e)
+	private void LinkAddButton_Click(object sender, EventArgs e)
 	{
 		int quantity = (int)Math.Ceiling(AppData.ToNumber(string.Concat(mainGrid[5, linkRow].Value)));
 		for (int row = 0; row < linkGrid.RowCount; row++)
@@ -1399,17 +1399,17 @@ public sealed partial class RecordManagerControl
 	}
 
 	// The next invoice number not yet given to a delivery note.
-	private void PartnerLookupButton_Click(object sender, EventArgs e)
+	private void InvoiceNumberButton_Click(object sender, EventArgs e)
 	{
 		DbConnection connection = AppData.CreateConnection();
 		DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
 		command.CommandText = "SELECT COALESCE(MAX(dsp_invoiceId),0)+1 FROM despatches";
-		partnerTextBox.Text = string.Concat(command.ExecuteScalar());
+		invoiceNumberTextBox.Text = string.Concat(command.ExecuteScalar());
 		connection.Close();
 	}
 
-	private void PartnerTextBox_KeyPress(object sender, KeyPressEventArgs e)
+	private void InvoiceNumberTextBox_KeyPress(object sender, KeyPressEventArgs e)
 	{
 		if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)8)
 		{
@@ -1418,30 +1418,30 @@ public sealed partial class RecordManagerControl
 	}
 
 	// An invoice number is a whole number; anything else is cleared.
-	private void PartnerTextBox_Leave(object sender, EventArgs e)
+	private void InvoiceNumberTextBox_Leave(object sender, EventArgs e)
 	{
 		int number;
-		if (partnerTextBox.Text != string.Empty && (!int.TryParse(partnerTextBox.Text, out number) || number < 1))
+		if (invoiceNumberTextBox.Text != string.Empty && (!int.TryParse(invoiceNumberTextBox.Text, out number) || number < 1))
 		{
 			MessageBox.Show("The invoice number is a whole number of 1 or more.");
-			partnerTextBox.Text = string.Empty;
+			invoiceNumberTextBox.Text = string.Empty;
 		}
 	}
 
 	// "Show prices on the printout".
-	private void GridToggleMenuItem_Click(object sender, EventArgs e)
+	private void ShowPricesMenuItem_Click(object sender, EventArgs e)
 	{
-		gridToggleMenuItem.Checked = !gridToggleMenuItem.Checked;
+		showPricesMenuItem.Checked = !showPricesMenuItem.Checked;
 	}
 
 	// "Copy as new order": the same customer, lines and totals, saved as a new order.
-	private void GridExtraMenuItem_Click(object sender, EventArgs e)
+	private void CopyOrderMenuItem_Click(object sender, EventArgs e)
 	{
 		if (mode == 5 || recordId < 1 || AppData.CurrentUser.Level < 2)
 		{
 			return;
 		}
-		if (deleteButton.Enabled && MessageBox.Show("Copy the order without saving its changes?", string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
+		if (saveButton.Enabled && MessageBox.Show("Copy the order without saving its changes?", string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
 		{
 			return;
 		}
@@ -1475,12 +1475,12 @@ public sealed partial class RecordManagerControl
 		Header_Changed(sender, e);
 	}
 
-	private void DeleteButton_Click(object sender, EventArgs e)
+	private void SaveButton_Click(object sender, EventArgs e)
 	{
 		SaveRecord();
 	}
 
-	private void DeleteMenuItem_Click(object sender, EventArgs e)
+	private void SaveMenuItem_Click(object sender, EventArgs e)
 	{
 		SaveRecord();
 	}
@@ -1616,8 +1616,8 @@ public sealed partial class RecordManagerControl
 	{
 		List<int> items = new List<int>();
 		int id = subRecordId;
-		string invoiceId = partnerTextBox.Text.Trim() == string.Empty ? "0" : AppData.EscapeNumber(partnerTextBox.Text);
-		string invoiceDate = invoiceId == "0" ? "NULL" : AppData.FormatSqlDate(deliveryDatePicker.Value.Date);
+		string invoiceId = invoiceNumberTextBox.Text.Trim() == string.Empty ? "0" : AppData.EscapeNumber(invoiceNumberTextBox.Text);
+		string invoiceDate = invoiceId == "0" ? "NULL" : AppData.FormatSqlDate(invoiceDatePicker.Value.Date);
 		if (IsCopy)
 		{
 			bool hasQuantity = false;
@@ -1750,7 +1750,7 @@ public sealed partial class RecordManagerControl
 	private void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
 	{
 		RectangleF area = AppData.PrintArea(e);
-		bool prices = gridToggleMenuItem.Checked && mode != 5;
+		bool prices = showPricesMenuItem.Checked && mode != 5;
 		using (Font font = new Font(TextLookup.Get(-690244811), 8f))
 		using (Font bold = new Font(font, FontStyle.Bold))
 		using (Font large = new Font(TextLookup.Get(-690244811), 14f, FontStyle.Bold))
@@ -1835,7 +1835,7 @@ public sealed partial class RecordManagerControl
 
 	// "Create delivery note" (a saved order): asks for the stock location its goods leave from; an order with
 	// nothing left to deliver is refused.
-	private void ExportButton_Click(object sender, EventArgs e)
+	private void DeliveryNoteButton_Click(object sender, EventArgs e)
 	{
 		DbConnection connection = AppData.CreateConnection();
 		DbCommand command = AppData.CreateCommand(connection);

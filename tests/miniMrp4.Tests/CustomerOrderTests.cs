@@ -68,7 +68,7 @@ public class CustomerOrderTests : ProgramTest
 
     private static void ChooseCustomer(RecordManagerControl editor, string name)
     {
-        ComboBox box = Field<ComboBox>(editor, "viewComboBox");
+        ComboBox box = Field<ComboBox>(editor, "customerComboBox");
         Choose(box, box.FindString(name));
     }
 
@@ -83,13 +83,13 @@ public class CustomerOrderTests : ProgramTest
 
     private static void Save(RecordManagerControl editor)
     {
-        Field<Button>(editor, "deleteButton").PerformClick();
+        Field<Button>(editor, "saveButton").PerformClick();
         Pump(300);
     }
 
     private static void Close(RecordManagerControl editor)
     {
-        Field<Button>(editor, "openListButton").PerformClick();
+        Field<Button>(editor, "closeButton").PerformClick();
         Pump(300);
     }
 
@@ -175,7 +175,7 @@ public class CustomerOrderTests : ProgramTest
         RowMenu(page, 0, "menuOpen");
         RecordManagerControl editor = Editor(page);
         Assert.Equal("Order no. 0001", AppData.GetCaption());
-        Assert.Equal("Acme Oy (AC)|PO-77|245.00|58.80|303.80", string.Join("|", Text(editor, "viewComboBox"), Text(editor, "numberTextBox"), Text(editor, "subtotalTextBox"), Text(editor, "rateAmountTextBox"), Text(editor, "grandTotalTextBox")));
+        Assert.Equal("Acme Oy (AC)|PO-77|245.00|58.80|303.80", string.Join("|", Text(editor, "customerComboBox"), Text(editor, "numberTextBox"), Text(editor, "subtotalTextBox"), Text(editor, "rateAmountTextBox"), Text(editor, "grandTotalTextBox")));
         DataGridView lines = Grid(editor);
         Assert.Equal(3, lines.RowCount);
         Assert.Equal("A-100|Frame|2|120.00|240.00|1", string.Join("|", lines[3, 0].Value, lines[4, 0].Value, lines[5, 0].Value, lines[6, 0].Value, lines[7, 0].Value, lines[9, 0].Value));
@@ -206,7 +206,7 @@ public class CustomerOrderTests : ProgramTest
         Assert.True(Field<TextBox>(editor, "numberTextBox").ReadOnly);
         Assert.True(Field<Label>(editor, "statusLabel").Visible);
         Field<TextBox>(editor, "notesTextBox").Text = "changed";
-        Assert.False(Field<Button>(editor, "deleteButton").Enabled);
+        Assert.False(Field<Button>(editor, "saveButton").Enabled);
     }
 
     [Fact]
@@ -218,7 +218,7 @@ public class CustomerOrderTests : ProgramTest
         Assert.Equal("New order", Text(editor, "titleLabel"));
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
-            Field<Button>(editor, "saveButton").PerformClick();
+            Field<Button>(editor, "printListButton").PerformClick();
             Assert.Equal(new[] { TextLookup.Get(-690252125) }, dialogs.Texts);
         }
         Field<TextBox>(editor, "numberTextBox").Text = "PO-900";
@@ -251,7 +251,7 @@ public class CustomerOrderTests : ProgramTest
         Assert.Equal("Deliver before noon", Scalar("SELECT notes FROM notes WHERE kind='ORD' AND recordId=4"));
         Assert.Equal("50", Scalar("SELECT itm_remaining FROM subParts WHERE itm_drawing=1002"));
         Assert.Equal("Order no. 0004", AppData.GetCaption());
-        Assert.False(Field<Button>(editor, "deleteButton").Enabled);
+        Assert.False(Field<Button>(editor, "saveButton").Enabled);
     }
 
     [Fact]
@@ -282,7 +282,7 @@ public class CustomerOrderTests : ProgramTest
         Assert.False(editor.IsDisposed);
         DataGridView lines = Grid(editor);
         lines.CurrentCell = lines[3, 1];
-        Field<ToolStripMenuItem>(editor, "historyClearMenuItem").PerformClick();
+        Field<ToolStripMenuItem>(editor, "deleteLineMenuItem").PerformClick();
         Assert.Equal("240.00", Text(editor, "subtotalTextBox"));
         Save(editor);
         Assert.Equal("PO-78|1", Scalar("SELECT CONCAT_WS('|', so_ref, (SELECT COUNT(*) FROM soitems WHERE soi_orderId=1)) FROM soheaders WHERE so_id=1"));
@@ -310,13 +310,13 @@ public class CustomerOrderTests : ProgramTest
         }
         Assert.Equal("0|0", Scalar("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM soheaders WHERE so_id>3), (SELECT COUNT(*) FROM notes))"));
         Assert.Equal("New order", Text(editor, "titleLabel"));
-        Assert.True(Field<Button>(editor, "deleteButton").Enabled);
+        Assert.True(Field<Button>(editor, "saveButton").Enabled);
     }
 
     // "Create delivery note" in the order editor, the current site chosen as the stock location.
     private static void CreateDeliveryNote(RecordManagerControl editor)
     {
-        Field<Button>(editor, "exportButton").PerformClick();
+        Field<Button>(editor, "deliveryNoteButton").PerformClick();
         Assert.True(Field<Panel>(editor, "selectorPanel").Visible);
         Choose(Field<ComboBox>(Field<DropdownSelectorControl>(editor, "selectorDropdown"), "list"), 0);
         Field<Button>(editor, "selectorOkButton").PerformClick();
@@ -357,7 +357,7 @@ public class CustomerOrderTests : ProgramTest
         RowMenu(page, 0, "menuOpen");
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
-            Field<Button>(Editor(page), "exportButton").PerformClick();
+            Field<Button>(Editor(page), "deliveryNoteButton").PerformClick();
             Assert.Equal(new[] { "Everything on this order has been delivered: there is nothing left for a delivery note." }, dialogs.Texts);
         }
     }
@@ -376,8 +376,8 @@ public class CustomerOrderTests : ProgramTest
         Assert.Equal("New delivery note of order 0001 (copy of 0001-001)", Text(editor, "titleLabel"));
         DataGridView lines = Grid(editor);
         Assert.Equal("A-100|-1|2", string.Join("|", lines[3, 0].Value, lines[5, 0].Value, lines[9, 0].Value));
-        Assert.True(Field<Button>(editor, "deleteButton").Enabled);
-        Field<TextBox>(editor, "partnerTextBox").Text = "12";
+        Assert.True(Field<Button>(editor, "saveButton").Enabled);
+        Field<TextBox>(editor, "invoiceNumberTextBox").Text = "12";
         Save(editor);
         Assert.Equal("2|2|1|12", Scalar("SELECT CONCAT_WS('|', dsp_id, dsp_seq, dsp_sourceSeq, dsp_invoiceId) FROM despatches WHERE dsp_id=2"));
         Assert.Equal("1001:-1", Scalar("SELECT GROUP_CONCAT(soi_drawing, ':', dsl_qty) FROM despatchLines JOIN soitems ON soi_id=dsl_orderItem WHERE dsl_despatchId=2"));
@@ -468,7 +468,7 @@ public class CustomerOrderTests : ProgramTest
         bool previewed = false;
         using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = PrintedDocument(preview) != null; preview.Close(); })))
         {
-            Field<Button>(editor, "saveButton").PerformClick();
+            Field<Button>(editor, "printListButton").PerformClick();
         }
         Assert.True(previewed);
 
@@ -476,7 +476,7 @@ public class CustomerOrderTests : ProgramTest
         File.Delete(file);
         using (DialogAnswerer dialogs = new DialogAnswerer(file))
         {
-            Field<Button>(editor, "addRowButton").PerformClick();
+            Field<Button>(editor, "exportButton").PerformClick();
             Assert.Equal(1, dialogs.FileDialogs);
         }
         string[] rows = File.ReadAllLines(file);
@@ -487,7 +487,7 @@ public class CustomerOrderTests : ProgramTest
         Assert.StartsWith("A-100", rows[3]);
         using (CommandStub mail = new CommandStub("xdg-email"))
         {
-            Field<Button>(editor, "insertRowButton").PerformClick();
+            Field<Button>(editor, "mailButton").PerformClick();
             Assert.Single(mail.Calls());
         }
         Assert.True(File.Exists(AppData.MainWindow.MailAttachment));
@@ -503,7 +503,7 @@ public class CustomerOrderTests : ProgramTest
         RecordManagerControl editor = Editor(page);
         DataGridView lines = Grid(editor);
         Call(editor, "MainGrid_CellClick", null, new DataGridViewCellEventArgs(2, 0));
-        Field<ToolStripMenuItem>(editor, "historyOpenMenuItem").PerformClick();
+        Field<ToolStripMenuItem>(editor, "productionOrdersMenuItem").PerformClick();
         Assert.True(Field<Panel>(editor, "linkPanel").Visible);
         DataGridView links = Field<DataGridView>(editor, "linkGrid");
         Assert.Equal(1, links.RowCount);
@@ -519,8 +519,8 @@ public class CustomerOrderTests : ProgramTest
         }
         links.EditingControl.Text = "5";
         Assert.True(links.EndEdit());
-        Assert.True(Field<Button>(editor, "linkDeleteButton").Visible);
-        Field<Button>(editor, "linkDeleteButton").PerformClick();
+        Assert.True(Field<Button>(editor, "linkSaveButton").Visible);
+        Field<Button>(editor, "linkSaveButton").PerformClick();
         Assert.Equal("5", Scalar("SELECT job_qty FROM jobs WHERE job_id=1"));
 
         links.CurrentCell = links[2, 0];
@@ -553,7 +553,7 @@ public class CustomerOrderTests : ProgramTest
         {
             Find<Button>(attachments, delegate (Button b) { return b.Text == "Add..."; }).PerformClick();
         }
-        Assert.True(Field<Button>(editor, "deleteButton").Enabled);
+        Assert.True(Field<Button>(editor, "saveButton").Enabled);
         Grid(editor).Columns[4].Width = 321;
         Save(editor);
         Assert.Equal(file + "|ORD", Scalar("SELECT CONCAT_WS('|', att_file, att_kind) FROM attachments WHERE att_record=1"));
