@@ -10,8 +10,8 @@ public sealed class RecordGridControl: UserControl
     private ToolStripMenuItem menuOpen;
     private ToolStripMenuItem menuEdit;
     private ToolStripSeparator menuSeparator1;
+    private ToolStripMenuItem menuClose;
     private ToolStripMenuItem menuDelete;
-    private ToolStripMenuItem menuHistory;
     private ToolStripSeparator menuSeparator2;
     private System.Windows.Forms.Timer loadTimer;
     private CheckBox filterCheckBox;
@@ -33,12 +33,12 @@ public sealed class RecordGridControl: UserControl
     private System.Collections.Generic.List<int> pendingRemovals = new System.Collections.Generic.List<int>();
     private System.Collections.Generic.List<int> pendingAdds = new System.Collections.Generic.List<int>();
     private MainForm mainForm;
-    private Button refreshButton;
+    private Button navButton;
     public RecordGridControl(MainForm owner)
     {
         InitializeComponent();
         this.mainForm = owner;
-        this.refreshButton = AppData.CurrentNavButton;
+        this.navButton = AppData.CurrentNavButton;
     }
 
     protected override void Dispose(bool disposing)
@@ -59,8 +59,8 @@ public sealed class RecordGridControl: UserControl
         menuOpen = new ToolStripMenuItem();
         menuEdit = new ToolStripMenuItem();
         menuSeparator1 = new ToolStripSeparator();
+        menuClose = new ToolStripMenuItem();
         menuDelete = new ToolStripMenuItem();
-        menuHistory = new ToolStripMenuItem();
         menuSeparator2 = new ToolStripSeparator();
         loadTimer = new System.Windows.Forms.Timer(components);
         filterCheckBox = new CheckBox();
@@ -91,8 +91,8 @@ public sealed class RecordGridControl: UserControl
             menuOpen,
             menuEdit,
             menuSeparator1,
+            menuClose,
             menuDelete,
-            menuHistory,
             menuSeparator2
         });
         contextMenu.Name = TextLookup.Get(-690253271);
@@ -107,14 +107,14 @@ public sealed class RecordGridControl: UserControl
         menuEdit.Click += MenuEdit_Click;
         menuSeparator1.Name = TextLookup.Get(-690253140);
         menuSeparator1.Size = new Size(127, 6);
-        menuDelete.Name = TextLookup.Get(-690266582);
+        menuClose.Name = TextLookup.Get(-690266582);
+        menuClose.Size = new Size(130, 22);
+        menuClose.Text = TextLookup.Get(-690266616);
+        menuClose.Click += MenuClose_Click;
+        menuDelete.Name = TextLookup.Get(-690266500);
         menuDelete.Size = new Size(130, 22);
-        menuDelete.Text = TextLookup.Get(-690266616);
+        menuDelete.Text = TextLookup.Get(-690253068);
         menuDelete.Click += MenuDelete_Click;
-        menuHistory.Name = TextLookup.Get(-690266500);
-        menuHistory.Size = new Size(130, 22);
-        menuHistory.Text = TextLookup.Get(-690253068);
-        menuHistory.Click += MenuHistory_Click;
         menuSeparator2.Name = TextLookup.Get(-690234462);
         menuSeparator2.Size = new Size(127, 6);
         loadTimer.Tick += LoadTimer_Tick;
@@ -270,7 +270,7 @@ public sealed class RecordGridControl: UserControl
             }
         }
         this.Parent.Controls.SetChildIndex(this, 0);
-        refreshButton.PerformClick();
+        navButton.PerformClick();
     }
 
     private void RemoveQueuedRows()
@@ -578,13 +578,13 @@ public sealed class RecordGridControl: UserControl
             highlightDue = true;
             filter = TextLookup.Get(-690266639) + this.lastId + TextLookup.Get(-690261441) + siteFilter;
             menuEdit.Visible = true;
-            menuDelete.Visible = true;
+            menuClose.Visible = true;
         }
         else
         {
             filter = TextLookup.Get(-690266639) + this.lastId + TextLookup.Get(-690266411) + siteFilter;
             menuEdit.Visible = false;
-            menuDelete.Visible = false;
+            menuClose.Visible = false;
         }
         command.CommandText = TextLookup.Get(-690286825) + this.pageSize + TextLookup.Get(-690266678) + filter + TextLookup.Get(-690261467);
         System.Data.Common.DbDataReader reader = command.ExecuteReader();
@@ -774,7 +774,7 @@ public sealed class RecordGridControl: UserControl
             grid.CurrentCell = grid[6, grid.RowCount - 1];
         }
         menuEdit.Visible = false;
-        menuDelete.Visible = false;
+        menuClose.Visible = false;
         this.txtCount.Text = grid.RowCount.ToString();
         grid.Sort(grid.Columns[4], System.ComponentModel.ListSortDirection.Ascending);
         AppData.SetWaitCursor(false);
@@ -897,8 +897,8 @@ public sealed class RecordGridControl: UserControl
             if (AppData.CurrentUser.Level < 2)
             {
                 menuOpen.Text = TextLookup.Get(-690253721);
-                menuHistory.Enabled = false;
                 menuDelete.Enabled = false;
+                menuClose.Enabled = false;
                 menuEdit.Enabled = false;
                 return;
             }
@@ -908,8 +908,8 @@ public sealed class RecordGridControl: UserControl
             if (AppData.CurrentUser.Level < 2)
             {
                 menuOpen.Text = TextLookup.Get(-690253721);
-                menuHistory.Enabled = false;
                 menuDelete.Enabled = false;
+                menuClose.Enabled = false;
             }
             if (AppData.CurrentUser.Level < 2)
             {
@@ -1043,7 +1043,7 @@ public sealed class RecordGridControl: UserControl
         AppData.OpenTab(tabTitle);
     }
 
-    private void MenuHistory_Click(System.Object sender, EventArgs e)
+    private void MenuDelete_Click(System.Object sender, EventArgs e)
     {
         int id = 0;
         int tabCount;
@@ -1208,7 +1208,7 @@ public sealed class RecordGridControl: UserControl
         return true;
     }
 
-    private void MenuDelete_Click(System.Object sender, EventArgs e)
+    private void MenuClose_Click(System.Object sender, EventArgs e)
     {
         int tabCount = mainForm.TabLabels.Length;
         int index = 0;

@@ -369,7 +369,7 @@ public class CustomerOrderTests : ProgramTest
     {
         RecordGridControl page = OpenList("Order records");
         DataGridView grid = Grid(page);
-        RowMenu(page, 0, "menuHistory");
+        RowMenu(page, 0, "menuDelete");
         RecordManagerControl editor = Editor(page);
         Assert.True(editor.IsCopy);
         Assert.Equal("0001-001", editor.SourceCode);
@@ -392,7 +392,7 @@ public class CustomerOrderTests : ProgramTest
             {
                 using (DialogAnswerer dialogs = new DialogAnswerer())
                 {
-                    RowMenu(page, row, "menuHistory");
+                    RowMenu(page, row, "menuDelete");
                     Assert.Equal(new[] { TextLookup.Get(-690273971) }, dialogs.Texts);
                 }
             }
@@ -409,22 +409,22 @@ public class CustomerOrderTests : ProgramTest
         DataGridView grid = Grid(page);
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
-            RowMenu(page, 1, "menuDelete");
+            RowMenu(page, 1, "menuClose");
             Assert.Equal(new[] { TextLookup.Get(-690272522) + "close" + TextLookup.Get(-690272560) + "close" + TextLookup.Get(-690272415) }, dialogs.Texts);
         }
         Execute("UPDATE jobs SET job_status=3");
-        RowMenu(page, 1, "menuDelete");
+        RowMenu(page, 1, "menuClose");
         Assert.Equal("1", Scalar("SELECT so_closed FROM soheaders WHERE so_id=2"));
         Assert.Equal(1, grid.RowCount);
 
         using (DialogAnswerer dialogs = new DialogAnswerer("No"))
         {
-            RowMenu(page, 0, "menuHistory");
+            RowMenu(page, 0, "menuDelete");
         }
         Assert.Equal("1", Scalar("SELECT COUNT(*) FROM soheaders WHERE so_id=1"));
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
         {
-            RowMenu(page, 0, "menuHistory");
+            RowMenu(page, 0, "menuDelete");
             Assert.Equal(new[] { TextLookup.Get(-690272735) }, dialogs.Texts);
         }
         Assert.Equal("0|0|0|0|0", Scalar("SELECT CONCAT_WS('|', (SELECT COUNT(*) FROM soheaders WHERE so_id=1), (SELECT COUNT(*) FROM soitems WHERE soi_orderId=1), (SELECT COUNT(*) FROM despatches), (SELECT COUNT(*) FROM despatchLines), (SELECT COUNT(*) FROM notes))"));
@@ -445,8 +445,8 @@ public class CustomerOrderTests : ProgramTest
         Navigate(form, "Open orders");
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
+            RowMenu(page, 1, "menuClose");
             RowMenu(page, 1, "menuDelete");
-            RowMenu(page, 1, "menuHistory");
             Assert.Equal(new[] { TextLookup.Get(-690272994) + "Order no. 0002" + TextLookup.Get(-690227540), TextLookup.Get(-690272713) + "Order no. 0002" + TextLookup.Get(-690227540) }, dialogs.Texts);
         }
         Assert.Equal("0|1", Scalar("SELECT CONCAT_WS('|', so_closed, COUNT(*)) FROM soheaders WHERE so_id=2"));
