@@ -76,7 +76,7 @@ public sealed class RecordGridControl: UserControl
         grid.AllowUserToAddRows = false;
         grid.AllowUserToDeleteRows = false;
         grid.AllowUserToResizeRows = false;
-        grid.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+        grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         grid.EnableHeadersVisualStyles = false;
         grid.Location = new Point(6, 25);
@@ -129,7 +129,7 @@ public sealed class RecordGridControl: UserControl
         filterCheckBox.UseVisualStyleBackColor = true;
         filterCheckBox.Visible = false;
         filterCheckBox.Click += FilterCheckBox_Click;
-        btnMore.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+        btnMore.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         btnMore.Location = new Point(783, 394);
         btnMore.Name = TextLookup.Get(-690269458);
         btnMore.Size = new Size(42, 39);
@@ -138,7 +138,7 @@ public sealed class RecordGridControl: UserControl
         btnMore.UseVisualStyleBackColor = true;
         btnMore.Visible = false;
         btnMore.Click += BtnMore_Click;
-        btnSite.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
+        btnSite.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
         btnSite.AutoSize = true;
         btnSite.BackColor = System.Drawing.Color.White;
         btnSite.Image = ImageResources.SiteImage();
@@ -150,7 +150,7 @@ public sealed class RecordGridControl: UserControl
         btnSite.TextAlign = ContentAlignment.MiddleRight;
         btnSite.UseVisualStyleBackColor = false;
         btnSite.Click += BtnSite_Click;
-        cboSite.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left);
+        cboSite.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
         cboSite.DropDownStyle = ComboBoxStyle.DropDownList;
         cboSite.Font = new Font(TextLookup.Get(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
         cboSite.FormattingEnabled = true;
@@ -161,7 +161,7 @@ public sealed class RecordGridControl: UserControl
         cboSite.Visible = false;
         cboSite.SelectionChangeCommitted += CboSite_SelectionChangeCommitted;
         cboSite.Leave += CboSite_Leave;
-        txtCount.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+        txtCount.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         txtCount.BackColor = System.Drawing.Color.White;
         txtCount.Enabled = false;
         txtCount.Location = new Point(783, 434);
@@ -169,7 +169,7 @@ public sealed class RecordGridControl: UserControl
         txtCount.Size = new Size(42, 20);
         txtCount.TabIndex = 125;
         txtCount.TextAlign = HorizontalAlignment.Center;
-        btnPrint.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
+        btnPrint.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         btnPrint.BackColor = System.Drawing.Color.White;
         btnPrint.Image = ImageResources.PrintImage();
         btnPrint.Location = new Point(783, 75);
@@ -178,7 +178,7 @@ public sealed class RecordGridControl: UserControl
         btnPrint.TabIndex = 126;
         btnPrint.UseVisualStyleBackColor = false;
         btnPrint.Click += BtnPrint_Click;
-        btnRefresh.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
+        btnRefresh.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         btnRefresh.BackColor = System.Drawing.Color.White;
         btnRefresh.Image = ImageResources.RefreshImage();
         btnRefresh.Location = new Point(783, 25);
@@ -306,10 +306,9 @@ public sealed class RecordGridControl: UserControl
         }
         string siteFilter = TextLookup.Get(-690287124) + this.siteId;
         connection.Open();
-        index = 0;
         while (index < pendingInserts.Count)
         {
-            id = (int)(pendingInserts[index]);
+            id = pendingInserts[index];
             command.CommandText = TextLookup.Get(-690266310) + id + statusFilter + siteFilter;
             reader = command.ExecuteReader();
             if (reader.Read())
@@ -413,10 +412,9 @@ public sealed class RecordGridControl: UserControl
         System.Data.Common.DbDataReader reader;
         string siteFilter = TextLookup.Get(-690267036) + this.siteId;
         connection.Open();
-        index = 0;
         while (index < pendingAdds.Count)
         {
-            recordId = (int)(pendingAdds[index]);
+            recordId = pendingAdds[index];
             command.CommandText = TextLookup.Get(-690267065) + recordId + siteFilter;
             reader = command.ExecuteReader();
             if (reader.Read())
@@ -451,7 +449,6 @@ public sealed class RecordGridControl: UserControl
     {
         int row = 0;
         int id = 0;
-        row = 0;
         while (row < grid.RowCount)
         {
             id = (int)AppData.ToNumber(string.Concat(grid[2, row].Value));
@@ -588,7 +585,6 @@ public sealed class RecordGridControl: UserControl
         }
         command.CommandText = TextLookup.Get(-690286825) + this.pageSize + TextLookup.Get(-690266678) + filter + TextLookup.Get(-690261467);
         System.Data.Common.DbDataReader reader = command.ExecuteReader();
-        row = 0;
         while (reader.Read())
         {
             row = row - 1;
@@ -713,7 +709,6 @@ public sealed class RecordGridControl: UserControl
         string siteFilter = TextLookup.Get(-690267036) + this.siteId;
         command.CommandText = TextLookup.Get(-690273490) + this.pageSize + TextLookup.Get(-690273508) + this.lastId + extraFilter + siteFilter + TextLookup.Get(-690261467);
         System.Data.Common.DbDataReader reader = command.ExecuteReader();
-        row = 0;
         while (reader.Read())
         {
             row = row - 1;
@@ -865,7 +860,7 @@ public sealed class RecordGridControl: UserControl
         this.Controls.Add(editor);
         editor.BringToFront();
         editor.Size = this.Size;
-        editor.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+        editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.SetRecordId(id);
         editor.SetSubRecordId(recordId);
         AppData.OpenTab(tabTitle);
@@ -934,7 +929,6 @@ public sealed class RecordGridControl: UserControl
             orderId = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
             quantity = 0;
             remaining = 0;
-            detailRow = 0;
             connection = AppData.CreateConnection();
             command = AppData.CreateCommand(connection);
             date = DateTime.Now;
@@ -1037,7 +1031,7 @@ public sealed class RecordGridControl: UserControl
         this.Controls.Add(editor);
         editor.BringToFront();
         editor.Size = this.Size;
-        editor.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+        editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.SetRecordId(id);
         editor.SetSubRecordId(0);
         AppData.OpenTab(tabTitle);
@@ -1079,7 +1073,6 @@ public sealed class RecordGridControl: UserControl
             return;
         }
         tabCount = mainForm.TabCount;
-        index = 0;
         row = grid.CurrentRow.Index;
         id = (int)AppData.ToNumber(string.Concat(grid[1, row].Value));
         tabTitle = string.Concat(grid[4, row].Value);
@@ -1181,7 +1174,6 @@ public sealed class RecordGridControl: UserControl
         if (deleted)
         {
             int index;
-            index = 0;
             index = 0;
             while (index < itemIds.Count)
             {
@@ -1310,7 +1302,6 @@ public sealed class RecordGridControl: UserControl
     {
         cboSite.Items.Clear();
         int index = 0;
-        index = 0;
         while (index < AppData.SiteNames.Count)
         {
             cboSite.Items.Add(AppData.SiteNames[index]);
