@@ -28,19 +28,19 @@ public sealed class RecordGridControl2 : UserControl
 
 	private ToolStripSeparator separator2;
 
-	private Button sourceButton;
+	private Button siteButton;
 
 	private Button moreButton;
 
 	private Button refreshButton;
 
-	private ComboBox sourceComboBox;
+	private ComboBox siteComboBox;
 
 	private TextBox rowCountTextBox;
 
-	private Button exportButton;
+	private Button printButton;
 
-	private int sourceId = 1;
+	private int siteId = 1;
 
 	private int lastRecordId = 999999999;
 
@@ -50,23 +50,23 @@ public sealed class RecordGridControl2 : UserControl
 
 	private int viewMode;
 
-	private Button initialButton;
+	private Button navButton;
 
-	public RecordGridControl2(MainForm e)
+	public RecordGridControl2(MainForm owner)
 	{
 		InitializeComponent();
-		mainForm = e;
-		initialButton = AppData.CurrentNavButton;
-		sourceId = AppData.CurrentSiteId;
+		mainForm = owner;
+		navButton = AppData.CurrentNavButton;
+		siteId = AppData.CurrentSiteId;
 	}
 
-	protected override void Dispose(bool e)
+	protected override void Dispose(bool disposing)
 	{
-		if (e && components != null)
+		if (disposing && components != null)
 		{
 			components.Dispose();
 		}
-		base.Dispose(e);
+		base.Dispose(disposing);
 	}
 
 	private void InitializeComponent()
@@ -84,11 +84,11 @@ public sealed class RecordGridControl2 : UserControl
 		deleteAllMenuItem = new ToolStripMenuItem();
 		separator3 = new ToolStripSeparator();
 		moreButton = new Button();
-		sourceComboBox = new ComboBox();
+		siteComboBox = new ComboBox();
 		rowCountTextBox = new TextBox();
 		refreshButton = new Button();
-		sourceButton = new Button();
-		exportButton = new Button();
+		siteButton = new Button();
+		printButton = new Button();
 		((ISupportInitialize)grid).BeginInit();
 		rowMenu.SuspendLayout();
 		SuspendLayout();
@@ -150,17 +150,17 @@ public sealed class RecordGridControl2 : UserControl
 		moreButton.UseVisualStyleBackColor = true;
 		moreButton.Visible = false;
 		moreButton.Click += new EventHandler(OnMoreClick);
-		sourceComboBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-		sourceComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-		sourceComboBox.Font = new Font(TextLookup.Get(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
-		sourceComboBox.FormattingEnabled = true;
-		sourceComboBox.Location = new Point(109, 407);
-		sourceComboBox.Name = TextLookup.Get(-690266375);
-		sourceComboBox.Size = new Size(125, 24);
-		sourceComboBox.TabIndex = 124;
-		sourceComboBox.Visible = false;
-		sourceComboBox.SelectionChangeCommitted += new EventHandler(OnSourceSelectionCommitted);
-		sourceComboBox.Leave += new EventHandler(OnSourceComboBoxLeave);
+		siteComboBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+		siteComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		siteComboBox.Font = new Font(TextLookup.Get(-690244811), 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		siteComboBox.FormattingEnabled = true;
+		siteComboBox.Location = new Point(109, 407);
+		siteComboBox.Name = TextLookup.Get(-690266375);
+		siteComboBox.Size = new Size(125, 24);
+		siteComboBox.TabIndex = 124;
+		siteComboBox.Visible = false;
+		siteComboBox.SelectionChangeCommitted += new EventHandler(OnSiteSelectionCommitted);
+		siteComboBox.Leave += new EventHandler(OnSiteComboBoxLeave);
 		rowCountTextBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		rowCountTextBox.BackColor = Color.White;
 		rowCountTextBox.Enabled = false;
@@ -178,35 +178,35 @@ public sealed class RecordGridControl2 : UserControl
 		refreshButton.TabIndex = 120;
 		refreshButton.UseVisualStyleBackColor = false;
 		refreshButton.Click += new EventHandler(OnRefreshClick);
-		sourceButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-		sourceButton.AutoSize = true;
-		sourceButton.BackColor = Color.White;
-		sourceButton.Image = ImageResources.SiteImage();
-		sourceButton.ImageAlign = ContentAlignment.BottomLeft;
-		sourceButton.Location = new Point(15, 406);
-		sourceButton.Name = TextLookup.Get(-690243997);
-		sourceButton.Size = new Size(88, 31);
-		sourceButton.TabIndex = 118;
-		sourceButton.TextAlign = ContentAlignment.MiddleRight;
-		sourceButton.UseVisualStyleBackColor = false;
-		sourceButton.Click += new EventHandler(OnSourceButtonClick);
-		exportButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-		exportButton.BackColor = Color.White;
-		exportButton.Image = ImageResources.PrintImage();
-		exportButton.Location = new Point(782, 60);
-		exportButton.Name = TextLookup.Get(-690253036);
-		exportButton.Size = new Size(44, 44);
-		exportButton.TabIndex = 127;
-		exportButton.UseVisualStyleBackColor = false;
-		exportButton.Click += new EventHandler(OnExportClick);
+		siteButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+		siteButton.AutoSize = true;
+		siteButton.BackColor = Color.White;
+		siteButton.Image = ImageResources.SiteImage();
+		siteButton.ImageAlign = ContentAlignment.BottomLeft;
+		siteButton.Location = new Point(15, 406);
+		siteButton.Name = TextLookup.Get(-690243997);
+		siteButton.Size = new Size(88, 31);
+		siteButton.TabIndex = 118;
+		siteButton.TextAlign = ContentAlignment.MiddleRight;
+		siteButton.UseVisualStyleBackColor = false;
+		siteButton.Click += new EventHandler(OnSiteButtonClick);
+		printButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		printButton.BackColor = Color.White;
+		printButton.Image = ImageResources.PrintImage();
+		printButton.Location = new Point(782, 60);
+		printButton.Name = TextLookup.Get(-690253036);
+		printButton.Size = new Size(44, 44);
+		printButton.TabIndex = 127;
+		printButton.UseVisualStyleBackColor = false;
+		printButton.Click += new EventHandler(OnPrintClick);
 		AutoScaleDimensions = new SizeF(6f, 13f);
 		AutoScaleMode = AutoScaleMode.Font;
-		Controls.Add(exportButton);
+		Controls.Add(printButton);
 		Controls.Add(rowCountTextBox);
-		Controls.Add(sourceComboBox);
+		Controls.Add(siteComboBox);
 		Controls.Add(refreshButton);
 		Controls.Add(moreButton);
-		Controls.Add(sourceButton);
+		Controls.Add(siteButton);
 		Controls.Add(grid);
 		Name = TextLookup.Get(-690270520);
 		Size = new Size(826, 431);
@@ -222,17 +222,17 @@ public sealed class RecordGridControl2 : UserControl
 		return viewMode;
 	}
 
-	public void SetViewMode(int e)
+	public void SetViewMode(int value)
 	{
-		viewMode = e;
+		viewMode = value;
 	}
 
-	public void RunInitialAction()
+	public void ActivateAndLoad()
 	{
 		lastRecordId = 999999999;
 		LoadRecords();
 		Parent.Controls.SetChildIndex(this, 0);
-		initialButton.PerformClick();
+		navButton.PerformClick();
 	}
 
 	private void OnStartTimerTick(object sender, EventArgs args)
@@ -240,7 +240,7 @@ public sealed class RecordGridControl2 : UserControl
 		startTimer.Enabled = false;
 		lastRecordId = 999999999;
 		LoadRecords();
-		AppData.SetSiteButtonText(sourceButton, AppData.CurrentSiteName);
+		AppData.SetSiteButtonText(siteButton, AppData.CurrentSiteName);
 	}
 
 	private void LoadRecords()
@@ -285,7 +285,7 @@ public sealed class RecordGridControl2 : UserControl
 			grid.Columns[9].Width = 200;
 		}
 		connection.Open();
-		string sourceFilter = TextLookup.Get(-690287595) + sourceId;
+		string siteFilter = TextLookup.Get(-690287595) + siteId;
 		bool openOnly = false;
 		string statusFilter = string.Empty;
 		if (viewMode == 2)
@@ -299,7 +299,7 @@ public sealed class RecordGridControl2 : UserControl
 			editMenuItem.Enabled = false;
 			deleteMenuItem.Enabled = false;
 		}
-		command.CommandText = TextLookup.Get(-690286825) + pageSize + TextLookup.Get(-690270359) + statusFilter + sourceFilter + TextLookup.Get(-690271129) + lastRecordId + TextLookup.Get(-690271161);
+		command.CommandText = TextLookup.Get(-690286825) + pageSize + TextLookup.Get(-690270359) + statusFilter + siteFilter + TextLookup.Get(-690271129) + lastRecordId + TextLookup.Get(-690271161);
 		DbDataReader reader = command.ExecuteReader();
 		row = 0;
 		while (reader.Read())
@@ -369,10 +369,10 @@ public sealed class RecordGridControl2 : UserControl
 		grid.ColumnHeadersDefaultCellStyle.BackColor = AppData.HeaderColor;
 		startTimer.Enabled = true;
 		GridExtensions.SetNonPublicGridFlag(grid, true);
-		sourceComboBox.Location = sourceButton.Location;
-		sourceComboBox.SendToBack();
-		sourceComboBox.Visible = false;
-		sourceButton.Visible = AppData.MultiSiteEnabled;
+		siteComboBox.Location = siteButton.Location;
+		siteComboBox.SendToBack();
+		siteComboBox.Visible = false;
+		siteButton.Visible = AppData.MultiSiteEnabled;
 	}
 
 	private void OnGridCellClick(object sender, DataGridViewCellEventArgs args)
@@ -550,21 +550,21 @@ public sealed class RecordGridControl2 : UserControl
 		LoadRecords();
 	}
 
-	private void OnSourceButtonClick(object sender, EventArgs args)
+	private void OnSiteButtonClick(object sender, EventArgs args)
 	{
-		ShowSourceList();
+		ShowSiteList();
 	}
 
-	private void ShowSourceList()
+	private void ShowSiteList()
 	{
-		sourceComboBox.Items.Clear();
+		siteComboBox.Items.Clear();
 		for (int index = 0; index < AppData.SiteNames.Count; index++)
 		{
-			sourceComboBox.Items.Add(AppData.SiteNames[index]);
+			siteComboBox.Items.Add(AppData.SiteNames[index]);
 		}
-		if (sourceComboBox.Items.Count > 1)
+		if (siteComboBox.Items.Count > 1)
 		{
-			sourceComboBox.DroppedDown = true;
+			siteComboBox.DroppedDown = true;
 		}
 	}
 
@@ -573,32 +573,32 @@ public sealed class RecordGridControl2 : UserControl
 		OnStartTimerTick(null, null);
 	}
 
-	private void OnSourceSelectionCommitted(object sender, EventArgs args)
+	private void OnSiteSelectionCommitted(object sender, EventArgs args)
 	{
-		AppData.SetSiteButtonText(sourceButton, sourceComboBox.Text);
-		sourceId = AppData.SiteIds[sourceComboBox.SelectedIndex];
-		sourceComboBox.Visible = false;
+		AppData.SetSiteButtonText(siteButton, siteComboBox.Text);
+		siteId = AppData.SiteIds[siteComboBox.SelectedIndex];
+		siteComboBox.Visible = false;
 		lastRecordId = 999999999;
 		OnMoreClick(null, null);
 	}
 
-	private void OnSourceComboBoxLeave(object sender, EventArgs args)
+	private void OnSiteComboBoxLeave(object sender, EventArgs args)
 	{
-		sourceComboBox.Visible = false;
+		siteComboBox.Visible = false;
 	}
 
-	private void OnExportClick(object sender, EventArgs args)
+	private void OnPrintClick(object sender, EventArgs args)
 	{
 		if (grid.RowCount < 1)
 		{
 			MessageBox.Show(TextLookup.Get(-690252125));
 			return;
 		}
-		AppData.ShowProgress(this, 1, exportButton.Location);
+		AppData.ShowProgress(this, 1, printButton.Location);
 		bool buttonColumnVisible = grid.Columns[1].Visible;
 		grid.Columns[1].Visible = false;
 		AppData.PrintGrid(grid, string.Empty, string.Empty);
 		grid.Columns[1].Visible = buttonColumnVisible;
-		AppData.ShowProgress(this, 1, exportButton.Location);
+		AppData.ShowProgress(this, 1, printButton.Location);
 	}
 }

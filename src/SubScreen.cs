@@ -86,7 +86,7 @@ public class SubScreen : UserControl
         }
         else if (parent is RecordGridControl2)
         {
-            ((RecordGridControl2)parent).RunInitialAction();
+            ((RecordGridControl2)parent).ActivateAndLoad();
         }
         else if (parent is RecordBrowser)
         {

@@ -188,7 +188,7 @@ public class PurchaseDocumentListTests : PurchaseDocumentTest
         RecordGridControl2 closed = OpenPage<RecordGridControl2>("Closed purchase documents");
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
-            Field<Button>(closed, "exportButton").PerformClick();
+            Field<Button>(closed, "printButton").PerformClick();
             Assert.Equal(new[] { "There are no rows in the list." }, dialogs.Texts);
         }
         RecordGridControl2 page = OpenPage<RecordGridControl2>("Open purchase documents");
@@ -201,7 +201,7 @@ public class PurchaseDocumentListTests : PurchaseDocumentTest
             preview.Close();
         })))
         {
-            Field<Button>(page, "exportButton").PerformClick();
+            Field<Button>(page, "printButton").PerformClick();
         }
         Assert.False(menuColumnShown);
         Assert.True(grid.Columns[1].Visible);
