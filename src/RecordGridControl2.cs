@@ -18,9 +18,9 @@ public sealed class RecordGridControl2 : UserControl
 
 	private ToolStripSeparator separator1;
 
-	private ToolStripMenuItem deleteMenuItem;
+	private ToolStripMenuItem closeMenuItem;
 
-	private ToolStripMenuItem deleteAllMenuItem;
+	private ToolStripMenuItem deleteMenuItem;
 
 	private ToolStripSeparator separator3;
 
@@ -80,8 +80,8 @@ public sealed class RecordGridControl2 : UserControl
 		separator1 = new ToolStripSeparator();
 		editMenuItem = new ToolStripMenuItem();
 		separator2 = new ToolStripSeparator();
+		closeMenuItem = new ToolStripMenuItem();
 		deleteMenuItem = new ToolStripMenuItem();
-		deleteAllMenuItem = new ToolStripMenuItem();
 		separator3 = new ToolStripSeparator();
 		moreButton = new Button();
 		siteComboBox = new ComboBox();
@@ -112,8 +112,8 @@ public sealed class RecordGridControl2 : UserControl
 			separator1,
 			editMenuItem,
 			separator2,
+			closeMenuItem,
 			deleteMenuItem,
-			deleteAllMenuItem,
 			separator3
 		});
 		rowMenu.Name = TextLookup.Get(-690253271);
@@ -131,14 +131,14 @@ public sealed class RecordGridControl2 : UserControl
 		editMenuItem.Click += new EventHandler(OnEditClick);
 		separator2.Name = TextLookup.Get(-690285483);
 		separator2.Size = new Size(127, 6);
-		deleteMenuItem.Name = TextLookup.Get(-690270581);
+		closeMenuItem.Name = TextLookup.Get(-690270581);
+		closeMenuItem.Size = new Size(130, 22);
+		closeMenuItem.Text = TextLookup.Get(-690266616);
+		closeMenuItem.Click += new EventHandler(OnCloseClick);
+		deleteMenuItem.Name = TextLookup.Get(-690270488);
 		deleteMenuItem.Size = new Size(130, 22);
-		deleteMenuItem.Text = TextLookup.Get(-690266616);
+		deleteMenuItem.Text = TextLookup.Get(-690253068);
 		deleteMenuItem.Click += new EventHandler(OnDeleteClick);
-		deleteAllMenuItem.Name = TextLookup.Get(-690270488);
-		deleteAllMenuItem.Size = new Size(130, 22);
-		deleteAllMenuItem.Text = TextLookup.Get(-690253068);
-		deleteAllMenuItem.Click += new EventHandler(OnDeleteAllClick);
 		separator3.Name = TextLookup.Get(-690234462);
 		separator3.Size = new Size(127, 6);
 		moreButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
@@ -297,7 +297,7 @@ public sealed class RecordGridControl2 : UserControl
 			openOnly = true;
 			statusFilter = TextLookup.Get(-690270463);
 			editMenuItem.Enabled = false;
-			deleteMenuItem.Enabled = false;
+			closeMenuItem.Enabled = false;
 		}
 		command.CommandText = TextLookup.Get(-690286825) + pageSize + TextLookup.Get(-690270359) + statusFilter + siteFilter + TextLookup.Get(-690271129) + lastRecordId + TextLookup.Get(-690271161);
 		DbDataReader reader = command.ExecuteReader();
@@ -394,8 +394,8 @@ public sealed class RecordGridControl2 : UserControl
 			if (AppData.CurrentUser.Level < 2)
 			{
 				openMenuItem.Text = TextLookup.Get(-690253721);
-				deleteAllMenuItem.Enabled = false;
 				deleteMenuItem.Enabled = false;
+				closeMenuItem.Enabled = false;
 			}
 		}
 	}
@@ -420,7 +420,7 @@ public sealed class RecordGridControl2 : UserControl
 		overlay.ajt(recordId);
 	}
 
-	private void OnDeleteClick(object sender, EventArgs args)
+	private void OnCloseClick(object sender, EventArgs args)
 	{
 		int tabCount = mainForm.TabLabels.Length;
 		string number = string.Concat(grid[3, grid.CurrentRow.Index].Value);
@@ -438,7 +438,7 @@ public sealed class RecordGridControl2 : UserControl
 		{
 			return;
 		}
-		DeleteRecord(recordId, false);
+		CloseOrDeleteRecord(recordId, false);
 	}
 
 	private void OnGridColumnWidthChanged(object sender, DataGridViewColumnEventArgs args)
@@ -449,7 +449,7 @@ public sealed class RecordGridControl2 : UserControl
 		}
 	}
 
-	private void DeleteRecord(int recordId, bool withRelated)
+	private void CloseOrDeleteRecord(int recordId, bool delete)
 	{
 		DbConnection connection = AppData.CreateConnection();
 		DbCommand command = AppData.CreateCommand(connection);
@@ -468,7 +468,7 @@ public sealed class RecordGridControl2 : UserControl
 		connection.Close();
 		AppData.UpdatePurchaseOrderTotals(recordId);
 		grid.Rows.RemoveAt(grid.CurrentRow.Index);
-		if (!withRelated)
+		if (!delete)
 		{
 			return;
 		}
@@ -499,7 +499,7 @@ public sealed class RecordGridControl2 : UserControl
 		LoadRecords();
 	}
 
-	private void OnDeleteAllClick(object sender, EventArgs args)
+	private void OnDeleteClick(object sender, EventArgs args)
 	{
 		int tabCount = mainForm.TabCount;
 		int rowIndex = grid.CurrentRow.Index;
@@ -517,7 +517,7 @@ public sealed class RecordGridControl2 : UserControl
 			return;
 		}
 		int recordId = (int)AppData.ToNumber(string.Concat(grid[2, grid.CurrentRow.Index].Value));
-		DeleteRecord(recordId, true);
+		CloseOrDeleteRecord(recordId, true);
 	}
 
 	private void OnRowMenuOpening(object sender, CancelEventArgs args)

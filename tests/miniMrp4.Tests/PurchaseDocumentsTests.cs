@@ -143,13 +143,13 @@ public class PurchaseDocumentListTests : PurchaseDocumentTest
         DataGridView grid = Field<DataGridView>(page, "grid");
         using (DialogAnswerer dialogs = new DialogAnswerer("No"))
         {
-            ListMenu(page, "0006", "deleteMenuItem");
+            ListMenu(page, "0006", "closeMenuItem");
             Assert.StartsWith("Closing the purchase order marks it as finished", dialogs.Texts[0]);
         }
         Assert.Equal("0", Scalar("SELECT po_closed FROM purchaseOrders WHERE po_id=2"));
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
         {
-            ListMenu(page, "0006", "deleteMenuItem");
+            ListMenu(page, "0006", "closeMenuItem");
         }
         Assert.Equal("1", Scalar("SELECT po_closed FROM purchaseOrders WHERE po_id=2"));
         Assert.Equal(new[] { "12345", "12345" }, Column(grid, 3));
@@ -158,7 +158,7 @@ public class PurchaseDocumentListTests : PurchaseDocumentTest
 
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
         {
-            ListMenu(page, "12345", "deleteAllMenuItem");
+            ListMenu(page, "12345", "deleteMenuItem");
             Assert.Equal(new[] { "Delete the purchase order and all its lines? This can't be undone." }, dialogs.Texts);
         }
         Assert.Equal("2,4,5", Scalar("SELECT GROUP_CONCAT(po_id ORDER BY po_id) FROM purchaseOrders"));
@@ -175,7 +175,7 @@ public class PurchaseDocumentListTests : PurchaseDocumentTest
         RecordGridControl2 page = OpenPage<RecordGridControl2>("Open purchase documents");
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
         {
-            ListMenu(page, "12345", "deleteMenuItem");
+            ListMenu(page, "12345", "closeMenuItem");
             Assert.Equal(new[] { "Cannot delete PO 12345 while it is open in another tab. Close the tab first." }, dialogs.Texts);
         }
         Assert.Equal("0", Scalar("SELECT po_closed FROM purchaseOrders WHERE po_id=1"));
