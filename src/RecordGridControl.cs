@@ -1099,14 +1099,14 @@ public sealed class RecordGridControl: UserControl
             return;
         }
         id = (int)AppData.ToNumber(string.Concat(grid[1, grid.CurrentRow.Index].Value));
-        DeleteOrder(id, true);
+        CloseOrDeleteOrder(id, true);
     }
 
-    private void DeleteOrder(int orderId, bool fullDelete)
+    private void CloseOrDeleteOrder(int orderId, bool delete)
     {
         bool deleted = false;
         string kind = TextLookup.Get(-690272678);
-        if (fullDelete == true)
+        if (delete == true)
         {
             kind = TextLookup.Get(-690272690);
         }
@@ -1131,7 +1131,7 @@ public sealed class RecordGridControl: UserControl
         command.Transaction = connection.BeginTransaction();
         try
         {
-            if (fullDelete == false)
+            if (delete == false)
             {
                 command.CommandText = TextLookup.Get(-690232421) + orderId;
                 command.ExecuteNonQuery();
@@ -1225,7 +1225,7 @@ public sealed class RecordGridControl: UserControl
             }
             index = index + 1;
         }
-        DeleteOrder(id, false);
+        CloseOrDeleteOrder(id, false);
     }
 
     private void FilterCheckBox_Click(System.Object sender, EventArgs e)
