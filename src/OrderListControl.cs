@@ -10,39 +10,39 @@ using System.Windows.Forms;
 public sealed class OrderListControl : UserControl
 {
     bool showAll;
-    MainForm f1;
+    MainForm mainForm;
     Button navBttn;
     IContainer components;
     DataGridView datagrid;
     ContextMenuStrip contextMenu;
     ToolStripMenuItem breakdownMenuItem;
-    ToolStripSeparator toolStripMenuItem2;
-    ToolStripMenuItem subOrdersMenuItem;
+    ToolStripSeparator toolStripSeparator2;
+    ToolStripMenuItem phaseMenuItem;
     Button updateBttn;
     Timer timer;
     DateTimePicker dateGrid;
-    Button addBttn;
+    Button moreBttn;
     ToolStripMenuItem orderMenuItem;
     ToolStripSeparator toolStripSeparator1;
-    Button printBttn;
-    Button matListBttn;
-    Button matBttn;
-    ComboBox matCombo;
+    Button exportBttn;
+    Button mailBttn;
+    Button siteBttn;
+    ComboBox siteCombo;
     TextBox recCount;
     Panel panel1;
-    Button productsBttn;
-    ToolStripMenuItem showImageMenuItem;
+    Button printBttn;
+    ToolStripMenuItem shortagesMenuItem;
     int currentOrderID = 999999999;
-    int currentMatID = AppData.CurrentSiteId;
+    int currentSiteID = AppData.CurrentSiteId;
     bool standardView = true;
-    List<int> subOrderArray = new List<int>();
+    List<int> pendingIds = new List<int>();
 
-    public OrderListControl(MainForm e, int n)
+    public OrderListControl(MainForm owner, int view)
     {
         InitializeComponent();
-        f1 = e;
+        mainForm = owner;
         navBttn = AppData.CurrentNavButton;
-        if (n == 13)
+        if (view == 13)
         {
             standardView = false;
         }
@@ -53,37 +53,37 @@ public sealed class OrderListControl : UserControl
     }
     public void ActivateView()
     {
-        if (subOrderArray.Count > 0)
+        if (pendingIds.Count > 0)
         {
-            updateSubOrders();
+            updatePendingRows();
         }
         this.Parent.Controls.SetChildIndex(this, 0);
         navBttn.PerformClick();
     }
     public void QueuePendingId(int id)
     {
-        subOrderArray.Add(id);
+        pendingIds.Add(id);
     }
-    private void updateSubOrders()
+    private void updatePendingRows()
     {
         int i = 0;
         int j = 0;
         int id = 0;
-        for (i = 0; i < subOrderArray.Count; i++)
+        for (i = 0; i < pendingIds.Count; i++)
         {
-            id = subOrderArray[i];
+            id = pendingIds[i];
             for (j = 0; j < datagrid.RowCount; j++)
             {
                 if ((int)AppData.ToNumber(string.Concat(datagrid[0, j].Value)) != id) continue;
-                subOrderCountUpdate(j, id);
+                updateRow(j, id);
                 break;
             }
         }
 
-        subOrderArray.Clear();
+        pendingIds.Clear();
     }
 
-    private void subOrderCountUpdate(int row, int orderId)
+    private void updateRow(int row, int orderId)
     {
         DbConnection cn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(cn);
@@ -205,15 +205,15 @@ public sealed class OrderListControl : UserControl
     private void refreshData()
     {
         AppData.ShowProgress(this, (byte)60, updateBttn.Location);
-        int qt = 0;
+        int count = 0;
         int maxrec = 500;
         AppData.SetWaitCursor(true); 
-        string fltr = TextLookup.Get(-690351583);
+        string filter = TextLookup.Get(-690351583);
         if (showAll)
         {
-            fltr = string.Empty;
+            filter = string.Empty;
         }
-        string modif = string.Empty;
+        string label = string.Empty;
         int currentSub = 0;
         int oqty=0;
         string sched=string.Empty;
@@ -222,7 +222,7 @@ public sealed class OrderListControl : UserControl
         int sub=0;
         DbConnection cn = AppData.CreateConnection();
         DbCommand cmd = AppData.CreateCommand(cn);
-        bool dtgh = false;
+        bool overdue = false;
         int j;
         datagrid.ColumnCount = 20;
         datagrid.Columns[0].HeaderText = TextLookup.Get(-690250061);
@@ -287,8 +287,8 @@ public sealed class OrderListControl : UserControl
         {
             cmd.CommandText = TextLookup.Get(-690286825)
             + maxrec
-            + TextLookup.Get(-690351551) + fltr
-            + TextLookup.Get(-690351188) + currentMatID
+            + TextLookup.Get(-690351551) + filter
+            + TextLookup.Get(-690351188) + currentSiteID
             + TextLookup.Get(-690351232) + currentOrderID
             + TextLookup.Get(-690351126);
             datagrid.Columns[6].Visible = false;
@@ -298,8 +298,8 @@ public sealed class OrderListControl : UserControl
         {
             cmd.CommandText = TextLookup.Get(-690286825)
             + maxrec
-            + TextLookup.Get(-690351155) + fltr
-            + TextLookup.Get(-690351773) + currentMatID
+            + TextLookup.Get(-690351155) + filter
+            + TextLookup.Get(-690351773) + currentSiteID
             + TextLookup.Get(-690351698) + currentOrderID
             + TextLookup.Get(-690351126);
             datagrid.Columns[6].Visible = true;
@@ -315,7 +315,7 @@ public sealed class OrderListControl : UserControl
                 datagrid.Rows.Insert(0, 10);
                 j = 9;
             }
-            qt++;
+            count++;
             datagrid[3, j] = new DataGridViewButtonCell();
             datagrid[3, j].Value = TextLookup.Get(-690253701);
             currentOrderID = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690250061)]));
@@ -334,10 +334,10 @@ public sealed class OrderListControl : UserControl
             datagrid[7, j].Value = string.Concat(dr[TextLookup.Get(-690243853)]);
             datagrid[8, j].Value = string.Concat(dr[TextLookup.Get(-690243869)]);
             datagrid[9, j].Value = string.Concat(dr[TextLookup.Get(-690250954)]);
-            dtgh = false;
+            overdue = false;
             if (DateTime.TryParse(string.Concat(dr[TextLookup.Get(-690249842)]), out dt) && dt.Year > 2000 && dt.Year < 2049)
             {
-                if (dt <= DateTime.Today) dtgh = true;
+                if (dt <= DateTime.Today) overdue = true;
                 datagrid[5, j].Value = dt;
             }
             oqty = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249906)]));
@@ -354,7 +354,7 @@ public sealed class OrderListControl : UserControl
                     datagrid[15, j].Value = TextLookup.Get(-690249730);
                     datagrid[10, j].ReadOnly = true;
                     datagrid[4, j].ReadOnly = false;
-                    if (dtgh) datagrid[15, j].Style.BackColor = Color.Tomato;
+                    if (overdue) datagrid[15, j].Style.BackColor = Color.Tomato;
                     else datagrid[15, j].Style.BackColor = Color.MediumAquamarine;
                     datagrid[11, j].Value = datagrid[10, j].Value;
                     break;
@@ -364,7 +364,7 @@ public sealed class OrderListControl : UserControl
                     datagrid[15, j].Value = TextLookup.Get(-690249999);
                     datagrid[10, j].ReadOnly = true;
                     datagrid[4, j].ReadOnly = true;
-                    if (dtgh) datagrid[15, j].Style.BackColor = Color.Tomato;
+                    if (overdue) datagrid[15, j].Style.BackColor = Color.Tomato;
                     else datagrid[15, j].Style.BackColor = Color.MediumAquamarine;
                     break;
                 case 3:
@@ -378,28 +378,28 @@ public sealed class OrderListControl : UserControl
                     datagrid[15, j].Value = string.Empty;
                     datagrid[10, j].ReadOnly = false;
                     datagrid[4, j].ReadOnly = false;
-                    if (dtgh) datagrid[15, j].Style.BackColor = Color.Tomato;
+                    if (overdue) datagrid[15, j].Style.BackColor = Color.Tomato;
                     else datagrid[15, j].Style.BackColor = Color.MediumAquamarine;
                     break;
             }
-            modif = string.Concat(dr[TextLookup.Get(-690246922)]);
-            if (modif == string.Empty)
+            label = string.Concat(dr[TextLookup.Get(-690246922)]);
+            if (label == string.Empty)
             {
-                modif = string.Concat(dr[TextLookup.Get(-690247156)]);
+                label = string.Concat(dr[TextLookup.Get(-690247156)]);
             }
-            datagrid[17, j].Value = modif;
+            datagrid[17, j].Value = label;
             datagrid[16, j].Value = sub.ToString();
             datagrid[19, j].Value = string.Empty;
         }
 
         cn.Close();
-        if (showAll && qt < maxrec)
+        if (showAll && count < maxrec)
         {
-            addBttn.Visible = false;
+            moreBttn.Visible = false;
         }
         else
         {
-            addBttn.Visible = true;
+            moreBttn.Visible = true;
         }
         for (; j > 0; j--)
         {
@@ -419,8 +419,8 @@ public sealed class OrderListControl : UserControl
         if (AppData.IsLoadingLayout()) return;
         if (string.Concat(datagrid[3, datagrid.CurrentRow.Index].Value) == TextLookup.Get(-690283883)) return;
         if (datagrid.CurrentCellAddress.X != 10) return;
-        int n;
-        if (!int.TryParse(e.FormattedValue.ToString(), out n) || n<1)
+        int quantity;
+        if (!int.TryParse(e.FormattedValue.ToString(), out quantity) || quantity<1)
         {
             e.Cancel = true;
             MessageBox.Show(TextLookup.Get(-690351736));
@@ -436,15 +436,15 @@ public sealed class OrderListControl : UserControl
     }
     private void datagridCellClick(object sender, DataGridViewCellEventArgs e)
     {
-        int rw = e.RowIndex;
-        int cl = e.ColumnIndex;
-        if (rw < 0 || cl < 0)
+        int row = e.RowIndex;
+        int column = e.ColumnIndex;
+        if (row < 0 || column < 0)
         {
             return;
         }
-        if (string.Concat(datagrid[cl, rw].Value) == TextLookup.Get(-690253701))
+        if (string.Concat(datagrid[column, row].Value) == TextLookup.Get(-690253701))
         {
-            if ((int)AppData.ToNumber(string.Concat(datagrid[10, rw].Value)) < 1)
+            if ((int)AppData.ToNumber(string.Concat(datagrid[10, row].Value)) < 1)
             {
                 MessageBox.Show(TextLookup.Get(-690351675), TextLookup.Get(-690228607));
                 return;
@@ -452,42 +452,42 @@ public sealed class OrderListControl : UserControl
             if (updateBttn.Enabled) saveButtonClick(null,null);
             if (updateBttn.Enabled) return;
             datagrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            datagrid.Rows[rw].Selected = true;
+            datagrid.Rows[row].Selected = true;
             contextMenu.Show(MousePosition.X + 15, MousePosition.Y + 15);
-            rw = datagrid.CurrentRow.Index;
-            showImageMenuItem.Enabled = false;
-            int phame = (int)AppData.ToNumber(string.Concat(datagrid[16, rw].Value));
-            switch (phame)
+            row = datagrid.CurrentRow.Index;
+            shortagesMenuItem.Enabled = false;
+            int phase = (int)AppData.ToNumber(string.Concat(datagrid[16, row].Value));
+            switch (phase)
             {
                 case 0:
                     breakdownMenuItem.Text = TextLookup.Get(-690228358);
-                    subOrdersMenuItem.Text = TextLookup.Get(-690350570);
+                    phaseMenuItem.Text = TextLookup.Get(-690350570);
                     break;
                 case 1:
                     breakdownMenuItem.Text = TextLookup.Get(-690228358);
-                    showImageMenuItem.Enabled = true;
-                    subOrdersMenuItem.Text = TextLookup.Get(-690228298);
+                    shortagesMenuItem.Enabled = true;
+                    phaseMenuItem.Text = TextLookup.Get(-690228298);
                     break;
                 case 2:
                     breakdownMenuItem.Text = TextLookup.Get(-690228324);
-                    subOrdersMenuItem.Text = TextLookup.Get(-690228225);
+                    phaseMenuItem.Text = TextLookup.Get(-690228225);
                     break;
                 case 3:
                     breakdownMenuItem.Text = TextLookup.Get(-690228324);
-                    subOrdersMenuItem.Text = TextLookup.Get(-690228225);
+                    phaseMenuItem.Text = TextLookup.Get(-690228225);
                     break;
                 default:
                     break;
             }
         }
-        else if (cl == 5)
+        else if (column == 5)
         {
             dateGrid.Location = this.PointToClient(MousePosition);
             dateGrid.BringToFront();
             dateGrid.Show();
             try
             {
-                dateGrid.Value = Convert.ToDateTime(string.Concat(datagrid[5, rw].Value));
+                dateGrid.Value = Convert.ToDateTime(string.Concat(datagrid[5, row].Value));
             }
             catch
             {
@@ -498,7 +498,7 @@ public sealed class OrderListControl : UserControl
         if (AppData.CurrentUser.Level < 2)
         {
             breakdownMenuItem.Text = TextLookup.Get(-690228324);
-            subOrdersMenuItem.Enabled = false;
+            phaseMenuItem.Enabled = false;
         }
     }
 
@@ -508,23 +508,23 @@ public sealed class OrderListControl : UserControl
         datagrid.ColumnHeadersDefaultCellStyle.BackColor = AppData.HeaderBackColor;
         GridExtensions.SetNonPublicGridFlag(datagrid, true);
         timer.Enabled = true;
-        matCombo.Location = matBttn.Location;
-        matCombo.SendToBack();
-        matCombo.Visible = false;
+        siteCombo.Location = siteBttn.Location;
+        siteCombo.SendToBack();
+        siteCombo.Visible = false;
         if (AppData.MultiSiteEnabled)
         {
-            matBttn.Visible = true;
+            siteBttn.Visible = true;
         }
         else
         {
-            matBttn.Visible=false;
+            siteBttn.Visible=false;
         }
     }
 
     private void timer_Tick(object sender, EventArgs e)
     {
         timer.Enabled = false;
-        AppData.SetSiteButtonText(matBttn, AppData.CurrentSiteName);
+        AppData.SetSiteButtonText(siteBttn, AppData.CurrentSiteName);
         refreshData();
         AppData.LoadColumnWidths(this, datagrid);
     }
@@ -539,25 +539,25 @@ public sealed class OrderListControl : UserControl
 
     private void datagridCurrentCellDirtyStateChanged(object sender, EventArgs e)
     {
-        int rw = datagrid.CurrentRow.Index;
-        datagrid[19,rw].Value=TextLookup.Get(-690251374);
+        int row = datagrid.CurrentRow.Index;
+        datagrid[19,row].Value=TextLookup.Get(-690251374);
         updateBttn.Enabled=true;
     }
 
-    private void editMenuItem(object sender, EventArgs e)
+    private void breakdownMenuItemClick(object sender, EventArgs e)
     {
-        int rw = datagrid.CurrentRow.Index;
-        int matId = (int)AppData.ToNumber(string.Concat(datagrid[2, rw].Value));
-        int orderid = (int)AppData.ToNumber(string.Concat(datagrid[0, rw].Value));
-        int qty = (int)AppData.ToNumber(string.Concat(datagrid[10, rw].Value));
+        int row = datagrid.CurrentRow.Index;
+        int matId = (int)AppData.ToNumber(string.Concat(datagrid[2, row].Value));
+        int orderid = (int)AppData.ToNumber(string.Concat(datagrid[0, row].Value));
+        int qty = (int)AppData.ToNumber(string.Concat(datagrid[10, row].Value));
 
-        string name = TextLookup.Get(-690290132) + datagrid[4, rw].Value;
+        string name = TextLookup.Get(-690290132) + datagrid[4, row].Value;
 
-        foreach (Label m in AppData.MainWindow.TabLabels)
+        foreach (Label tab in AppData.MainWindow.TabLabels)
         {
-            if (m != null)
+            if (tab != null)
             {
-                if (m.Text == name)
+                if (tab.Text == name)
                 {
                     MessageBox.Show(TextLookup.Get(-690350467) + name + TextLookup.Get(-690350487));
                     return;
@@ -565,20 +565,20 @@ public sealed class OrderListControl : UserControl
             }
         }
 
-        OrderGridControl hcp = new OrderGridControl();
-        hcp.Size = this.Size;
-        hcp.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-        this.Controls.Add(hcp);
-        hcp.SetCurrentRecordId(matId);
-        hcp.SetSelectedRecordId(orderid);
-        hcp.SetPageNumber(qty);
-        hcp.BringToFront();
+        OrderGridControl orderGrid = new OrderGridControl();
+        orderGrid.Size = this.Size;
+        orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        this.Controls.Add(orderGrid);
+        orderGrid.SetCurrentRecordId(matId);
+        orderGrid.SetSelectedRecordId(orderid);
+        orderGrid.SetPageNumber(qty);
+        orderGrid.BringToFront();
     }
 
-    public void SetRowStatus(int phame)
+    public void SetRowStatus(int phase)
     {
         string status = string.Empty;
-        switch (phame)
+        switch (phase)
         {
             case 0:
                 status = string.Empty;
@@ -595,32 +595,32 @@ public sealed class OrderListControl : UserControl
             default:
                 return;
         }
-        datagrid[16, datagrid.CurrentRow.Index].Value = phame.ToString();
+        datagrid[16, datagrid.CurrentRow.Index].Value = phase.ToString();
         datagrid[15, datagrid.CurrentRow.Index].Value = status;
     }
 
-    private void changePHame(object sender, EventArgs e)
+    private void changePhase(object sender, EventArgs e)
     {
         bool hlReleased = true;
         int i = datagrid.CurrentRow.Index;
         int matid = (int)AppData.ToNumber(string.Concat(datagrid[2, i].Value));
-        int mx = f1.TabLabels.Length;
+        int tabCount = mainForm.TabLabels.Length;
         int j = 0;
-        string nm = string.Concat(datagrid[7, i].Value);
+        string partNumber = string.Concat(datagrid[7, i].Value);
         // search labels in mainform to check if already open
-        for (j = 1; j < mx; j++)
+        for (j = 1; j < tabCount; j++)
         {
-            if (f1.TabLabels[j].Text == nm)
+            if (mainForm.TabLabels[j].Text == partNumber)
             {
-                MessageBox.Show(TextLookup.Get(-690272071) + nm + TextLookup.Get(-690227540));
+                MessageBox.Show(TextLookup.Get(-690272071) + partNumber + TextLookup.Get(-690227540));
                 return;
             }
         }
         int orderid = (int)AppData.ToNumber(string.Concat(datagrid[0, i].Value));
-        string mod = string.Concat(datagrid[4, i].Value);
-        int phame = (int)AppData.ToNumber(string.Concat(datagrid[16, i].Value));
+        string jobLabel = string.Concat(datagrid[4, i].Value);
+        int phase = (int)AppData.ToNumber(string.Concat(datagrid[16, i].Value));
         double good = AppData.ToNumber(string.Concat(datagrid[14, i].Value));
-        switch (phame)
+        switch (phase)
         {
             case 1:
                 if (MessageBox.Show(TextLookup.Get(-690228248), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
@@ -630,7 +630,7 @@ public sealed class OrderListControl : UserControl
                 if (good > 0)
                 {
                     if (MessageBox.Show(TextLookup.Get(-690229188) + good + TextLookup.Get(-690229236), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                    AppData.phaseBack(orderid, mod, matid, good);
+                    AppData.phaseBack(orderid, jobLabel, matid, good);
                 }
                 else
                 {
@@ -640,7 +640,7 @@ public sealed class OrderListControl : UserControl
                 break;
             case 3:
                 if (MessageBox.Show(TextLookup.Get(-690350244), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                AppData.phaseBack(orderid, mod, matid, good);
+                AppData.phaseBack(orderid, jobLabel, matid, good);
                 break;
             case 0:
                 if (MessageBox.Show(TextLookup.Get(-690351075), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
@@ -649,7 +649,7 @@ public sealed class OrderListControl : UserControl
         }
 
         QueuePendingId(orderid);
-        updateSubOrders();
+        updatePendingRows();
         if (hlReleased)
         {
             AppData.regenerateOrders(matid);
@@ -671,12 +671,12 @@ public sealed class OrderListControl : UserControl
         dateGrid.Visible = false;
     }
 
-    private void updateMenu(object sender, EventArgs e)
+    private void dateGrid_ValueChanged(object sender, EventArgs e)
     {
         datagridCurrentCellDirtyStateChanged(null, null);
     }
 
-    private void addButtonClick(object sender, EventArgs e)
+    private void moreButtonClick(object sender, EventArgs e)
     {
         if (!showAll)
         {
@@ -699,11 +699,11 @@ public sealed class OrderListControl : UserControl
         {
             name = TextLookup.Get(-690250909) + nbr.ToString().PadLeft(4, '0');
         }
-        foreach (Label m in AppData.MainWindow.TabLabels)
+        foreach (Label tab in AppData.MainWindow.TabLabels)
         {
-            if (m != null)
+            if (tab != null)
             {
-                if (m.Text == name)
+                if (tab.Text == name)
                 {
                     MessageBox.Show(TextLookup.Get(-690273341) + AppData.FormatValue(nbr, TextLookup.Get(-690256583)) + TextLookup.Get(-690274271));
                     return;
@@ -711,17 +711,17 @@ public sealed class OrderListControl : UserControl
             }
         }
 
-        RecordManagerControl rm = new RecordManagerControl(2);
-        this.Controls.Add(rm);
-        rm.BringToFront();
-        rm.Size = this.Size;
-        rm.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-        rm.SetRecordId(nbr);
-        rm.SetPageNumber(0);
+        RecordManagerControl editor = new RecordManagerControl(2);
+        this.Controls.Add(editor);
+        editor.BringToFront();
+        editor.Size = this.Size;
+        editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        editor.SetRecordId(nbr);
+        editor.SetPageNumber(0);
         AppData.OpenTab(name);
     }
 
-    private void jobListButton(object sender, EventArgs e)
+    private void exportButtonClick(object sender, EventArgs e)
     {
         ImageResources.Reset();
         datagrid.Columns[3].Visible = false;
@@ -730,7 +730,7 @@ public sealed class OrderListControl : UserControl
         dlg.Top = 0;
         dlg.Left = 0;
         dlg.Visible = false;
-        if (((Button)sender).Name == matListBttn.Name)
+        if (((Button)sender).Name == mailBttn.Name)
         {
             dlg.printOption(datagrid, TextLookup.Get(-690351003), string.Empty, true, true);
         }
@@ -741,48 +741,48 @@ public sealed class OrderListControl : UserControl
         datagrid.Columns[3].Visible = true;
     }
 
-    private void matButtonClick(object sender, EventArgs e)
+    private void siteButtonClick(object sender, EventArgs e)
     {
-        addRow();
+        showSiteList();
     }
-    private void addRow()
+    private void showSiteList()
     {
-        matCombo.Items.Clear();
+        siteCombo.Items.Clear();
         int i = 0;
         for (i = 0; i < AppData.SiteNames.Count; i++)
         {
-            matCombo.Items.Add(AppData.SiteNames[i]);
+            siteCombo.Items.Add(AppData.SiteNames[i]);
         }
-        if (matCombo.Items.Count > 1) matCombo.DroppedDown = true;
+        if (siteCombo.Items.Count > 1) siteCombo.DroppedDown = true;
     }
 
-    private void matCbx_SelectionChangeCommitted(object sender, EventArgs e)
+    private void siteCombo_SelectionChangeCommitted(object sender, EventArgs e)
     {
-        matCombo.Visible = false;
-        AppData.SetSiteButtonText(matBttn, matCombo.Text);
-        currentMatID = AppData.SiteIds[matCombo.SelectedIndex];
+        siteCombo.Visible = false;
+        AppData.SetSiteButtonText(siteBttn, siteCombo.Text);
+        currentSiteID = AppData.SiteIds[siteCombo.SelectedIndex];
         datagrid.Rows.Clear();
         currentOrderID = 999999999;
         refreshData();
     }
 
-    private void matCbx_Leave(object sender, EventArgs e)
+    private void siteCombo_Leave(object sender, EventArgs e)
     {
-        matCombo.Visible = false;
+        siteCombo.Visible = false;
     }
 
-    private void productsBttn_Click(object sender, EventArgs e)
+    private void printBttn_Click(object sender, EventArgs e)
     {
         datagrid.Columns[3].Visible = false;
         AppData.PrintGrid(datagrid, string.Empty, string.Empty);
         datagrid.Columns[3].Visible = true;
     }
 
-    private void showImageMenuItem_Click(object sender, EventArgs e)
+    private void shortagesMenuItem_Click(object sender, EventArgs e)
     {
         int i = datagrid.CurrentRow.Index;
         int id = (int)AppData.ToNumber(string.Concat(datagrid[0, i].Value));
-        RecordsView dlg = new RecordsView(id, currentMatID);
+        RecordsView dlg = new RecordsView(id, currentSiteID);
         dlg.Top = 0;
         dlg.Left = 0;
         dlg.Size = this.Size;
@@ -807,22 +807,22 @@ public sealed class OrderListControl : UserControl
         this.datagrid = new System.Windows.Forms.DataGridView();
         this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
         this.breakdownMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.showImageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
-        this.subOrdersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.shortagesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+        this.phaseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
         this.orderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.timer = new System.Windows.Forms.Timer(this.components);
         this.dateGrid = new System.Windows.Forms.DateTimePicker();
-        this.addBttn = new System.Windows.Forms.Button();
-        this.matCombo = new System.Windows.Forms.ComboBox();
+        this.moreBttn = new System.Windows.Forms.Button();
+        this.siteCombo = new System.Windows.Forms.ComboBox();
         this.recCount = new System.Windows.Forms.TextBox();
         this.panel1 = new System.Windows.Forms.Panel();
-        this.productsBttn = new System.Windows.Forms.Button();
-        this.updateBttn = new System.Windows.Forms.Button();
-        this.matListBttn = new System.Windows.Forms.Button();
         this.printBttn = new System.Windows.Forms.Button();
-        this.matBttn = new System.Windows.Forms.Button();
+        this.updateBttn = new System.Windows.Forms.Button();
+        this.mailBttn = new System.Windows.Forms.Button();
+        this.exportBttn = new System.Windows.Forms.Button();
+        this.siteBttn = new System.Windows.Forms.Button();
         ((System.ComponentModel.ISupportInitialize)(this.datagrid)).BeginInit();
         this.contextMenu.SuspendLayout();
         this.panel1.SuspendLayout();
@@ -852,9 +852,9 @@ public sealed class OrderListControl : UserControl
         // 
         this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.breakdownMenuItem,
-            this.showImageMenuItem,
-            this.toolStripMenuItem2,
-            this.subOrdersMenuItem,
+            this.shortagesMenuItem,
+            this.toolStripSeparator2,
+            this.phaseMenuItem,
             this.toolStripSeparator1,
             this.orderMenuItem});
         this.contextMenu.Name = TextLookup.Get(-690253271);
@@ -865,26 +865,26 @@ public sealed class OrderListControl : UserControl
         this.breakdownMenuItem.Name = TextLookup.Get(-690235645);
         this.breakdownMenuItem.Size = new System.Drawing.Size(303, 22);
         this.breakdownMenuItem.Text = TextLookup.Get(-690351020);
-        this.breakdownMenuItem.Click += new System.EventHandler(this.editMenuItem);
+        this.breakdownMenuItem.Click += new System.EventHandler(this.breakdownMenuItemClick);
         // 
         // showImageMenuItem
         // 
-        this.showImageMenuItem.Name = TextLookup.Get(-690235584);
-        this.showImageMenuItem.Size = new System.Drawing.Size(303, 22);
-        this.showImageMenuItem.Text = TextLookup.Get(-690284671);
-        this.showImageMenuItem.Click += new System.EventHandler(this.showImageMenuItem_Click);
+        this.shortagesMenuItem.Name = TextLookup.Get(-690235584);
+        this.shortagesMenuItem.Size = new System.Drawing.Size(303, 22);
+        this.shortagesMenuItem.Text = TextLookup.Get(-690284671);
+        this.shortagesMenuItem.Click += new System.EventHandler(this.shortagesMenuItem_Click);
         // 
         // toolStripMenuItem2
         // 
-        this.toolStripMenuItem2.Name = TextLookup.Get(-690253140);
-        this.toolStripMenuItem2.Size = new System.Drawing.Size(300, 6);
+        this.toolStripSeparator2.Name = TextLookup.Get(-690253140);
+        this.toolStripSeparator2.Size = new System.Drawing.Size(300, 6);
         // 
         // subOrdersMenuItem
         // 
-        this.subOrdersMenuItem.Name = TextLookup.Get(-690235508);
-        this.subOrdersMenuItem.Size = new System.Drawing.Size(303, 22);
-        this.subOrdersMenuItem.Text = TextLookup.Get(-690350941);
-        this.subOrdersMenuItem.Click += new System.EventHandler(this.changePHame);
+        this.phaseMenuItem.Name = TextLookup.Get(-690235508);
+        this.phaseMenuItem.Size = new System.Drawing.Size(303, 22);
+        this.phaseMenuItem.Text = TextLookup.Get(-690350941);
+        this.phaseMenuItem.Click += new System.EventHandler(this.changePhase);
         // 
         // toolStripSeparator1
         // 
@@ -911,33 +911,33 @@ public sealed class OrderListControl : UserControl
         this.dateGrid.TabIndex = 21;
         this.dateGrid.Visible = false;
         this.dateGrid.CloseUp += new System.EventHandler(this.dateGrid_CloseUp);
-        this.dateGrid.ValueChanged += new System.EventHandler(this.updateMenu);
+        this.dateGrid.ValueChanged += new System.EventHandler(this.dateGrid_ValueChanged);
         this.dateGrid.Leave += new System.EventHandler(this.dateGrid_Leave);
         // 
         // addBttn
         // 
-        this.addBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-        this.addBttn.Location = new System.Drawing.Point(561, 247);
-        this.addBttn.Name = TextLookup.Get(-690350896);
-        this.addBttn.Size = new System.Drawing.Size(42, 38);
-        this.addBttn.TabIndex = 28;
-        this.addBttn.Text = TextLookup.Get(-690262627);
-        this.addBttn.UseVisualStyleBackColor = true;
-        this.addBttn.Click += new System.EventHandler(this.addButtonClick);
+        this.moreBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+        this.moreBttn.Location = new System.Drawing.Point(561, 247);
+        this.moreBttn.Name = TextLookup.Get(-690350896);
+        this.moreBttn.Size = new System.Drawing.Size(42, 38);
+        this.moreBttn.TabIndex = 28;
+        this.moreBttn.Text = TextLookup.Get(-690262627);
+        this.moreBttn.UseVisualStyleBackColor = true;
+        this.moreBttn.Click += new System.EventHandler(this.moreButtonClick);
         // 
         // matCombo
         // 
-        this.matCombo.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-        this.matCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-        this.matCombo.Font = new System.Drawing.Font(TextLookup.Get(-690244811), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.matCombo.FormattingEnabled = true;
-        this.matCombo.Location = new System.Drawing.Point(110, 286);
-        this.matCombo.Name = TextLookup.Get(-690266375);
-        this.matCombo.Size = new System.Drawing.Size(125, 24);
-        this.matCombo.TabIndex = 122;
-        this.matCombo.Visible = false;
-        this.matCombo.SelectionChangeCommitted += new System.EventHandler(this.matCbx_SelectionChangeCommitted);
-        this.matCombo.Leave += new System.EventHandler(this.matCbx_Leave);
+        this.siteCombo.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.siteCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.siteCombo.Font = new System.Drawing.Font(TextLookup.Get(-690244811), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.siteCombo.FormattingEnabled = true;
+        this.siteCombo.Location = new System.Drawing.Point(110, 286);
+        this.siteCombo.Name = TextLookup.Get(-690266375);
+        this.siteCombo.Size = new System.Drawing.Size(125, 24);
+        this.siteCombo.TabIndex = 122;
+        this.siteCombo.Visible = false;
+        this.siteCombo.SelectionChangeCommitted += new System.EventHandler(this.siteCombo_SelectionChangeCommitted);
+        this.siteCombo.Leave += new System.EventHandler(this.siteCombo_Leave);
         // 
         // recCount
         // 
@@ -953,10 +953,10 @@ public sealed class OrderListControl : UserControl
         // panel1
         // 
         this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.panel1.Controls.Add(this.productsBttn);
-        this.panel1.Controls.Add(this.updateBttn);
-        this.panel1.Controls.Add(this.matListBttn);
         this.panel1.Controls.Add(this.printBttn);
+        this.panel1.Controls.Add(this.updateBttn);
+        this.panel1.Controls.Add(this.mailBttn);
+        this.panel1.Controls.Add(this.exportBttn);
         this.panel1.Location = new System.Drawing.Point(559, 10);
         this.panel1.Name = TextLookup.Get(-690248252);
         this.panel1.Size = new System.Drawing.Size(46, 190);
@@ -964,15 +964,15 @@ public sealed class OrderListControl : UserControl
         // 
         // productsBttn
         // 
-        this.productsBttn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.productsBttn.BackColor = System.Drawing.Color.White;
-        this.productsBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
-        this.productsBttn.Location = new System.Drawing.Point(2, 1);
-        this.productsBttn.Name = TextLookup.Get(-690253036);
-        this.productsBttn.Size = new System.Drawing.Size(44, 44);
-        this.productsBttn.TabIndex = 65;
-        this.productsBttn.UseVisualStyleBackColor = false;
-        this.productsBttn.Click += new System.EventHandler(this.productsBttn_Click);
+        this.printBttn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.printBttn.BackColor = System.Drawing.Color.White;
+        this.printBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
+        this.printBttn.Location = new System.Drawing.Point(2, 1);
+        this.printBttn.Name = TextLookup.Get(-690253036);
+        this.printBttn.Size = new System.Drawing.Size(44, 44);
+        this.printBttn.TabIndex = 65;
+        this.printBttn.UseVisualStyleBackColor = false;
+        this.printBttn.Click += new System.EventHandler(this.printBttn_Click);
         // 
         // updateBttn
         // 
@@ -988,40 +988,40 @@ public sealed class OrderListControl : UserControl
         // 
         // matListBttn
         // 
-        this.matListBttn.BackColor = System.Drawing.Color.White;
-        this.matListBttn.Image = ((System.Drawing.Image)(ImageResources.ListImage()));
-        this.matListBttn.Location = new System.Drawing.Point(2, 143);
-        this.matListBttn.Name = TextLookup.Get(-690235257);
-        this.matListBttn.Size = new System.Drawing.Size(44, 44);
-        this.matListBttn.TabIndex = 64;
-        this.matListBttn.UseVisualStyleBackColor = false;
-        this.matListBttn.Click += new System.EventHandler(this.jobListButton);
+        this.mailBttn.BackColor = System.Drawing.Color.White;
+        this.mailBttn.Image = ((System.Drawing.Image)(ImageResources.ListImage()));
+        this.mailBttn.Location = new System.Drawing.Point(2, 143);
+        this.mailBttn.Name = TextLookup.Get(-690235257);
+        this.mailBttn.Size = new System.Drawing.Size(44, 44);
+        this.mailBttn.TabIndex = 64;
+        this.mailBttn.UseVisualStyleBackColor = false;
+        this.mailBttn.Click += new System.EventHandler(this.exportButtonClick);
         // 
         // printBttn
         // 
-        this.printBttn.BackColor = System.Drawing.Color.White;
-        this.printBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
-        this.printBttn.Location = new System.Drawing.Point(2, 96);
-        this.printBttn.Name = TextLookup.Get(-690235222);
-        this.printBttn.Size = new System.Drawing.Size(44, 44);
-        this.printBttn.TabIndex = 63;
-        this.printBttn.UseVisualStyleBackColor = false;
-        this.printBttn.Click += new System.EventHandler(this.jobListButton);
+        this.exportBttn.BackColor = System.Drawing.Color.White;
+        this.exportBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
+        this.exportBttn.Location = new System.Drawing.Point(2, 96);
+        this.exportBttn.Name = TextLookup.Get(-690235222);
+        this.exportBttn.Size = new System.Drawing.Size(44, 44);
+        this.exportBttn.TabIndex = 63;
+        this.exportBttn.UseVisualStyleBackColor = false;
+        this.exportBttn.Click += new System.EventHandler(this.exportButtonClick);
         // 
         // matBttn
         // 
-        this.matBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-        this.matBttn.AutoSize = true;
-        this.matBttn.BackColor = System.Drawing.Color.White;
-        this.matBttn.Image = ((System.Drawing.Image)(ImageResources.SiteImage()));
-        this.matBttn.ImageAlign = System.Drawing.ContentAlignment.BottomLeft;
-        this.matBttn.Location = new System.Drawing.Point(16, 283);
-        this.matBttn.Name = TextLookup.Get(-690243997);
-        this.matBttn.Size = new System.Drawing.Size(88, 31);
-        this.matBttn.TabIndex = 119;
-        this.matBttn.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-        this.matBttn.UseVisualStyleBackColor = false;
-        this.matBttn.Click += new System.EventHandler(this.matButtonClick);
+        this.siteBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.siteBttn.AutoSize = true;
+        this.siteBttn.BackColor = System.Drawing.Color.White;
+        this.siteBttn.Image = ((System.Drawing.Image)(ImageResources.SiteImage()));
+        this.siteBttn.ImageAlign = System.Drawing.ContentAlignment.BottomLeft;
+        this.siteBttn.Location = new System.Drawing.Point(16, 283);
+        this.siteBttn.Name = TextLookup.Get(-690243997);
+        this.siteBttn.Size = new System.Drawing.Size(88, 31);
+        this.siteBttn.TabIndex = 119;
+        this.siteBttn.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+        this.siteBttn.UseVisualStyleBackColor = false;
+        this.siteBttn.Click += new System.EventHandler(this.siteButtonClick);
         // 
         // OrderListControl
         // 
@@ -1029,11 +1029,11 @@ public sealed class OrderListControl : UserControl
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.BackColor = System.Drawing.SystemColors.Control;
         this.Controls.Add(this.panel1);
-        this.Controls.Add(this.matBttn);
+        this.Controls.Add(this.siteBttn);
         this.Controls.Add(this.dateGrid);
         this.Controls.Add(this.datagrid);
-        this.Controls.Add(this.matCombo);
-        this.Controls.Add(this.addBttn);
+        this.Controls.Add(this.siteCombo);
+        this.Controls.Add(this.moreBttn);
         this.Controls.Add(this.recCount);
         this.Name = TextLookup.Get(-690230788);
         this.Size = new System.Drawing.Size(605, 311);

@@ -117,11 +117,11 @@ public class OrderListTests : ProgramTest
         Assert.Null(grid[5, 3].Value);
         Assert.Equal("4", Field<TextBox>(list, "recCount").Text);
 
-        Button site = Field<Button>(list, "matBttn");
+        Button site = Field<Button>(list, "siteBttn");
         Assert.True(site.Visible);
         Assert.Equal("MC", site.Text);
         site.PerformClick();
-        ComboBox sites = Field<ComboBox>(list, "matCombo");
+        ComboBox sites = Field<ComboBox>(list, "siteCombo");
         Assert.Equal(new object[] { "MC", "BR" }, new System.Collections.ArrayList(sites.Items).ToArray());
         Choose(sites, 1);
         Pump(300);
@@ -138,7 +138,7 @@ public class OrderListTests : ProgramTest
         Assert.Equal(500, grid.RowCount);
         Assert.Equal("P-1", grid[4, 0].Value);
         Assert.Equal("P-500", grid[4, 499].Value);
-        Button more = Field<Button>(list, "addBttn");
+        Button more = Field<Button>(list, "moreBttn");
         more.PerformClick();
         Assert.Equal(500, grid.RowCount);
         Assert.True(more.Visible);
@@ -214,10 +214,10 @@ public class OrderListTests : ProgramTest
         DataGridView grid = Grid(list);
         using (DialogAnswerer dialogs = new DialogAnswerer("No", "Yes"))
         {
-            RowMenu(list, "W-1", "subOrdersMenuItem");
-            Assert.Equal("Cancel reservation", Field<ToolStripMenuItem>(list, "subOrdersMenuItem").Text);
+            RowMenu(list, "W-1", "phaseMenuItem");
+            Assert.Equal("Cancel reservation", Field<ToolStripMenuItem>(list, "phaseMenuItem").Text);
             Assert.Equal("1|2", Scalar("SELECT CONCAT_WS('|', job_status, (SELECT COUNT(*) FROM jobLineQuantities)) FROM jobs WHERE job_id=1"));
-            RowMenu(list, "W-1", "subOrdersMenuItem");
+            RowMenu(list, "W-1", "phaseMenuItem");
             Assert.Equal(new[] { TextLookup.Get(-690228248), TextLookup.Get(-690228248) }, dialogs.Texts);
         }
         Assert.Equal("0|0|0|0|0", Scalar("SELECT CONCAT_WS('|', job_status, (SELECT COUNT(*) FROM jobLineQuantities), itm_allocated, drw_allocated, itm_remaining) FROM jobs, subParts, drawings WHERE job_id=1 AND itm_drawing=1002 AND itm_master=1 AND drw_id=1002"));
@@ -226,8 +226,8 @@ public class OrderListTests : ProgramTest
 
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
         {
-            RowMenu(list, "W-4", "subOrdersMenuItem");
-            Assert.Equal("Delete this order", Field<ToolStripMenuItem>(list, "subOrdersMenuItem").Text);
+            RowMenu(list, "W-4", "phaseMenuItem");
+            Assert.Equal("Delete this order", Field<ToolStripMenuItem>(list, "phaseMenuItem").Text);
             Assert.Equal(new[] { TextLookup.Get(-690351075) }, dialogs.Texts);
         }
         Assert.Equal("1", Scalar("SELECT job_deleted FROM jobs WHERE job_id=4"));
@@ -244,7 +244,7 @@ public class OrderListTests : ProgramTest
         Assert.Equal("Completed", grid[15, Row(grid, "W-3")].Value);
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
         {
-            RowMenu(list, "W-3", "subOrdersMenuItem");
+            RowMenu(list, "W-3", "phaseMenuItem");
             Assert.Equal(new[] { TextLookup.Get(-690350244) }, dialogs.Texts);
         }
         Assert.Equal("2|0|0|0|18|14|2", Scalar("SELECT CONCAT_WS('|', job_status, job_produced, job_scrapped, (SELECT GROUP_CONCAT(itm_quantityOnProperStock ORDER BY itm_drawing SEPARATOR '|') FROM subParts WHERE itm_master=1), (SELECT COUNT(*) FROM subPartsHistory WHERE itm_job=3)) FROM jobs WHERE job_id=3"));
@@ -260,9 +260,9 @@ public class OrderListTests : ProgramTest
         Assert.Equal("1", string.Concat(grid[14, Row(grid, "W-3")].Value));
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes", "Yes"))
         {
-            RowMenu(list, "W-3", "subOrdersMenuItem");
+            RowMenu(list, "W-3", "phaseMenuItem");
             Assert.Equal("2|0|0|0", Scalar("SELECT CONCAT_WS('|', job_status, job_produced, job_scrapped, itm_quantityOnProperStock) FROM jobs, subParts WHERE job_id=3 AND itm_drawing=1001 AND itm_master=1"));
-            RowMenu(list, "W-3", "subOrdersMenuItem");
+            RowMenu(list, "W-3", "phaseMenuItem");
             Assert.Equal(new[] { TextLookup.Get(-690229188) + "1" + TextLookup.Get(-690229236), TextLookup.Get(-690350416) }, dialogs.Texts);
         }
         Assert.Equal("0|0|30|20|0|30", Scalar("SELECT CONCAT_WS('|', job_status, (SELECT GROUP_CONCAT(itm_quantityOnProperStock ORDER BY itm_drawing SEPARATOR '|') FROM subParts WHERE itm_master=1), (SELECT COUNT(*) FROM subPartsHistory), (SELECT drw_stock FROM drawings WHERE drw_id=1002)) FROM jobs WHERE job_id=3"));
@@ -280,7 +280,7 @@ public class OrderListTests : ProgramTest
         OrderListControl list = Open("Production orders");
         using (DialogAnswerer dialogs = new DialogAnswerer("Yes"))
         {
-            Assert.ThrowsAny<Exception>(delegate { RowMenu(list, "W-1", "subOrdersMenuItem"); });
+            Assert.ThrowsAny<Exception>(delegate { RowMenu(list, "W-1", "phaseMenuItem"); });
         }
         Assert.Equal("1|1|20", Scalar("SELECT CONCAT_WS('|', job_status, (SELECT COUNT(*) FROM jobLineQuantities), itm_allocated) FROM jobs, subParts WHERE job_id=1 AND itm_drawing=1002 AND itm_master=1"));
     }
@@ -292,10 +292,10 @@ public class OrderListTests : ProgramTest
         Execute("INSERT INTO jobLineQuantities (plq_job, plq_drawing, plq_company, plq_qtyRequired) VALUES (5, 1002, 2, 4)");
         Execute("INSERT INTO subParts (itm_drawing, itm_master, itm_quantityOnProperStock) VALUES (1002, 2, 1)");
         OrderListControl list = Open("Production orders");
-        Field<Button>(list, "matBttn").PerformClick();
-        Choose(Field<ComboBox>(list, "matCombo"), 1);
+        Field<Button>(list, "siteBttn").PerformClick();
+        Choose(Field<ComboBox>(list, "siteCombo"), 1);
         Pump(300);
-        RowMenu(list, "W-5", "showImageMenuItem");
+        RowMenu(list, "W-5", "shortagesMenuItem");
         Pump(500);
         RecordsView view = Find<RecordsView>(list, delegate (RecordsView v) { return true; });
         DataGridView grid = Field<DataGridView>(view, "grid");
@@ -319,7 +319,7 @@ public class OrderListTests : ProgramTest
         bool previewed = false;
         using (DialogAnswerer dialogs = new DialogAnswerer(new Action<Form>(delegate (Form preview) { previewed = PrintedDocument(preview) != null; preview.Close(); })))
         {
-            Field<Button>(list, "productsBttn").PerformClick();
+            Field<Button>(list, "printBttn").PerformClick();
         }
         Assert.True(previewed);
 
@@ -327,7 +327,7 @@ public class OrderListTests : ProgramTest
         System.IO.File.Delete(file);
         using (DialogAnswerer dialogs = new DialogAnswerer(file))
         {
-            Field<Button>(list, "printBttn").PerformClick();
+            Field<Button>(list, "exportBttn").PerformClick();
         }
         string[] lines = System.IO.File.ReadAllLines(file);
         Assert.Equal("Order list", lines[0]);
@@ -337,7 +337,7 @@ public class OrderListTests : ProgramTest
 
         using (CommandStub mail = new CommandStub("xdg-email"))
         {
-            Field<Button>(list, "matListBttn").PerformClick();
+            Field<Button>(list, "mailBttn").PerformClick();
             string attachment = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Order list.csv");
             Assert.Equal(new[] { "--subject Order list --attach " + attachment }, mail.Calls());
             Assert.Equal(lines, System.IO.File.ReadAllLines(attachment));
