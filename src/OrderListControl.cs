@@ -66,8 +66,8 @@ public sealed class OrderListControl : UserControl
     }
     private void updatePendingRows()
     {
-        int i = 0;
-        int j = 0;
+        int i;
+        int j;
         int id = 0;
         for (i = 0; i < pendingIds.Count; i++)
         {
@@ -605,7 +605,7 @@ public sealed class OrderListControl : UserControl
         int i = datagrid.CurrentRow.Index;
         int matid = (int)AppData.ToNumber(string.Concat(datagrid[2, i].Value));
         int tabCount = mainForm.TabLabels.Length;
-        int j = 0;
+        int j;
         string partNumber = string.Concat(datagrid[7, i].Value);
         // search labels in mainform to check if already open
         for (j = 1; j < tabCount; j++)
@@ -748,7 +748,7 @@ public sealed class OrderListControl : UserControl
     private void showSiteList()
     {
         siteCombo.Items.Clear();
-        int i = 0;
+        int i;
         for (i = 0; i < AppData.SiteNames.Count; i++)
         {
             siteCombo.Items.Add(AppData.SiteNames[i]);
