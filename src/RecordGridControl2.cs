@@ -301,7 +301,6 @@ public sealed class RecordGridControl2 : UserControl
 		}
 		command.CommandText = TextLookup.Get(-690286825) + pageSize + TextLookup.Get(-690270359) + statusFilter + siteFilter + TextLookup.Get(-690271129) + lastRecordId + TextLookup.Get(-690271161);
 		DbDataReader reader = command.ExecuteReader();
-		row = 0;
 		while (reader.Read())
 		{
 			row--;
