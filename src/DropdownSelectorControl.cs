@@ -41,35 +41,35 @@ public class DropdownSelectorControl : UserControl
         list.SelectedIndex = index < list.Items.Count ? index : -1;
     }
 
-    public int dp()
+    public int GetSelectedIndex()
     {
         return list.SelectedIndex;
     }
 
     // The id of the selected entry, 0 when none is selected.
-    public int dq()
+    public int GetSelectedId()
     {
         return list.SelectedIndex < 0 ? 0 : ids[list.SelectedIndex];
     }
 
-    public int dr()
+    public int GetItemCount()
     {
         return list.Items.Count;
     }
 
-    public void dda()
+    public void ClearItems()
     {
         list.Items.Clear();
         ids.Clear();
     }
 
-    public void dp(string caption, int id)
+    public void AddItem(string caption, int id)
     {
         list.Items.Add(caption);
         ids.Add(id);
     }
 
-    public void dp(SelectionCallback callback)
+    public void AddSelectionCallback(SelectionCallback callback)
     {
         selected += callback;
     }

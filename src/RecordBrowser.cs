@@ -263,8 +263,8 @@ public sealed class RecordBrowser : UserControl {
 
 	private void LoadCriteria() {
 		string caption = string.Empty;
-		this.criteriaSelector.dda();
-		this.criteriaSelector.dp(TextLookup.Get(-690271621), 0);
+		this.criteriaSelector.ClearItems();
+		this.criteriaSelector.AddItem(TextLookup.Get(-690271621), 0);
 		DbConnection connection = AppData.CreateConnection();
 		DbCommand command = AppData.CreateCommand(connection);
 		connection.Open();
@@ -278,9 +278,9 @@ public sealed class RecordBrowser : UserControl {
 			if (caption == string.Empty) {
 				caption = Convert.ToString(reader[TextLookup.Get(-690247156)]).Trim();
 			}
-			this.criteriaSelector.dp(caption, criteriaId);
+			this.criteriaSelector.AddItem(caption, criteriaId);
 			if (criteriaId == 1 || criteriaId == this.selectedCriteriaId) {
-				selectedIndex = this.criteriaSelector.dr() - 1;
+				selectedIndex = this.criteriaSelector.GetItemCount() - 1;
 			}
 		}
 		connection.Close();
@@ -288,7 +288,7 @@ public sealed class RecordBrowser : UserControl {
 			this.criteriaSelector.dp(selectedIndex);
 			return;
 		}
-		if (this.criteriaSelector.dr() > 0) {
+		if (this.criteriaSelector.GetItemCount() > 0) {
 			this.criteriaSelector.dp(0);
 		}
 		this.criteriaSelector.Visible = false;
@@ -525,8 +525,8 @@ public sealed class RecordBrowser : UserControl {
 
 	private void Apply_Click(object sender, EventArgs e) {
 		this.criteriaPanel.Visible = false;
-		this.savedCriteriaIndex = this.criteriaSelector.dp();
-		this.selectedCriteriaId = this.criteriaSelector.dq();
+		this.savedCriteriaIndex = this.criteriaSelector.GetSelectedIndex();
+		this.selectedCriteriaId = this.criteriaSelector.GetSelectedId();
 		this.UpdateCriteriaButton();
 		this.lastLoadedId = 999999999;
 		this.LoadRecords(this.showAll, this.selectedCriteriaId);
@@ -545,7 +545,7 @@ public sealed class RecordBrowser : UserControl {
 		this.criteriaPanel.Left = this.criteriaButton.Left;
 		this.criteriaPanel.Visible = true;
 		this.criteriaPanel.BringToFront();
-		this.savedCriteriaIndex = this.criteriaSelector.dp();
+		this.savedCriteriaIndex = this.criteriaSelector.GetSelectedIndex();
 	}
 }
 

@@ -961,7 +961,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		selectorDropdown.Name = TextLookup.Get(-690233847);
 		selectorDropdown.Size = new System.Drawing.Size(228, 22);
 		selectorDropdown.TabIndex = 119;
-		selectorDropdown.dp(new DropdownSelectorControl.SelectionCallback(SelectorDropdown_Selected));
+		selectorDropdown.AddSelectionCallback(new DropdownSelectorControl.SelectionCallback(SelectorDropdown_Selected));
 		selectorInfoTextBox.BackColor = System.Drawing.Color.White;
 		selectorInfoTextBox.Enabled = false;
 		selectorInfoTextBox.Location = new System.Drawing.Point(6, 40);

@@ -1848,10 +1848,10 @@ public sealed partial class RecordManagerControl
 			MessageBox.Show("Everything on this order has been delivered: there is nothing left for a delivery note.");
 			return;
 		}
-		selectorDropdown.dda();
+		selectorDropdown.ClearItems();
 		for (int index = 0; index < AppData.SiteIds.Count; index++)
 		{
-			selectorDropdown.dp(AppData.SiteNames[index], AppData.SiteIds[index]);
+			selectorDropdown.AddItem(AppData.SiteNames[index], AppData.SiteIds[index]);
 		}
 		selectorDropdown.dp(AppData.SiteIds.IndexOf(AppData.CurrentSiteId));
 		selectorDropdown.Enabled = true;
@@ -1862,7 +1862,7 @@ public sealed partial class RecordManagerControl
 
 	private void SelectorDropdown_Selected(object sender, EventArgs e)
 	{
-		selectorOkButton.Enabled = selectorDropdown.dq() > 0;
+		selectorOkButton.Enabled = selectorDropdown.GetSelectedId() > 0;
 	}
 
 	// Writes the order's next delivery note as a copy is saved: the lines' undelivered quantities, out of the
@@ -1871,7 +1871,7 @@ public sealed partial class RecordManagerControl
 	{
 		selectorPanel.Visible = false;
 		loading = true;
-		despatchSite = selectorDropdown.dq();
+		despatchSite = selectorDropdown.GetSelectedId();
 		mode = 5;
 		IsCopy = true;
 		copySourceSeq = 0;

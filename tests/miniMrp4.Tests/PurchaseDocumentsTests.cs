@@ -248,14 +248,14 @@ public class DocumentsBrowserTests : PurchaseDocumentTest
         DataGridView grid = Field<DataGridView>(page, "grid");
         DropdownSelectorControl selector = Field<DropdownSelectorControl>(page, "criteriaSelector");
         int chosen = 0;
-        selector.dp(new DropdownSelectorControl.SelectionCallback(delegate { chosen++; }));
+        selector.AddSelectionCallback(new DropdownSelectorControl.SelectionCallback(delegate { chosen++; }));
         Field<Button>(page, "criteriaButton").PerformClick();
         Assert.True(Field<Panel>(page, "criteriaPanel").Visible);
-        Assert.Equal(3, selector.dr());
+        Assert.Equal(3, selector.GetItemCount());
         Choose(Find<ComboBox>(selector, delegate (ComboBox box) { return true; }), 2);
         Assert.Equal(1, chosen);
-        Assert.Equal(2, selector.dp());
-        Assert.Equal(2, selector.dq());
+        Assert.Equal(2, selector.GetSelectedIndex());
+        Assert.Equal(2, selector.GetSelectedId());
         Field<Button>(page, "applyButton").PerformClick();
         Assert.Equal(new[] { "00007" }, Column(grid, 3));
         Assert.Equal("S2", Field<Button>(page, "criteriaButton").Text.Trim());
