@@ -11,9 +11,9 @@ using System.Windows.Forms;
 // it loads again.
 public class EditPanel : SubScreen
 {
-    // The document's number and name, set by the opener.
-    public string aeg = string.Empty;
-    public string aeh = string.Empty;
+    // The document's number and its supplier's name, set by the opener.
+    public string DocumentNumber = string.Empty;
+    public string SupplierName = string.Empty;
     private int documentId;
     private int supplierId;
     private string number = string.Empty;
@@ -90,7 +90,7 @@ public class EditPanel : SubScreen
             return;
         }
         object[] document = documents[0];
-        number = aeg != string.Empty ? aeg : Convert.ToString(document[0]);
+        number = DocumentNumber != string.Empty ? DocumentNumber : Convert.ToString(document[0]);
         seriesTextBox.Text = Convert.ToString(document[1]);
         sequenceTextBox.Text = Convert.ToString(document[2]);
         ShowDate(datePicker, document[3]);
@@ -113,7 +113,7 @@ public class EditPanel : SubScreen
 
     private void ShowTitle()
     {
-        titleLabel.Text = TextLookup.Get(-690238586) + number + "  " + aeh;
+        titleLabel.Text = TextLookup.Get(-690238586) + number + "  " + SupplierName;
     }
 
     private void SetEditable(bool editable)
@@ -134,7 +134,7 @@ public class EditPanel : SubScreen
         if (supplierComboBox.SelectedIndex > -1)
         {
             supplierId = supplierIds[supplierComboBox.SelectedIndex];
-            aeh = supplierComboBox.Text;
+            SupplierName = supplierComboBox.Text;
         }
         DbConnection connection = AppData.CreateConnection();
         DbCommand command = AppData.CreateCommand(connection);

@@ -423,7 +423,7 @@ public sealed class RecordBrowser : UserControl {
 		string number = Convert.ToString(this.grid[3, row].Value);
 		string tabCaption = TextLookup.Get(-690238586) + number;
 		int recordId = (int)AppData.ToNumber(Convert.ToString(this.grid[1, row].Value));
-		string description = Convert.ToString(this.grid[7, row].Value);
+		string supplierName = Convert.ToString(this.grid[7, row].Value);
 		foreach (Label tab in AppData.MainWindow.TabLabels) {
 			if (tab != null && tab.Text == tabCaption) {
 				MessageBox.Show(TextLookup.Get(-690272071) + tabCaption + TextLookup.Get(-690272094));
@@ -435,8 +435,8 @@ public sealed class RecordBrowser : UserControl {
 		editor.BringToFront();
 		editor.Size = this.Size;
 		editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-		editor.aeg = number;
-		editor.aeh = description;
+		editor.DocumentNumber = number;
+		editor.SupplierName = supplierName;
 		AppData.OpenTab(tabCaption);
 	}
 

@@ -541,7 +541,7 @@ public sealed class RecordGridControl2 : UserControl
 		panel.Size = Size;
 		panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 		AppData.OpenTab(tabText);
-		panel.aeh = string.Concat(grid[6, grid.CurrentRow.Index].Value);
+		panel.SupplierName = string.Concat(grid[6, grid.CurrentRow.Index].Value);
 	}
 
 	private void OnMoreClick(object sender, EventArgs args)
