@@ -717,7 +717,7 @@ public sealed class OrderListControl : UserControl
         editor.Size = this.Size;
         editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.SetRecordId(nbr);
-        editor.SetPageNumber(0);
+        editor.SetSubRecordId(0);
         AppData.OpenTab(name);
     }
 

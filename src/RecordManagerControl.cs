@@ -197,11 +197,6 @@ public sealed partial class RecordManagerControl
 		subRecordId = id;
 	}
 
-	public void SetPageNumber(int id)
-	{
-		SetSubRecordId(id);
-	}
-
 	// A copy of the sub-record SourceCode ("0012-003") that saves as a new one.
 	public bool IsCopy { get; set; }
 
