@@ -867,19 +867,19 @@ public sealed class OrderListControl : UserControl
         this.breakdownMenuItem.Text = TextLookup.Get(-690351020);
         this.breakdownMenuItem.Click += new System.EventHandler(this.breakdownMenuItemClick);
         // 
-        // showImageMenuItem
+        // shortagesMenuItem
         // 
         this.shortagesMenuItem.Name = TextLookup.Get(-690235584);
         this.shortagesMenuItem.Size = new System.Drawing.Size(303, 22);
         this.shortagesMenuItem.Text = TextLookup.Get(-690284671);
         this.shortagesMenuItem.Click += new System.EventHandler(this.shortagesMenuItem_Click);
         // 
-        // toolStripMenuItem2
+        // toolStripSeparator2
         // 
         this.toolStripSeparator2.Name = TextLookup.Get(-690253140);
         this.toolStripSeparator2.Size = new System.Drawing.Size(300, 6);
         // 
-        // subOrdersMenuItem
+        // phaseMenuItem
         // 
         this.phaseMenuItem.Name = TextLookup.Get(-690235508);
         this.phaseMenuItem.Size = new System.Drawing.Size(303, 22);
@@ -914,7 +914,7 @@ public sealed class OrderListControl : UserControl
         this.dateGrid.ValueChanged += new System.EventHandler(this.dateGrid_ValueChanged);
         this.dateGrid.Leave += new System.EventHandler(this.dateGrid_Leave);
         // 
-        // addBttn
+        // moreBttn
         // 
         this.moreBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
         this.moreBttn.Location = new System.Drawing.Point(561, 247);
@@ -925,7 +925,7 @@ public sealed class OrderListControl : UserControl
         this.moreBttn.UseVisualStyleBackColor = true;
         this.moreBttn.Click += new System.EventHandler(this.moreButtonClick);
         // 
-        // matCombo
+        // siteCombo
         // 
         this.siteCombo.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
         this.siteCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -962,7 +962,7 @@ public sealed class OrderListControl : UserControl
         this.panel1.Size = new System.Drawing.Size(46, 190);
         this.panel1.TabIndex = 126;
         // 
-        // productsBttn
+        // printBttn
         // 
         this.printBttn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.printBttn.BackColor = System.Drawing.Color.White;
@@ -986,7 +986,7 @@ public sealed class OrderListControl : UserControl
         this.updateBttn.UseVisualStyleBackColor = false;
         this.updateBttn.Click += new System.EventHandler(this.saveButtonClick);
         // 
-        // matListBttn
+        // mailBttn
         // 
         this.mailBttn.BackColor = System.Drawing.Color.White;
         this.mailBttn.Image = ((System.Drawing.Image)(ImageResources.ListImage()));
@@ -997,7 +997,7 @@ public sealed class OrderListControl : UserControl
         this.mailBttn.UseVisualStyleBackColor = false;
         this.mailBttn.Click += new System.EventHandler(this.exportButtonClick);
         // 
-        // printBttn
+        // exportBttn
         // 
         this.exportBttn.BackColor = System.Drawing.Color.White;
         this.exportBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
@@ -1008,7 +1008,7 @@ public sealed class OrderListControl : UserControl
         this.exportBttn.UseVisualStyleBackColor = false;
         this.exportBttn.Click += new System.EventHandler(this.exportButtonClick);
         // 
-        // matBttn
+        // siteBttn
         // 
         this.siteBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
         this.siteBttn.AutoSize = true;
