@@ -20,7 +20,7 @@ public sealed class OrderListControl : UserControl
     ToolStripMenuItem phaseMenuItem;
     Button updateBttn;
     Timer timer;
-    DateTimePicker dateGrid;
+    DateTimePicker datePicker;
     Button moreBttn;
     ToolStripMenuItem orderMenuItem;
     ToolStripSeparator toolStripSeparator1;
@@ -29,7 +29,7 @@ public sealed class OrderListControl : UserControl
     Button siteBttn;
     ComboBox siteCombo;
     TextBox recCount;
-    Panel panel1;
+    Panel toolbarPanel;
     Button printBttn;
     ToolStripMenuItem shortagesMenuItem;
     int currentOrderID = 999999999;
@@ -482,18 +482,18 @@ public sealed class OrderListControl : UserControl
         }
         else if (column == 5)
         {
-            dateGrid.Location = this.PointToClient(MousePosition);
-            dateGrid.BringToFront();
-            dateGrid.Show();
+            datePicker.Location = this.PointToClient(MousePosition);
+            datePicker.BringToFront();
+            datePicker.Show();
             try
             {
-                dateGrid.Value = Convert.ToDateTime(string.Concat(datagrid[5, row].Value));
+                datePicker.Value = Convert.ToDateTime(string.Concat(datagrid[5, row].Value));
             }
             catch
             {
-                dateGrid.Value = DateTime.Today;
+                datePicker.Value = DateTime.Today;
             }
-            dateGrid.Focus();
+            datePicker.Focus();
         }
         if (AppData.CurrentUser.Level < 2)
         {
@@ -656,22 +656,22 @@ public sealed class OrderListControl : UserControl
         }
     }
 
-    private void dateGrid_CloseUp(object sender, EventArgs e)
+    private void datePicker_CloseUp(object sender, EventArgs e)
     {
         DateTime newDate = DateTime.Now;
-        if (DateTime.TryParse(dateGrid.Value.ToString(), out newDate) && newDate.Year > 2000 && newDate.Year < 2049)
+        if (DateTime.TryParse(datePicker.Value.ToString(), out newDate) && newDate.Year > 2000 && newDate.Year < 2049)
         {
             datagrid[5, datagrid.CurrentRow.Index].Value = newDate;
         }
-        dateGrid.Visible = false;
+        datePicker.Visible = false;
     }
 
-    private void dateGrid_Leave(object sender, EventArgs e)
+    private void datePicker_Leave(object sender, EventArgs e)
     {
-        dateGrid.Visible = false;
+        datePicker.Visible = false;
     }
 
-    private void dateGrid_ValueChanged(object sender, EventArgs e)
+    private void datePicker_ValueChanged(object sender, EventArgs e)
     {
         datagridCurrentCellDirtyStateChanged(null, null);
     }
@@ -813,11 +813,11 @@ public sealed class OrderListControl : UserControl
         this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
         this.orderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.timer = new System.Windows.Forms.Timer(this.components);
-        this.dateGrid = new System.Windows.Forms.DateTimePicker();
+        this.datePicker = new System.Windows.Forms.DateTimePicker();
         this.moreBttn = new System.Windows.Forms.Button();
         this.siteCombo = new System.Windows.Forms.ComboBox();
         this.recCount = new System.Windows.Forms.TextBox();
-        this.panel1 = new System.Windows.Forms.Panel();
+        this.toolbarPanel = new System.Windows.Forms.Panel();
         this.printBttn = new System.Windows.Forms.Button();
         this.updateBttn = new System.Windows.Forms.Button();
         this.mailBttn = new System.Windows.Forms.Button();
@@ -825,7 +825,7 @@ public sealed class OrderListControl : UserControl
         this.siteBttn = new System.Windows.Forms.Button();
         ((System.ComponentModel.ISupportInitialize)(this.datagrid)).BeginInit();
         this.contextMenu.SuspendLayout();
-        this.panel1.SuspendLayout();
+        this.toolbarPanel.SuspendLayout();
         this.SuspendLayout();
         // 
         // datagrid
@@ -902,17 +902,17 @@ public sealed class OrderListControl : UserControl
         // 
         this.timer.Tick += new System.EventHandler(this.timer_Tick);
         // 
-        // dateGrid
+        // datePicker
         // 
-        this.dateGrid.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-        this.dateGrid.Location = new System.Drawing.Point(16, 154);
-        this.dateGrid.Name = TextLookup.Get(-690235431);
-        this.dateGrid.Size = new System.Drawing.Size(118, 20);
-        this.dateGrid.TabIndex = 21;
-        this.dateGrid.Visible = false;
-        this.dateGrid.CloseUp += new System.EventHandler(this.dateGrid_CloseUp);
-        this.dateGrid.ValueChanged += new System.EventHandler(this.dateGrid_ValueChanged);
-        this.dateGrid.Leave += new System.EventHandler(this.dateGrid_Leave);
+        this.datePicker.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+        this.datePicker.Location = new System.Drawing.Point(16, 154);
+        this.datePicker.Name = TextLookup.Get(-690235431);
+        this.datePicker.Size = new System.Drawing.Size(118, 20);
+        this.datePicker.TabIndex = 21;
+        this.datePicker.Visible = false;
+        this.datePicker.CloseUp += new System.EventHandler(this.datePicker_CloseUp);
+        this.datePicker.ValueChanged += new System.EventHandler(this.datePicker_ValueChanged);
+        this.datePicker.Leave += new System.EventHandler(this.datePicker_Leave);
         // 
         // moreBttn
         // 
@@ -950,17 +950,17 @@ public sealed class OrderListControl : UserControl
         this.recCount.TabIndex = 125;
         this.recCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
         // 
-        // panel1
+        // toolbarPanel
         // 
-        this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.panel1.Controls.Add(this.printBttn);
-        this.panel1.Controls.Add(this.updateBttn);
-        this.panel1.Controls.Add(this.mailBttn);
-        this.panel1.Controls.Add(this.exportBttn);
-        this.panel1.Location = new System.Drawing.Point(559, 10);
-        this.panel1.Name = TextLookup.Get(-690248252);
-        this.panel1.Size = new System.Drawing.Size(46, 190);
-        this.panel1.TabIndex = 126;
+        this.toolbarPanel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.toolbarPanel.Controls.Add(this.printBttn);
+        this.toolbarPanel.Controls.Add(this.updateBttn);
+        this.toolbarPanel.Controls.Add(this.mailBttn);
+        this.toolbarPanel.Controls.Add(this.exportBttn);
+        this.toolbarPanel.Location = new System.Drawing.Point(559, 10);
+        this.toolbarPanel.Name = TextLookup.Get(-690248252);
+        this.toolbarPanel.Size = new System.Drawing.Size(46, 190);
+        this.toolbarPanel.TabIndex = 126;
         // 
         // printBttn
         // 
@@ -1028,9 +1028,9 @@ public sealed class OrderListControl : UserControl
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.BackColor = System.Drawing.SystemColors.Control;
-        this.Controls.Add(this.panel1);
+        this.Controls.Add(this.toolbarPanel);
         this.Controls.Add(this.siteBttn);
-        this.Controls.Add(this.dateGrid);
+        this.Controls.Add(this.datePicker);
         this.Controls.Add(this.datagrid);
         this.Controls.Add(this.siteCombo);
         this.Controls.Add(this.moreBttn);
@@ -1040,7 +1040,7 @@ public sealed class OrderListControl : UserControl
         this.Load += new System.EventHandler(this.productionOrders_Load);
         ((System.ComponentModel.ISupportInitialize)(this.datagrid)).EndInit();
         this.contextMenu.ResumeLayout(false);
-        this.panel1.ResumeLayout(false);
+        this.toolbarPanel.ResumeLayout(false);
         this.ResumeLayout(false);
         this.PerformLayout();
     }

@@ -158,10 +158,10 @@ public class OrderListTests : ProgramTest
         int row = Row(grid, "W-3");
         Edit(grid, 4, row, "Lot O'Neil");
         Call(list, "datagridCellClick", null, new DataGridViewCellEventArgs(5, row));
-        DateTimePicker picker = Field<DateTimePicker>(list, "dateGrid");
+        DateTimePicker picker = Field<DateTimePicker>(list, "datePicker");
         Assert.True(picker.Visible);
         picker.Value = DateTime.Today.AddDays(20);
-        Call(list, "dateGrid_CloseUp", null, EventArgs.Empty);
+        Call(list, "datePicker_CloseUp", null, EventArgs.Empty);
         using (DialogAnswerer dialogs = new DialogAnswerer())
         {
             Edit(grid, 10, row, "2.5");
