@@ -384,7 +384,7 @@ public sealed class RecordGridControl: UserControl
                         grid[11, row].Value = date;
                         if (mode == 2)
                         {
-                            if ((DateTime.Now.AddDays(1) > date))
+                            if (DateTime.Now.AddDays(1) > date)
                             {
                                 grid[11, row].Style.BackColor = Color.Tomato;
                             }
@@ -612,7 +612,7 @@ public sealed class RecordGridControl: UserControl
                     grid[11, row].Value = date;
                     if (highlightDue == true)
                     {
-                        if ((DateTime.Now.AddDays(1) > date))
+                        if (DateTime.Now.AddDays(1) > date)
                         {
                             grid[11, row].Style.BackColor = Color.Tomato;
                         }
@@ -740,7 +740,7 @@ public sealed class RecordGridControl: UserControl
                 grid[8, row].Value = linkedId.ToString().PadLeft(4, '0');
                 if (DateTime.TryParse(string.Concat(reader[TextLookup.Get(-690257072)]), out date))
                 {
-                    if ((date.Year > 2000 & date.Year < 2049))
+                    if (date.Year > 2000 & date.Year < 2049)
                     {
                         grid[9, row].Value = date;
                     }
@@ -959,7 +959,7 @@ public sealed class RecordGridControl: UserControl
                         grid[11, detailRow].Value = date.ToShortDateString();
                         if (mode == 2)
                         {
-                            if ((DateTime.Now.AddDays(1) > date))
+                            if (DateTime.Now.AddDays(1) > date)
                             {
                                 grid[11, detailRow].Style.BackColor = Color.Tomato;
                             }
@@ -992,7 +992,7 @@ public sealed class RecordGridControl: UserControl
             grid[2, row].Value = TextLookup.Get(-690283883);
             expandedCount = expandedCount - 1;
         }
-        if ((expandedCount == 0))
+        if (expandedCount == 0)
         {
             AppData.SetColumnsSortable(grid, true);
             grid.Columns[2].HeaderText = TextLookup.Get(-690283883);
@@ -1114,7 +1114,7 @@ public sealed class RecordGridControl: UserControl
         System.Data.Common.DbCommand command = AppData.CreateCommand(connection);
         connection.Open();
         command.CommandText = TextLookup.Get(-690272703) + orderId + TextLookup.Get(-690272628);
-        if ((command.ExecuteScalar() != null))
+        if (command.ExecuteScalar() != null)
         {
             MessageBox.Show(TextLookup.Get(-690272522) + kind + TextLookup.Get(-690272560) + kind + TextLookup.Get(-690272415));
             connection.Close();
@@ -1307,7 +1307,7 @@ public sealed class RecordGridControl: UserControl
             cboSite.Items.Add(AppData.SiteNames[index]);
             index = index + 1;
         }
-        if ((cboSite.Items.Count > 1))
+        if (cboSite.Items.Count > 1)
         {
             cboSite.DroppedDown = true;
         }
