@@ -803,7 +803,6 @@ public sealed class OrderListControl : UserControl
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OrderListControl));
         this.datagrid = new System.Windows.Forms.DataGridView();
         this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
         this.breakdownMenuItem = new System.Windows.Forms.ToolStripMenuItem();

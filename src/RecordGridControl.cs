@@ -53,7 +53,6 @@ public sealed class RecordGridControl: UserControl
     private void InitializeComponent()
     {
         components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordGridControl));
         grid = new DataGridView();
         contextMenu = new ContextMenuStrip(components);
         menuOpen = new ToolStripMenuItem();

@@ -72,7 +72,6 @@ public sealed class RecordGridControl2 : UserControl
 	private void InitializeComponent()
 	{
 		components = new Container();
-		ComponentResourceManager resources = new ComponentResourceManager(typeof(RecordGridControl2));
 		grid = new DataGridView();
 		startTimer = new Timer(components);
 		rowMenu = new ContextMenuStrip(components);

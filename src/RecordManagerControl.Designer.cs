@@ -1,7 +1,6 @@
 public sealed partial class RecordManagerControl : System.Windows.Forms.UserControl {
 	private void InitializeComponent() {
 		components = new System.ComponentModel.Container();
-		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordManagerControl));
 		mainGrid = new System.Windows.Forms.DataGridView();
 		bufferTextBoxA = new System.Windows.Forms.TextBox();
 		bufferTextBoxB = new System.Windows.Forms.TextBox();
