@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Microsoft.VisualBasic;
-
 #pragma warning disable CA1822 // Mark members as static
 
 public sealed class RecordBrowser : UserControl {
