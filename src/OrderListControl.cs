@@ -32,7 +32,7 @@ public sealed class OrderListControl : UserControl
     Panel toolbarPanel;
     Button printBttn;
     ToolStripMenuItem shortagesMenuItem;
-    int currentOrderID = 999999999;
+    int lastOrderID = 999999999;
     int currentSiteID = AppData.CurrentSiteId;
     bool standardView = true;
     List<int> pendingIds = new List<int>();
@@ -214,10 +214,10 @@ public sealed class OrderListControl : UserControl
             filter = string.Empty;
         }
         string label = string.Empty;
-        int currentSub = 0;
+        int rem = 0;
         int oqty=0;
-        string sched=string.Empty;
-        int nbr=0;
+        string remText=string.Empty;
+        int good=0;
         DateTime dt;
         int sub=0;
         DbConnection cn = AppData.CreateConnection();
@@ -289,7 +289,7 @@ public sealed class OrderListControl : UserControl
             + maxrec
             + TextLookup.Get(-690351551) + filter
             + TextLookup.Get(-690351188) + currentSiteID
-            + TextLookup.Get(-690351232) + currentOrderID
+            + TextLookup.Get(-690351232) + lastOrderID
             + TextLookup.Get(-690351126);
             datagrid.Columns[6].Visible = false;
             orderMenuItem.Visible = false;
@@ -300,7 +300,7 @@ public sealed class OrderListControl : UserControl
             + maxrec
             + TextLookup.Get(-690351155) + filter
             + TextLookup.Get(-690351773) + currentSiteID
-            + TextLookup.Get(-690351698) + currentOrderID
+            + TextLookup.Get(-690351698) + lastOrderID
             + TextLookup.Get(-690351126);
             datagrid.Columns[6].Visible = true;
             orderMenuItem.Visible = true;
@@ -318,8 +318,8 @@ public sealed class OrderListControl : UserControl
             count++;
             datagrid[3, j] = new DataGridViewButtonCell();
             datagrid[3, j].Value = TextLookup.Get(-690253701);
-            currentOrderID = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690250061)]));
-            datagrid[0, j].Value = currentOrderID;
+            lastOrderID = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690250061)]));
+            datagrid[0, j].Value = lastOrderID;
             datagrid[1, j].Value = string.Concat(dr[TextLookup.Get(-690261497)]);
             datagrid[4, j].Value = string.Concat(dr[TextLookup.Get(-690249890)]);
             if (standardView)
@@ -342,12 +342,12 @@ public sealed class OrderListControl : UserControl
             }
             oqty = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249906)]));
             datagrid[10, j].Value = oqty;
-            sched = string.Concat(dr[TextLookup.Get(-690249793)]);
-            currentSub = (int)AppData.ToNumber(sched);
-            nbr = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249810)]));
+            remText = string.Concat(dr[TextLookup.Get(-690249793)]);
+            rem = (int)AppData.ToNumber(remText);
+            good = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690249810)]));
             sub = (int)AppData.ToNumber(string.Concat(dr[TextLookup.Get(-690250040)]));
             datagrid[11, j].Value = 0;
-            if (nbr > 0) datagrid[13, j].Value = nbr;
+            if (good > 0) datagrid[13, j].Value = good;
             switch (sub)
             {
                 case 1:
@@ -359,8 +359,8 @@ public sealed class OrderListControl : UserControl
                     datagrid[11, j].Value = datagrid[10, j].Value;
                     break;
                 case 2:
-                    datagrid[12, j].Value = oqty - currentSub - nbr;
-                    datagrid[14, j].Value = currentSub;
+                    datagrid[12, j].Value = oqty - rem - good;
+                    datagrid[14, j].Value = rem;
                     datagrid[15, j].Value = TextLookup.Get(-690249999);
                     datagrid[10, j].ReadOnly = true;
                     datagrid[4, j].ReadOnly = true;
@@ -369,8 +369,8 @@ public sealed class OrderListControl : UserControl
                     break;
                 case 3:
                     datagrid[12, j].Value = 0;
-                    if(sched==string.Empty) datagrid[14, j].Value = oqty;
-                    else datagrid[14, j].Value = currentSub;
+                    if(remText==string.Empty) datagrid[14, j].Value = oqty;
+                    else datagrid[14, j].Value = rem;
                     datagrid[15, j].Value = TextLookup.Get(-690245273);
                     datagrid.Rows[j].ReadOnly = true;
                     break;
@@ -680,7 +680,7 @@ public sealed class OrderListControl : UserControl
     {
         if (!showAll)
         {
-            currentOrderID = 999999999;
+            lastOrderID = 999999999;
             datagrid.Rows.Clear();
         }
         showAll = true;
@@ -689,7 +689,7 @@ public sealed class OrderListControl : UserControl
 
     private void internalOrderMenuClick(object sender, EventArgs e)
     {
-        int nbr = (int)AppData.ToNumber(string.Concat(datagrid[1, datagrid.CurrentRow.Index].Value));
+        int orderId = (int)AppData.ToNumber(string.Concat(datagrid[1, datagrid.CurrentRow.Index].Value));
         string name = string.Concat(datagrid[6, datagrid.CurrentRow.Index].Value).Trim();
         if (name != string.Empty)
         {
@@ -697,7 +697,7 @@ public sealed class OrderListControl : UserControl
         }
         else
         {
-            name = TextLookup.Get(-690250909) + nbr.ToString().PadLeft(4, '0');
+            name = TextLookup.Get(-690250909) + orderId.ToString().PadLeft(4, '0');
         }
         foreach (Label tab in AppData.MainWindow.TabLabels)
         {
@@ -705,7 +705,7 @@ public sealed class OrderListControl : UserControl
             {
                 if (tab.Text == name)
                 {
-                    MessageBox.Show(TextLookup.Get(-690273341) + AppData.FormatValue(nbr, TextLookup.Get(-690256583)) + TextLookup.Get(-690274271));
+                    MessageBox.Show(TextLookup.Get(-690273341) + AppData.FormatValue(orderId, TextLookup.Get(-690256583)) + TextLookup.Get(-690274271));
                     return;
                 }
             }
@@ -716,7 +716,7 @@ public sealed class OrderListControl : UserControl
         editor.BringToFront();
         editor.Size = this.Size;
         editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-        editor.SetRecordId(nbr);
+        editor.SetRecordId(orderId);
         editor.SetSubRecordId(0);
         AppData.OpenTab(name);
     }
@@ -762,7 +762,7 @@ public sealed class OrderListControl : UserControl
         AppData.SetSiteButtonText(siteBttn, siteCombo.Text);
         currentSiteID = AppData.SiteIds[siteCombo.SelectedIndex];
         datagrid.Rows.Clear();
-        currentOrderID = 999999999;
+        lastOrderID = 999999999;
         refreshData();
     }
 
