@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 
-// Missing art: the program's images are not in the first commit. Each member gives a blank placeholder
+// Placeholders for the program's images, which it ships without. Each member gives a blank placeholder
 // of the size the code shows it at, made once; those that stand for a state (a marked row, an attachment)
 // have a plain sign drawn on them.
 public static class ImageResources

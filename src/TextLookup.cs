@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-// The program's string table: every text, control name and SQL statement of the first commit is looked up
+// The program's string table: every text, control name and SQL statement of the program is looked up
 // here by its key. The texts live in TextLookup.txt (embedded): one line a key, KEY<TAB>TEXT, with \t, \r,
 // \n and \\ escaped.
 public static class TextLookup
