@@ -76,12 +76,12 @@ public static partial class AppData
 
     // An assembly's cost price: its components' cost prices times their quantities per assembly; with
     // throughBom, a component that has a bill of materials itself counts at the cost of its own components.
-    public static double ComputeBalance(int drawingId, bool throughBom)
+    public static double ComputeCostPrice(int drawingId, bool throughBom)
     {
-        return ComputeBalance(drawingId, throughBom, 0);
+        return ComputeCostPrice(drawingId, throughBom, 0);
     }
 
-    private static double ComputeBalance(int drawingId, bool throughBom, int level)
+    private static double ComputeCostPrice(int drawingId, bool throughBom, int level)
     {
         List<int> components = new List<int>();
         List<double> quantities = new List<double>();
@@ -102,19 +102,19 @@ public static partial class AppData
         double total = 0;
         for (int index = 0; index < components.Count; index++)
         {
-            total += quantities[index] * (double.IsNaN(costs[index]) ? ComputeBalance(components[index], true, level + 1) : costs[index]);
+            total += quantities[index] * (double.IsNaN(costs[index]) ? ComputeCostPrice(components[index], true, level + 1) : costs[index]);
         }
         return total;
     }
 
     // A part's cost price changed: the assemblies that use it, and theirs in turn, take the new sum of their
     // components' cost prices.
-    public static void RecalculateBalance(int drawingId)
+    public static void RecalculateCostPrices(int drawingId)
     {
-        RecalculateBalance(drawingId, 0);
+        RecalculateCostPrices(drawingId, 0);
     }
 
-    private static void RecalculateBalance(int drawingId, int level)
+    private static void RecalculateCostPrices(int drawingId, int level)
     {
         DbConnection connection = CreateConnection();
         DbCommand command = CreateCommand(connection);
@@ -122,7 +122,7 @@ public static partial class AppData
         List<int> assemblies = ReadIds(command, "SELECT DISTINCT avl_gDrawing1 FROM avls WHERE avl_drawing1=" + drawingId);
         foreach (int assembly in assemblies)
         {
-            command.CommandText = "UPDATE drawings SET drw_costPrice=" + FormatNumber(ComputeBalance(assembly, false)) + " WHERE drw_id=" + assembly;
+            command.CommandText = "UPDATE drawings SET drw_costPrice=" + FormatNumber(ComputeCostPrice(assembly, false)) + " WHERE drw_id=" + assembly;
             command.ExecuteNonQuery();
         }
         connection.Close();
@@ -130,7 +130,7 @@ public static partial class AppData
         {
             foreach (int assembly in assemblies)
             {
-                RecalculateBalance(assembly, level + 1);
+                RecalculateCostPrices(assembly, level + 1);
             }
         }
     }
@@ -150,7 +150,7 @@ public static partial class AppData
     }
 
     // Gives a partner of a kind (1 supplier, 2 customer, 3 other) its currency code (its groupCode).
-    public static void AddItemCode(int companyId, string code, string name, int kind)
+    public static void SetCurrencyCode(int companyId, string code, string name, int kind)
     {
         string[] tables = { "supplierAddress", "customerAddress", "otherAddress" };
         DbConnection connection = CreateConnection();
@@ -238,7 +238,7 @@ public static partial class AppData
     // them out of stock again and removes them.
 
     // Cancels a reservation (status 1 back to 0): the components' reserved quantities are released.
-    public static void subordersNpp(int orderId)
+    public static void CancelReservation(int orderId)
     {
         string reserved = " FROM jobLineQuantities WHERE plq_job=" + orderId + " GROUP BY plq_drawing";
         RunInTransaction(
@@ -250,7 +250,7 @@ public static partial class AppData
 
     // Steps back the bookings of a finished order or of one in production (status 3 or 2 back to issued,
     // nothing produced): the produced pieces leave the stock again, the produced and scrapped counts are reset.
-    public static void phaseBack(int orderId, string mode, int drawingId, double quantity)
+    public static void StepBackBookings(int orderId, string mode, int drawingId, double quantity)
     {
         List<string> statements = ReverseStockHistory(orderId, " AND itm_type='Production'");
         statements.Add("UPDATE jobs SET job_status=2, job_produced=0, job_scrapped=0 WHERE job_id=" + orderId);
@@ -258,7 +258,7 @@ public static partial class AppData
     }
 
     // Reverses an issue (status 2 back to 0): the components go back to stock.
-    public static void subordersDelete(int orderId)
+    public static void ReverseIssue(int orderId)
     {
         List<string> statements = ReverseStockHistory(orderId, string.Empty);
         statements.Add("UPDATE jobs SET job_status=0, job_produced=0, job_scrapped=0 WHERE job_id=" + orderId);
@@ -266,13 +266,13 @@ public static partial class AppData
     }
 
     // Deletes a new order (it leaves the lists).
-    public static void ordersDelete(int orderId, int drawingId)
+    public static void DeleteOrder(int orderId, int drawingId)
     {
         RunInTransaction("UPDATE jobs SET job_deleted=1 WHERE job_id=" + orderId);
     }
 
     // After a step: the totals of the product and of the parts of its bill of materials, at every level.
-    public static void regenerateOrders(int drawingId)
+    public static void UpdateBomTotals(int drawingId)
     {
         DbConnection connection = CreateConnection();
         DbCommand command = CreateCommand(connection);

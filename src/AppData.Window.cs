@@ -10,7 +10,7 @@ public static partial class AppData
     public static MainForm MainWindow;
 
     // The caption of the active tab: a page shows its child's title there and puts its own back.
-    public static void OpenTab(string caption)
+    public static void SetCaption(string caption)
     {
         MainWindow.ActiveCaption = caption;
     }

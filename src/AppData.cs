@@ -15,7 +15,7 @@ public static partial class AppData
 {
     // The current company slot (1..6), its code, and whether more than one company is set up.
     public static int CurrentSiteId = 1;
-    public static string CurrentSiteName = string.Empty;
+    public static string CurrentSiteCode = string.Empty;
     public static bool MultiSiteEnabled;
 
     public static Color BackgroundColor = Color.FromArgb(230, 230, 230);
@@ -222,7 +222,7 @@ public static partial class AppData
         {
             CurrentSiteId = 1;
         }
-        CurrentSiteName = string.Empty;
+        CurrentSiteCode = string.Empty;
         MultiSiteEnabled = false;
         SiteIds.Clear();
         SiteNames.Clear();
@@ -238,7 +238,7 @@ public static partial class AppData
             string code = reader["code"] + "";
             if (id == CurrentSiteId)
             {
-                CurrentSiteName = code;
+                CurrentSiteCode = code;
             }
             if (name != string.Empty)
             {

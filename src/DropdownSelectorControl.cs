@@ -24,19 +24,19 @@ public class DropdownSelectorControl : UserControl
     }
 
     // Opens or closes the list.
-    public void dp(bool droppedDown)
+    public void SetDroppedDown(bool droppedDown)
     {
         list.DroppedDown = droppedDown;
     }
 
     // Fits the width to the selected caption (between MinimumSize and MaximumSize).
-    public void dq(bool fit)
+    public void SetFitWidth(bool fit)
     {
         fitWidth = fit;
     }
 
     // Selects the entry at the index (-1: none).
-    public void dp(int index)
+    public void SelectIndex(int index)
     {
         list.SelectedIndex = index < list.Items.Count ? index : -1;
     }

@@ -11,12 +11,12 @@ using System.Windows.Forms;
 // temporary file handed to the mail program as an attachment. The pages add it hidden and call it once.
 public class ExportForm : UserControl
 {
-    public void acb(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail)
+    public void Export(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail)
     {
-        acb(grid, title, footer, withHeader, sendByMail, false);
+        Export(grid, title, footer, withHeader, sendByMail, false);
     }
 
-    public void acb(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail, bool openAfterExport)
+    public void Export(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail, bool openAfterExport)
     {
         string subject = title.Split('\r', '\n')[0].Replace("\"", string.Empty).Trim();
         string path;
@@ -109,15 +109,5 @@ public class ExportForm : UserControl
             return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
         return value;
-    }
-
-    public void printOption(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail)
-    {
-        acb(grid, title, footer, withHeader, sendByMail);
-    }
-
-    public void ExportGrid(DataGridView grid, string title, string footer, bool withHeader, bool sendByMail)
-    {
-        acb(grid, title, footer, withHeader, sendByMail);
     }
 }

@@ -1088,7 +1088,7 @@ public sealed class LedgerPanel : UserControl
 
         AppData.ShowProgress(this, 1);
         statusLabel.Text = TextLookup.Get(-690261778);
-        AppData.OpenTab(TextLookup.Get(-690253732) + iName);
+        AppData.SetCaption(TextLookup.Get(-690253732) + iName);
 
         if (isNewRecord)
         {
@@ -1099,7 +1099,7 @@ public sealed class LedgerPanel : UserControl
 
         if (AppData.ToNumber(balanceTextBox.Text) != savedTotal)
         {
-            AppData.RecalculateBalance(recordId);
+            AppData.RecalculateCostPrices(recordId);
             savedTotal = AppData.ToNumber(balanceTextBox.Text);
         }
         saveButton.Visible = false;
@@ -1584,7 +1584,7 @@ public sealed class LedgerPanel : UserControl
             if (code.Length > 0 && !itemsGrid[11, i].ReadOnly)
             {
                 id = (int)AppData.ToNumber(string.Concat(itemsGrid[1, i].Value));
-                AppData.AddItemCode(id, code, string.Empty, 1);
+                AppData.SetCurrencyCode(id, code, string.Empty, 1);
                 itemsGrid[11, i].ReadOnly = true;
             }
         }
@@ -1643,7 +1643,7 @@ public sealed class LedgerPanel : UserControl
         {
             AppData.ShowProgress(this, 2, saveButton.Location);
             Application.DoEvents();
-            SetBalance(AppData.ComputeBalance(recordId, false));
+            SetBalance(AppData.ComputeCostPrice(recordId, false));
             AppData.ShowProgress(this, 0);
         }
         balanceTextBox.Text = AppData.FormatValue(GetBalance(), AppData.CurrencyFormat);
@@ -1688,7 +1688,7 @@ public sealed class LedgerPanel : UserControl
     private void ordersGridMenuItem_Click(object sender, EventArgs e)
     {
         OrderGridControl grid = new OrderGridControl(ownerId);
-        grid.SetCurrentRecordId(recordId);
+        grid.SetPartId(recordId);
         this.Controls.Add(grid);
         grid.Size = this.Size;
         grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -1771,9 +1771,9 @@ public sealed class LedgerPanel : UserControl
             return;
         }
         OrderGridControl grid = new OrderGridControl(ownerId);
-        grid.SetSelectedRecordId(newId);
-        grid.SetPageNumber((int)AppData.ToNumber(stampCountTextBox.Text ?? string.Empty));
-        grid.SetCurrentRecordId(recordId);
+        grid.SetJobId(newId);
+        grid.SetJobQuantity((int)AppData.ToNumber(stampCountTextBox.Text ?? string.Empty));
+        grid.SetPartId(recordId);
         grid.Size = this.Size;
         grid.Anchor = this.Anchor;
         this.Controls.Add(grid);
@@ -1961,7 +1961,7 @@ public sealed class LedgerPanel : UserControl
     {
         if (IsDirty() && MessageBox.Show(TextLookup.Get(-690238526), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes)
             return;
-        AppData.OpenTab(previousStatus);
+        AppData.SetCaption(previousStatus);
         if (this.Parent.Name == TextLookup.Get(-690230804))
             ((RecordGridPanel)this.Parent).RefreshAndActivate();
         this.Parent.Controls.Remove(this);

@@ -274,7 +274,7 @@ public class MainForm : Form
     {
         foreach (RecordGridPanel2 page in tabPages.OfType<RecordGridPanel2>())
         {
-            page.LoadRecords(page.GetSelectedType());
+            page.LoadRecords(page.GetFileMode());
         }
     }
 
@@ -315,6 +315,6 @@ public class MainForm : Form
 
     private void ShowCurrentCompany()
     {
-        siteLabel.Text = "Company " + AppData.CurrentSiteId + ": " + AppData.CurrentSiteName;
+        siteLabel.Text = "Company " + AppData.CurrentSiteId + ": " + AppData.CurrentSiteCode;
     }
 }

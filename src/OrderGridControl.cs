@@ -711,11 +711,11 @@ public sealed class OrderGridControl : UserControl
         label_BulkActionIndicator.TabIndex = 120;
         label_BulkActionIndicator.Text = TextLookup.Get(-690279239);
         //voorraadPlaatsStrook1
-        voorraadPlaatsStrook1.dp(false);
-        voorraadPlaatsStrook1.dq(true);
+        voorraadPlaatsStrook1.SetDroppedDown(false);
+        voorraadPlaatsStrook1.SetFitWidth(true);
         voorraadPlaatsStrook1.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         voorraadPlaatsStrook1.ForeColor = Color.Black;
-        voorraadPlaatsStrook1.dp(-1);
+        voorraadPlaatsStrook1.SelectIndex(-1);
         voorraadPlaatsStrook1.Location = new Point(4, 21);
         voorraadPlaatsStrook1.Margin = new Padding(4);
         voorraadPlaatsStrook1.MaximumSize = new Size(534, 22);
@@ -1512,27 +1512,27 @@ public sealed class OrderGridControl : UserControl
         PerformLayout();
     }
 
-    public int GetCurrentRecordId()
+    public int GetPartId()
     {
         return partId;
     }
 
-    public void SetCurrentRecordId(int value)
+    public void SetPartId(int value)
     {
         partId = value;
     }
 
-    public int GetPageNumber()
+    public int GetJobQuantity()
     {
         return jobQuantity;
     }
 
-    public void SetPageNumber(int value)
+    public void SetJobQuantity(int value)
     {
         jobQuantity = value;
     }
 
-    public void SetSelectedRecordId(int value)
+    public void SetJobId(int value)
     {
         jobId = value;
     }
@@ -2128,7 +2128,7 @@ public sealed class OrderGridControl : UserControl
         if (reader.Read())
         {
             jobLabel = string.Concat(reader[TextLookup.Get(-690249890)]);
-            AppData.OpenTab(TextLookup.Get(-690290132) + jobLabel);
+            AppData.SetCaption(TextLookup.Get(-690290132) + jobLabel);
             jobStatus = (int)AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690250040)]));
             if (jobStatus > 0)
             {
@@ -2232,7 +2232,7 @@ public sealed class OrderGridControl : UserControl
             ((RecordGridPanel)this.Parent).RefreshAndActivate();
         }
         this.Parent.Controls.Remove(this);
-        AppData.OpenTab(previousCaption);
+        AppData.SetCaption(previousCaption);
         base.Dispose();
     }
 
@@ -2312,7 +2312,7 @@ public sealed class OrderGridControl : UserControl
             jobQuantity
         });
         bool sendByMail = ((Button)sender).Name == TextLookup.Get(-690235257);
-        exportForm.acb(dataGridView1, title, string.Empty, true, sendByMail, TsiPrintOption.Checked);
+        exportForm.Export(dataGridView1, title, string.Empty, true, sendByMail, TsiPrintOption.Checked);
         ApplyColumnVisibility(false);
     }
 

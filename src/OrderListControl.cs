@@ -524,7 +524,7 @@ public sealed class OrderListControl : UserControl
     private void timer_Tick(object sender, EventArgs e)
     {
         timer.Enabled = false;
-        AppData.SetSiteButtonText(siteBttn, AppData.CurrentSiteName);
+        AppData.SetSiteButtonText(siteBttn, AppData.CurrentSiteCode);
         refreshData();
         AppData.LoadColumnWidths(this, datagrid);
     }
@@ -569,9 +569,9 @@ public sealed class OrderListControl : UserControl
         orderGrid.Size = this.Size;
         orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         this.Controls.Add(orderGrid);
-        orderGrid.SetCurrentRecordId(matId);
-        orderGrid.SetSelectedRecordId(orderid);
-        orderGrid.SetPageNumber(qty);
+        orderGrid.SetPartId(matId);
+        orderGrid.SetJobId(orderid);
+        orderGrid.SetJobQuantity(qty);
         orderGrid.BringToFront();
     }
 
@@ -624,27 +624,27 @@ public sealed class OrderListControl : UserControl
         {
             case 1:
                 if (MessageBox.Show(TextLookup.Get(-690228248), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                AppData.subordersNpp(orderid);
+                AppData.CancelReservation(orderid);
                 break;
             case 2:
                 if (good > 0)
                 {
                     if (MessageBox.Show(TextLookup.Get(-690229188) + good + TextLookup.Get(-690229236), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                    AppData.phaseBack(orderid, jobLabel, matid, good);
+                    AppData.StepBackBookings(orderid, jobLabel, matid, good);
                 }
                 else
                 {
                     if (MessageBox.Show(TextLookup.Get(-690350416), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                    AppData.subordersDelete(orderid);
+                    AppData.ReverseIssue(orderid);
                 }
                 break;
             case 3:
                 if (MessageBox.Show(TextLookup.Get(-690350244), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                AppData.phaseBack(orderid, jobLabel, matid, good);
+                AppData.StepBackBookings(orderid, jobLabel, matid, good);
                 break;
             case 0:
                 if (MessageBox.Show(TextLookup.Get(-690351075), string.Empty, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
-                AppData.ordersDelete(orderid, matid);
+                AppData.DeleteOrder(orderid, matid);
                 break;
         }
 
@@ -652,7 +652,7 @@ public sealed class OrderListControl : UserControl
         updatePendingRows();
         if (hlReleased)
         {
-            AppData.regenerateOrders(matid);
+            AppData.UpdateBomTotals(matid);
         }
     }
 
@@ -718,7 +718,7 @@ public sealed class OrderListControl : UserControl
         editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.SetRecordId(orderId);
         editor.SetSubRecordId(0);
-        AppData.OpenTab(name);
+        AppData.SetCaption(name);
     }
 
     private void exportButtonClick(object sender, EventArgs e)
@@ -732,11 +732,11 @@ public sealed class OrderListControl : UserControl
         dlg.Visible = false;
         if (((Button)sender).Name == mailBttn.Name)
         {
-            dlg.printOption(datagrid, TextLookup.Get(-690351003), string.Empty, true, true);
+            dlg.Export(datagrid, TextLookup.Get(-690351003), string.Empty, true, true);
         }
         else
         {
-            dlg.printOption(datagrid, TextLookup.Get(-690351003), string.Empty, true, false);
+            dlg.Export(datagrid, TextLookup.Get(-690351003), string.Empty, true, false);
         }
         datagrid.Columns[3].Visible = true;
     }

@@ -135,10 +135,10 @@ public sealed class RecordBrowser : UserControl {
 		this.criteriaLabel.TabIndex = 120;
 		this.criteriaLabel.Text = "Title Selection:";
 		// criteriaSelector
-		this.criteriaSelector.dp(false);
-		this.criteriaSelector.dq(true);
+		this.criteriaSelector.SetDroppedDown(false);
+		this.criteriaSelector.SetFitWidth(true);
 		this.criteriaSelector.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-		this.criteriaSelector.dp(-1);
+		this.criteriaSelector.SelectIndex(-1);
 		this.criteriaSelector.Location = new System.Drawing.Point(4, 21);
 		this.criteriaSelector.Margin = new System.Windows.Forms.Padding(4);
 		this.criteriaSelector.MaximumSize = new System.Drawing.Size(534, 22);
@@ -283,11 +283,11 @@ public sealed class RecordBrowser : UserControl {
 		}
 		connection.Close();
 		if (selectedIndex > -1) {
-			this.criteriaSelector.dp(selectedIndex);
+			this.criteriaSelector.SelectIndex(selectedIndex);
 			return;
 		}
 		if (this.criteriaSelector.GetItemCount() > 0) {
-			this.criteriaSelector.dp(0);
+			this.criteriaSelector.SelectIndex(0);
 		}
 		this.criteriaSelector.Visible = false;
 	}
@@ -435,7 +435,7 @@ public sealed class RecordBrowser : UserControl {
 		editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 		editor.DocumentNumber = number;
 		editor.SupplierName = supplierName;
-		AppData.OpenTab(tabCaption);
+		AppData.SetCaption(tabCaption);
 	}
 
 	private void Grid_CellClick(object sender, DataGridViewCellEventArgs e) {
@@ -535,7 +535,7 @@ public sealed class RecordBrowser : UserControl {
 	}
 
 	private void Cancel_Click(object sender, EventArgs e) {
-		this.criteriaSelector.dp(this.savedCriteriaIndex);
+		this.criteriaSelector.SelectIndex(this.savedCriteriaIndex);
 		this.criteriaPanel.Visible = false;
 	}
 

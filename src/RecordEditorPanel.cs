@@ -446,7 +446,7 @@ public sealed class RecordEditorPanel : UserControl
         else
         {
             AppData.ReleaseInstanceKey(this.instanceKey);
-            AppData.OpenTab(this.previousCaption);
+            AppData.SetCaption(this.previousCaption);
             this.Parent.Controls.Remove(this);
             this.Dispose();
         }

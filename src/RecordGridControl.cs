@@ -813,7 +813,7 @@ public sealed class RecordGridControl: UserControl
             filterCheckBox.Visible = true;
             break;
         }
-        AppData.SetSiteButtonText(btnSite, AppData.CurrentSiteName);
+        AppData.SetSiteButtonText(btnSite, AppData.CurrentSiteCode);
     }
 
     private void MenuOpen_Click(System.Object sender, EventArgs e)
@@ -862,7 +862,7 @@ public sealed class RecordGridControl: UserControl
         editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.SetRecordId(id);
         editor.SetSubRecordId(recordId);
-        AppData.OpenTab(tabTitle);
+        AppData.SetCaption(tabTitle);
     }
 
     private void Grid_CellClick(System.Object sender, DataGridViewCellEventArgs e)
@@ -1033,7 +1033,7 @@ public sealed class RecordGridControl: UserControl
         editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.SetRecordId(id);
         editor.SetSubRecordId(0);
-        AppData.OpenTab(tabTitle);
+        AppData.SetCaption(tabTitle);
     }
 
     private void MenuDelete_Click(System.Object sender, EventArgs e)

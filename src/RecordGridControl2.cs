@@ -239,7 +239,7 @@ public sealed class RecordGridControl2 : UserControl
 		startTimer.Enabled = false;
 		lastRecordId = 999999999;
 		LoadRecords();
-		AppData.SetSiteButtonText(siteButton, AppData.CurrentSiteName);
+		AppData.SetSiteButtonText(siteButton, AppData.CurrentSiteCode);
 	}
 
 	private void LoadRecords()
@@ -415,7 +415,7 @@ public sealed class RecordGridControl2 : UserControl
 		overlay.BringToFront();
 		overlay.Size = Size;
 		overlay.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-		overlay.ajt(recordId);
+		overlay.ShowDocument(recordId);
 	}
 
 	private void OnCloseClick(object sender, EventArgs args)
@@ -539,7 +539,7 @@ public sealed class RecordGridControl2 : UserControl
 		panel.BringToFront();
 		panel.Size = Size;
 		panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-		AppData.OpenTab(tabText);
+		AppData.SetCaption(tabText);
 		panel.SupplierName = string.Concat(grid[6, grid.CurrentRow.Index].Value);
 	}
 

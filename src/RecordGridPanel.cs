@@ -722,7 +722,7 @@ public sealed partial class RecordGridPanel : UserControl {
         LoadCustomColumnNames();
         //Favorite? Load and do search
         if (siteButton.Text == string.Empty) {
-            AppData.SetSiteButtonText(siteButton, AppData.CurrentSiteName);
+            AppData.SetSiteButtonText(siteButton, AppData.CurrentSiteCode);
         }
         siteButton.Visible = AppData.MultiSiteEnabled;
         if (isProductionMode) {
@@ -786,8 +786,8 @@ public sealed partial class RecordGridPanel : UserControl {
             orderGrid.Size = this.Size;
             orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(orderGrid);
-            orderGrid.SetCurrentRecordId(masterId);
-            orderGrid.SetSelectedRecordId(recordId);
+            orderGrid.SetPartId(masterId);
+            orderGrid.SetJobId(recordId);
             orderGrid.BringToFront();
             return;
         }
@@ -797,7 +797,7 @@ public sealed partial class RecordGridPanel : UserControl {
             overlay.Size = this.Size;
             overlay.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(overlay);
-            overlay.ajt(recordId);
+            overlay.ShowDocument(recordId);
             overlay.BringToFront();
             return;
         }
@@ -807,7 +807,7 @@ public sealed partial class RecordGridPanel : UserControl {
             manager.Size = this.Size;
             manager.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Controls.Add(manager);
-            manager.sr(recordId);
+            manager.SetRecordId(recordId);
             manager.BringToFront();
         }
     }
@@ -991,7 +991,7 @@ public sealed partial class RecordGridPanel : UserControl {
         ledger.Size = this.Size;
         ledger.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
-        AppData.OpenTab(title);
+        AppData.SetCaption(title);
 
     }
 
@@ -1087,13 +1087,13 @@ public sealed partial class RecordGridPanel : UserControl {
             }
         }
         OrderGridControl orderGrid = new OrderGridControl(companyId);
-        orderGrid.SetCurrentRecordId(drawingId);
+        orderGrid.SetPartId(drawingId);
         this.Controls.Add(orderGrid);
         orderGrid.Size = this.Size;
         orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         orderGrid.BringToFront();
 
-        AppData.OpenTab(title);
+        AppData.SetCaption(title);
     }
 
     private void TempRequirementClick(object sender, EventArgs e) {
@@ -1111,7 +1111,7 @@ public sealed partial class RecordGridPanel : UserControl {
         editor.Size = this.Size;
         editor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         editor.BringToFront();
-        AppData.OpenTab(title);
+        AppData.SetCaption(title);
 
     }
 
@@ -1486,7 +1486,7 @@ public sealed partial class RecordGridPanel : UserControl {
         panel.Size = this.Size;
         panel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         panel.BringToFront();
-        AppData.OpenTab(title);
+        AppData.SetCaption(title);
     }
 
     public void RefreshAndActivate() {

@@ -948,11 +948,11 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		selectorLabel.Size = new System.Drawing.Size(125, 13);
 		selectorLabel.TabIndex = 120;
 		selectorLabel.Text = TextLookup.Get(-690233813);
-		selectorDropdown.dp(false);
+		selectorDropdown.SetDroppedDown(false);
 		selectorDropdown.Enabled = false;
-		selectorDropdown.dq(true);
+		selectorDropdown.SetFitWidth(true);
 		selectorDropdown.Font = new System.Drawing.Font(TextLookup.Get(-690244811), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
-		selectorDropdown.dp(-1);
+		selectorDropdown.SelectIndex(-1);
 		selectorDropdown.Location = new System.Drawing.Point(6, 15);
 		selectorDropdown.Margin = new System.Windows.Forms.Padding(4);
 		selectorDropdown.MaximumSize = new System.Drawing.Size(534, 22);

@@ -187,11 +187,6 @@ public sealed partial class RecordManagerControl
 		recordId = id;
 	}
 
-	public void sr(int id)
-	{
-		SetRecordId(id);
-	}
-
 	public void SetSubRecordId(int id)
 	{
 		subRecordId = id;
@@ -642,7 +637,7 @@ public sealed partial class RecordManagerControl
 		{
 			((RecordGridPanel)Parent).RefreshAndActivate();
 		}
-		AppData.OpenTab(savedCaption);
+		AppData.SetCaption(savedCaption);
 		Parent.Controls.Remove(this);
 		Dispose();
 	}
@@ -786,7 +781,7 @@ public sealed partial class RecordManagerControl
 		Controls.Add(exportForm);
 		exportForm.Visible = false;
 		ShowLinesOnly(true);
-		exportForm.acb(mainGrid, titleLabel.Text + "\r\n" + customerComboBox.Text, string.Empty, true, byMail);
+		exportForm.Export(mainGrid, titleLabel.Text + "\r\n" + customerComboBox.Text, string.Empty, true, byMail);
 		ShowLinesOnly(false);
 	}
 
@@ -1366,9 +1361,9 @@ public sealed partial class RecordManagerControl
 		orderGrid.Size = Size;
 		orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 		Controls.Add(orderGrid);
-		orderGrid.SetCurrentRecordId(ItemOf(linkRow));
-		orderGrid.SetSelectedRecordId((int)linkGrid[0, row].Value);
-		orderGrid.SetPageNumber((int)AppData.ToNumber(string.Concat(linkGrid[4, row].Value)));
+		orderGrid.SetPartId(ItemOf(linkRow));
+		orderGrid.SetJobId((int)linkGrid[0, row].Value);
+		orderGrid.SetJobQuantity((int)AppData.ToNumber(string.Concat(linkGrid[4, row].Value)));
 		orderGrid.BringToFront();
 	}
 
@@ -1465,7 +1460,7 @@ public sealed partial class RecordManagerControl
 		}
 		titleLabel.Text = RecordTitle();
 		ApplyEditable();
-		AppData.OpenTab(titleLabel.Text);
+		AppData.SetCaption(titleLabel.Text);
 		loading = false;
 		Header_Changed(sender, e);
 	}
@@ -1600,7 +1595,7 @@ public sealed partial class RecordManagerControl
 		LoadRecord();
 		if (isNew)
 		{
-			AppData.OpenTab(titleLabel.Text);
+			AppData.SetCaption(titleLabel.Text);
 		}
 		return true;
 	}
@@ -1848,7 +1843,7 @@ public sealed partial class RecordManagerControl
 		{
 			selectorDropdown.AddItem(AppData.SiteNames[index], AppData.SiteIds[index]);
 		}
-		selectorDropdown.dp(AppData.SiteIds.IndexOf(AppData.CurrentSiteId));
+		selectorDropdown.SelectIndex(AppData.SiteIds.IndexOf(AppData.CurrentSiteId));
 		selectorDropdown.Enabled = true;
 		SelectorDropdown_Selected(sender, e);
 		selectorPanel.Visible = true;

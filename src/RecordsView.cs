@@ -725,7 +725,7 @@ public sealed class RecordsView : UserControl
 			AppData.MainWindow.CloseActivePage();
 			return;
 		}
-		AppData.OpenTab(previousCaption);
+		AppData.SetCaption(previousCaption);
 		if (Parent.Name == TextLookup.Get(-690239463))
 		{
 			((ReportPanel)Parent).ShowAndRefresh();
@@ -797,7 +797,7 @@ public sealed class RecordsView : UserControl
 		exportForm.Visible = false;
 		bool visible = grid.Columns[13].Visible;
 		grid.Columns[13].Visible = false;
-		exportForm.ExportGrid(grid, titleLabel.Text, TextLookup.Get(-690239262), true, ((Button)sender).Name == TextLookup.Get(-690235257));
+		exportForm.Export(grid, titleLabel.Text, TextLookup.Get(-690239262), true, ((Button)sender).Name == TextLookup.Get(-690235257));
 		grid.Columns[13].Visible = visible;
 	}
 

@@ -2140,9 +2140,9 @@ public sealed class ReportPanel : UserControl {
       }
 
       if (((Button)sender).Name == TextLookup.Get(-690235257)) {
-        exportForm.acb(gv, totalLbl.Text, summaryTextBox.Text + TextLookup.Get(-690295361), true, true);
+        exportForm.Export(gv, totalLbl.Text, summaryTextBox.Text + TextLookup.Get(-690295361), true, true);
       } else {
-        exportForm.acb(gv, totalLbl.Text, summaryTextBox.Text + TextLookup.Get(-690295361), true, false);
+        exportForm.Export(gv, totalLbl.Text, summaryTextBox.Text + TextLookup.Get(-690295361), true, false);
       }
 
       if (gv.ColumnCount >= 19) {

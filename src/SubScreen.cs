@@ -79,7 +79,7 @@ public class SubScreen : UserControl
     {
         Control parent = Parent;
         parent.Controls.Remove(this);
-        AppData.OpenTab(previousCaption);
+        AppData.SetCaption(previousCaption);
         if (parent is RecordGridPanel)
         {
             ((RecordGridPanel)parent).RefreshAndActivate();

@@ -357,9 +357,9 @@ public sealed class TransactionPanel : System.Windows.Forms.UserControl {
 	{
 
 		OrderGridControl orderGrid = new OrderGridControl(batchId);
-		orderGrid.SetSelectedRecordId(recordId);
-		orderGrid.SetPageNumber(pageNumber);
-		orderGrid.SetCurrentRecordId(priceTableId);
+		orderGrid.SetJobId(recordId);
+		orderGrid.SetJobQuantity(pageNumber);
+		orderGrid.SetPartId(priceTableId);
 
 		orderGrid.Size = this.Parent.Size;
 		orderGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

@@ -281,11 +281,11 @@ public sealed class RecordGridPanel2 : UserControl
 		this.gridDataRenewContextMenu.ResumeLayout(false);
 		this.ResumeLayout(false);
 	}
-	public int GetSelectedType()
+	public int GetFileMode()
 	{
 		return this.fileMode;
 	}
-	public void SetSelectedType(int setFileMode)
+	public void SetFileMode(int setFileMode)
 	{
 		this.fileMode = setFileMode;
 	}
@@ -460,7 +460,7 @@ public sealed class RecordGridPanel2 : UserControl
 		editor.SetSelectedKind(this.fileMode);
 		editor.SetRecordId(slipID);
 		editor.BringToFront();
-		AppData.OpenTab(selectSlipNumber);
+		AppData.SetCaption(selectSlipNumber);
 	}
 
 	private void gridDataRenew_ColumnWidthChanged(Object sender, DataGridViewColumnEventArgs e)

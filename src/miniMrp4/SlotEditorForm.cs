@@ -123,7 +123,7 @@ namespace miniMrp4
                     if (slot != AppData.CurrentSiteId)
                     {
                         AppData.SetCurrentSite(slot);
-                        AppData.CurrentSiteName = code;
+                        AppData.CurrentSiteCode = code;
                     }
                     activeHighlightPanel.Left = Controls[TextLookup.Get(-690327142) + slot].Left - 3;
                     activeHighlightPanel.Top = Controls[TextLookup.Get(-690327142) + slot].Top - 3;

@@ -305,7 +305,7 @@ public class PartsListTests : ProgramTest
         Pump(500);
         Assert.NotNull(Find<RecordManagerControl>(page, delegate (RecordManagerControl m) { return true; }));
         page.Controls.Remove(Find<RecordManagerControl>(page, delegate (RecordManagerControl m) { return true; }));
-        AppData.OpenTab("Parts (planning)");
+        AppData.SetCaption("Parts (planning)");
 
         CellClick(page, "GridCellClick", 17, row);
         popup = Find<RecordPopup>(page, delegate (RecordPopup p) { return !p.IsDisposed; });
@@ -360,7 +360,7 @@ public class PartsListTests : ProgramTest
         Pump(500);
         Assert.Equal("A-100|B-300", string.Join("|", Field<DataGridView>(bom, "dataGridView1")[6, 0].Value, Field<DataGridView>(bom, "dataGridView1")[6, 1].Value));
         page.Controls.Remove(bom);
-        AppData.OpenTab("Parts (production)");
+        AppData.SetCaption("Parts (production)");
 
         RowMenu(page, "A-200", "openAvlMenuItem");
         DetailPanel2 avl = Find<DetailPanel2>(page, delegate (DetailPanel2 d) { return true; });

@@ -81,14 +81,14 @@ public class SlotEditorTests : ProgramTest
             Find<Button>(dialog, "btnSave_3").PerformClick();
         });
         Assert.Equal(3, AppData.CurrentSiteId);
-        Assert.Equal("P3", AppData.CurrentSiteName);
+        Assert.Equal("P3", AppData.CurrentSiteCode);
         Assert.True(AppData.MultiSiteEnabled);
         Assert.Equal("Company 3: P3", Find<Label>(form, "siteLabel").Text);
         AppData.CurrentSiteId = 1;
         AppData.MultiSiteEnabled = false;
         AppData.LoadCurrentCompany();
         Assert.Equal(3, AppData.CurrentSiteId);
-        Assert.Equal("P3", AppData.CurrentSiteName);
+        Assert.Equal("P3", AppData.CurrentSiteCode);
         Assert.True(AppData.MultiSiteEnabled);
     }
 }
