@@ -687,7 +687,7 @@ public sealed class FileImportControl : UserControl
         connection.Open();
         command.CommandText = TextLookup.Get(-690242811) + Path.GetFileName(path) + TextLookup.Get(-690242835);
         DbDataReader previewReader = command.ExecuteReader();
-        AppData.ShowProgress(this, (byte)255);
+        AppData.ShowProgress(this, 255);
         this.previewGrid.ColumnCount = fieldCount;
         for (columnIndex = 0; columnIndex < fieldCount; columnIndex++)
         {
@@ -716,7 +716,7 @@ public sealed class FileImportControl : UserControl
             }
         }
         connection.Close();
-        AppData.ShowProgress(this, (byte)0);
+        AppData.ShowProgress(this, 0);
         this.codeColumnComboBox.Items.Clear();
         this.nameColumnComboBox.Items.Clear();
         this.field2ComboBox.Items.Clear();
@@ -912,7 +912,7 @@ public sealed class FileImportControl : UserControl
             OleDbDataReader reader = command.ExecuteReader();
             point.X = this.Width / 2;
             point.Y = this.Height / 2;
-            AppData.ShowProgress(this, (byte)255, point);
+            AppData.ShowProgress(this, 255, point);
             Application.DoEvents();
             int skipRows = 19;
             if (this.headerRowCheckBox.Checked)
@@ -972,7 +972,7 @@ public sealed class FileImportControl : UserControl
                     rowIndex++;
                 }
             }
-            AppData.ShowProgress(this, (byte)0);
+            AppData.ShowProgress(this, 0);
             connection.Close();
             this.stepImportLabel.Font = this.stepMappingLabel.Font;
             this.stepMappingLabel.Font = this.stepStartLabel.Font;
@@ -1011,7 +1011,7 @@ public sealed class FileImportControl : UserControl
         string field10;
         point.X = this.Width / 2;
         point.Y = this.Height / 2;
-        AppData.ShowProgress(this, (byte)255, point);
+        AppData.ShowProgress(this, 255, point);
         for (rowIndex = 0; rowIndex < this.previewGrid.RowCount; rowIndex++)
         {
             code = Convert.ToString(this.previewGrid[0, rowIndex].Value);
@@ -1086,7 +1086,7 @@ public sealed class FileImportControl : UserControl
         }
         connection.Close();
         this.previewGrid.Columns[11].Visible = true;
-        AppData.ShowProgress(this, (byte)1);
+        AppData.ShowProgress(this, 1);
         this.stepFinishedLabel.Font = this.stepStartLabel.Font;
         this.stepFinishedLabel.BackColor = this.stepStartLabel.BackColor;
         this.wizardMessageLabel.Text = TextLookup.Get(-690279875);

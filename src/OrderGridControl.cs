@@ -664,7 +664,7 @@ public sealed class OrderGridControl : UserControl
         button2.BackColor = Color.White;
         button2.Enabled = false;
         button2.ForeColor = Color.Black;
-        button2.Image = (Image)ImageResources.SiteImage();
+        button2.Image = ImageResources.SiteImage();
         button2.ImageAlign = ContentAlignment.BottomLeft;
         button2.Location = new Point(3, 277);
         button2.Name = TextLookup.Get(-690243997);
@@ -1368,7 +1368,7 @@ public sealed class OrderGridControl : UserControl
         textBoxNaam.TabIndex = 85;
         //button_refresh
         button_refresh.BackColor = Color.White;
-        button_refresh.Image = (Image)ImageResources.RefreshImage();
+        button_refresh.Image = ImageResources.RefreshImage();
         button_refresh.Location = new Point(9, 3);
         button_refresh.Name = TextLookup.Get(-690252994);
         button_refresh.Size = new Size(44, 44);
@@ -1378,7 +1378,7 @@ public sealed class OrderGridControl : UserControl
         button_refresh.Click += new EventHandler(button_refresh_Click);
         //button_print
         button_print.BackColor = Color.White;
-        button_print.Image = (Image)ImageResources.PrintImage();
+        button_print.Image = ImageResources.PrintImage();
         button_print.Location = new Point(9, 48);
         button_print.Name = TextLookup.Get(-690235317);
         button_print.Size = new Size(44, 44);
@@ -1388,7 +1388,7 @@ public sealed class OrderGridControl : UserControl
         button_print.Click += new EventHandler(button_print_Click);
         //button_mail
         button_mail.BackColor = Color.White;
-        button_mail.Image = (Image)ImageResources.ExportSelectionImage();
+        button_mail.Image = ImageResources.ExportSelectionImage();
         button_mail.Location = new Point(9, 138);
         button_mail.Name = TextLookup.Get(-690235257);
         button_mail.Size = new Size(44, 44);
@@ -1398,7 +1398,7 @@ public sealed class OrderGridControl : UserControl
         button_mail.Click += new EventHandler(button_export_Click);
         //button_notBulk
         button_notBulk.BackColor = Color.White;
-        button_notBulk.Image = (Image)ImageResources.StepImage();
+        button_notBulk.Image = ImageResources.StepImage();
         button_notBulk.Location = new Point(9, 183);
         button_notBulk.Name = TextLookup.Get(-690285323);
         button_notBulk.Size = new Size(44, 44);
@@ -1409,7 +1409,7 @@ public sealed class OrderGridControl : UserControl
         button_notBulk.Click += new EventHandler(button_notBulk_Click);
         //button_export
         button_export.BackColor = Color.White;
-        button_export.Image = (Image)ImageResources.ExportImage();
+        button_export.Image = ImageResources.ExportImage();
         button_export.Location = new Point(9, 93);
         button_export.Name = TextLookup.Get(-690235222);
         button_export.Size = new Size(44, 44);
@@ -1421,7 +1421,7 @@ public sealed class OrderGridControl : UserControl
         button_cancel.BackColor = Color.White;
         button_cancel.Font = new Font(TextLookup.Get(-690244811), 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
         button_cancel.ForeColor = Color.White;
-        button_cancel.Image = (Image)ImageResources.CloseImage();
+        button_cancel.Image = ImageResources.CloseImage();
         button_cancel.Location = new Point(10, 2);
         button_cancel.Name = TextLookup.Get(-690243982);
         button_cancel.Size = new Size(36, 29);
@@ -1442,7 +1442,7 @@ public sealed class OrderGridControl : UserControl
         title_panel1.TabIndex = 86;
         //button9
         button9.BackColor = Color.White;
-        button9.Image = (Image)ImageResources.MenuImage();
+        button9.Image = ImageResources.MenuImage();
         button9.Location = new Point(47, 2);
         button9.Name = TextLookup.Get(-690253295);
         button9.Size = new Size(42, 29);
@@ -1451,7 +1451,7 @@ public sealed class OrderGridControl : UserControl
         button9.Click += new EventHandler(button9_Click);
         //pictureBox1
         pictureBox1.BackColor = Color.White;
-        pictureBox1.Image = (Image)ImageResources.LogoImage();
+        pictureBox1.Image = ImageResources.LogoImage();
         pictureBox1.Location = new Point(87, 3);
         pictureBox1.Name = TextLookup.Get(-690285360);
         pictureBox1.Size = new Size(201, 67);
@@ -1846,7 +1846,7 @@ public sealed class OrderGridControl : UserControl
                     quantity -= AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251122)]));
                     dataGridView1[26, row].Value = quantity;
                     quantity = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284157)]));
-                    dataGridView1[21, row].Value = AppData.ToNumber(AppData.FormatValue((object)string.Concat(quantity), TextLookup.Get(-690257793)));
+                    dataGridView1[21, row].Value = AppData.ToNumber(AppData.FormatValue(string.Concat(quantity), TextLookup.Get(-690257793)));
                     quantity = parentQuantity * quantity;
                     if (AppData.ShowPercent)
                     {
@@ -1864,7 +1864,7 @@ public sealed class OrderGridControl : UserControl
                             quantity += dropQuantity;
                         }
                     }
-                    dataGridView1[23, row].Value = AppData.ToNumber(AppData.FormatValue((object)string.Concat(quantity), TextLookup.Get(-690257793)));
+                    dataGridView1[23, row].Value = AppData.ToNumber(AppData.FormatValue(string.Concat(quantity), TextLookup.Get(-690257793)));
                     if (!isSubAssembly || !explode)
                     {
                         unitCost = AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690284056)]));
@@ -1893,7 +1893,7 @@ public sealed class OrderGridControl : UserControl
                     dataGridView1[19, row].Value = string.Concat(reader[TextLookup.Get(-690282948)]);
                     dataGridView1[20, row].Value = string.Concat(reader[TextLookup.Get(-690282960)]);
                     dataGridView1[30, row].Value = string.Concat(reader[TextLookup.Get(-690282972)]);
-                    dataGridView1[27, row].Value = AppData.FormatValue((object)(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251012)])) + AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251032)]))), TextLookup.Get(-690257793));
+                    dataGridView1[27, row].Value = AppData.FormatValue(AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251012)])) + AppData.ToNumber(string.Concat(reader[TextLookup.Get(-690251032)])), TextLookup.Get(-690257793));
                 }
             }
             levelPrefix += TextLookup.Get(-690282987);
@@ -1909,11 +1909,11 @@ public sealed class OrderGridControl : UserControl
         }
         if (totalCost < 1000d)
         {
-            textBox_totalCJ_.Text = AppData.FormatValue((object)totalCost, AppData.CurrencyFormat);
+            textBox_totalCJ_.Text = AppData.FormatValue(totalCost, AppData.CurrencyFormat);
         }
         else
         {
-            textBox_totalCJ_.Text = AppData.FormatValue((object)totalCost, TextLookup.Get(-690251844));
+            textBox_totalCJ_.Text = AppData.FormatValue(totalCost, TextLookup.Get(-690251844));
         }
         if (!totalOnly)
         {
@@ -1960,7 +1960,7 @@ public sealed class OrderGridControl : UserControl
             dataGridView1.Columns[23].Visible = true;
         }
         UpdateCaption();
-        AppData.LoadColumnWidths((UserControl)this, dataGridView1);
+        AppData.LoadColumnWidths(this, dataGridView1);
         AppData.SetColumnsSortable(dataGridView1, !hasPendingExpansion);
         LoadAttachmentIcons();
     }
@@ -2052,7 +2052,7 @@ public sealed class OrderGridControl : UserControl
         }
         textBox4.Text = jobQuantity.ToString();
         textBox_orderQty.Text = textBox4.Text;
-        AppData.ShowProgress((Control)this, (byte)10, button_notBulk.Location);
+        AppData.ShowProgress(this, 10, button_notBulk.Location);
         FillForm(expandSubAssemblies);
         if (!hasSubAssemblies)
         {
@@ -2076,7 +2076,7 @@ public sealed class OrderGridControl : UserControl
         string unusedSetting = string.Empty;
         AppData.LoadSetting(TextLookup.Get(-690283424), out printSetting, out unusedSetting);
         TsiPrintOption.Checked = printSetting == TextLookup.Get(-690251374);
-        AppData.ShowProgress((Control)this, (byte)0);
+        AppData.ShowProgress(this, 0);
         AnimateLogo();
     }
 
@@ -2259,9 +2259,9 @@ public sealed class OrderGridControl : UserControl
 
     private void button_print_Click(object sender, EventArgs e)
     {
-        AppData.ShowProgress((Control)this, (byte)1, button_print.Location);
+        AppData.ShowProgress(this, 1, button_print.Location);
         AppData.PrintGrid(dataGridView1, string.Empty, string.Empty);
-        AppData.ShowProgress((Control)this, (byte)1, button_print.Location);
+        AppData.ShowProgress(this, 1, button_print.Location);
     }
 
     private void dataGridView1_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -2346,7 +2346,7 @@ public sealed class OrderGridControl : UserControl
     {
         if (AppData.CurrentUser.Level < 2)
         {
-            AppData.ShowAccessNotice(button_notBulk.Parent, (byte)2, button_notBulk.Location);
+            AppData.ShowAccessNotice(button_notBulk.Parent, 2, button_notBulk.Location);
             return;
         }
         if (TsiPrintPlus.Checked)
@@ -2363,7 +2363,7 @@ public sealed class OrderGridControl : UserControl
         Point origin = title_panel1.Location;
         origin.X += button_notBulk.Left;
         origin.Y += button_notBulk.Top;
-        AppData.ShowProgress((Control)this, (byte)5, origin);
+        AppData.ShowProgress(this, 5, origin);
         if (radioButton1.Checked)
         {
             if (ReserveComponents())
@@ -2428,7 +2428,7 @@ public sealed class OrderGridControl : UserControl
             AppData.RecalculateItem(partId);
             AppData.MainWindow.RefreshEntry(partId);
         }
-        AppData.ShowProgress((Control)this, (byte)1);
+        AppData.ShowProgress(this, 1);
     }
 
     private bool ReserveComponents()
@@ -2734,7 +2734,7 @@ public sealed class OrderGridControl : UserControl
     {
         if (!AppData.IsLoadingLayout())
         {
-            AppData.SaveColumnWidth((UserControl)this, dataGridView1, e.Column.HeaderText, e.Column.Width);
+            AppData.SaveColumnWidth(this, dataGridView1, e.Column.HeaderText, e.Column.Width);
         }
     }
 
@@ -2908,16 +2908,16 @@ public sealed class OrderGridControl : UserControl
             }
             else
             {
-                dataGridView1[24, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalQuantity, TextLookup.Get(-690251961)));
-                dataGridView1[29, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalCost, AppData.CurrencyFormat));
+                dataGridView1[24, row - 1].Value = AppData.ToNumber(AppData.FormatValue(totalQuantity, TextLookup.Get(-690251961)));
+                dataGridView1[29, row - 1].Value = AppData.ToNumber(AppData.FormatValue(totalCost, AppData.CurrencyFormat));
                 quantity = AppData.ToNumber(string.Concat(dataGridView1[23, row].Value));
                 totalCost = AppData.ToNumber(string.Concat(dataGridView1[28, row].Value)) * quantity;
                 totalQuantity = quantity;
             }
             previousItemId = itemId;
         }
-        dataGridView1[24, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalQuantity, TextLookup.Get(-690251961)));
-        dataGridView1[29, row - 1].Value = AppData.ToNumber(AppData.FormatValue((object)totalCost, AppData.CurrencyFormat));
+        dataGridView1[24, row - 1].Value = AppData.ToNumber(AppData.FormatValue(totalQuantity, TextLookup.Get(-690251961)));
+        dataGridView1[29, row - 1].Value = AppData.ToNumber(AppData.FormatValue(totalCost, AppData.CurrencyFormat));
         for (row = 0; row < dataGridView1.RowCount; row++)
         {
             if (dataGridView1[24, row].Value == null)

@@ -204,7 +204,7 @@ public sealed class OrderListControl : UserControl
     }
     private void refreshData()
     {
-        AppData.ShowProgress(this, (byte)60, updateBttn.Location);
+        AppData.ShowProgress(this, 60, updateBttn.Location);
         int count = 0;
         int maxrec = 500;
         AppData.SetWaitCursor(true); 
@@ -410,7 +410,7 @@ public sealed class OrderListControl : UserControl
             datagrid.CurrentCell = datagrid[4, datagrid.RowCount - 1];
         }
         AppData.SetWaitCursor(false);
-        AppData.ShowProgress(this, (byte)0);
+        AppData.ShowProgress(this, 0);
         recCount.Text = datagrid.RowCount.ToString();
     }
 
@@ -965,7 +965,7 @@ public sealed class OrderListControl : UserControl
         // 
         this.printBttn.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.printBttn.BackColor = System.Drawing.Color.White;
-        this.printBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
+        this.printBttn.Image = ImageResources.PrintImage();
         this.printBttn.Location = new System.Drawing.Point(2, 1);
         this.printBttn.Name = TextLookup.Get(-690253036);
         this.printBttn.Size = new System.Drawing.Size(44, 44);
@@ -977,7 +977,7 @@ public sealed class OrderListControl : UserControl
         // 
         this.updateBttn.BackColor = System.Drawing.Color.White;
         this.updateBttn.Enabled = false;
-        this.updateBttn.Image = ((System.Drawing.Image)(ImageResources.SaveImage()));
+        this.updateBttn.Image = ImageResources.SaveImage();
         this.updateBttn.Location = new System.Drawing.Point(2, 48);
         this.updateBttn.Name = TextLookup.Get(-690245767);
         this.updateBttn.Size = new System.Drawing.Size(44, 44);
@@ -988,7 +988,7 @@ public sealed class OrderListControl : UserControl
         // mailBttn
         // 
         this.mailBttn.BackColor = System.Drawing.Color.White;
-        this.mailBttn.Image = ((System.Drawing.Image)(ImageResources.ListImage()));
+        this.mailBttn.Image = ImageResources.ListImage();
         this.mailBttn.Location = new System.Drawing.Point(2, 143);
         this.mailBttn.Name = TextLookup.Get(-690235257);
         this.mailBttn.Size = new System.Drawing.Size(44, 44);
@@ -999,7 +999,7 @@ public sealed class OrderListControl : UserControl
         // exportBttn
         // 
         this.exportBttn.BackColor = System.Drawing.Color.White;
-        this.exportBttn.Image = ((System.Drawing.Image)(ImageResources.PrintImage()));
+        this.exportBttn.Image = ImageResources.PrintImage();
         this.exportBttn.Location = new System.Drawing.Point(2, 96);
         this.exportBttn.Name = TextLookup.Get(-690235222);
         this.exportBttn.Size = new System.Drawing.Size(44, 44);
@@ -1012,7 +1012,7 @@ public sealed class OrderListControl : UserControl
         this.siteBttn.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
         this.siteBttn.AutoSize = true;
         this.siteBttn.BackColor = System.Drawing.Color.White;
-        this.siteBttn.Image = ((System.Drawing.Image)(ImageResources.SiteImage()));
+        this.siteBttn.Image = ImageResources.SiteImage();
         this.siteBttn.ImageAlign = System.Drawing.ContentAlignment.BottomLeft;
         this.siteBttn.Location = new System.Drawing.Point(16, 283);
         this.siteBttn.Name = TextLookup.Get(-690243997);

@@ -370,7 +370,7 @@ public sealed partial class RecordGridPanel : UserControl {
         }
         grid.Columns[32].Visible = false;
         grid.Columns[33].Visible = false;
-        AppData.LoadColumnWidths((UserControl)this, grid);
+        AppData.LoadColumnWidths(this, grid);
         AppData.LoadColumnOrder(this.Name, grid);
 
         if (isLocked) {
@@ -997,7 +997,7 @@ public sealed partial class RecordGridPanel : UserControl {
 
     private void GridColumnWidthChanged(object sender, DataGridViewColumnEventArgs e) {
         if (!AppData.IsLoadingLayout()) {
-            AppData.SaveColumnWidth((UserControl)this, grid, e.Column.HeaderText, e.Column.Width);
+            AppData.SaveColumnWidth(this, grid, e.Column.HeaderText, e.Column.Width);
         }
     }
     private void AddLineClick(object sender, EventArgs e) {

@@ -781,7 +781,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		closeButton.BackColor = System.Drawing.Color.White;
 		closeButton.Font = new System.Drawing.Font(TextLookup.Get(-690244811), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
 		closeButton.ForeColor = System.Drawing.Color.White;
-		closeButton.Image = (System.Drawing.Image)ImageResources.CloseImage();
+		closeButton.Image = ImageResources.CloseImage();
 		closeButton.Location = new System.Drawing.Point(11, 3);
 		closeButton.Name = TextLookup.Get(-690243982);
 		closeButton.Size = new System.Drawing.Size(36, 29);
@@ -791,7 +791,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		closeButton.Click += new System.EventHandler(CloseButton_Click);
 		attachmentButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
 		attachmentButton.BackColor = System.Drawing.Color.White;
-		attachmentButton.Image = (System.Drawing.Image)ImageResources.AttachmentImage();
+		attachmentButton.Image = ImageResources.AttachmentImage();
 		attachmentButton.Location = new System.Drawing.Point(2, 430);
 		attachmentButton.Name = TextLookup.Get(-690235385);
 		attachmentButton.Size = new System.Drawing.Size(44, 44);
@@ -811,7 +811,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		printListButton.UseVisualStyleBackColor = false;
 		printListButton.Click += new System.EventHandler(PrintListButton_Click);
 		exportButton.BackColor = System.Drawing.Color.White;
-		exportButton.Image = (System.Drawing.Image)ImageResources.ExportImage();
+		exportButton.Image = ImageResources.ExportImage();
 		exportButton.Location = new System.Drawing.Point(2, 164);
 		exportButton.Name = TextLookup.Get(-690235222);
 		exportButton.Size = new System.Drawing.Size(44, 44);
@@ -820,7 +820,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		exportButton.UseVisualStyleBackColor = false;
 		exportButton.Click += new System.EventHandler(Export_Click);
 		saveButton.BackColor = System.Drawing.Color.White;
-		saveButton.Image = (System.Drawing.Image)ImageResources.DeleteImage();
+		saveButton.Image = ImageResources.DeleteImage();
 		saveButton.Location = new System.Drawing.Point(2, 253);
 		saveButton.Name = TextLookup.Get(-690235237);
 		saveButton.Size = new System.Drawing.Size(44, 44);
@@ -829,7 +829,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		saveButton.UseVisualStyleBackColor = false;
 		saveButton.Click += new System.EventHandler(SaveButton_Click);
 		mailButton.BackColor = System.Drawing.Color.White;
-		mailButton.Image = (System.Drawing.Image)ImageResources.ExportSelectionImage();
+		mailButton.Image = ImageResources.ExportSelectionImage();
 		mailButton.Location = new System.Drawing.Point(2, 209);
 		mailButton.Name = TextLookup.Get(-690235257);
 		mailButton.Size = new System.Drawing.Size(44, 44);
@@ -838,7 +838,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		mailButton.UseVisualStyleBackColor = false;
 		mailButton.Click += new System.EventHandler(Mail_Click);
 		printButton.BackColor = System.Drawing.Color.White;
-		printButton.Image = (System.Drawing.Image)ImageResources.PrintDocumentImage();
+		printButton.Image = ImageResources.PrintDocumentImage();
 		printButton.Location = new System.Drawing.Point(2, 305);
 		printButton.Name = TextLookup.Get(-690235151);
 		printButton.Size = new System.Drawing.Size(44, 44);
@@ -849,7 +849,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		deliveryNoteButton.BackColor = System.Drawing.Color.White;
 		deliveryNoteButton.Enabled = false;
 		deliveryNoteButton.ForeColor = System.Drawing.Color.Blue;
-		deliveryNoteButton.Image = (System.Drawing.Image)ImageResources.ExportImage();
+		deliveryNoteButton.Image = ImageResources.ExportImage();
 		deliveryNoteButton.Location = new System.Drawing.Point(2, 75);
 		deliveryNoteButton.Name = TextLookup.Get(-690235080);
 		deliveryNoteButton.Size = new System.Drawing.Size(44, 44);
@@ -990,7 +990,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		rowDatePicker.CloseUp += new System.EventHandler(RowDatePicker_CloseUp);
 		rowDatePicker.Leave += new System.EventHandler(RowDatePicker_Leave);
 		bannerPictureBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-		bannerPictureBox.Image = (System.Drawing.Image)ImageResources.BannerImage();
+		bannerPictureBox.Image = ImageResources.BannerImage();
 		bannerPictureBox.Location = new System.Drawing.Point(670, 288);
 		bannerPictureBox.Name = TextLookup.Get(-690233651);
 		bannerPictureBox.Size = new System.Drawing.Size(223, 47);
@@ -1000,14 +1000,14 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		bannerPictureBox.Visible = false;
 		bannerPictureBox.Click += new System.EventHandler(BannerPictureBox_Click);
 		optionsButton.BackColor = System.Drawing.Color.White;
-		optionsButton.Image = (System.Drawing.Image)ImageResources.MenuImage();
+		optionsButton.Image = ImageResources.MenuImage();
 		optionsButton.Location = new System.Drawing.Point(50, 3);
 		optionsButton.Name = TextLookup.Get(-690253295);
 		optionsButton.Size = new System.Drawing.Size(42, 29);
 		optionsButton.TabIndex = 84;
 		optionsButton.UseVisualStyleBackColor = false;
 		optionsButton.Click += new System.EventHandler(OptionsButton_Click);
-		customerRefreshButton.Image = (System.Drawing.Image)ImageResources.RefreshImage();
+		customerRefreshButton.Image = ImageResources.RefreshImage();
 		customerRefreshButton.Location = new System.Drawing.Point(212, 52);
 		customerRefreshButton.Name = TextLookup.Get(-690233544);
 		customerRefreshButton.Size = new System.Drawing.Size(20, 20);
@@ -1016,7 +1016,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		customerRefreshButton.Click += new System.EventHandler(CustomerRefreshButton_Click);
 		notesButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
 		notesButton.BackColor = System.Drawing.Color.White;
-		notesButton.Image = (System.Drawing.Image)ImageResources.NotesImage();
+		notesButton.Image = ImageResources.NotesImage();
 		notesButton.Location = new System.Drawing.Point(11, 536);
 		notesButton.Name = TextLookup.Get(-690233558);
 		notesButton.Size = new System.Drawing.Size(27, 30);
@@ -1029,7 +1029,7 @@ public sealed partial class RecordManagerControl : System.Windows.Forms.UserCont
 		statusButton.BackColor = System.Drawing.Color.White;
 		statusButton.Enabled = false;
 		statusButton.ForeColor = System.Drawing.Color.Black;
-		statusButton.Image = (System.Drawing.Image)ImageResources.SiteImage();
+		statusButton.Image = ImageResources.SiteImage();
 		statusButton.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 		statusButton.Location = new System.Drawing.Point(44, 536);
 		statusButton.Name = TextLookup.Get(-690243997);

@@ -742,7 +742,7 @@ public sealed class RecordsView : UserControl
 
 	private void SaveButton_Click(object sender, EventArgs e)
 	{
-		AppData.BlinkControl(saveButton, (byte)1);
+		AppData.BlinkControl(saveButton, 1);
 		DbConnection dbConnection = AppData.CreateConnection();
 		DbCommand dbCommand = AppData.CreateCommand(dbConnection);
 		dbConnection.Open();

@@ -379,7 +379,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue(total, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[10].Visible = true;
@@ -500,7 +500,7 @@ public sealed class ReportPanel : UserControl {
         row++;
       }
 
-      summaryTextBox.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690293283) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue(total, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[9].Visible = true;
@@ -671,7 +671,7 @@ public sealed class ReportPanel : UserControl {
       } catch {
       }
 
-      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue(totalValue, TextLookup.Get(-690251844));
 
       if (negativeCount > 0) {
         summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
@@ -829,7 +829,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue(totalValue, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[18].Visible = true;
@@ -967,7 +967,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292298) + AppData.FormatValue(totalValue, TextLookup.Get(-690251844));
 
       if (currencyConverted) {
         gv.Columns[18].Visible = true;
@@ -1128,7 +1128,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue((object)totalValue, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690292801) + gv.RowCount + TextLookup.Get(-690292825) + AppData.FormatValue(totalValue, TextLookup.Get(-690251844));
 
       if (negativeCount > 0) {
         summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690292857) + negativeCount + TextLookup.Get(-690292746);
@@ -1361,34 +1361,34 @@ public sealed class ReportPanel : UserControl {
         gv[8, row].Value = string.Concat(r[TextLookup.Get(-690238067)]);
 
         required = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251103)]));
-        gv[10, row].Value = AppData.ToNumber(AppData.FormatValue((object)required, TextLookup.Get(-690323272)));
+        gv[10, row].Value = AppData.ToNumber(AppData.FormatValue(required, TextLookup.Get(-690323272)));
 
         onHand = (int)AppData.ToNumber(string.Concat(r[TextLookup.Get(-690260225)]));
 
         gv[9, row].Value = string.Concat(r[TextLookup.Get(-690284146)]);
 
         supplied = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251122)]));
-        gv[11, row].Value = AppData.ToNumber(AppData.FormatValue((object)supplied, TextLookup.Get(-690298547)));
+        gv[11, row].Value = AppData.ToNumber(AppData.FormatValue(supplied, TextLookup.Get(-690298547)));
 
         gv[14, row].Value = onHand;
 
         claimed = AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251012)]));
         claimed = claimed + AppData.ToNumber(string.Concat(r[TextLookup.Get(-690251032)]));
-        gv[12, row].Value = AppData.ToNumber(AppData.FormatValue((object)claimed, TextLookup.Get(-690298547)));
+        gv[12, row].Value = AppData.ToNumber(AppData.FormatValue(claimed, TextLookup.Get(-690298547)));
 
         if (!gridCheck.Checked) {
           claimed = 0;
         }
 
-        gv[13, row].Value = AppData.ToNumber(AppData.FormatValue((object)(required - supplied + claimed), TextLookup.Get(-690298547)));
+        gv[13, row].Value = AppData.ToNumber(AppData.FormatValue(required - supplied + claimed, TextLookup.Get(-690298547)));
 
         gv[6, row].Value = string.Concat(r[TextLookup.Get(-690246922)]);
         gv[7, row].Value = string.Concat(r[TextLookup.Get(-690240023)]);
 
         if (stockReport == 1 || stockReport == 2) {
-          gv[15, row].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand + supplied - (required + claimed)), TextLookup.Get(-690298547)));
+          gv[15, row].Value = AppData.ToNumber(AppData.FormatValue(onHand + supplied - (required + claimed), TextLookup.Get(-690298547)));
         } else {
-          gv[15, row].Value = AppData.ToNumber(AppData.FormatValue((object)(onHand - (required + claimed)), TextLookup.Get(-690298547)));
+          gv[15, row].Value = AppData.ToNumber(AppData.FormatValue(onHand - (required + claimed), TextLookup.Get(-690298547)));
         }
 
         if (gv.Columns[19].Visible) {
@@ -1533,7 +1533,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690251844));
+      summaryTextBox.Text = TextLookup.Get(-690296967) + AppData.FormatValue(total, TextLookup.Get(-690251844));
       if (currencyConverted) {
         gv.Columns[5].Visible = true;
         summaryTextBox.Text = summaryTextBox.Text + TextLookup.Get(-690297017);
@@ -1637,7 +1637,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690296967) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
+      summaryTextBox.Text = TextLookup.Get(-690296967) + AppData.FormatValue(total, TextLookup.Get(-690292201));
 
       AppData.LoadColumnWidths(this, gv);
       AppData.SetWaitCursor(false);
@@ -1728,7 +1728,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690296773) + AppData.FormatValue((object)total, TextLookup.Get(-690292201)) + TextLookup.Get(-690296807);
+      summaryTextBox.Text = TextLookup.Get(-690296773) + AppData.FormatValue(total, TextLookup.Get(-690292201)) + TextLookup.Get(-690296807);
       summaryTextBox.TextAlign = HorizontalAlignment.Right;
     }
 
@@ -1810,7 +1810,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690295147) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
+      summaryTextBox.Text = TextLookup.Get(-690295147) + AppData.FormatValue(total, TextLookup.Get(-690292201));
     }
 
     private void LoadReferencedDocuments() {
@@ -1895,7 +1895,7 @@ public sealed class ReportPanel : UserControl {
 
       oConn.Close();
 
-      summaryTextBox.Text = TextLookup.Get(-690295577) + AppData.FormatValue((object)total, TextLookup.Get(-690292201));
+      summaryTextBox.Text = TextLookup.Get(-690295577) + AppData.FormatValue(total, TextLookup.Get(-690292201));
     }
 
     #endregion
@@ -2316,9 +2316,9 @@ public sealed class ReportPanel : UserControl {
         gv.Columns[19].Visible = false;
       }
 
-      AppData.ShowProgress(this, (byte)10, printButton.Location);
+      AppData.ShowProgress(this, 10, printButton.Location);
       AppData.PrintGrid(gv, string.Empty, string.Empty);
-      AppData.ShowProgress(this, (byte)0);
+      AppData.ShowProgress(this, 0);
 
       if (gv.ColumnCount >= 19) {
         gv.Columns[19].Visible = markColumnVisible;
