@@ -314,7 +314,6 @@ public sealed class RecordsView : UserControl
 			return;
 		}
 		AppData.SetWaitCursor(true);
-		AppData.SetWaitCursor(true);
 		itemIds.Clear();
 		itemStocks.Clear();
 		flaggedItems.Clear();
@@ -511,7 +510,6 @@ public sealed class RecordsView : UserControl
 		grid.Sort(new RowComparer(SortOrder.Ascending));
 		CalculateBalances();
 		AppData.LoadColumnWidths(this, grid);
-		AppData.SetWaitCursor(false);
 		AppData.SetWaitCursor(false);
 	}
 
